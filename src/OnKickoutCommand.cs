@@ -1,0 +1,17 @@
+using ZalnoMex;
+using qqhrUtility;
+using strange.extensions.command.impl;
+using RenviNor;
+using UnityEngine;
+
+//踢人响应
+public class OnKickoutCommand : EventCommand
+{
+    /// <summary>
+    /// Forwards the same event unchanged as Kickout for other listeners.
+    /// </summary>
+    public override void Execute()
+    {
+        ((strange.extensions.dispatcher.api.IDispatcher)dispatcher).Dispatch(GlobalCommandEvent.Kickout, evt);
+    }
+}

@@ -1,0 +1,5 @@
+/// <summary>
+/// Holds no members yet.
+/// </summary>
+public class PhotoRecognitionDef {
+}

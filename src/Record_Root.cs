@@ -1,0 +1,11 @@
+using UnityEngine;
+using strange.extensions.context.impl;
+using BoardEditorNameSpcae;
+public class Record_Root : ContextView
+{
+    void Awake()
+    {
+        // Creates the record context in Awake with this object as its root view.
+        context = new Record_context(this);
+    }
+}

@@ -1,0 +1,9 @@
+using System.Xml.Serialization;
+using ProtoBuf;
+using ProtoBuf.Meta;
+using ProtoBuf.ServiceModel;
+using proto;
+
+namespace proto
+{
+}
