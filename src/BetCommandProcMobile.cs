@@ -4,7 +4,6 @@ using System.Runtime.InteropServices;
 using strange.extensions.command.impl;
 using sellalia;
 using strange.extensions.dispatcher.eventdispatcher;
-using Module.Log;
 using MiniJSON;
 using strange.extensions.dispatcher.api;
 using strange.extensions.context.api;

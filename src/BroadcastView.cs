@@ -1,4 +1,3 @@
-using quadeno;
 using sellalia;
 using proto;
 using strange.extensions.dispatcher.eventdispatcher.api;

@@ -1,5 +1,4 @@
 using Apollo;
-using IConfig;
 using strange.extensions.command.impl;
 using strange.extensions.context.api;
 using strange.extensions.context.impl;

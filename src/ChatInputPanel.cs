@@ -161,7 +161,7 @@ public class ChatInputPanel : MonoBehaviour
         // The upload handler is added on each release and removes itself after one success. If an
         // upload never succeeds, its handler stays subscribed, and the next success calls it
         // again.
-        GCloudVoiceView.OnUploadReccordFileSucMethod = (Action<string, bool>)Delegate.Combine(GCloudVoiceView.OnUploadReccordFileSucMethod, new Action<string, bool>(this.uploadRecordSuccessCallback));
+        GCloudVoiceView.OnUploadReccordFileSucMethod += this.uploadRecordSuccessCallback;
         GCloudVoiceView.GetInstance().StopRecordVoice();
         GCloudVoiceView.GetInstance().SetSystemVoice(false);
         base.CancelInvoke("LoadTimer");
@@ -172,7 +172,7 @@ public class ChatInputPanel : MonoBehaviour
     {
         // Delegate.Remove matches by target and method, so a freshly built delegate removes the
         // one added earlier.
-        GCloudVoiceView.OnUploadReccordFileSucMethod = (Action<string, bool>)Delegate.Remove(GCloudVoiceView.OnUploadReccordFileSucMethod, new Action<string, bool>(this.uploadRecordSuccessCallback));
+        GCloudVoiceView.OnUploadReccordFileSucMethod -= this.uploadRecordSuccessCallback;
         if (this.OnVoiceInput != null)
         {
             this.OnVoiceInput(fileid, bPermanent, this.voiceTotalTime);

@@ -5,7 +5,6 @@ using UnityEngine;
 using System.Runtime.InteropServices;
 using ZalnoMex;
 using System.Text;
-using qqhrUtility;
 
 //向服务器发送查询玩家信息请求
 public class CheckUserInfoCommand : EventCommand

@@ -1,4 +1,3 @@
-using SimpleJson;
 using System;
 using System.Collections.Generic;
 using RenviNor;

@@ -3,13 +3,10 @@ using System.Collections.Generic;
 using System;
 using UnityEngine;
 
-using strange.extensions.implicitBind;
 using strange.extensions.dispatcher.api;
 using strange.extensions.dispatcher.eventdispatcher.api;
-using bury;
 using MiniJSON;
 using RenviNor;
-using mygame;
 using sellalia;
 using proto;
 

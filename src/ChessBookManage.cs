@@ -1,7 +1,5 @@
-using SimpleJson;
 using RenviNor;
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// Keeps three separate lists: own records, the favourite page being filled, and favourite names

@@ -1,11 +1,8 @@
 using strange.extensions.mediation.impl;
 using strange.extensions.context.impl;
 using strange.extensions.context.api;
-using SimpleJson;
 using UnityEngine;
-using UnityEngine.UI;
 using System;
-using strange.extensions.signal.impl;
 
 using RenviNor;
 using strange.extensions.command.api;

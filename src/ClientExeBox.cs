@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Mogo.GameData;
 public class ClientExeBox : NotificationBase
 {
     public onBoxResultDele m_boxCallback;

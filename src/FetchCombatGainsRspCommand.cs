@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnifiedMsgType;
 using strange.extensions.command.impl;
 using RenviNor;
 

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Runtime.InteropServices;
-using UnifiedMsgType;
 using strange.extensions.command.impl;
 using RenviNor;
 

@@ -3,11 +3,8 @@ using System.IO;
 using System.Net;
 using System.Collections.Generic;
 using Apollo;
-using Mogo.RPC;
 using RenviNor;
-using ICSharpCode.SharpZipLib.GZip;
 using ProtoBuf;
-using GameLoader.Utils;
 using System.Runtime.InteropServices;
 /// <summary>
 /// 关系链管理

@@ -1,6 +1,4 @@
-using com.tencent.pandora;
-using com.tencent.pandora.tools;
-using Mogo.Util;
+using RenviNor;
 using System;
 using UnityEngine;
 

@@ -1,7 +1,5 @@
 using UnityEngine;
 using strange.extensions.mediation.impl;
-using qw;
-using proto.platform.user;
 
 /// <summary>
 /// One row serves two layouts, ranked player or private room. Each OnShow method looks up its

@@ -1,10 +1,8 @@
 using sellalia;
-using GCloud;
 using System;
 using strange.extensions.mediation.impl;
 using strange.extensions.dispatcher.eventdispatcher.api;
 using UnityEngine;
-using App.Tools;
 
 public partial class GameView : EventViewSceneBase
 {

@@ -3,7 +3,6 @@ using System.Collections;
 using strange.extensions.mediation.impl;
 using sellalia;
 using System.Text;
-using InControl;
 using System;
 using strange.extensions.dispatcher.eventdispatcher.api;
 using RenviNor;

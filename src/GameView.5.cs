@@ -11,11 +11,9 @@ using strange.extensions.dispatcher.api;
 using strange.extensions.dispatcher.eventdispatcher.api;
 using System;
 using sellalia;
-using Ixbetra.Game;
 using RenviNor;
 using Apollo;
 
-using ICSharpCode.SharpZipLib.Zip;
 using Debug = UnityEngine.Debug;
 
 /// <summary>

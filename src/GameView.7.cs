@@ -3,19 +3,13 @@ using System.Collections;
 using strange.extensions.mediation.impl;
 using strange.extensions.context.api;
 using strange.extensions.dispatcher.eventdispatcher.api;
-using lorrerex.view;
 using sellalia;
 using System.Collections.Generic;
 using System;
-using lorrerex.utils;
 using strange.extensions.context.impl;
 using PVPModel = lorrerex.model.PVPModel;
-using UnityEngine.SceneManagement;
-using Loxodon.Framework.Execution;
-using Loxodon.Framework.Asynchronous;
 using TSDKMessage = dormefen.MessageId.TSDKMessage;
 using System.Xml.Serialization;
-using dormefen.MessageId;
 
 
 /// <summary>

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using RenviNor;
 using UnityEngine;
 using System;
-using ICSharpCode.SharpZipLib.Zip;
 using strange.extensions.dispatcher.eventdispatcher.api;
 
 public partial class GameView : EventViewSceneBase

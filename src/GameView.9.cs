@@ -3,8 +3,6 @@ using strange.extensions.mediation.impl;
 using System;
 using strange.extensions.dispatcher.eventdispatcher.api;
 using sellalia;
-using foxbaduk.data;
-using Logger;
 using ZalnoMex;
 
 public partial class GameView : EventViewSceneBase
@@ -737,7 +735,7 @@ public partial class GameView : EventViewSceneBase
 			chatPanel.GetComponent<TweenScale>().ResetToBeginning();
 			chatPanel.GetComponent<TweenScale>().Play();
 
-			PlayerDataVO playerVo = sellalia.PlayerDataMgr.GetInstance().GetPlayerByPlayeId(ChatRspData.iSrcPlayerId);
+			PlayerDataVO playerVo = PlayerDataMgr.GetInstance().GetPlayerByPlayeId(ChatRspData.iSrcPlayerId);
 			string status = string.Empty;
 			Log.Info("RoomManage.getRoomInstance().gameInfo().blackPlayer().id: " + RoomManage.getRoomInstance().gameInfo().blackPlayer().id() + " player.playerUin: " + playerVo.playerUin);
 			// The side tag comes from the black player's id in the game info, not from the bubble

@@ -3,9 +3,6 @@ using System.Text;
 using UnityEngine;
 using ZalnoMex;
 using sellalia;
-using ZENROZONetwork;
-using TSocketfxwqproto;
-using GOEngine;
 
 /// <summary>
 /// 对局界面

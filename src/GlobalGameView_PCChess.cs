@@ -1,4 +1,5 @@
 using System;
+using sellalia;
 using System.Collections.Generic;
 using System.Security.Cryptography;
 using RenviNor;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using TSDK;
 using LitJson;
 using UnityEngine;
 using sellalia;

@@ -8,11 +8,9 @@ using strange.extensions.dispatcher.api;
 using strange.extensions.dispatcher.eventdispatcher.api;
 using System.Runtime.InteropServices;
 using RenviNor;
-using Google.ProtocolBuffers;
 using sellalia;
 using proto;
 using Apollo;
-using UnityEngine.UI;
 
 /// <summary>
 /// Lobby screen. It is created per scene load and publishes itself through Instance. Most widgets

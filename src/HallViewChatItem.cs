@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using System.Timers;
 using sellalia;
-using ICSharpCode.SharpZipLib.Zip;
 
 /// <summary>
 /// 大厅聊天

@@ -1,4 +1,3 @@
-using IConfig;
 using strange.extensions.command.impl;
 using strange.extensions.context.api;
 using strange.extensions.context.impl;

@@ -1,4 +1,3 @@
-using IConfig;
 using strange.extensions.mediation.impl;
 using UnityEngine;
 using strange.extensions.dispatcher.api;

@@ -1,8 +1,4 @@
-using Framework;
-using Framework.Core;
-using LuaInterface;
 using UnityEngine;
-using Utils;
 using Apollo;
 using strange.extensions.command.impl;
 

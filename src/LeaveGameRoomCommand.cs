@@ -3,7 +3,6 @@ using UnityEngine;
 using System;
 using System.Runtime.InteropServices;
 using ZalnoMex;
-using qqhrUtility;
 
 /// <summary>
 ///

@@ -1,6 +1,5 @@
 using UnityEngine;
 using Apollo;
-using fow.MobaFramework;
 
 /// <summary>
 /// Share panel showing the viewer and both players, plus discussion sending and friend invites.

@@ -8,7 +8,6 @@ using strange.extensions.dispatcher.eventdispatcher.impl;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using System.Runtime.InteropServices;
-using com.tencent.mtt;
 using Apollo;
 public class LoginView : EventViewSceneBase {
     private struct LoginDate

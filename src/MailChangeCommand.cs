@@ -1,6 +1,5 @@
 using strange.extensions.command.impl;
 using System.Runtime.InteropServices;
-using TSDK;
 
 public class MailChangeCommand : EventCommand
 {

@@ -1,7 +1,5 @@
 using strange.extensions.mediation.impl;
 using strange.extensions.dispatcher.eventdispatcher.api;
-using LuaInterface;
-using TSDK;
 using RenviNor;
 
 

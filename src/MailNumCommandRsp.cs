@@ -1,6 +1,5 @@
 using strange.extensions.command.impl;
 using RenviNor;
-using LuaInterface;
 
 public class MailNumCommandRsp : EventCommand
 {

@@ -1,7 +1,6 @@
 using System;
 using strange.extensions.command.impl;
 using System.Runtime.InteropServices;
-using TSDK;
 using RenviNor;
 
 public class MailReadedCommand : EventCommand

@@ -1,6 +1,5 @@
 using strange.extensions.command.impl;
 using strange.extensions.dispatcher.eventdispatcher.api;
-using LuaInterface;
 
 public class MailReadedCommandRsp : EventCommand
 {

@@ -2,12 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using strange.extensions.mediation.impl;
 using strange.extensions.dispatcher.eventdispatcher.api;
-using libx;
-using Utils;
 using System;
-using TSDKIntExt;
-using KXSGCodec;
-using TSDK;
 using Apollo;
 
 /// <summary>

@@ -1,5 +1,4 @@
 using strange.extensions.command.impl;
-using TSDK;
 using System.Runtime.InteropServices;
 using RenviNor;
 

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using DotNetClient;
 using sellalia;
 using proto;
+using SetPieceBranch = proto.SetPieceBranch;
 using ProtoBuf;
 using System.IO;
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using BoardEditorNameSpcae;
 using System;
 using System.IO;
 /**************************************************************

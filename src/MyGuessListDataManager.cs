@@ -1,4 +1,5 @@
 using System;
+using Apollo;
 using System.Collections.Generic;
 using System.Linq;
 using proto;

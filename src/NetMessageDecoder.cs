@@ -13,6 +13,8 @@ public class NetMessageDecoder
 
     public void Write(byte[] bytes, int count)
     {
+        // Append after bytes left over from a frame not yet complete (a read leaves Position 0).
+        _buffer.Seek(0, SeekOrigin.End);
         _buffer.Write(bytes, 0, count);
     }
 

@@ -1,4 +1,3 @@
-using qqhrUtility;
 using strange.extensions.command.impl;
 using RenviNor;
 using UnityEngine;

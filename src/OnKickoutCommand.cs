@@ -1,5 +1,4 @@
 using ZalnoMex;
-using qqhrUtility;
 using strange.extensions.command.impl;
 using RenviNor;
 using UnityEngine;

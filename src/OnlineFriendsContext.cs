@@ -1,5 +1,6 @@
 using UnityEngine;
 using strange.extensions.context.impl;
+using strange.extensions.context.api;
 
 /// <summary>
 /// Bindings for the online friends screen.

@@ -265,3 +265,27 @@ public class RelationRankExtInfo
         }
     }
 }
+
+/// <summary>
+/// One entry of a ranking list: the player (uin, account type, open id, nick, album), the rank
+/// index and value, and what is matched on later by uin: the gift state, the client type and
+/// the game-center privilege.
+/// </summary>
+public class RankInfo
+{
+    public uint uid;
+    public uint dwM_uiUin;
+    public int iM_iAccountType;
+    public int iM_iRelationID;
+    public int iM_iRankIndex;
+    public long iM_iValue;
+    public string szM_abOpenID = string.Empty;
+    public string szM_abNick = string.Empty;
+    public string szM_abAlbumURL = string.Empty;
+    public int m_iVip;
+    public int m_iGameCenter;
+    public int iClientType;
+    public PrivilegeState privilegeState = PrivilegeState.NO;
+    public uint donnerUin;
+    public int donnerValue;
+}

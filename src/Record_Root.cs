@@ -1,6 +1,5 @@
 using UnityEngine;
 using strange.extensions.context.impl;
-using BoardEditorNameSpcae;
 public class Record_Root : ContextView
 {
     void Awake()

@@ -5,7 +5,6 @@ using Apollo;
 using System.IO;
 using System;
 using System.Collections.Generic;
-using strange.extensions.viewStateMachine.api;
 using LitJson;
 
 /// <summary>

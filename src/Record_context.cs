@@ -7,8 +7,6 @@ using strange.extensions.command.impl;
 using strange.extensions.mediation.impl;
 using strange.extensions.dispatcher.eventdispatcher.api;
 using strange.extensions.dispatcher.eventdispatcher.impl;
-using strange.extensions.implicitBind.api;
-using strange.extensions.implicitBind.impl;
 using strange.extensions.injector.api;
 
 /// <summary>

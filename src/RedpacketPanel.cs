@@ -4,7 +4,6 @@ using System.Linq;
 using UnityEngine;
 using sellalia;
 using proto;
-using tinyNet;
 
 
 /// <summary>

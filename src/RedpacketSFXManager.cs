@@ -3,7 +3,6 @@
 // **********************************************************
 using UnityEngine;
 using sellalia;
-using tinyNet;
 
 
 public class RedpacketSFXManager : SingletonBase<RedpacketSFXManager> {

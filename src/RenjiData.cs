@@ -1,6 +1,4 @@
-using AGE;
 using UnityEngine;
-using TAPLib;
 
 /// <summary>
 /// One shared instance holds the last chosen computer-match settings.

@@ -3,14 +3,6 @@ using System.Collections.Generic;
 using System;
 using System.Collections;
 
-using Com.Proto.Combat;
-using Com.Proto;
-using Ghost.Client;
-using Com.Proto.User;
-using Com.Proto.SFS;
-using Com.Proto.Chat;
-using Com.Lean.Proto.GameServices;
-using Ghost;
 
 
 /// <summary>

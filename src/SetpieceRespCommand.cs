@@ -4,7 +4,6 @@ using ZalnoMex;
 using strange.extensions.dispatcher.api;
 using strange.extensions.command.api;
 using sellalia;
-using Interlink.fox.so;
 
 public class SetpieceRespCommand : EventCommand
 {

@@ -1,10 +1,7 @@
 using UnityEngine;
 using strange.extensions.mediation.impl;
 using strange.extensions.dispatcher.eventdispatcher.api;
-using protocols;
-using dortetec.wq.common;
 using SLua;
-using Dreamteck.Splines;
 using USER_EPORTED = TSDKMessage.USER_EPORTED;
 
 

@@ -1,4 +1,3 @@
-using IConfig;
 using strange.extensions.context.api;
 using strange.extensions.context.impl;
 using UnityEngine;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Text;
-using codeFun;
 
 //封神战绩墙
 //好友信息数据

@@ -5,10 +5,8 @@ using strange.extensions.dispatcher.api;
 using strange.extensions.command.api;
 using RenviNor;
 using sellalia;
-using TencentGameSNSExt;
 using System;
 using System.Runtime.InteropServices;
-using Interlink.so.msg.player.so;
 
 public class SitDownCommand : EventCommand
 {

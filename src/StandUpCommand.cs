@@ -5,7 +5,6 @@ using strange.extensions.dispatcher.api;
 using strange.extensions.command.api;
 using RenviNor;
 using sellalia;
-using TencentGameSNSExt;
 using System;
 using System.Runtime.InteropServices;
 

@@ -1,8 +1,6 @@
 using UnityEngine; 
 using System.Collections; 
 using sellalia; 
-using ICSharpCode.SharpZipLib.Zip;
-using ICSharpCode.SharpZipLib.Core;
 using System.IO;
 using System;
 

@@ -1,4 +1,3 @@
-using HLMJ;
 using strange.extensions.mediation.impl;
 using UnityEngine;
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Runtime.InteropServices;
-using ICSharpCode.SharpZipLib.Zip;
 using System.Collections.Generic;
 using System;
 using System.Text;

@@ -1,11 +1,6 @@
 using System;
 using System.Collections.Generic;
-using GameCommands;
-using TSDKLitJSON;
-using TSDKLit;
-using TSDKLit.IPlat;
 using Apollo;
-using Apollo.SDK.Sink.Request;
 using strange.extensions.context.api;
 using strange.extensions.dispatcher.api;
 using ApolloResult = Apollo.ApolloResult;

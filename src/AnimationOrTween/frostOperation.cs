@@ -341,7 +341,7 @@ namespace Apollo
      };
     public enum APOLLO_NOTICE_CONTENTTYPE
     {
-        APO_SCONTENTTYPE_TEXT = 0, 
+        APO_CONTENTTYPE_TEXT = 0, 
         APO_CONTENTTYPE_IMAGE = 1, 
         APO_CONTENTTYPE_WEB = 2	
     }

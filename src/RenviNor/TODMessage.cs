@@ -793,62 +793,6 @@ namespace RenviNor
     }
 
     /// <summary>
-    /// 重登陆信息
-    /// </summary>
-    [StructLayout(LayoutKind.Sequential, Pack = 1)]
-    public struct T2UMsgReloginInfo
-    {
-        /// <summary>
-        /// This struct is five 4-byte fields, 20 bytes, and sits inline in T2UMsgClientExe, so
-        /// changing it moves stPunishIndo.
-        /// </summary>
-        [MarshalAs(UnmanagedType.I4)]
-        public int dwIndex;
-
-        [MarshalAs(UnmanagedType.I4)]
-        public int dwReloginType;
-
-        /// <summary>
-        /// 重登陆类型为3时值才有效
-        /// </summary>
-        [MarshalAs(UnmanagedType.I4)]	
-        public int dwRet;//【0表示全部失败，1表示重登陆成功】
-
-        /// <summary>
-        /// 重登陆类型为3时值才有效
-        /// </summary>
-        [MarshalAs(UnmanagedType.I4)]	
-        public int dwReloginRetCode;
-
-        [MarshalAs(UnmanagedType.I4)]
-        public int dwError;
-    }
-
-    /// <summary>
-    /// 惩罚信息
-    /// </summary>
-    [StructLayout(LayoutKind.Sequential, Pack = 1)]
-    public struct T2UMsgPunishInfo
-    {
-        /// <summary>
-        /// This struct is six 4-byte fields, 24 bytes, and follows stReloginInfo inside
-        /// T2UMsgClientExe.
-        /// </summary>
-        [MarshalAs(UnmanagedType.I4)]
-        public int dwPunishID;
-        [MarshalAs(UnmanagedType.I4)]
-        public uint udwTime;	
-        [MarshalAs(UnmanagedType.I4)]
-        public int dwModifyCode;
-        [MarshalAs(UnmanagedType.I4)]
-        public int dwReasonCode;
-        [MarshalAs(UnmanagedType.I4)]
-        public int dwModifyCondition;
-        [MarshalAs(UnmanagedType.I4)]
-        public int dwError;
-    }
-
-    /// <summary>
     /// 广播断线重连信息
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Pack = 1)]

@@ -1,6 +1,5 @@
 using System;
 using ApolloTdr.NonTlv;
-using ApolloCommon;
 using System.Runtime.InteropServices;
 
 namespace ResConv

@@ -1,8 +1,6 @@
 using System;
 using System.Xml.XPath;
 
-using ICSharpCode.SharpZipLib;
-using ICSharpCode.SharpZipLib.Checksums;
 using tsf4g_tdr_csharp;
 using ErrorType = tsf4g_tdr_csharp.TdrError.ErrorType;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using sellalia;
-using Assets.Scripts.Apollo.ApolloCommon;
 using Apollo;
 using proto;
 using UnityEngine;

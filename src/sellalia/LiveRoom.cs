@@ -1,5 +1,3 @@
-using PureMVC.Patterns;
-using SGF;
 using UnityEngine;
 
 namespace sellalia

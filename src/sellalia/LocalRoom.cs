@@ -1,5 +1,3 @@
-using FoxCommon;
-using FoxStrategy;
 
 namespace sellalia
 {

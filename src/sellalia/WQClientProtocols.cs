@@ -1,5 +1,3 @@
-using BSLib.Framework;
-using BSLib.Framework.DataManager;
 using sellalia;
 
 namespace sellalia

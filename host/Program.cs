@@ -1,0 +1,89 @@
+using System;
+using UnityEngine;
+
+namespace Host
+{
+    /// <summary>
+    /// Starts the game as the engine does: the scene table, then the first scene's object with
+    /// AppRoot on it, then frames.
+    /// </summary>
+    public static class Boot
+    {
+        static bool started;
+
+        public static void Start()
+        {
+            if (started)
+            {
+                return;
+            }
+            started = true;
+            Scenes.Register();
+            new GameObject("AppRoot").AddComponent(Scenes.Find("AppRoot"));
+            EngineHost.Frames(30);
+        }
+    }
+
+    /// <summary>
+    /// Reads commands on standard input, one a line: click, type, show, frames, quit.
+    /// </summary>
+    public static class Program
+    {
+        const int FramesAfterInput = 30;
+
+        public static int Main(string[] args)
+        {
+            Boot.Start();
+            string line;
+            while ((line = Console.ReadLine()) != null)
+            {
+                string[] words = line.Trim().Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
+                if (words.Length == 0)
+                {
+                    continue;
+                }
+                switch (words[0])
+                {
+                    case "quit":
+                        return 0;
+                    case "show":
+                        Console.Write(EngineHost.Describe());
+                        break;
+                    case "frames":
+                        EngineHost.Frames(words.Length > 1 ? int.Parse(words[1]) : 1);
+                        break;
+                    case "click":
+                        GameObject target = FindOrSay(words);
+                        if (target != null)
+                        {
+                            target.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+                            EngineHost.Frames(FramesAfterInput);
+                        }
+                        break;
+                    case "type":
+                        GameObject field = FindOrSay(words);
+                        if (field != null)
+                        {
+                            field.GetComponent<UIInput>().value = words.Length > 2 ? words[2] : string.Empty;
+                            EngineHost.Frames(FramesAfterInput);
+                        }
+                        break;
+                    default:
+                        Console.WriteLine("commands: click <path> | type <path> <text> | show | frames <n> | quit");
+                        break;
+                }
+            }
+            return 0;
+        }
+
+        static GameObject FindOrSay(string[] words)
+        {
+            GameObject go = words.Length > 1 ? EngineHost.Find(words[1]) : null;
+            if (go == null)
+            {
+                Console.WriteLine("no object " + (words.Length > 1 ? words[1] : string.Empty));
+            }
+            return go;
+        }
+    }
+}

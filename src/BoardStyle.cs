@@ -1,0 +1,8 @@
+/// <summary>
+/// Look of the chess board.
+/// </summary>
+public enum BoardStyle
+{
+    Wood,
+    Rock
+}

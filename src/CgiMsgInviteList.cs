@@ -1,0 +1,8 @@
+/// <summary>
+/// A pending invite: who sent it and the invite itself.
+/// </summary>
+public class CgiMsgInviteList
+{
+    public uint uin;
+    public RenviNor.MsgCGIInvite MsgCgi = new RenviNor.MsgCGIInvite();
+}

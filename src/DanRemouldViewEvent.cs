@@ -1,0 +1,7 @@
+/// <summary>
+/// Keys that the dan screen dispatches to DanRemouldMeditor.
+/// </summary>
+public enum DanRemouldViewEvent {
+	PlayGame,
+	GameOnlineNumberReq,
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// Page of the friend-room list scene.
+/// </summary>
+public enum FriendRoomListType
+{
+    No,
+    PrivateRoom,
+    CombatGains
+}

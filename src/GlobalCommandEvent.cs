@@ -1,0 +1,33 @@
+/// <summary>
+/// Keys of the global commands: GlobalContext binds the requests, the answers go to GlobalMeditor.
+/// </summary>
+public enum GlobalCommandEvent {
+	CheckUserInfoReq,
+	OnlineFriendsReq,
+	OperateFriendReq,
+	FetchLiveChessReq,
+	FetchIntoSingleRoomReq,
+	MsgTransToClientReq,
+	UnLockToReLoginMainsvrReqCmd,
+	FetchPlayerChessReqCmd,
+	GetChessHeaderUrlReqCmd,
+	FetchPCPlayerInfoReqCmd,
+	QueryFreeLimitReqCmd,
+	UploadLogToSvrCmd,
+	ReportingReqCmd,
+	LeaveGameRoomCmd,
+	QueryFreeLimitRspCmd,
+	EnterRoomFail,
+	FetchIntoSingleRoomRsp,
+	OnLoadRecordSceneCmd,
+	UploadLogToSvr,
+	RoomLockedRsp,
+	OperateFriendRsp,
+	NotifyFriendMsgRsp,
+	NotifyTransToClientMsg,
+	JoinRoomViewEvent,
+	NotifyCallPlayerRsp,
+	LeaveRoomRsp,
+	CheckUserInfoRsp,
+	Kickout,
+}

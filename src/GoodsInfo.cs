@@ -1,0 +1,6 @@
+/// <summary>
+/// A goods item of a mail.
+/// </summary>
+public class GoodsInfo
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Keys of the guide commands, bound in GuideContext.
+/// </summary>
+public enum GuideCommandEvent {
+	PushGuideProgressReqCmd,
+}

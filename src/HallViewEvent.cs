@@ -1,0 +1,32 @@
+/// <summary>
+/// Keys that the hall screen (HallView, HallUIControl and its panels) dispatches; HallMediator turns them into HallCommandEvent requests.
+/// </summary>
+public enum HallViewEvent {
+	FetchLiveChessViewEvent,
+	RelationRankExtInfoReqCmd,
+	ClickXXDY,
+	ClickDWJJ,
+	ClickJCDJ,
+	ClickWQXY,
+	DownPic,
+	ClickQuickEnterGame,
+	ClickBackToMain,
+	ClickBackToLogin,
+	AIServerInit,
+	ActiHallReportingReq,
+	UnLockToReLoginMainsvrReq,
+	MailNumReq,
+	OnlineNumReq,
+	SelectDan,
+	MarqueeDataReqViewEvent,
+	RequireWebServiceEvent,
+	QueryRankListViewEvent,
+	QueryGivenDonnerViewEvent,
+	GivenDonnerMakeViewEvent,
+	FetchFriendInviteViewEvent,
+	PlayGame,
+	GetBeanAndDiamond,
+	QueryPlayerChessReqViewEvent,
+	QueryFavoriteChessReqViewEnvet,
+	TSDKGetSelfInfo,
+}

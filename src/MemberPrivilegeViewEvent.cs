@@ -1,0 +1,6 @@
+/// <summary>
+/// Keys that MemberPrivilegeView dispatches to MemberPrivilegeMeditor.
+/// </summary>
+public enum MemberPrivilegeViewEvent {
+	LaunchPay,
+}

@@ -1,0 +1,12 @@
+/// <summary>
+/// Kind of a PC-server chess book.
+/// </summary>
+public enum PCChessBookType
+{
+    SJJ,
+    YYS,
+    BS,
+    DS,
+    JJ,
+    ZB
+}

@@ -1,0 +1,9 @@
+namespace RenviNor
+{
+    /// <summary>
+    /// The answer of the player registration, handed to RegisterView.
+    /// </summary>
+    public class MsgCGIRegisterPlayerInfo
+    {
+    }
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// Where the setting page was opened from.
+/// </summary>
+public enum SettingStatus
+{
+    Global,
+    Player,
+    Watch
+}

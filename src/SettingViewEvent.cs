@@ -1,0 +1,6 @@
+/// <summary>
+/// Keys that SettingView dispatches.
+/// </summary>
+public enum SettingViewEvent {
+	FriendOperateSwitchReq,
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// Broadcast list page: live broadcasts or games to watch.
+/// </summary>
+public enum ShowTypeKey
+{
+    BROADCAST,
+    WATCHCHESS
+}

@@ -1,0 +1,10 @@
+/// <summary>
+/// Panel that the matching view shows.
+/// </summary>
+public enum StartMatchingState
+{
+    NO,
+    MatchingLablePanel,
+    WaitLablePanel,
+    MatchingRivalPanel
+}

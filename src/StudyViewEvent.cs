@@ -1,0 +1,7 @@
+/// <summary>
+/// Keys that the study screens dispatch to StudyMediator.
+/// </summary>
+public enum StudyViewEvent {
+	GetStudyProgressViewEvent,
+	PushStudyProgressViewEvent,
+}

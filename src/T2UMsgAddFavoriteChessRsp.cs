@@ -1,0 +1,11 @@
+using System;
+
+/// <summary>
+/// The add-favourite answer for the chess book list; szDesc is the decoded error text.
+/// </summary>
+public class T2UMsgAddFavoriteChessRsp
+{
+    public int iResultID;
+    public Int16 nDescLen;
+    public string szDesc;
+}

@@ -1,0 +1,49 @@
+using RenviNor;
+using ZalnoMex;
+
+/// <summary>
+/// The game and live answers: game notifications go to TSDKGameProcess, live frames to
+/// TSDKLiveProcess, which dispatch their own events.
+/// </summary>
+public partial class TSDKService
+{
+    static partial void OnGameAnswer(int id, object value, ref bool handled)
+    {
+        switch (id)
+        {
+            case (int)TSDKMessageEvnet.OnTSDKGameMessage:
+                OnGameMessage((T2UMsgGameMessage)value);
+                handled = true;
+                break;
+            case (int)TSDKMessageEvnet.OnTSDKBroadcastData:
+                // Process dispatches OnTSDKBroadcastData itself once the last part is in.
+                TSDKLiveProcess.Process((T2UMsgBroadcastDataPara)value);
+                handled = true;
+                break;
+            case (int)TSDKMessageEvnet.OnTSDKNotifyBroadcastData:
+                TSDKLiveProcess.Process((T2UMsgNotifyBroadcastDataPara)value);
+                handled = true;
+                break;
+            case (int)TSDKToUnity.NotifyTransparentData:
+                TSDKLiveProcess.Process((T2UMsgNotifyTransparentData)value);
+                handled = true;
+                break;
+        }
+    }
+
+    /// <summary>
+    /// A game notification: a TDR frame (CNotifyGameDataTdrHGPara) around one SoNotifyMsgTV.
+    /// </summary>
+    static void OnGameMessage(T2UMsgGameMessage message)
+    {
+        CNotifyGameDataTdrHGPara para = new CNotifyGameDataTdrHGPara();
+        byte[] body = message.messageBody;
+        tsf4g_tdr_csharp.TdrError.ErrorType ret = para.Decode(ref body, message.messageLen);
+        if (ret != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
+        {
+            Log.Error("TSDKService game message not read: " + ret);
+            return;
+        }
+        TSDKGameProcess.Process(para.stValue);
+    }
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Kind of a talk message.
+/// </summary>
+public enum TalkInfoType
+{
+    PlayerTalkPropertyTypes_ChatRoom = 1
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Names of notification views, used as prefab names.
+/// </summary>
+public enum ViewName
+{
+    register
+}
