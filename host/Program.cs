@@ -19,6 +19,7 @@ namespace Host
             }
             started = true;
             Scenes.Register();
+            PcServer.Start();
             new GameObject("AppRoot").AddComponent(Scenes.Find("AppRoot"));
             EngineHost.Frames(30);
         }

@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.CompilerServices;
 using UnityEngine;
 
 namespace Host
@@ -36,7 +37,43 @@ namespace Host
                 string[] entry = prefab;
                 EngineHost.RegisterPrefab(entry[0], () => Make(entry[0].Substring(entry[0].LastIndexOf('/') + 1), entry, 1));
             }
+            RegisterPanels("IUIBase", "UIName", "UIPrefabs/");
+            RegisterPanels("INotificationBase", "NotificationName", "NotificationPrefabs/");
             EngineHost.RegisterScene("RootScene", RootScene);
+        }
+
+        /// <summary>
+        /// The panels that UIManager.Open and NotificationManager.Add load by name: each is a prefab
+        /// named as its view's UIName / NotificationName, holding that view (after its Root, where
+        /// the panel has its own context).
+        /// </summary>
+        static void RegisterPanels(string interfaceName, string nameProperty, string folder)
+        {
+            Type panel = Find(interfaceName);
+            if (panel == null)
+            {
+                return;
+            }
+            foreach (Type type in panel.Assembly.GetTypes())
+            {
+                if (type.IsAbstract || !panel.IsAssignableFrom(type) || !typeof(Component).IsAssignableFrom(type))
+                {
+                    continue;
+                }
+                string name;
+                try
+                {
+                    object view = RuntimeHelpers.GetUninitializedObject(type);
+                    name = (string)type.GetProperty(nameProperty).GetValue(view);
+                }
+                catch (Exception)
+                {
+                    continue;
+                }
+                Type root = Find(type.Name.Replace("View", "Root"));
+                string[] components = root != null && root != type ? new[] { name, root.Name, type.Name } : new[] { name, type.Name };
+                EngineHost.RegisterPrefab(folder + name, () => Make(components[0], components, 1));
+            }
         }
 
         /// <summary>

@@ -15,6 +15,9 @@ public class AppData : SingletonBase<AppData>
     public bool IsGuessingEnabled = true;
     public bool IsThisRoomGuessingEnabled = true;
 
+    // The activity pages are served under the web root of the config file.
+    public string ActivityCenterUrl { get { return GameUrlConfigManager.GetInstance().CGI_QPRootUrl; } }
+
     public long PCUid;
     public int RealNameFlag;
     public int m_ExpiredType;
@@ -186,6 +189,7 @@ public class AppData : SingletonBase<AppData>
     public AIServerInitData GetAIServerInitTemp() { return m_AIServerInitTemp; }
     public void SetAIServerInitTemp(AIServerInitData data) { m_AIServerInitTemp = data; }
 
+    public string GetChessName() { return m_ChessName; }
     public void SetChessName(string path) { m_ChessName = path; }
 
     public string GetSnsName() { return m_SnsName; }

@@ -35,7 +35,12 @@ public class BaseBox : NotificationBase
     {
         OK = 0,
         Cancel = 1,
-        Close = 2
+        Close = 2,
+        Ok = OK,
+        BC_OK = OK,
+        eLeftButton = OK,
+        Left_CLike = OK,
+        EXIT_BTN = Cancel
     }  ///<box按钮类型
 
     /// <summary>

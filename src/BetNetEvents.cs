@@ -34,7 +34,7 @@ public  class BetNetEvents
                     {
                         Log.Error("Invalid ciphertext, LoginBeforeBet failed, MTID_SC_LOGIN_BEFORE_BET result:" + response.result);
 
-                        LoginManager.instance.RequestVELSATIAPlayerLoginByOpenQQ();
+                        LoginManager.instance.RequestTXWQPlayerLoginByOpenQQ();
 
                         NetworkManager.Instance.ExitTransitServer(true);
                     }

@@ -266,7 +266,7 @@ public class BoardCheck : MonoBehaviour {
     /// does nothing.
     /// </summary>
     public void ConfirmClick() {
-        if (BoardRoomType == RoomType.LiveRoom) {
+        if (BoardRoomType == RoomType.Live) {
             HideLastPieceComponent();
             LiveView.Instance.canShareDis = true;
             int index = 0;

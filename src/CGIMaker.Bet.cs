@@ -62,7 +62,7 @@ public partial class CGIMaker
             guess.result = (GuessDetailData.ResultType)GetJsonInt(bet, "result");
             guess.winAmount = GetJsonLong(bet, "win_amount");
             guess.stage = GetJsonInt(bet, "stage");
-            guess.clientType = (proto.ClientType)GetJsonInt(bet, "client_type");
+            guess.clientType = (Apollo.ClientType)GetJsonInt(bet, "client_type");
             guess.betTime = Common.UnixToDataTime(GetJsonLong(bet, "bet_time"));
             history.Add(guess);
         }

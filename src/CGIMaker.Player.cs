@@ -54,7 +54,7 @@ public partial class CGIMaker
         string value;
         if (fields.TryGetValue("version", out value)) info.version = ToInt(value);
         if (fields.TryGetValue("BoardSize", out value)) info.BoardSize = ToInt(value);
-        if (fields.TryGetValue("showid", out value)) info.showid = (long)ulong.Parse(value, CultureInfo.InvariantCulture);
+        if (fields.TryGetValue("showid", out value)) info.showid = ulong.Parse(value, CultureInfo.InvariantCulture);
         if (fields.TryGetValue("showtype", out value)) info.showtype = ToInt(value);
         if (fields.TryGetValue("nickname", out value)) info.nickname = value;
         if (fields.TryGetValue("typedesc", out value)) info.typedesc = value;

@@ -2388,7 +2388,7 @@ public class ChessBookListView: EventViewSceneBase {
     bool OnRing(BaseBox.EnumButtonClick result)
 	{
 		BaseBox.Destroy();
-        if (result != BaseBox.EnumButtonClick.YES)
+        if (result != BaseBox.EnumButtonClick.OK)
         {
             AppData.instance.SetRecentChessbook(true);
 	        // OnTitle is invoked by its name string, so renaming the method breaks the call
@@ -2553,7 +2553,7 @@ public class ChessBookListView: EventViewSceneBase {
             }
 
         }
-        XmlSetting.GetInstance().SaveChessBookList();
+        XmlSetting.GetInstance().SaveChessBookList(null);
 
     }
 

@@ -42,7 +42,7 @@ public class DanRemouldMeditor :EventMediator
 
         private void OnPlayGame(IEvent evt)
         {
-            dispatcher.Dispatch(DanRemouldCommandEvent.PlayGame, evt);
+            dispatcher.Dispatch(DanRemouldCommandEvent.PlayGame, evt.data);
         }
         private void OnGameOnlineNumberReq(IEvent evt)
         {

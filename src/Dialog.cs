@@ -54,7 +54,7 @@ public class Dialog : MonoBehaviour
         go.layer = LayerMask.NameToLayer("UI");
         // className names a Dialog subclass to attach at runtime; the cast fails if that type is
         // not a Dialog.
-        instance = (Dialog)go.AddComponent(className);
+        instance = (Dialog)go.AddComponent(System.Type.GetType(className));
         instance.mCallback = callBack;
         instance.dialogHandle = go;
         return instance;

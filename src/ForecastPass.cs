@@ -20,7 +20,7 @@ public class HandState
     public int state;
     public int waiteNum;
     public float Rate;
-    public SetPieceBranch branch;
+    public proto.SetPieceBranch branch;
 }
 
 

@@ -48,7 +48,7 @@ public class FriendData : SingletonBase<FriendData>
         isDelorAddFriend = false;
         lastIndex = startindex;
         WelteRex.FetchRelationChainRequest req = new WelteRex.FetchRelationChainRequest();
-        req.uid = SingletonBase<AppData>.instance.PCUid;
+        req.uid = (uint)SingletonBase<AppData>.instance.PCUid;
         req.start_index = startindex;
         req.fetch_num = num;
         req.fetch_type = 1;    

@@ -5,8 +5,7 @@ public class FriendMailReadedCommandRsp : EventCommand
 {
     public override void Execute()
     {
-		// Passes the whole event on as the payload, and the mediator hands it to the view
-		// unchanged.
-		dispatcher.Dispatch(MailCommandEvent.FriendMailReadRsp , evt);
+		// The mediator hands the event to the view, which reads the MsgCGIRevDonner in its data.
+		dispatcher.Dispatch(MailCommandEvent.FriendMailReadRsp , evt.data);
     }
 }

@@ -658,7 +658,7 @@ public class FriendView : EventViewSceneBase {
     {
         BaseBox.Destroy();
         // Any close other than Yes shows the timeout message 0.2 seconds later.
-        if (result != BaseBox.EnumButtonClick.Yes)
+        if (result != BaseBox.EnumButtonClick.OK)
         {
             Invoke("OnTitle", 0.2f);
         }

@@ -24,19 +24,19 @@ public class GameChatView : EventView
     private List<ChatInfo> chatViewlst = SingletonBase<BroadChatManager>.instance.GetBroadChatInfo().m_ChatList;
     private UIInput TextInput;					    //输入框
     private UIScrollView DiscussScroll;   //聊棋scroll
-    private Transform DiscussTableTran;   //聊棋table
+    protected Transform DiscussTableTran;   //聊棋table
     public UITable DiscussTable;         //聊棋table
     private GameObject DiscussItem; 		//棋聊预设
-    private GameObject DiscussRoom;       //聊棋布局根节点
+    protected GameObject DiscussRoom;       //聊棋布局根节点
 
     public UIScrollView TelScroll;        //实况scroll
-    private Transform TelTableTran;       //实况table
+    protected Transform TelTableTran;       //实况table
     public UITable TelTable;             //实况table
-    private GameObject TelItem;				//实况预设
-    private GameObject TelRoom;           //实况布局根节点
+    protected GameObject TelItem;				//实况预设
+    protected GameObject TelRoom;           //实况布局根节点
 
     public UIScrollView GuideScroll;      //复盘scroll
-    private Transform GuideTableTran;     //复盘table
+    protected Transform GuideTableTran;     //复盘table
     public UITable GuideTable;           //复盘table
 
     public UIButton GuideButton;          //复盘按钮
@@ -206,7 +206,7 @@ public class GameChatView : EventView
     /// 发送批发消息
     /// </summary>
     /// <param name="message"></param>
-    private void SendMessage(string message)
+    protected virtual void SendMessage(string message)
     {
         ChatReqData data = new ChatReqData();
         data.messageBody = message;
@@ -375,7 +375,18 @@ public class GameChatView : EventView
         // The incoming message must already be the last entry of the shared chat list. That list
         // must not be empty, or the index Count - 1 fails. Only notices for the current show are
         // handled.
-        if ((((T2UMsgNotifyBroadcastTalkRsp)evt.data).iShowID == LiveInfo.IShowID) && chatViewlst[chatViewlst.Count - 1] != null && chatViewlst[chatViewlst.Count - 1].msg_content != null)
+        if (((T2UMsgNotifyBroadcastTalkRsp)evt.data).iShowID == LiveInfo.IShowID)
+        {
+            ShowLastRoomLine();
+        }
+    }
+
+    /// <summary>
+    /// Shows the last line of the shared room chat list in the discuss and Tel lists.
+    /// </summary>
+    public void ShowLastRoomLine()
+    {
+        if (chatViewlst[chatViewlst.Count - 1] != null && chatViewlst[chatViewlst.Count - 1].msg_content != null)
         {
             // Only word, voice and branch entries get a cell; prompts and other kinds stay in the
             // data list only.
@@ -634,7 +645,7 @@ public class GameChatView : EventView
     /// <param name="prompt"></param>
     /// <param name="branchround"></param>
     /// <param name="branchnum"></param>
-    private void CreateChatCell(ChatInfo info, ChatView.ChatPosition pos, ChatView.ChatType type, GameObject item, Transform parent, string prompt = "", int branchround = 0, int branchnum = 0)
+    protected void CreateChatCell(ChatInfo info, ChatView.ChatPosition pos, ChatView.ChatType type, GameObject item, Transform parent, string prompt = "", int branchround = 0, int branchnum = 0)
     {
         // Only a non-null info that reports itself invalid is skipped. A null info still reaches
         // SetChatItem.
@@ -874,7 +885,7 @@ public class GameChatView : EventView
     /// 重置实况界面 Scroll Position
     /// </summary>
     /// <param name="cellname"></param>
-    private void TelSetPos(string cellname)
+    public void TelSetPos(string cellname)
     {
         //移除列表Item数量达到上限
         if (TelTableTran.childCount > MaxItemCount)

@@ -58,4 +58,11 @@ public enum GameCommandEvent {
 	UserReadyRsp,
 	UserOffLineRsp,
 	UserEnter,
+	JudgeSituationRsp,
+	MakeRuleRsp,
+	OverTimeRsp,
+	UserExit,
+	ReqNetTypeRsp,
+	PlayerReloginRsp,
+	NetworkPingtimeRsp,
 }

@@ -11,7 +11,15 @@ public partial class GameView : EventViewSceneBase
     {
         Friend = 0,//友谊对局
         Common = 1,//普通赛事
-        Professional = 2//职业赛事
+        Professional = 2,//职业赛事
+        RenJi,
+        Live,
+        No,
+        Artification,
+        Team,
+        AI,
+        QiYuan,
+        Replay,
     }
     #endregion
 

@@ -5,16 +5,6 @@ using sellalia;
 public partial class GameView : EventViewSceneBase
 {
 
-    // 游戏类型
-    public enum GameRoomType
-    {
-        Friend = 0,
-        Common = 1,
-        RenJi = 2,
-        Live = 3,
-        No = 4,
-    };
-
     public enum WQGameRoomType
     {
         Friend = 0,
@@ -26,6 +16,22 @@ public partial class GameView : EventViewSceneBase
         YaFen = 6,
         No = 7,
     };
+
+    //续局方式（对弈匹配界面）
+    public enum ContineGame
+    {
+        StartCombat = 0, //正常的对弈
+        InvokeContine = 1, //续局
+        FriendContine = 2, //邀请对方对弈
+    };
+
+    /// <summary>
+    /// The board's coordinate labels; the matching view scales their parent, the board.
+    /// </summary>
+    public GameObject num_letter
+    {
+        get { return transform.Find("plBg/bg_bamboo/num_letter").gameObject; }
+    }
 
     //游戏状态
     public enum GameStatus

@@ -7,8 +7,7 @@ using sellalia;
 using System.Collections.Generic;
 using System;
 using strange.extensions.context.impl;
-using PVPModel = lorrerex.model.PVPModel;
-using TSDKMessage = dormefen.MessageId.TSDKMessage;
+using TSDKMessage = RenviNor;
 using System.Xml.Serialization;
 
 
@@ -240,7 +239,7 @@ public partial class GameView : EventViewSceneBase
             }
         }
         isRoomeBack = true;
-        GlobalView.Instance.roomType = lorrerex.view.ApolloIntoRoomType.Normal;
+        GlobalView.Instance.roomType = ApolloIntoRoomType.Normal;
     }
 
     //ai
@@ -272,7 +271,7 @@ public partial class GameView : EventViewSceneBase
         AppData.instance.InviteInRoom = false;
         dispatcher.Dispatch(GameViewEvent.BackSceneClk);
         isRoomeBack = true;
-        GlobalView.Instance.roomType = lorrerex.view.ApolloIntoRoomType.Normal;
+        GlobalView.Instance.roomType = ApolloIntoRoomType.Normal;
     }
 
     public void OnContinueButton()

@@ -75,12 +75,12 @@ public partial class GameView : EventViewSceneBase
         sellalia.BoardCell[,] data1 = new sellalia.BoardCell[19, 19];
         sellalia.StoneColor color = sellalia.StoneColor.SC_NONE;
 
-        sellalia.RoomManage.getRoomInstance().GetChessData(sellalia.ChessboardType.CT_MAIN).boardData().GetData(out size, out data1, out color);
+        sellalia.RoomManage.getRoomInstance().GetChessData(sellalia.ChessboardType.CT_MAIN).boardData().GetData(ref size, ref data1, ref color);
 
         int roundNum = sellalia.RoomManage.getRoomInstance().GetChessData(sellalia.ChessboardType.CT_MAIN).boardData()._currRound;
 
         List<sellalia.SetPiece> piecelist = new List<sellalia.SetPiece>();
-        sellalia.RoomManage.getRoomInstance().GetChessData(sellalia.ChessboardType.CT_MAIN).boardData().GetTakenData(out piecelist);
+        sellalia.RoomManage.getRoomInstance().GetChessData(sellalia.ChessboardType.CT_MAIN).boardData().GetTakenData(ref piecelist);
 
 
         ShareBoard.Instance.SetPieceSoundEffectState(setXml.m_bSoundPlayer);
@@ -846,7 +846,7 @@ public partial class GameView : EventViewSceneBase
                 // carries that opposite colour.
                 if (overTimeClor != sellalia.StoneColor.SC_NONE)
                 {
-                    dispatcher.Dispatch(GameViewEvent.AIGameResult, new GameResult(0, (int)overTimeClor, 0, 0, 2));
+                    dispatcher.Dispatch(GameViewEvent.AIGameResult, new GameResult(0, (int)overTimeClor, 0, 0, 2, 0, null));
                 }
             }
         }

@@ -23,4 +23,5 @@ public enum GameViewEvent {
 	GiveUp,
 	ReportingReq,
 	AIGameResult,
+	ClickBoard,
 }

@@ -1076,13 +1076,13 @@ public class GlobalView : strange.extensions.mediation.impl.EventView
             else if (roomID == 15369)
             {
                 GameView.CurrentGameType = GameView.GameRoomType.Common;
-                SingletonBase<AppData>.instance.SetRoomType((int)RoomType.MiddleCommon);
+                SingletonBase<AppData>.instance.SetRoomType((int)ApolloRoomType.MiddleCommon);
                 SingletonBase<AppData>.instance.SetAIState(false);
             }
             else
             {
                 GameView.CurrentGameType = GameView.GameRoomType.Common;
-                SingletonBase<AppData>.instance.SetRoomType((int)RoomType.HighCommon);
+                SingletonBase<AppData>.instance.SetRoomType((int)ApolloRoomType.HighCommon);
                 SingletonBase<AppData>.instance.SetAIState(false);
             }
             

@@ -46,4 +46,5 @@ public enum HallCommandEvent {
 	QueryFavoriteChessReqCmd,
 	GetChessHeaderUrlReqCmd,
 	OnGetPersonInfo,
+	QuerySingleMirrorReq,
 }

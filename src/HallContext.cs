@@ -31,6 +31,8 @@ public class HallContext : MVCSContext
 
         // A HallMediator is attached to each HallView as it registers with this context.
         mediationBinder.Bind<HallView>().To<HallMediator>();
+        // The friend screen (ScenePrefab/FriendScene) uses the hall's commands.
+        mediationBinder.Bind<FriendView>().To<FriendMediator>();
 
         // Once removes the binding after the first START, so hall setup runs one time.
         commandBinder.Bind(ContextEvent.START).To<InitHallCommand>().Once();
@@ -55,6 +57,7 @@ public class HallContext : MVCSContext
         commandBinder.Bind(HallCommandEvent.OnFetchFriendInviteViewEvent).To<FetchFriendRequestCommand>();
         commandBinder.Bind(HallCommandEvent.PlayGame).To<EnterGameCommand>();
         commandBinder.Bind(HallCommandEvent.RelationRankExtInfoReqCmd).To<RelationRankExtInfoCommand>();
+        commandBinder.Bind(HallCommandEvent.QuerySingleMirrorReq).To<QuerySingleMirrorCommand>();
 
         // These events are raised from TSDK responses. The commands cast evt.data to one fixed
         // message type, so the sender of each event must supply that type.
@@ -76,6 +79,7 @@ public class HallContext : MVCSContext
         commandBinder.Bind(TSDKMessageEvnet.OnTSDKGiveDonnerPara).To<QueryGivenDonnerRspCommand>();
         commandBinder.Bind(TSDKMessageEvnet.OnTSDKCGIGivenDonner).To<GivenDonnerCGIRspCommand>();
         commandBinder.Bind(TSDKMessageEvnet.OnTSDKRelationRankExtInfo).To<RelationRankExtInfoRspCommand>();
+        commandBinder.Bind(TSDKMessageEvnet.OnTSDKQuerySingleMirror).To<QuerySingleMirrorRspCommand>();
 
         // 网络连接
         commandBinder.Bind(TSDKMessageEvnet.OnTSDKConnDisconect).To<HallConnDisconectRspCommand>();

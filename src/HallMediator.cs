@@ -228,13 +228,13 @@ public class HallMediator : EventMediator
  	}
  	
  	/// <summary>
- 	/// Passes the whole event, not evt.data, so the command has to read .data itself.
- 	/// OnRelationRankExtInfoReqCmd, OnActiButtonReq, OnFetchLiveReqViewEvent and
- 	/// OnRequireWebServiceEvent do the same.
+ 	/// EnterGameCommand takes the scene id. OnRelationRankExtInfoReqCmd and
+ 	/// OnRequireWebServiceEvent pass the whole event, not evt.data, so their commands read .data
+ 	/// themselves.
  	/// </summary>
  	void OnPlayGame(IEvent evt)
  	{
- 		dispatcher.Dispatch(HallCommandEvent.PlayGame, evt) ;
+ 		dispatcher.Dispatch(HallCommandEvent.PlayGame, evt.data) ;
  	}
 
 	void OnRelationRankExtInfoReqCmd(IEvent evt)
@@ -297,7 +297,7 @@ public class HallMediator : EventMediator
     /// </summary>
     void OnActiButtonReq(IEvent evt)
     {
-		dispatcher.Dispatch(HallCommandEvent.ReportingData, evt);
+		dispatcher.Dispatch(HallCommandEvent.ReportingData, evt.data);
     }
     /// <summary>
     /// 返回是否锁定房间
@@ -362,7 +362,7 @@ public class HallMediator : EventMediator
     void OnFetchLiveReqViewEvent(IEvent evt)
     {
         Log.Info(" OnFetchLiveReqViewEvent ");
-        dispatcher.Dispatch(HallCommandEvent.FetchLiveChessReqCmd, evt);
+        dispatcher.Dispatch(HallCommandEvent.FetchLiveChessReqCmd, evt.data);
     }
 
 	/// <summary>

@@ -1678,7 +1678,7 @@ public class HallUIControl : MonoBehaviour
     /// </summary>
     public void wqxyClick()
     {
-        MessageBox.ShowBoxCopy(this.gameObject, "即将开启，敬请期待", BaseBox.EnumBoxType.Tip, Depth: 0, AutoClose: false, t: 1.5f);
+        MessageBox.ShowBoxCopy(this.gameObject, "即将开启，敬请期待", BaseBox.EnumBoxType.Tip, 0, false, 1.5f);
     }
     /// <summary>
     /// 点击返回大厅

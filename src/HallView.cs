@@ -136,6 +136,11 @@ public class HallView : EventViewSceneBase{
     UIScrollView LiveListScrollView;
     FriendWrapContent LiveListWrap;
     GameObject LiveListItem;
+    /// <summary>
+    /// The live list and its content as HallUIControl names them.
+    /// </summary>
+    public UIScrollView m_ScrollView { get { return LiveListScrollView; } }
+    public GameObject m_content { get { return LiveListWrap.gameObject; } }
 
     GameObject InToSelectRoom;
     GameObject CombatType;
@@ -1533,6 +1538,39 @@ public class HallView : EventViewSceneBase{
         SingletonBase<AppData>.instance.SetBoardSize(19);//人机对战都是19路棋盘
     }
 
+    /// <summary>
+    /// HallUIControl's board buttons: enters the game scene of that board size for the room type
+    /// it set (2 a dan match, else a casual one) and opens the room scene.
+    /// </summary>
+    public void OnEnterGames(int boardSize)
+    {
+        bool dan = SingletonBase<AppData>.instance.GetRoomType() == 2;
+        int sceneId = boardSize == 9 ? (dan ? 12369 : 4369) : boardSize == 13 ? (dan ? 10369 : 3369) : (dan ? 20369 : 1369);
+        SingletonBase<AppData>.instance.SetBoardSize(boardSize);
+        dispatcher.Dispatch(HallViewEvent.ClickQuickEnterGame, sceneId);
+        SceneManager.Instance.CreatScene("ScenePrefab/RoomScene");
+    }
+
+    /// <summary>
+    /// The live list stops refreshing while another page covers the hall (HallUIControl); when
+    /// the hall shows again PosRest puts it back at its top and ContinueMove refreshes it again.
+    /// </summary>
+    public void StopMove()
+    {
+        CancelInvoke("RefMainLiveList");
+    }
+
+    public void ContinueMove()
+    {
+        CancelInvoke("RefMainLiveList");
+        InvokeRepeating("RefMainLiveList", 0f, 20f);
+    }
+
+    public void PosRest()
+    {
+        LiveListScrollView.ResetPosition();
+    }
+
     /**查看个人信息*/
     public void viewSelfInfo()
     {
@@ -1551,9 +1589,9 @@ public class HallView : EventViewSceneBase{
 	public void SetBeanAndDiamond(BeanDiamandInfo msg)
     {
         // Text and colour both come from the amount.
-        m_usermoney.text = StringHelper.FormatMoneyWithSuffix(msg.beanNumber);
+        m_usermoney.text = StringHelper.FormatMoneyWithSuffix(msg.beanNumber, false);
         m_usermoney.color = StringHelper.FormatMoneyColor(msg.beanNumber);
-        m_userdiamond.text = StringHelper.FormatMoneyWithSuffix(msg.diamondNumber);  
+        m_userdiamond.text = StringHelper.FormatMoneyWithSuffix(msg.diamondNumber, false);  
         m_userdiamond.color = StringHelper.FormatMoneyColor(msg.diamondNumber); 
 	}
 
@@ -1661,7 +1699,7 @@ public class HallView : EventViewSceneBase{
         m_userGrade.text = UIHelper.GetGradeString(SingletonBase<UserInfoData>.instance.self.level);
 
         
-        m_usermoney.text = StringHelper.FormatMoneyWithSuffix(SingletonBase<UserInfoData>.instance.self.foxMoney);
+        m_usermoney.text = StringHelper.FormatMoneyWithSuffix(SingletonBase<UserInfoData>.instance.self.foxMoney, false);
         m_usermoney.color = StringHelper.FormatMoneyColor(SingletonBase<UserInfoData>.instance.self.foxMoney);
 
         Log.Info("hall view person info grade :_" + SingletonBase<UserInfoData>.instance.self.level);
@@ -1731,7 +1769,7 @@ public class HallView : EventViewSceneBase{
 
     bool OnRoomLockedRspBox(OnlyOneBox.EnumButtonClick result)
     {
-        if (result == OnlyOneBox.EnumButtonClick.Ok)
+        if (result == OnlyOneBox.EnumButtonClick.OK)
         {
             // Listed room ids are treated as common rooms. 15369 maps to a live room and the rest
             // to answer rooms. Every other id is a friend room with an invalid room type.

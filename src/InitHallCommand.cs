@@ -16,11 +16,11 @@ public class InitHallCommand : EventCommand
         Log.Info("VersionUpdate InitHallCommand:GetOneCeState " + SingletonBase<AppData>.instance.GetOneCeState() + " GetUpdateType : " + gameInfo.nGameUICmd);
 
         // A forced update raises the popup on every hall init.
-        if (gameInfo.nGameUICmd == (uint)RenviNor.GameUICmd.NGCMD_POP_FORCE_WINDOW)  //强制更新
+        if (gameInfo.nGameUICmd == (int)RenviNor.eumCALLGAMEUICMD.eumCallGameUICmdMustUpdate)  //强制更新
         {
             dispatcher.Dispatch(HallCommandEvent.VersioncCanUpdateRsp);
         }
-        else if (SingletonBase<AppData>.instance.GetOneCeState()==false && gameInfo.nGameUICmd == (uint)RenviNor.GameUICmd.NGCMD_POP_WINDOW)  //提示更新
+        else if (SingletonBase<AppData>.instance.GetOneCeState()==false && gameInfo.nGameUICmd == (int)RenviNor.eumCALLGAMEUICMD.eumCallGameUICmdCanUpdate)  //提示更新
         {
             SingletonBase<AppData>.instance.SetOneCeState(true);
             dispatcher.Dispatch(HallCommandEvent.VersioncCanUpdateRsp);
@@ -30,7 +30,7 @@ public class InitHallCommand : EventCommand
         if (GameUrlConfigManager.GetInstance().RegisterFalg == 1 && !SingletonBase<AppData>.instance.GetCheckRegisterInfoFlag())
         {
             SingletonBase<AppData>.instance.SetCheckRegisterInfoFlag(true);
-            SingletonBase<LoginManager>.instance.RequestVELSATIAPlayerLoginByOpenQQ();
+            SingletonBase<LoginManager>.instance.RequestTXWQPlayerLoginByOpenQQ();
         }
 
         if (SingletonBase<AppData>.instance.NeedQueryLock)

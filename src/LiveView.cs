@@ -3644,7 +3644,7 @@ public class LiveView : EventViewSceneBase
 		}
 	
 		{			
-			SetPieceBranch sPBranch = null;
+			sellalia.SetPieceBranch sPBranch = null;
 
 				// Branches are looked up at viewRound + 1, the move after the one shown.
 				for(int i = 0, count = RoomManage.getLiveRoom().GetChessDataRemote(true).setPieceData().GetBranchNum(viewRound + 1, 1);i < count;i++)

@@ -101,6 +101,12 @@ public class LoginManager : SingletonBase<LoginManager>
         // The web key is cut by the length the message sends, not by scanning the buffer.
         UserInfoData.instance.self.TSDKszWebsKey = Encoding.UTF8.GetString(success.szWebsKey, 0, success.nWebsKeyLen);
         UserInfoData.instance.self.TSDKszVersion = Encoding.UTF8.GetString(success.szVersion, 0, StringHelper.GetByteArrayLenth(success.szVersion));
+
+        // The game server login is done: the TSDK login timeout is over, the loading phase starts
+        // (65, which also arms the retries of the download) and the config file is fetched.
+        VPTimer.CancelAll("LoginTSDKTimeout");
+        TSDKService.dispatcher.Dispatch(TSDKMessageEvnet.OnloginLodingInfo, 65);
+        requestDownloadCommonInfo();
     }
 
     public void OnNotifySelfInfo(T2UMsgSelfInfo selfInfo)
@@ -309,7 +315,7 @@ public class LoginManager : SingletonBase<LoginManager>
         // The dialog callback returns true for every button, but logout happens only on OK.
         ClientExeBox.OnShowGameUI("登录过期，请重新登录", r =>
         {
-            if (r == ClientExeBox.EnumButtonClick.eumOKBtn)
+            if (r == ClientExeBox.EnumButtonClick.OK)
             {
                 LoginView.Instance.LogOut();
             }

@@ -19,7 +19,15 @@ public class MakeQuicklyGameCommand : EventCommand
 
     public override void Execute()
     {
-        ZalnoMex.TCMD_NOTIFY_MAKERULE MakeRuleInfo = (ZalnoMex.TCMD_NOTIFY_MAKERULE)evt.data;
+        BeginGame((ZalnoMex.TCMD_NOTIFY_MAKERULE)evt.data);
+        dispatcher.Dispatch(GameCommandEvent.MakeQuicklyGame);
+    }
+
+    /// <summary>
+    /// Begins the room's game with the players and the rule of MakeRuleInfo (MakeRuleCommand too).
+    /// </summary>
+    public static void BeginGame(ZalnoMex.TCMD_NOTIFY_MAKERULE MakeRuleInfo)
+    {
 
         int judgeInt = PlayerDataMgr.GetInstance().GetPlayerViewSeatIdBySeatId(MakeRuleInfo.iBlackSeatID);
 
@@ -105,7 +113,5 @@ public class MakeQuicklyGameCommand : EventCommand
         RoomManage.getRoomInstance().BeginGame(blackPl, whitePl, gameRule);
         RoomManage.getRoomInstance().gameInfo().setBlackOfflineTimeLeft(MakeRuleInfo.stRule.iAllowOffLineTime);
         RoomManage.getRoomInstance().gameInfo().setWhiteOfflineTimeLeft(MakeRuleInfo.stRule.iAllowOffLineTime);
-
-        dispatcher.Dispatch(GameCommandEvent.MakeQuicklyGame);
     }
 }

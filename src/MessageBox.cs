@@ -85,7 +85,7 @@ public class MessageBox : BaseBox
 		ShowBox(null, "提示", content, null);
 	}
 
-	public static void ShowBox(GameObject gameObj, string title, string content, onBoxResultDele boxCallback, EnumBoxType BoxType = EnumBoxType.OK, int isTime = 0, OnLabelChooseState labelState = OnLabelChooseState.TextLabel, int ButtonSprte = 0, bool isTrue = false)
+	public static void ShowBox(GameObject gameObj, string title, string content, onBoxResultDele boxCallback = null, EnumBoxType BoxType = EnumBoxType.OK, int isTime = 0, OnLabelChooseState labelState = OnLabelChooseState.TextLabel, int ButtonSprte = 0, bool isTrue = false)
 	{
 		MessageBox messageBox = BaseBox.CreateBox(boxCallback, isTrue) as MessageBox;
 		// When CreateBox yields no MessageBox, nothing is shown and nothing is configured.

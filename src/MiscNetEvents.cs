@@ -106,7 +106,7 @@ public class MiscNetEvents
         {
             Log.Error("Invalid ciphertext, onLoginMessageServer fail. MTID_SC_LOGIN_MESSAGE_SERVER verify_result: " + repsonse.verify_result);
             // Any nonzero result triggers a fresh login to obtain a new ciphertext.
-            SingletonBase<LoginManager>.instance.RequestVELSATIAPlayerLoginByOpenQQ();
+            SingletonBase<LoginManager>.instance.RequestTXWQPlayerLoginByOpenQQ();
         }
 	}
 

@@ -1,4 +1,5 @@
 using UnityEngine;
+using Apollo;
 
 public class MyGuessItem : MonoBehaviour
 {
@@ -99,7 +100,7 @@ public class MyGuessItem : MonoBehaviour
 
         // Unknown client type shows neither icon; anything else that is not PC shows the mobile
         // icon.
-        mobileClientType.gameObject.SetActive(ClientType.PC != data.clientType && ClientType.Unknown != data.clientType);
+        mobileClientType.gameObject.SetActive(ClientType.PC != data.clientType && ClientType.None != data.clientType);
         pcClientType.gameObject.SetActive(ClientType.PC == data.clientType);
 
         // For GameNotOver and any other value result.text keeps its previous value, which is

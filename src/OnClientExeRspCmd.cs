@@ -2,6 +2,7 @@ using System;
 using strange.extensions.command.impl;
 using strange.extensions.dispatcher.api;
 using System.Text;
+using RenviNor;
 
 /// <summary>
 /// Handles server notices. iSecErrCode 0 carries relogin info with first code 100, 101 or 102. Code

@@ -6,4 +6,5 @@ public enum OnlineFriendsCommandEvent {
 	QuerySingleMirrorReq,
 	RelationRankExtInfoReqCmd,
 	InviteFriendRsp,
+	OnlineListExtRsp,
 }

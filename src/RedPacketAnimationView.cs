@@ -56,12 +56,12 @@ public class RedPacketAnimationView : NotificationBase
                 ChatInfo data = dataList.Dequeue();
                 // Amounts at or above bigthan get the rocket, those at or above smallthan the car,
                 // smaller ones are dropped without animation and the next is tried.
-                if (data.redPacketMoney >= RedpacketSFXManager.instance.bigthan)
+                if (data.redPacketMoney >= RedpacketSFXManager.instance.b)
                 {
                     isPlaying = true;
                     rocketItem.play(data);
                 }
-                else if (data.redPacketMoney >= RedpacketSFXManager.instance.smallthan)
+                else if (data.redPacketMoney >= RedpacketSFXManager.instance.a)
                 {
                     isPlaying = true;
                     carItem.play(data);

@@ -229,7 +229,7 @@ public class RedpacketPanel : UIBase
     void ClickGuanzhu(GameObject go)
     {
         //add friend
-        SingletonBase<NetCommandsFactory>.instance.RelationChainCommands.AddFriendRequest((ulong)Data.getRedpacket.senderUid);
+        SingletonBase<NetCommandsFactory>.instance.RelationChainCommands.AddFriendRequest(Data.getRedpacket.senderUid);
     }
     //查看其他人手气
     void ClickSeeWater(GameObject go)

@@ -2,7 +2,7 @@ using UnityEngine;
 using strange.extensions.mediation.impl;
 using strange.extensions.dispatcher.eventdispatcher.api;
 using SLua;
-using USER_EPORTED = TSDKMessage.USER_EPORTED;
+using USER_EPORTED = RenviNor.USER_EPORTED;
 
 
 
@@ -19,6 +19,11 @@ public class SettingView : EventViewUIBase
     /// Assigned in OnInit, so it points at the most recently initialised instance of this panel.
     /// </summary>
     public static SettingView instance;
+
+    /// <summary>
+    /// While true, the hall does not ask about quitting on the back key (HallUIControl).
+    /// </summary>
+    public static bool Boxback;
 
     #region 变量
     UIButton GlobalBtn;                                    //全局设置的按钮

@@ -7,4 +7,5 @@ public enum ShopType
         Android_Diamond = 4,
         Gold = 2,
         Props = 3,
+        Android_Gold = 5,
 }

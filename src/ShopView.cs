@@ -228,7 +228,7 @@ using strange.extensions.dispatcher.eventdispatcher.api;
              // On platforms other than iPhone, Android and the Windows editor, nothing is shown.
              if (Application.platform == RuntimePlatform.IPhonePlayer)
              {
-                 SingletonBase<AppData>.instance.m_ShowMallView = (int)ShopType.Diamond;
+                 SingletonBase<AppData>.instance.m_ShowMallView = (int)ShopType.IOS_Diamond;
                  ShowView(SingletonBase<AppData>.instance.m_ShowMallView);
              }
              else if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.WindowsEditor)
@@ -302,7 +302,7 @@ using strange.extensions.dispatcher.eventdispatcher.api;
          UIEventListener.Get(moneyGrid_Btn).onClick = moneyGridClick;
         
         //显示哪种类型的商品;
-        if (ShowType == (int)ShopType.Diamond || ShowType == (int)ShopType.Android_Diamond)
+        if (ShowType == (int)ShopType.IOS_Diamond || ShowType == (int)ShopType.Android_Diamond)
         {
             Diamond.SetActive(true);
             Shop.SetActive(false);
@@ -314,7 +314,7 @@ using strange.extensions.dispatcher.eventdispatcher.api;
                 Diamond.transform.Find("Scroll View/AndridDiamond").gameObject.SetActive(true);
                 Ios_grid.SetActive(false);
             }
-            else if ((int)ShopType.Diamond == ShowType)
+            else if ((int)ShopType.IOS_Diamond == ShowType)
             {
                 Diamond.transform.Find("Scroll View/AndridDiamond").gameObject.SetActive(false);
                 Ios_grid.SetActive(true);
@@ -367,7 +367,7 @@ using strange.extensions.dispatcher.eventdispatcher.api;
 
          if (Application.platform == RuntimePlatform.IPhonePlayer)
          {
-             SingletonBase<AppData>.instance.m_ShowMallView = (int)ShopType.Diamond;
+             SingletonBase<AppData>.instance.m_ShowMallView = (int)ShopType.IOS_Diamond;
              ShowView(SingletonBase<AppData>.instance.m_ShowMallView);
          }
          else if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.WindowsEditor)

@@ -35,7 +35,7 @@ public class SimulateSetPiece : MonoBehaviour {
 
     }
 
-    public  void receiveFromServer(int type, MemoryStream memStream, bool isFromEnterRoomMessage) {
+    public  void receiveFromServer(int type, MemoryStream memStream, bool isFromEnterRoomMessage = false) {
         MsgTypeID typeID = (MsgTypeID)type;
         switch (typeID) {
             case MsgTypeID.MTID_SC_SET_SEQUENCEPIECE_FIRSTSTEP_OTHER:

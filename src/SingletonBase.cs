@@ -1,6 +1,6 @@
 /// <summary>
 /// Lazily created, process-wide instance of T; every caller reaches it as
-/// SingletonBase&lt;T&gt;.instance.
+/// SingletonBase&lt;T&gt;.instance. Init runs once, when the instance is made.
 /// </summary>
 public class SingletonBase<T> where T : class, new()
 {
@@ -13,8 +13,17 @@ public class SingletonBase<T> where T : class, new()
             if (s_instance == null)
             {
                 s_instance = new T();
+                SingletonBase<T> created = s_instance as SingletonBase<T>;
+                if (created != null)
+                {
+                    created.Init();
+                }
             }
             return s_instance;
         }
+    }
+
+    public virtual void Init()
+    {
     }
 }

@@ -56,7 +56,7 @@ public class SkipRoundCommand : EventCommand
                     TSDKGameProcess.Process(skipMsg);
 
                     AIPlayerMoveData data = new AIPlayerMoveData();
-                    data.chColor = (sbyte)StoneColor.STONE_WHITE;
+                    data.chColor = (byte)StoneColor.SC_WHITE;
                     data.chFlag = 1;
                     dispatcher.Dispatch(GameCommandEvent.AIPlayerMove, data);
                 }

@@ -1,6 +1,7 @@
 using UnityEngine;
 using strange.extensions.command.impl;
 using ZalnoMex;
+using sellalia;
 using strange.extensions.dispatcher.api;
 using strange.extensions.command.api;
 

@@ -3,6 +3,8 @@ using proto;
 using ProtoBuf;
 using sellalia;
 using System.IO;
+using PlayerInfo = sellalia.PlayerInfo;
+using GameRule = sellalia.GameRule;
 
 /// <summary>
 /// Decodes live-broadcast frames into the live room. The OperateFrame path also notifies listeners

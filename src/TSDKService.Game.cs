@@ -28,6 +28,14 @@ public partial class TSDKService
                 TSDKLiveProcess.Process((T2UMsgNotifyTransparentData)value);
                 handled = true;
                 break;
+            case (int)TSDKToUnity.RspCGI:
+                // The situation judge (web AI) of the game, live and record boards.
+                T2UMsgCGIRsp rsp = (T2UMsgCGIRsp)value;
+                if (rsp.nCmd == (int)UnityToTSDK.CGIJudgeSituation)
+                {
+                    dispatcher.Dispatch(TSDKMessageEvnet.OnTSDKCGIJudgeSituation, CGIMaker.ParseJudgeSituation(System.Text.Encoding.UTF8.GetString(rsp.bData, 0, rsp.nDataLen)));
+                }
+                break;
         }
     }
 

@@ -47,6 +47,18 @@ public partial class TSDKService
             case UnityToTSDK.TXWQPlayerLoginByOpenQQ:
                 LoginManager.instance.ResponseTXWQPlayerLoginByOpenQQ(CGIMaker.ParseCheckRegisterInfo(json));
                 break;
+            case UnityToTSDK.CGIGetChessHeaderUrl:
+                dispatcher.Dispatch(TSDKMessageEvnet.OnTSDKCGIGetChessHeaderUrl, CGIMaker.ParseGetChessHeaderUrl(json));
+                break;
+            case UnityToTSDK.CGICheckRegisterName:
+                dispatcher.Dispatch(TSDKMessageEvnet.OnCGICheckRegisterName, CGIMaker.ParseRegisterName(json));
+                break;
+            case UnityToTSDK.CGICheckAutoRegisterName:
+                dispatcher.Dispatch(TSDKMessageEvnet.OnCGICheckAutoRegisterName, CGIMaker.ParseRegisterName(json));
+                break;
+            case UnityToTSDK.CGIRegisterPlayerInfo:
+                dispatcher.Dispatch(TSDKMessageEvnet.OnCGIRegisterPlayerInfo, CGIMaker.ParseRegisterPlayerInfo(json));
+                break;
             case UnityToTSDK.CGIRequest2PlayerInfo:
                 dispatcher.Dispatch(TSDKMessageEvnet.OnCGIRequest2PlayerInfo, json);
                 break;

@@ -40,6 +40,11 @@ public partial class TSDKService : MonoBehaviour
         { (int)TSDKMessageEvnet.OnTSDKDownLoadCfg, typeof(T2UMsgDownloadCfg) },
         { (int)TSDKMessageEvnet.OnGameUICMD, typeof(T2UMsgGameUICMD) },
         { (int)TSDKMessageEvnet.OnReqNetType, typeof(T2UMsgNetworkType) },
+        { (int)TSDKMessageEvnet.OnTSDKMainsvrReconnect, typeof(T2UMsgMainsvrReconnectInfo) },
+        { (int)TSDKMessageEvnet.OnTSDKNetworkPingtime, typeof(T2UMsgNetworkPingtime) },
+        { (int)TSDKMessageEvnet.OnTSDKUserRelogin, typeof(T2UMsgUserRelogin) },
+        { (int)TSDKMessageEvnet.OnTSDKPlyaerUserExit, typeof(T2UMsgUserExit) },
+        { (int)TSDKMessageEvnet.OnTSDKLeaveRoom, typeof(T2UMsgLeaveRoom) },
         { (int)TSDKMessageEvnet.OnTSDKGetPersonInfo, typeof(T2UMsgPersonInfo) },
         { (int)TSDKMessageEvnet.OnTSDKGameMessage, typeof(T2UMsgGameMessage) },
         { (int)TSDKMessageEvnet.OnTSDKSitFailed, typeof(U2TMsgSitdownResult) },
@@ -69,6 +74,12 @@ public partial class TSDKService : MonoBehaviour
         { (int)TSDKMessageEvnet.OnTSDKWatchChessSearchData, typeof(T2UMsgSearchBroadcast) },
         { (int)TSDKMessageEvnet.OnTSDKRankList, typeof(T2UMsgRelationRank) },
         { (int)TSDKMessageEvnet.OnTSDKGiveDonnerPara, typeof(T2UMsgGiveDonnerPara) },
+        { (int)TSDKMessageEvnet.OnTSDKRelationRankExtInfo, typeof(T2UMsgRelationRankExtInfo) },
+        { (int)TSDKMessageEvnet.OnTSDKFetchFriendRequest, typeof(T2UMsgFetchFriendRequest) },
+        { (int)TSDKMessageEvnet.OnTSDKOnlineListExt, typeof(T2UMsgOnlineListExt) },
+        { (int)TSDKMessageEvnet.OnTSDKQuerySingleMirror, typeof(T2UMsgQuerySingleMirror) },
+        { (int)TSDKMessageEvnet.OnTSDKBroadcastTalkData, typeof(T2UMsgBroadcastTalkPara) },
+        { (int)TSDKMessageEvnet.OnTSDKOnFetchShowInfo, typeof(T2UMsgFetchShowInfoPara) },
         { (int)TSDKMessageEvnet.OnTSDKQueryDateInfo, typeof(T2UMsgQueryDateInfo) },
         { (int)TSDKMessageEvnet.OnTSDKFetchDateList, typeof(T2UMsgFetchDateList) },
         { (int)TSDKMessageEvnet.OnTSDKTransToclientMsg, typeof(T2UMsgTransToClientMsg) },
@@ -139,6 +150,7 @@ public partial class TSDKService : MonoBehaviour
         OnLoginAnswer(id, value, ref handled);
         OnGameAnswer(id, value, ref handled);
         OnHallAnswer(id, value, ref handled);
+        OnRecordsAnswer(id, value, ref handled);
         if (handled)
         {
             return;
@@ -158,6 +170,8 @@ public partial class TSDKService : MonoBehaviour
     static partial void OnGameAnswer(int id, object value, ref bool handled);
 
     static partial void OnHallAnswer(int id, object value, ref bool handled);
+
+    static partial void OnRecordsAnswer(int id, object value, ref bool handled);
 
     /// <summary>
     /// The struct of the given type whose marshalled bytes are data (Pack = 1, as the SDK writes

@@ -623,6 +623,10 @@ namespace RenviNor
         /// </summary>
         public DetailInfo stDetailInfo;
 
+        /// <summary>
+        /// The requester's dan (FriendItem shows it).
+        /// </summary>
+        public int Grade;
     }
 
 

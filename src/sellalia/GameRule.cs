@@ -47,6 +47,7 @@ namespace sellalia
         public void setAllowRetractCount(int value) { _allowRetractCount = value; }
         public void setAllowDraw(bool value) { _allowDraw = value; }
         public void setAllowDrawCount(int value) { _allowDrawCount = value; }
+        public bool allowJudgeSituation() { return _allowJudgeSituation; }
         public void SetAllowJudgeSituation(bool value) { _allowJudgeSituation = value; }
         public GameType gameType() { return _gameType; }
         public void setGameType(GameType value) { _gameType = value; }

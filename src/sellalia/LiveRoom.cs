@@ -31,10 +31,10 @@ namespace sellalia
         }
 
         //跟进直播走~~~~~~~~~~~~~~~~~~Begin
-        public virtual RoomType type() { return RoomType.RT_LIVE; }
+        public override RoomType type() { return RoomType.RT_LIVE; }
         public virtual bool CanExplain() { return true; }
 
-        public RoomStatus Status()
+        public override RoomStatus Status()
         {
             // Layout, midgame and before-end all count as in progress. Any status not listed maps
             // to RS_UNKNOWN.
@@ -53,14 +53,14 @@ namespace sellalia
             }
         }
 
-        public virtual RoomExitType canExit() { return RoomExitType.RET_CAN; }
+        public override RoomExitType canExit() { return RoomExitType.RET_CAN; }
         /// <summary>
         /// Every status except GS_END counts as playing, GS_PREPARE included.
         /// </summary>
-        public virtual bool isPlaying() { return _game.status() != GameStatus.GS_END; }
-        public virtual bool isBoardcasting() { return true; }
+        public override bool isPlaying() { return _game.status() != GameStatus.GS_END; }
+        public override bool isBoardcasting() { return true; }
 
-        public SetPutType CanSetPutLocal(long playerId, ChessboardType chessboardType)
+        public override SetPutType CanSetPutLocal(long playerId, ChessboardType chessboardType)
         {
             // A pending request blocks local moves until a response clears the flag.
             if (_sendingRequest)
@@ -77,7 +77,7 @@ namespace sellalia
             return SetPutType.SPT_INVALID;
         }
 
-        public SetPutType CanNavChessDataLocal(long playerId, ChessboardType chessboardType)
+        public override SetPutType CanNavChessDataLocal(long playerId, ChessboardType chessboardType)
         {
             // Viewers and operators may browse the record even while a request is pending.
             if (_game.isViewer(playerId) || _game.isOperator(playerId))
@@ -87,7 +87,7 @@ namespace sellalia
             return SetPutType.SPT_INVALID;
         }
 
-        public SetPutType CanRetractLocal(long playerId, ChessboardType chessboardType)
+        public override SetPutType CanRetractLocal(long playerId, ChessboardType chessboardType)
         {
             if (_sendingRequest)
             {
@@ -102,7 +102,7 @@ namespace sellalia
         }
 
         //悔棋
-        public bool CanRetractRemote(long playerId, bool fromSource)
+        public override bool CanRetractRemote(long playerId, bool fromSource)
         {
             // Remote take-backs and passes are accepted whenever the room is broadcasting, whoever
             // the player is.
@@ -114,7 +114,7 @@ namespace sellalia
 
         }
 
-        public SetPutType CanSkipRoundLocal(long playerId, ChessboardType chessboardType)
+        public override SetPutType CanSkipRoundLocal(long playerId, ChessboardType chessboardType)
         {
             if (_sendingRequest)
             {
@@ -130,7 +130,7 @@ namespace sellalia
         }
 
         //弃一手
-        public bool CanSkipRoundRemote(long playerId, bool fromSource)
+        public override bool CanSkipRoundRemote(long playerId, bool fromSource)
         {
             if (isBoardcasting())
             {
@@ -139,14 +139,14 @@ namespace sellalia
             return false;
         }
 
-        public SetPutType CanJudgeSituationLocal(long playerId, ChessboardType chessboardType)
+        public override SetPutType CanJudgeSituationLocal(long playerId, ChessboardType chessboardType)
         {
             // Position judging is allowed for everyone, without checking the player or a pending
             // request.
             return SetPutType.SPT_CHESS;
         }
 
-        public SetPutType CanResearchLocal(long playerId)
+        public override SetPutType CanResearchLocal(long playerId)
         {
             // Only viewers may study a position, and pending requests are not checked.
             if (_game.isViewer(playerId))
@@ -156,7 +156,7 @@ namespace sellalia
             return SetPutType.SPT_INVALID;
         }
 
-        public SetPutType CanAddCommentLocal(long playerId)
+        public override SetPutType CanAddCommentLocal(long playerId)
         {
             if (_sendingRequest)
             {
@@ -195,7 +195,7 @@ namespace sellalia
             return SetPutType.SPT_INVALID;
         }
 
-        public PutStoneResult PutStoneLocal(long uid, ChessboardType chessboardType, int x, int y, ref StoneColor stone, ref int pTaken)
+        public override PutStoneResult PutStoneLocal(long uid, ChessboardType chessboardType, int x, int y, ref StoneColor stone, ref int pTaken)
         {
             ChessData theChessData = GetChessData(chessboardType);
             PutStoneResult result = theChessData.PutStone(x, y, ref stone, ref pTaken, true, true);
@@ -641,7 +641,7 @@ namespace sellalia
             _game.setStatus(GameStatus.GS_LAYOUT);
 
             // Any scoring calculation from a previous game is discarded.
-            _calcStep = LiveRoom.CalcSteps.CalcStep_NotYet;
+            _calcStep = CalcSteps.CalcStep_NotYet;
         }
 
         //对局开始后的真正逻辑

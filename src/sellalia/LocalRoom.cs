@@ -18,7 +18,7 @@ namespace sellalia
         }
 
         // 清除本次对局数据
-        public void resetGameData()
+        public override void resetGameData()
         {
             // The base record is rebuilt empty from the game rule, with the pre and post steps
             // called in this order.
@@ -76,7 +76,7 @@ namespace sellalia
             ChessData pChessData = GetChessData(chessboardType);
 
             PutStoneResult result = pChessData.PutStone(x, y, ref stone, ref pTaken, true, true, StoneColor.SC_NONE);
-            if (result == PutStoneResult.PSR_OK)
+            if (result == PutStoneResult.PUTSTONE_SUCCESS)
             {
                 _boardOpStatus._currStone = StoneColor.SC_NONE;
                 if (_boardOpStatus._isExplicitTrying)

@@ -32,13 +32,13 @@ namespace sellalia
 
         void setAddingStatus(RefBranchAddingStatus value) { _addingStatus = value; }
 
-        public virtual RoomType type() { return RoomType.RT_REF_BOOK; }
+        public override RoomType type() { return RoomType.RT_REF_BOOK; }
 
         /// <summary>
         /// The player is not checked here; only the board operation status decides. Stone input is
         /// tested before reference-point input, so stone input wins if both report true.
         /// </summary>
-        public SetPutType CanSetPutLocal(long playerId, ChessboardType chessboardType)
+        public override SetPutType CanSetPutLocal(long playerId, ChessboardType chessboardType)
         {
             if (this._boardOpStatus.isExplainPuting())
             {
@@ -51,7 +51,7 @@ namespace sellalia
             return SetPutType.SPT_INVALID;
         }
 
-        public SetPutType CanNavChessDataLocal(long playerId, ChessboardType chessboardType)
+        public override SetPutType CanNavChessDataLocal(long playerId, ChessboardType chessboardType)
         {
             //* 在对棋这边，Replay只定义了toNavigate，这不能用。还是先定义一个简单的
             return SetPutType.SPT_NAVIGATE;
@@ -60,7 +60,7 @@ namespace sellalia
         /// <summary>
         /// Refuses unless the board is active and in stone-input mode.
         /// </summary>
-        public PutStoneResult PutStoneLocal(long uid, ChessboardType chessboardType, int x, int y, ref StoneColor stone, ref int pTaken)
+        public override PutStoneResult PutStoneLocal(long uid, ChessboardType chessboardType, int x, int y, ref StoneColor stone, ref int pTaken)
         {
             if (!this._boardOpStatus._active)
             {
@@ -89,7 +89,7 @@ namespace sellalia
         /// Only the explainer or an operator may retract, and only on a branch that has not been
         /// added yet.
         /// </summary>
-        public SetPutType CanRetractLocal(long playerId, ChessboardType chessboardType)
+        public override SetPutType CanRetractLocal(long playerId, ChessboardType chessboardType)
         {
             if (this._game.isExplainer(playerId) || this._game.isOperator(playerId))
             {
@@ -111,7 +111,7 @@ namespace sellalia
         /// <summary>
         /// Same gate as retract: explainer or operator, and a branch not yet added.
         /// </summary>
-        public SetPutType CanSkipRoundLocal(long playerId, ChessboardType chessboardType)
+        public override SetPutType CanSkipRoundLocal(long playerId, ChessboardType chessboardType)
         {
             if (this._game.isExplainer(playerId) || this._game.isOperator(playerId))
             {
@@ -130,12 +130,12 @@ namespace sellalia
             return SetPutType.SPT_INVALID;
         }
 
-        public SetPutType CanJudgeSituationLocal(long playerId, ChessboardType chessboardType)
+        public override SetPutType CanJudgeSituationLocal(long playerId, ChessboardType chessboardType)
         {
             return SetPutType.SPT_CHESS;
         }
 
-        public SetPutType CanAddCommentLocal(long playerId)
+        public override SetPutType CanAddCommentLocal(long playerId)
         {
             if (this._game.isExplainer(playerId) || this._game.isOperator(playerId))
             {
@@ -147,7 +147,7 @@ namespace sellalia
             return SetPutType.SPT_INVALID;
         }
 
-        public SetPutType CanSetInputRefPointLocal(long playerId, ChessboardType chessboardType)
+        public override SetPutType CanSetInputRefPointLocal(long playerId, ChessboardType chessboardType)
         {
             if (this._game.isExplainer(playerId) || this._game.isOperator(playerId))
             {
@@ -162,7 +162,7 @@ namespace sellalia
         /// <summary>
         /// Does nothing when the board type has no data or the board is inactive.
         /// </summary>
-        public void SetInputRefPointLocal(ChessboardType chessboardType, int refPointType)
+        public override void SetInputRefPointLocal(ChessboardType chessboardType, int refPointType)
         {
             ChessData pChessData = this.GetChessData(chessboardType);
             if (pChessData == null)
@@ -181,7 +181,7 @@ namespace sellalia
         }
 
         //! Replay模式加载或往对局中添加参考点
-        public bool ReplayAddRefPointLocal(long playerId, ChessboardType chessboardType, int x, int y, int round)
+        public override bool ReplayAddRefPointLocal(long playerId, ChessboardType chessboardType, int x, int y, int round)
         {
             if (!this._boardOpStatus._active)
             {
@@ -200,7 +200,7 @@ namespace sellalia
         /// The room is reset and reloaded before the branch is created. If creation fails, this
         /// room is left reloaded and without the branch.
         /// </summary>
-        public bool CreateNewBranch(ref Room pRoom, int branchtype)
+        public bool CreateNewBranch(ref Room pRoom, int branchtype = 2)
         {
             this.reset();
             this.fromRoom(pRoom, false);

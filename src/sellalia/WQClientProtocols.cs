@@ -21,6 +21,7 @@ namespace sellalia
         /// </summary>
         NEC_SUCCESS = 0,
         NEC_ERROR = 1,
+        NEC_FAILED = -1,
         NEC_INVALID_USER = -2,
         NEC_INVALID_REQUEST = -3,
         NEC_USER_EXIST_REQUEST = -4,
@@ -72,6 +73,7 @@ namespace sellalia
         NEC_DRAW_IN_PROGRESS = -712,		// 申请和棋正在进行中
         NEC_CLEARDEAD_ERROR = -713,			// 提子失败
         NEC_CLEARDEAD_DENY = -714,			// 拒绝了对方的提子
+        NEC_PLAY_ALREADY_FINISHED = -715,	// 对局已经结束
         /**
         * 投注失败具体原因
         * NEC_SC_BET_MONEY_INSUFFICIENT：对手金币不够，投注失败

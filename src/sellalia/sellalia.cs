@@ -273,7 +273,8 @@ namespace sellalia
 	{
 	    LAD_COMMENT,	/**< 0 - 讲解 */
 	    LAD_AQ,			/**< 1 - 提问 */
-	    LAD_EXPLAIN		/**< 2 - 答疑 */
+	    LAD_EXPLAIN,	/**< 2 - 答疑 */
+	    LAD_STEP		/**< 3 - 围棋步骤 (StudyView) */
 	};
 	
 	/**

@@ -64,9 +64,11 @@ namespace UnityEngine
 
     public class TextAsset : Object
     {
+        internal byte[] m_Bytes = new byte[0];
+
         public TextAsset() { }
 
-        public string text { get { return ""; } }
-        public byte[] bytes { get { return new byte[0]; } }
+        public string text { get { return System.Text.Encoding.UTF8.GetString(m_Bytes); } }
+        public byte[] bytes { get { return m_Bytes; } }
     }
 }

@@ -40,6 +40,9 @@ namespace UnityEngine
         // The engine's old shortcut to the object's Camera.
         public Camera camera { get { return m_GameObject.GetComponent<Camera>(); } }
 
+        // The engine's old shortcut to the object's Collider.
+        public Collider collider { get { return m_GameObject.GetComponent<Collider>(); } }
+
         public string tag { get { return m_GameObject.tag; } set { m_GameObject.tag = value; } }
 
         // What this component shows on the screen dump (EngineHost.Describe); null: nothing.

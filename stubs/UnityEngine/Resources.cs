@@ -1,6 +1,7 @@
 // Stand-in for the game engine (not the engine itself): Resources.Load. A path with a prefab in
 // EngineHost's prefab table gives that prefab; another GameObject path gives a blank prefab named
-// after its last part; textures, sounds, text and other assets are blank placeholders.
+// after its last part; a text asset is read from the Resources folder beside the program when the
+// game ships that file; textures, sounds and other assets are blank placeholders.
 using System;
 
 namespace UnityEngine
@@ -29,6 +30,16 @@ namespace UnityEngine
             {
                 asset = (Object)Activator.CreateInstance(systemTypeInstance == typeof(Texture) ? typeof(Texture2D) : systemTypeInstance, true);
                 asset.name = last;
+                TextAsset text = asset as TextAsset;
+                if (text != null)
+                {
+                    // The game's data files ship in a Resources folder beside the program.
+                    foreach (string extension in new[] { ".xml", ".txt", ".bytes" })
+                    {
+                        string file = System.IO.Path.Combine(System.AppContext.BaseDirectory, "Resources", path + extension);
+                        if (System.IO.File.Exists(file)) text.m_Bytes = System.IO.File.ReadAllBytes(file);
+                    }
+                }
             }
             EngineHost.s_Loaded[key] = asset;
             return asset;

@@ -1,0 +1,13 @@
+using strange.extensions.command.impl;
+
+/// <summary>
+/// Passes a live chat notice (from the PC chat server, MiscNetEvents) on to the live chat as
+/// NotifyChatRspCmd.
+/// </summary>
+public class NotifyBroadcastTalkRspCommand : EventCommand
+{
+    public override void Execute()
+    {
+        dispatcher.Dispatch(ChatCommandEvent.NotifyChatRspCmd, evt.data);
+    }
+}

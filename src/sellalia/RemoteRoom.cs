@@ -1,0 +1,43 @@
+namespace sellalia
+{
+    /// <summary>
+    /// A room whose moves are decided by the server. A stone placed here only waits (pending) on
+    /// the board's record until the server's echo plays it (PutStoneRemote).
+    /// </summary>
+    public class RemoteRoom : Room
+    {
+        public RemoteRoom()
+        {
+        }
+
+        public override void reset()
+        {
+            base.reset();
+        }
+
+        public override void resetGameData()
+        {
+            base.resetGameData();
+        }
+
+        /// <summary>A legal stone of the side to move is kept pending; the board is unchanged.</summary>
+        public override PutStoneResult PutStoneLocal(long uid, ChessboardType chessboardType, int x, int y, ref StoneColor stone, ref int pTaken)
+        {
+            ChessData chessData = GetChessData(chessboardType);
+            if (chessData.HasPending())
+                return PutStoneResult.PUTSTONE_INVALID;
+            BoardData board = chessData.boardData();
+            if (x < 0 || y < 0 || x >= (int)board.size() || y >= (int)board.size())
+                return PutStoneResult.PUTSTONE_INVALID;
+            if (board._cells[y, x].stone != StoneColor.SC_NONE)
+                return PutStoneResult.PUTSTONE_OCCUPIED;
+            if (!board.CanMoveAt(x, y))
+                return PutStoneResult.PUTSTONE_INVALID;
+            stone = chessData.currStone();
+            pTaken = 0;
+            chessData._pendingPutStone.set(x, y, stone);
+            PutStone(true);
+            return PutStoneResult.PUTSTONE_SUCCESS;
+        }
+    }
+}

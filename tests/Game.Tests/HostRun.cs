@@ -1,0 +1,41 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+
+namespace Game.Tests
+{
+    /// <summary>
+    /// Runs the program as a user does: the host in its own process, with its own data folder and
+    /// server ports, fed the given commands on standard input; returns what it printed.
+    /// </summary>
+    public static class HostRun
+    {
+        public static string Run(params string[] commands)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
+            var start = new ProcessStartInfo("dotnet", Path.Combine(System.AppContext.BaseDirectory, "Host.dll"))
+            {
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true,
+            };
+            start.Environment["GAME_DATA_DIR"] = dir;
+            start.Environment["GAME_PCSERVER_PORT"] = TestStart.FreePort();
+            start.Environment["GAME_TRANSIT_PORT"] = TestStart.FreePort();
+            start.Environment["GAME_WEB_PORT"] = TestStart.FreePort();
+            using (Process host = Process.Start(start))
+            {
+                host.ErrorDataReceived += (s, e) => { };
+                host.BeginErrorReadLine();
+                foreach (string command in commands)
+                {
+                    host.StandardInput.WriteLine(command);
+                }
+                host.StandardInput.WriteLine("quit");
+                string output = host.StandardOutput.ReadToEnd();
+                host.WaitForExit(60000);
+                return output;
+            }
+        }
+    }
+}
