@@ -46,7 +46,9 @@ namespace Host
                 switch (words[0])
                 {
                     case "quit":
-                        return 0;
+                        // The network threads of the game are not background threads.
+                        Environment.Exit(0);
+                        break;
                     case "show":
                         Console.Write(EngineHost.Describe());
                         break;
@@ -74,6 +76,7 @@ namespace Host
                         break;
                 }
             }
+            Environment.Exit(0);
             return 0;
         }
 

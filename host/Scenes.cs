@@ -12,11 +12,17 @@ namespace Host
     public static class Scenes
     {
         // Scene prefabs: each is one object with the scene's Root (which makes its context) and its
-        // view, as SceneManager.CreatScene expects the view on the prefab's top object.
+        // view, as SceneManager.CreatScene expects the view on the prefab's top object. An entry
+        // "A/B=Type" puts the program's own component Type on the prefab's child A/B; "A/B>Method"
+        // makes a click on the child A/B run the view's Method (the button's onClick set in the
+        // editor); "A/B#key" is an input field whose text is kept in PlayerPrefs under key.
         static readonly string[][] Prefabs =
         {
-            new[] { "ScenePrefab/LoginScene", "LoginView" },
-            new[] { "ScenePrefab/MainScene", "HallRoot", "HallView" },
+            new[] { "ScenePrefab/LoginScene", "LoginRoot", "Editor_Login/Username/Input#uin", "Editor_Login/Password/Input#pwd", "LoginView",
+                "sprBG/bottomBG/bn_ios/Bn_guest>LoginGuest", "sprBG/bottomBG/bn_ios/Bn_QQ>LoginQQ", "sprBG/bottomBG/bn_ios/Bn_weixin>LoginWXClick",
+                "sprBG/bottomBG/bn_android/Bn_QQ_a>LoginQQ", "sprBG/bottomBG/bn_android/Bn_weixin_a>LoginWXClick", "Editor_Login/Login>OnPCLogin" },
+            new[] { "ScenePrefab/MainScene", "HallRoot", "Bg/Main/room_truth/room_Sprite/AdList/ScrollView=AdListScrollView",
+                "Bg/Main/room_truth/room_Sprite/LiveList/List/Grid=FriendWrapContent", "HallView" },
             new[] { "ScenePrefab/RoomScene", "GameRoot", "GameView" },
             new[] { "ScenePrefab/LiveScene", "LiveRoot", "LiveView" },
             new[] { "ScenePrefab/LiveListScene", "BoradcastRoot", "BroadcastView" },
@@ -27,7 +33,9 @@ namespace Host
             new[] { "ScenePrefab/DanRemouldScene", "DanRemouldRoot", "DanRemouldView" },
             new[] { "ScenePrefab/FriendRoomListScene", "FriendRoomListRoot", "FriendRoomListView" },
             new[] { "ScenePrefab/PhotoRecognitionScene", "PhotoRecognitionRoot", "PhotoRecognitionView" },
-            new[] { "ScenePrefab/FriendScene", "FriendView" },
+            new[] { "ScenePrefab/FriendScene", "HallRoot", "FriendView" },
+            new[] { "Prefabs/TelWord", "word=UIRichLabel", "ChatItem" },
+            new[] { "NotificationPrefabs/UIMessageBox", "Bg/Double_Btn/Confirm_Btn=UIButton", "Bg/Double_Btn/Cancel_Btn=UIButton", "MessageBox" },
         };
 
         public static void Register()
@@ -47,6 +55,7 @@ namespace Host
         /// named as its view's UIName / NotificationName, holding that view (after its Root, where
         /// the panel has its own context).
         /// </summary>
+
         static void RegisterPanels(string interfaceName, string nameProperty, string folder)
         {
             Type panel = Find(interfaceName);
@@ -70,6 +79,10 @@ namespace Host
                 {
                     continue;
                 }
+                if (type.GetProperty(nameProperty).DeclaringType != type || Array.Exists(Prefabs, p => p[0] == folder + name))
+                {
+                    continue;
+                }
                 Type root = Find(type.Name.Replace("View", "Root"));
                 string[] components = root != null && root != type ? new[] { name, root.Name, type.Name } : new[] { name, type.Name };
                 EngineHost.RegisterPrefab(folder + name, () => Make(components[0], components, 1));
@@ -82,7 +95,11 @@ namespace Host
         /// </summary>
         static void RootScene()
         {
-            GameObject services = Make("Services", new[] { "", "AssetManger", "HttpRequest", "GameObjectCachePool", "ShareSounds" }, 1);
+            Make("Services", new[] { "", "AssetManger", "HttpRequest", "ShareSounds" }, 1);
+            // LoginView puts ApolloCommon on the scene's default-named object.
+            new GameObject();
+            // The pool hides its own object.
+            Make("GameObjectCachePool", new[] { "", "GameObjectCachePool" }, 1);
 
             GameObject manager = new GameObject("SceneManager");
             manager.SetActive(false);
@@ -108,7 +125,32 @@ namespace Host
             GameObject go = new GameObject(name);
             for (int i = first; i < components.Length; i++)
             {
-                Add(go, components[i]);
+                string[] part = components[i].Split('=', '>', '#');
+                if (part.Length == 1)
+                {
+                    Add(go, part[0]);
+                    continue;
+                }
+                GameObject child = go.transform.Find(part[0]).gameObject;
+                char kind = components[i][part[0].Length];
+                if (kind == '=')
+                {
+                    Add(child, part[1]);
+                }
+                else if (kind == '#')
+                {
+                    child.GetComponent<UIInput>().savedAs = part[1];
+                }
+                else
+                {
+                    foreach (MonoBehaviour view in go.GetComponents<MonoBehaviour>())
+                    {
+                        if (view.GetType().GetMethod(part[1]) != null)
+                        {
+                            EventDelegate.Add(child.GetComponent<UIButton>().onClick, new EventDelegate(view, part[1]));
+                        }
+                    }
+                }
             }
             return go;
         }

@@ -84,6 +84,9 @@ public partial class TSDKService : MonoBehaviour
         { (int)TSDKMessageEvnet.OnTSDKFetchDateList, typeof(T2UMsgFetchDateList) },
         { (int)TSDKMessageEvnet.OnTSDKTransToclientMsg, typeof(T2UMsgTransToClientMsg) },
         { (int)TSDKMessageEvnet.OnTSDKNotifyTransToClientMsg, typeof(T2UMsgNotifyTransToClientMsg) },
+        { (int)TSDKMessageEvnet.OnTSDKOperateFriend, typeof(T2UMsgOperateFriend) },
+        { (int)TSDKMessageEvnet.OnTSDKFriendOperateSwitch, typeof(T2UMsgFriendOperateSwitch) },
+        { (int)TSDKMessageEvnet.OnTSDKNotifyFriendMsg, typeof(T2UMsgNotifyFriendMsg) },
     };
 
     /// <summary>

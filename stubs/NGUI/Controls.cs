@@ -10,6 +10,8 @@ public class UIInput : MonoBehaviour
 
     // 0: no limit.
     public int characterLimit;
+    // The PlayerPrefs key that the typed text is kept under (set in the prefab).
+    public string savedAs;
     public List<EventDelegate> onChange = new List<EventDelegate>();
     public List<EventDelegate> onSubmit = new List<EventDelegate>();
 
@@ -23,6 +25,7 @@ public class UIInput : MonoBehaviour
             if (characterLimit > 0 && v.Length > characterLimit) v = v.Substring(0, characterLimit);
             if (v == mValue) return;
             mValue = v;
+            if (!string.IsNullOrEmpty(savedAs)) UnityEngine.PlayerPrefs.SetString(savedAs, v);
             EventDelegate.Execute(onChange);
         }
     }

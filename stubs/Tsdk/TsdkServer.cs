@@ -186,13 +186,14 @@ namespace Tsdk
                 }
             }
             Dictionary<string, object> answer = new Dictionary<string, object>();
-            if (string.IsNullOrEmpty(openid))
+            // A PC account signs in without a platform open id: it is the session's account.
+            Account account = string.IsNullOrEmpty(openid) ? s_session : Find(openid, null);
+            if (account == null)
             {
                 answer["ret"] = -1;
             }
             else
             {
-                Account account = Find(openid, null);
                 answer["ret"] = 0;
                 answer["uid"] = account.uin;
                 answer["name"] = account.name;
@@ -221,12 +222,33 @@ namespace Tsdk
                 account = new Account();
                 account.name = name;
                 account.password = password;
+                // The server keeps its PC accounts from one run to the next.
+                if (File.Exists(AccountsFile()))
+                {
+                    foreach (string line in File.ReadAllLines(AccountsFile()))
+                    {
+                        if (line.StartsWith(name + "\t"))
+                        {
+                            account.password = line.Substring(name.Length + 1);
+                            password = null;
+                        }
+                    }
+                }
+                if (password != null)
+                {
+                    File.AppendAllText(AccountsFile(), name + "\t" + password + "\n");
+                }
                 uint number;
                 account.uin = uint.TryParse(name, out number) && number != 0 ? number : Uin(name);
                 account.registerTime = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
                 s_accounts[name] = account;
             }
             return account;
+        }
+
+        static string AccountsFile()
+        {
+            return Path.Combine(UnityEngine.Application.persistentDataPath, "tsdk-accounts.txt");
         }
 
         // FNV-1a of the name, kept in 9 digits.

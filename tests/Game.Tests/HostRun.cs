@@ -10,9 +10,19 @@ namespace Game.Tests
     /// </summary>
     public static class HostRun
     {
+        public static string NewDataDir()
+        {
+            return Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
+        }
+
         public static string Run(params string[] commands)
         {
-            string dir = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
+            return RunIn(NewDataDir(), commands);
+        }
+
+        /// <summary>Runs the program on the files that an earlier run left in dir.</summary>
+        public static string RunIn(string dir, params string[] commands)
+        {
             var start = new ProcessStartInfo("dotnet", Path.Combine(System.AppContext.BaseDirectory, "Host.dll"))
             {
                 RedirectStandardInput = true,

@@ -1,0 +1,58 @@
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>
+    /// Logging in from the login screen, as a user does through the host: the hall scene opens and
+    /// shows the signed-in account, or the login screen shows the code's failure message.
+    /// </summary>
+    public class LoginTests
+    {
+        const string Login = "SceneManager/ChildScene/NowScene/LoginScene/";
+        const string Editor = Login + "Editor_Login/";
+
+        static string[] PcLogin(string account, string password)
+        {
+            return new[]
+            {
+                "type " + Editor + "Username/Input " + account,
+                "type " + Editor + "Password/Input " + password,
+                "click " + Editor + "Login",
+                "frames 120",
+                "show",
+            };
+        }
+
+        [Fact]
+        public void GuestLoginReachesTheHall()
+        {
+            // Off iOS the guest button signs in with the account the login screen keeps.
+            string screen = HostRun.Run("click " + Login + "sprBG/bottomBG/bn_ios/Bn_guest", "frames 120", "show");
+
+            Assert.Contains("      MainScene", screen);
+            Assert.Contains("lbl_username [100000001]", screen);
+        }
+
+        [Fact]
+        public void PcAccountLoginReachesTheHall()
+        {
+            string screen = HostRun.Run(PcLogin("alice", "secret"));
+
+            Assert.Contains("      MainScene", screen);
+            Assert.Contains("lbl_username [alice]", screen);
+        }
+
+        [Fact]
+        public void WrongPasswordStaysOnTheLoginScreen()
+        {
+            string dir = HostRun.NewDataDir();
+            Assert.Contains("lbl_username [bob]", HostRun.RunIn(dir, PcLogin("bob", "first")));
+
+            string screen = HostRun.RunIn(dir, PcLogin("bob", "second"));
+
+            Assert.Contains("      LoginScene", screen);
+            Assert.DoesNotContain("MainScene", screen);
+            Assert.Contains("Info_Text [授权失败，请重新登录。]", screen);
+        }
+    }
+}
