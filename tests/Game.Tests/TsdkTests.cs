@@ -17,10 +17,10 @@ namespace Game.Tests
             File.Delete(path);
             GameUrlConfigManager.GetInstance().PCChatServerIP = string.Empty;
 
-            // The program's request, as LoginManager.requestDownloadCommonInfo and LoginView send
-            // it: DownloadCfgIniCommand asks the TSDK, and on a later frame the answer reaches
-            // TSDKDownLoadCfgRspCommand, which has the settings read from the stored file.
-            TSDKService.dispatcher.Dispatch(TSDKMessageEvnet.DownloadCfgIni, new DownloadCfgIni(607, "CommonInfo.xml"));
+            // The program's request, sent when the game login succeeds: DownloadCfgIniCommand asks
+            // the TSDK, and on a later frame the answer reaches TSDKDownLoadCfgRspCommand, which
+            // has the settings read from the stored file.
+            SingletonBase<LoginManager>.instance.requestDownloadCommonInfo();
             EngineHost.Frames(2);
 
             Assert.True(File.Exists(path));
