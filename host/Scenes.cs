@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
 using System.Runtime.CompilerServices;
 using UnityEngine;
 
@@ -9,7 +12,7 @@ namespace Host
     /// are not part of the sources). A component is named by its class, so a class that is not in
     /// the build yet leaves its object blank.
     /// </summary>
-    public static class Scenes
+    public static partial class Scenes
     {
         // Scene prefabs: each is one object with the scene's Root (which makes its context) and its
         // view, as SceneManager.CreatScene expects the view on the prefab's top object. An entry
@@ -38,9 +41,25 @@ namespace Host
             new[] { "NotificationPrefabs/UIMessageBox", "Bg/Double_Btn/Confirm_Btn=UIButton", "Bg/Double_Btn/Cancel_Btn=UIButton", "MessageBox" },
         };
 
+        // Every table of prefabs of this class: Prefabs here, and the *Prefabs tables of the jobs'
+        // screens in the other Scenes.*.cs files.
+        static IEnumerable<string[]> AllPrefabs()
+        {
+            foreach (FieldInfo table in typeof(Scenes).GetFields(BindingFlags.Static | BindingFlags.NonPublic))
+            {
+                if (table.FieldType == typeof(string[][]) && table.Name.EndsWith("Prefabs"))
+                {
+                    foreach (string[] prefab in (string[][])table.GetValue(null))
+                    {
+                        yield return prefab;
+                    }
+                }
+            }
+        }
+
         public static void Register()
         {
-            foreach (string[] prefab in Prefabs)
+            foreach (string[] prefab in AllPrefabs())
             {
                 string[] entry = prefab;
                 EngineHost.RegisterPrefab(entry[0], () => Make(entry[0].Substring(entry[0].LastIndexOf('/') + 1), entry, 1));
@@ -79,7 +98,7 @@ namespace Host
                 {
                     continue;
                 }
-                if (type.GetProperty(nameProperty).DeclaringType != type || Array.Exists(Prefabs, p => p[0] == folder + name))
+                if (type.GetProperty(nameProperty).DeclaringType != type || AllPrefabs().Any(p => p[0] == folder + name))
                 {
                     continue;
                 }

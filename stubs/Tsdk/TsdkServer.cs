@@ -11,7 +11,7 @@ using RenviNor;
 
 namespace Tsdk
 {
-    static class TsdkServer
+    static partial class TsdkServer
     {
         // The version this SDK and server report (command 20, game login).
         const string Version = "1.0.0";
@@ -73,7 +73,10 @@ namespace Tsdk
                         Answer((int)TSDKMessageEvnet.OnReqNetType, netType);
                         break;
                     default:
-                        UnityEngine.Debug.Log("TSDK stand-in: command " + cmdId + " (" + request.Length + " bytes) is not served");
+                        if (!ServeJob(cmdId, request))
+                        {
+                            UnityEngine.Debug.Log("TSDK stand-in: command " + cmdId + " (" + request.Length + " bytes) is not served");
+                        }
                         break;
                 }
             }
@@ -260,6 +263,17 @@ namespace Tsdk
                 hash = (hash ^ b) * 16777619;
             }
             return 100000000 + hash % 900000000;
+        }
+
+        // The requests of the jobs beyond login, each part in its TsdkServer.*.cs file.
+        static bool ServeJob(int cmdId, byte[] request)
+        {
+            return ServeHall(cmdId, request)
+                || ServeGame(cmdId, request)
+                || ServeLive(cmdId, request)
+                || ServeRecords(cmdId, request)
+                || ServeMail(cmdId, request)
+                || ServeSocial(cmdId, request);
         }
 
         static void Answer(int id, object value)
