@@ -20,6 +20,7 @@ namespace Host
             started = true;
             Scenes.Register();
             PcServer.Start();
+            Web.WebServer.Start();
             new GameObject("AppRoot").AddComponent(Scenes.Find("AppRoot"));
             EngineHost.Frames(30);
         }
@@ -56,10 +57,23 @@ namespace Host
                         EngineHost.Frames(words.Length > 1 ? int.Parse(words[1]) : 1);
                         break;
                     case "click":
-                        GameObject target = FindOrSay(words);
+                        // The path is the rest of the line: object names may hold spaces.
+                        GameObject target = FindOrSay(new[] { words[0], line.Trim().Substring(words[0].Length).Trim() });
                         if (target != null)
                         {
+                            // The touched object, which the board reads the tapped point from.
+                            UICamera.selectedObject = target;
+                            UICamera.hoveredObject = target;
                             target.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+                            EngineHost.Frames(FramesAfterInput);
+                        }
+                        break;
+                    case "submit":
+                        // The return key in an input field.
+                        GameObject input = FindOrSay(words);
+                        if (input != null)
+                        {
+                            input.GetComponent<UIInput>().Submit();
                             EngineHost.Frames(FramesAfterInput);
                         }
                         break;
@@ -72,7 +86,7 @@ namespace Host
                         }
                         break;
                     default:
-                        Console.WriteLine("commands: click <path> | type <path> <text> | show | frames <n> | quit");
+                        Console.WriteLine("commands: click <path> | type <path> <text> | submit <path> | show | frames <n> | quit");
                         break;
                 }
             }

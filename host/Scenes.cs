@@ -25,13 +25,24 @@ namespace Host
                 "sprBG/bottomBG/bn_ios/Bn_guest>LoginGuest", "sprBG/bottomBG/bn_ios/Bn_QQ>LoginQQ", "sprBG/bottomBG/bn_ios/Bn_weixin>LoginWXClick",
                 "sprBG/bottomBG/bn_android/Bn_QQ_a>LoginQQ", "sprBG/bottomBG/bn_android/Bn_weixin_a>LoginWXClick", "Editor_Login/Login>OnPCLogin" },
             new[] { "ScenePrefab/MainScene", "HallRoot", "Bg/Main/room_truth/room_Sprite/AdList/ScrollView=AdListScrollView",
-                "Bg/Main/room_truth/room_Sprite/LiveList/List/Grid=FriendWrapContent", "HallView" },
-            new[] { "ScenePrefab/RoomScene", "GameRoot", "GameView" },
-            new[] { "ScenePrefab/LiveScene", "LiveRoot", "LiveView" },
-            new[] { "ScenePrefab/LiveListScene", "BoradcastRoot", "BroadcastView" },
-            new[] { "ScenePrefab/ChessBookListScene", "ChessBookListRoot", "ChessBookListView" },
+                "Bg/Main/room_truth/room_Sprite/LiveList/List/Grid=FriendWrapContent", "HallView",
+                "Bg/Main/FnPanel/Panel/info/Info_Sprite/playermask/player>viewSelfInfo",
+                "Bg/Main/room_truth/room_Sprite/RankList/DanRankTabBtn>OnDanListShow",
+                "Bg/Main/room_truth/room_Sprite/RankList/GoldRankTabBtn>OnGoldListShow",
+                "Bg/Main/room_truth/room_Sprite/RankList/Top/back>OnClickUpArrow",
+                "Bg/Main/room_truth/room_Sprite/RankList/GoldRankTabBtn/Forground/Label=UILabel" },
+            new[] { "ScenePrefab/RoomScene", "GameRoot", "plBg/black_player/pic_mask/pic_black=UITexture", "plBg/black_player/lbName_black=UILabel", "Panel/powerTip/icon=UISprite" }
+                .Concat(Enumerable.Range(0, 11).Select(i => "chatGrid/" + i + "/0=UILabel")).Concat(Enumerable.Range(0, 105).Select(i => "faceGrid/" + i + "/0=UISprite"))
+                .Concat(new[] { "GameView", "Panel/bnMore>OnMoreButtonClick", "Panel/btn_giveUp_bg/btn_giveup>OnGiveUp", "Panel/btn_requestCounter_bg/RequestCounter>OnCounter",
+                    "Panel_more/Bg_Sprite/btn_draw>OnDrawClick", "Panel_more/Bg_Sprite/bnStopOne>OnSkipRound", "Panel/renjiLeave>renjiLeave" }).ToArray(),
+            new[] { "ScenePrefab/LiveScene", "LiveRoot", "LiveView", "plBg/Top/back>Back" },
+            new[] { "ScenePrefab/LiveListScene", "BoradcastRoot", "BG/BroadcastList/Grid=FriendWrapContent", "BG/WatchChesstList/Grid=FriendWrapContent",
+                "BroadcastView", "BG/BroadcastTabBtn>OnBroadcastListShow", "BG/WatchChessTabBtn>OnWatchChessListShow", "seach/SeachBtn>SeachRoomIdBtnClick" },
+            new[] { "ScenePrefab/ChessBookListScene", "ChessBookListRoot", "BG/ChessBookList/qipuScroll/Grid=FriendWrapContent",
+                "BG/ChessBookList/daquanscroll/Grid=FriendWrapContent", "SearchPanel/SerchScroll/Grid=FriendWrapContent", "ChessBookListView",
+                "SearchPanel/SearchBtn>OnSubmitSearchChessBook", "SearchPanel/Cancel>CancelSearchPanel" },
             new[] { "ScenePrefab/RecordScene", "Record_Root", "Record_GameView" },
-            new[] { "ScenePrefab/MailScene", "MailRoot", "MailView" },
+            new[] { "ScenePrefab/MailScene", "MailRoot", "SystemBtn/Icon=UISprite", "FriendBtn/Icon=UISprite", "MailView" },
             new[] { "ScenePrefab/GuideScene", "GuideRoot", "GuideView" },
             new[] { "ScenePrefab/DanRemouldScene", "DanRemouldRoot", "DanRemouldView" },
             new[] { "ScenePrefab/FriendRoomListScene", "FriendRoomListRoot", "FriendRoomListView" },
@@ -62,7 +73,7 @@ namespace Host
             foreach (string[] prefab in AllPrefabs())
             {
                 string[] entry = prefab;
-                EngineHost.RegisterPrefab(entry[0], () => Make(entry[0].Substring(entry[0].LastIndexOf('/') + 1), entry, 1));
+                EngineHost.RegisterPrefab(entry[0], () => Prefab(entry));
             }
             RegisterPanels("IUIBase", "UIName", "UIPrefabs/");
             RegisterPanels("INotificationBase", "NotificationName", "NotificationPrefabs/");
@@ -108,6 +119,19 @@ namespace Host
             }
         }
 
+        // A prefab's object; the item prefabs (Prefabs/...) carry their name as their tag, as the
+        // editor set it, which the object pool sorts them by.
+        static GameObject Prefab(string[] entry)
+        {
+            string name = entry[0].Substring(entry[0].LastIndexOf('/') + 1);
+            GameObject go = Make(name, entry, 1);
+            if (entry[0].StartsWith("Prefabs/"))
+            {
+                go.tag = name;
+            }
+            return go;
+        }
+
         /// <summary>
         /// The scene that StartAppCommand loads: the scene manager with the login scene as its
         /// default scene and the popup layers, the global services, and the global context.
@@ -115,8 +139,10 @@ namespace Host
         static void RootScene()
         {
             Make("Services", new[] { "", "AssetManger", "HttpRequest", "ShareSounds" }, 1);
-            // LoginView puts ApolloCommon on the scene's default-named object.
+            // LoginView puts ApolloCommon on the scene's default-named object; AudioManager plays
+            // its sounds on APPMainRoot.
             new GameObject();
+            new GameObject("APPMainRoot");
             // The pool hides its own object.
             Make("GameObjectCachePool", new[] { "", "GameObjectCachePool" }, 1);
 

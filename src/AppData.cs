@@ -68,7 +68,7 @@ public class AppData : SingletonBase<AppData>
     private int m_TotalOnlinePlayerNumber;
     private int m_ChessGameType;
     private int m_RecordChessRoomType;
-    private RankTypeKey m_RankType;
+    private RankTypeKey m_RankType = RankTypeKey.FriendDanRank;   // the hall shows the friends' dan ranks first
     private FriendRoomListType m_FriendRoomListType;
     private ChessBookType m_LastClickTab;
     private Chessbook m_ChessbookInfo;

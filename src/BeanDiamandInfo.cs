@@ -1,7 +1,7 @@
 /// <summary>
 /// The player's two balances: beans and diamonds.
 /// </summary>
-public class BeanDiamandInfo
+public struct BeanDiamandInfo
 {
     public long beanNumber;
     public long diamondNumber;

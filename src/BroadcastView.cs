@@ -115,6 +115,7 @@ public class BroadcastView : EventViewSceneBase
         EventDelegate.Add(Diamond.GetComponent<UIButton>().onClick, OnDiamondClick);
         DiamondLabel = transform.Find("Top/diamond_Sprite/lbl_userdiamond").GetComponent<UILabel>();
         UIEventListener.Get(transform.Find("BG/SearchBtn").gameObject).onClick = ClickSerch;
+        seachLabel = seach.GetComponent<UIInput>().label;
         BroadcastNoLive = transform.Find("BG/BroadcastList/NOLIVE").gameObject;
         WatchChessNoLive = transform.Find("BG/WatchChesstList/NOLIVE").gameObject;
         telecastScroll = transform.Find("BG/BroadcastList").GetComponent<UIScrollView>();

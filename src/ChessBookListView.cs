@@ -178,6 +178,7 @@ public class ChessBookListView: EventViewSceneBase {
         AppData.instance.SetRankType(RankTypeKey.FriendDanRank);
 
         setXml = XmlSetting.GetInstance();
+        setXml.InitZuijin(PlayerDataMgr.GetInstance().GetPlayerByViewSeatEx(0).playerUin.ToString());
         serchScrollLable = transform.Find("SearchPanel/scrolllable").GetComponent<UILabel>();
         serchScrollLable.gameObject.SetActive(false);
         TitleLable = transform.Find("Top/title/Label").GetComponent<UILabel>();

@@ -16,6 +16,7 @@ public class GameViewMediator : EventMediator
     public override void OnRegister()
     {
         UpdateListeners(true);
+        view.Init();
     }
 
     public override void OnRemove()
@@ -125,10 +126,10 @@ public class GameViewMediator : EventMediator
     private void OnDrawConfirm(IEvent evt) { view.OnDrawConfirm(evt); }
     private void OnDrawConfirmReply(IEvent evt) { view.OnDrawConfirmReply(evt); }
     private void OnUserEnter(IEvent evt) { view.OnEnterRoom(null); }
-    private void OnErrorCode(IEvent evt) { view.OnErrorCode((IEvent)evt.data); }
+    private void OnErrorCode(IEvent evt) { view.OnErrorCode(evt); }
     private void OnGameResult(IEvent evt) { view.OnGameResult(evt); }
     private void OnGiveUpRsp(IEvent evt) { view.OnGiveUpClickRsp(evt); }
-    private void OnGameRoomVoiceRoomIDRsp(IEvent evt) { view.OnGameRoomVoiceRoomIDRsp((IEvent)evt.data); }
+    private void OnGameRoomVoiceRoomIDRsp(IEvent evt) { view.OnGameRoomVoiceRoomIDRsp(evt); }
     private void OnRetractConfirm(IEvent evt) { view.OnRetractConfirm(evt); }
     private void OnRetractConfirmReplay(IEvent evt) { view.OnRetractConfirmReplay(evt); }
     private void OnRoomLockedRsp(IEvent evt) { view.OnRoomLockedRspEvent(evt); }
@@ -141,10 +142,10 @@ public class GameViewMediator : EventMediator
     private void OnUserOffLineRsp(IEvent evt) { view.OnOffLineEvent(evt); }
     private void OnJudgeSituationRsp(IEvent evt) { view.OnJudgeSituationRsp(evt); }
     private void OnMakeRuleRsp(IEvent evt) { view.OnMakeRuleRsp(evt); }
-    private void OnUserExit(IEvent evt) { view.OnUserExit((IEvent)evt.data); }
-    private void OnReqNetTypeRsp(IEvent evt) { view.OnReqNetTypeRsp((IEvent)evt.data); }
+    private void OnUserExit(IEvent evt) { view.OnUserExit(evt); }
+    private void OnReqNetTypeRsp(IEvent evt) { view.OnReqNetTypeRsp(evt); }
     private void OnPlayerReloginRsp(IEvent evt) { view.OnPlayerReloginRspEvent(); }
-    private void OnNetworkPingtimeRsp(IEvent evt) { view.OnNetworkPingtimeRspEvent((IEvent)evt.data); }
+    private void OnNetworkPingtimeRsp(IEvent evt) { view.OnNetworkPingtimeRspEvent(evt); }
     private void OnLeaveRoomRsp(IEvent evt) { view.OnLeaveRoomRsp(evt); }
     private void OnSitFailed(IEvent evt) { view.CombatMastChingFailureRsp(evt.data); }
 
@@ -153,10 +154,9 @@ public class GameViewMediator : EventMediator
     /// </summary>
     private void OnUserReadyRsp(IEvent evt)
     {
-        IEvent ready = evt.data as IEvent;
-        if (ready != null && ready.data is int)
+        if (evt.data is int)
         {
-            view.UsersReady(ready);
+            view.UsersReady(evt);
         }
     }
 

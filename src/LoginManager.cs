@@ -172,6 +172,7 @@ public class LoginManager : SingletonBase<LoginManager>
 
             UserInfoData.instance.self.registertime = rsp.registertime;
             UserInfoData.instance.self.uid = rsp.uid;
+            SingletonBase<AppData>.instance.PCUid = rsp.uid;
             UserInfoData.instance.self.userName = rsp.name;
             UserInfoData.instance.self.faceid = rsp.faceid;
             UserInfoData.instance.self.gender = (byte)rsp.gender;

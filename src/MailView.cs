@@ -19,7 +19,7 @@ public class MailView : EventViewSceneBase
     public static MailView _intance;
 
     private GoodsInfo goodsInfo;
-    private MailItemInfo info;
+    private MailItemInfo info = new MailItemInfo();
     private GameObject nameId;
     public GameObject money;
     public GameObject diamond;

@@ -20,12 +20,13 @@ public class MemberPrivilegeMeditor : EventMediator
     }
 
     /// <summary>
-    /// Called with true on register and false on remove, so the same two listeners are added and
+    /// Called with true on register and false on remove, so the same listeners are added and
     /// later removed as a pair.
     /// </summary>
     private void UpdateListeners(bool value)
     {
         view.dispatcher.UpdateListener(value, MemberPrivilegeViewEvent.LaunchPay, OnClickLaunchPay);
+        view.dispatcher.UpdateListener(value, ShopViewEvent.GetBeanAndDiamond, OnGetBeanAndDiamond);
         dispatcher.UpdateListener(value, MemberPrivilegeCommandEvent.BeanAndDiamond, OnBeanAndDiamond);
     }
 
@@ -35,6 +36,11 @@ public class MemberPrivilegeMeditor : EventMediator
     private void OnClickLaunchPay(IEvent evt)
     {
         dispatcher.Dispatch(MemberPrivilegeCommandEvent.LaunchPay, evt);
+    }
+
+    private void OnGetBeanAndDiamond()
+    {
+        dispatcher.Dispatch(TSDKMessageEvnet.GetBeanAndDiamond);
     }
 
     private void OnBeanAndDiamond(IEvent evt)

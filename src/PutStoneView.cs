@@ -127,16 +127,13 @@ public class PutStoneView : BoardCheck
         {
             return;
         }
-        if (!Input.GetMouseButtonDown(0) || IsClickUI())
-        {
-            return;
-        }
+        // A tap on a point is NGUI's: its collider is the selected object. Each tap is taken once.
         int row, col;
-        GameObject hitObj;
-        if (!RaycastHit(out row, out col, out hitObj))
+        if (!NguiRaycastCheck(out row, out col))
         {
             return;
         }
+        UICamera.selectedObject = null;
         if (row > ShareBoard.Instance.GetBoardSize() - 1 || col > ShareBoard.Instance.GetBoardSize() - 1)
         {
             return;

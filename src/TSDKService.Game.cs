@@ -15,9 +15,17 @@ public partial class TSDKService
                 OnGameMessage((T2UMsgGameMessage)value);
                 handled = true;
                 break;
+            case (int)TSDKMessageEvnet.OnTSDKUserEnter:
+                // The seat goes to the players' data; the event goes on to the room.
+                PlayerDataMgr.GetInstance().AddPlayer((T2UMsgUserEnter)value);
+                break;
             case (int)TSDKMessageEvnet.OnTSDKBroadcastData:
-                // Process dispatches OnTSDKBroadcastData itself once the last part is in.
-                TSDKLiveProcess.Process((T2UMsgBroadcastDataPara)value);
+                // Process dispatches OnTSDKBroadcastData itself once the last part is in; a
+                // show entered from a list goes to LiveProcess, which opens the live scene on it.
+                if (SceneManager.Instance.CurrentSceneName == "ScenePrefab/LiveScene")
+                    TSDKLiveProcess.Process((T2UMsgBroadcastDataPara)value);
+                else
+                    TSDKLiveProcess.LiveProcess((T2UMsgBroadcastDataPara)value);
                 handled = true;
                 break;
             case (int)TSDKMessageEvnet.OnTSDKNotifyBroadcastData:

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using RenviNor;
 
 /// <summary>
@@ -18,7 +19,10 @@ public partial class TSDKService
                 MailDataMgr.GetInstance().SetLastMailChangeType((T2UMsgMessageChange)value);
                 break;
             case (int)TSDKMessageEvnet.OnTSDKGiveDonnerPara:
-                SingletonBase<RankManager>.instance.AddDonner((T2UMsgGiveDonnerPara)value);
+                T2UMsgGiveDonnerPara donner = (T2UMsgGiveDonnerPara)value;
+                SingletonBase<RankManager>.instance.AddDonner(donner);
+                // The friend screen's list takes the same state (FriendData, by uin).
+                SingletonBase<FriendData>.instance.AddDonnerInfo(donner.astDonnerInfo.Take(donner.iNodeNum).ToArray());
                 break;
             case (int)TSDKToUnity.RspCGI:
                 T2UMsgCGIRsp rsp = (T2UMsgCGIRsp)value;

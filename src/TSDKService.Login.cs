@@ -15,6 +15,7 @@ public partial class TSDKService
         {
             case (int)TSDKToUnity.NotifyLoginInfo:
                 LoginManager.instance.OnNotifyLoginInfo((T2UMsgSetLoginInfo)value);
+                PlayerLoginDataMgr.GetInstance().SetLoginDataUin(((T2UMsgSetLoginInfo)value).loginUin);
                 handled = true;
                 break;
             case (int)TSDKToUnity.NotifySelfInfo:
@@ -24,6 +25,7 @@ public partial class TSDKService
                 break;
             case (int)TSDKMessageEvnet.OnTSDKLoginSuccess:
                 LoginManager.instance.OnRspGameLoginSuccess((T2UMsgGameLoginSuccess)value);
+                PlayerDataMgr.GetInstance().SetSelfPlayerStatus(PLAYER_STATUS.LoginMSDK);
                 break;
             case (int)TSDKMessageEvnet.OnGameUICMD:
                 GlobalView.Instance.SetUpdateInfo((T2UMsgGameUICMD)value);

@@ -47,6 +47,7 @@ public partial class TSDKService : MonoBehaviour
         { (int)TSDKMessageEvnet.OnTSDKLeaveRoom, typeof(T2UMsgLeaveRoom) },
         { (int)TSDKMessageEvnet.OnTSDKGetPersonInfo, typeof(T2UMsgPersonInfo) },
         { (int)TSDKMessageEvnet.OnTSDKGameMessage, typeof(T2UMsgGameMessage) },
+        { (int)TSDKMessageEvnet.OnTSDKUserEnter, typeof(T2UMsgUserEnter) },
         { (int)TSDKMessageEvnet.OnTSDKSitFailed, typeof(U2TMsgSitdownResult) },
         { (int)TSDKMessageEvnet.OnTSDKRoomLocked, typeof(T2UMsgRoomLockedInfo) },
         { (int)TSDKMessageEvnet.OnTSDKChatFace, typeof(T2UMsgChatMessage) },
@@ -61,6 +62,7 @@ public partial class TSDKService : MonoBehaviour
         { (int)TSDKMessageEvnet.OnGameOnlineNumberRsp, typeof(T2UMsgGameOnlineNum) },
         { (int)TSDKMessageEvnet.OnTSDKMailNum, typeof(T2UMsgMailNum) },
         { (int)TSDKMessageEvnet.OnTSDKMessageChange, typeof(T2UMsgMessageChange) },
+        { (int)TSDKMessageEvnet.OnTSDKMessageInfo, typeof(T2UMsgMessageInfo) },
         { (int)TSDKMessageEvnet.OnTSDKQueryPlayerChess, typeof(T2UMsgQueryPlayerChess) },
         { (int)TSDKMessageEvnet.OnTSDKFuPanGetCurChess, typeof(T2UMsgQueryPlayerChess) },
         { (int)TSDKMessageEvnet.OnTSDKFetchPlayerChess, typeof(T2UMsgFetchPlayerChess) },
@@ -154,6 +156,8 @@ public partial class TSDKService : MonoBehaviour
         OnGameAnswer(id, value, ref handled);
         OnHallAnswer(id, value, ref handled);
         OnRecordsAnswer(id, value, ref handled);
+        OnSocialAnswer(id, value, ref handled);
+        OnMailAnswer(id, value, ref handled);
         if (handled)
         {
             return;
@@ -175,6 +179,10 @@ public partial class TSDKService : MonoBehaviour
     static partial void OnHallAnswer(int id, object value, ref bool handled);
 
     static partial void OnRecordsAnswer(int id, object value, ref bool handled);
+
+    static partial void OnSocialAnswer(int id, object value, ref bool handled);
+
+    static partial void OnMailAnswer(int id, object value, ref bool handled);
 
     /// <summary>
     /// The struct of the given type whose marshalled bytes are data (Pack = 1, as the SDK writes

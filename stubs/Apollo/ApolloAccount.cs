@@ -37,9 +37,9 @@ namespace Apollo
     public class ApolloAccountInfo
     {
         public ApolloPlatform Platform;
-        public string OpenId;
-        public string Pf;
-        public string PfKey;
+        public string OpenId = string.Empty;
+        public string Pf = string.Empty;
+        public string PfKey = string.Empty;
         public List<ApolloToken> TokenList = new List<ApolloToken>();
 
         public ApolloToken GetToken(ApolloTokenType type)

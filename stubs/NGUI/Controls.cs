@@ -7,6 +7,7 @@ using UnityEngine;
 public class UIInput : MonoBehaviour
 {
     string mValue = "";
+    UILabel mLabel;
 
     // 0: no limit.
     public int characterLimit;
@@ -26,8 +27,17 @@ public class UIInput : MonoBehaviour
             if (v == mValue) return;
             mValue = v;
             if (!string.IsNullOrEmpty(savedAs)) UnityEngine.PlayerPrefs.SetString(savedAs, v);
+            if (mLabel != null) mLabel.text = v;
             EventDelegate.Execute(onChange);
         }
+    }
+
+    // The label that shows the text (a child label, made when the prefab lacks it); once asked
+    // for, it follows the value.
+    public UILabel label
+    {
+        get { return mLabel ?? (mLabel = GetComponentInChildren<UILabel>() ?? transform.Find("Label").GetComponent<UILabel>()); }
+        set { mLabel = value; }
     }
 
     // The user confirms the text (the return key): runs onSubmit.

@@ -14,6 +14,10 @@ using sellalia;
 public static class PcServer
 {
     static readonly List<Stream> chatClients = new List<Stream>();
+    // The message room that each chat connection is in (0: the lobby), as it last entered.
+    static readonly Dictionary<Stream, int> chatRooms = new Dictionary<Stream, int>();
+    // The bets taken on live games (paid), in order.
+    static readonly List<MobileBetRequest> bets = new List<MobileBetRequest>();
     static bool started;
 
     public static int Port(string variable, int fallback)
@@ -65,7 +69,7 @@ public static class PcServer
         catch (IOException)
         {
         }
-        lock (chatClients) chatClients.Remove(stream);
+        lock (chatClients) { chatClients.Remove(stream); chatRooms.Remove(stream); }
     }
 
     static void Send(Stream stream, NetMessage message)
@@ -93,6 +97,31 @@ public static class PcServer
                 int online;
                 lock (chatClients) online = chatClients.Count;
                 return Reply(MsgTypeID.MTID_SC_GET_ALL_PEOPLE_NUMBER, new PcAndMobileAllPeopleNum { pc_pnum = 0, mobile_pnum = online });
+            case MsgTypeID.MTID_CS_ENTER_MESSAGE_ROOM:
+                EnterMessageRoomRequest enter;
+                if (message.getProto(out enter)) lock (chatClients) chatRooms[client] = enter.roomid;
+                return null;
+            case MsgTypeID.MTID_CS_LEAVE_MESSAGE_ROOM:
+                lock (chatClients) chatRooms.Remove(client);
+                return null;
+            case MsgTypeID.MTID_CS_SEND_CHAT_TO_MESSAGE:
+                // The line goes to everyone in the sender's room, the sender too; the sender gets
+                // the server's acceptance.
+                SendChatMessageRequest said;
+                if (!message.getProto(out said)) return null;
+                NetMessage line = Reply(MsgTypeID.MTID_SC_BROADCAST_CHATMESSAGE, new ServerBroadcastChatMessage
+                {
+                    req_uid = said.req_uid, serverid = said.serverid, roomid = said.roomid, client_type = said.client_type, country = said.country,
+                    local_name = said.local_name, foreign_name = said.foreign_name, user_grade = said.user_grade, type = said.type,
+                    msg_content = said.msg_content, target_uid = said.target_uid, commonchat_menuid = said.commonchat_menuid, t_buffer = said.t_buffer,
+                });
+                List<Stream> room = new List<Stream>();
+                lock (chatClients) foreach (var member in chatRooms) if (member.Value == said.roomid) room.Add(member.Key);
+                foreach (Stream member in room)
+                {
+                    try { Send(member, line); } catch (IOException) { }
+                }
+                return Reply(MsgTypeID.MTID_SC_SEND_DATA_RESPOND, new SendMessageDataRespond { rspd_uid = said.req_uid, serverid = said.serverid, roomid = said.roomid, ret_code = 0 });
         }
         return null;
     }
@@ -107,6 +136,31 @@ public static class PcServer
             case MsgTypeID.MTID_CS_LOGIN_BEFORE_BET:
                 MobileLoginBeforeBetRequest request = ProtoBuf.Serializer.Deserialize<MobileLoginBeforeBetRequest>(new MemoryStream(packet.main_buffer.protocol));
                 return Wrap(MsgTypeID.MTID_SC_LOGIN_BEFORE_BET, new MobileLoginBeforeBetResponse { uid = request.muid, result = 0 });
+            case MsgTypeID.MTID_CS_MOBILE_BET:
+                // The bet is paid with the bettor's beans, which the game server keeps.
+                MobileBetRequest bet = ProtoBuf.Serializer.Deserialize<MobileBetRequest>(new MemoryStream(packet.main_buffer.protocol));
+                int paid = Tsdk.TsdkServer.Bet((uint)bet.uid, bet.amount);
+                if (paid == 0) lock (bets) bets.Add(bet);
+                return Wrap(MsgTypeID.MTID_SC_MOBILE_BET, new BetResponse { error_code = paid, uid = bet.uid, room_no = bet.room_no });
+            case MsgTypeID.MTID_CS_BET_SUMMARY2:
+                // The stage's bets on each side, the asker's own one and the one bet a stage each
+                // player has; the odds share the stage's total among a side's backers.
+                GetBetInfoRequest asked = ProtoBuf.Serializer.Deserialize<GetBetInfoRequest>(new MemoryStream(packet.main_buffer.protocol));
+                var stage = new RoomBetSummary { stage = asked.stage ?? 0 };
+                var summary = new BetSummary2Response { error_code = 0, uid = asked.uid, room_no = asked.room_no, amount = 0, expecting_amount = 0, bet_black = false, remainder_times = 1 };
+                lock (bets)
+                    foreach (MobileBetRequest b in bets.FindAll(b => b.room_no == asked.room_no && (b.stage ?? 0) == stage.stage))
+                    {
+                        bool black = Tsdk.TsdkServer.IsBlack(b.room_no, b.bet_uid);
+                        if (black) { stage.blackcount++; stage.black_total += b.amount; } else { stage.whitecount++; stage.white_total += b.amount; }
+                        if (b.uid == asked.uid) { summary.amount += b.amount; summary.bet_black = black; summary.remainder_times = 0; }
+                    }
+                long all = stage.black_total + stage.white_total;
+                stage.black_odd = stage.black_total == 0 ? 1 : (double)all / stage.black_total;
+                stage.white_odd = stage.white_total == 0 ? 1 : (double)all / stage.white_total;
+                summary.expecting_amount = (long)(summary.amount * (summary.bet_black == true ? stage.black_odd : stage.white_odd));
+                summary.bet_summary.Add(stage);
+                return Wrap(MsgTypeID.MTID_SC_BET_SUMMARY2, summary);
         }
         return null;
     }

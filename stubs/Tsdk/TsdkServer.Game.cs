@@ -1,13 +1,409 @@
 // Stand-in for the game server behind the native TSDK (see TsdkServer.cs): the requests of
-// online and AI games: quick match, seats, moves on the board the server keeps, pass, take-back, resign, draw, counting, leaving.
+// online and AI games: quick match (the server seats its own opponent), moves on the board the
+// server keeps (the opponent and the AI play the first legal point), pass, resign, draw, counting,
+// leaving. The boards are the program's own sellalia.BoardData, so the server's rules are the client's.
+using System.Collections.Generic;
+using RenviNor;
+using sellalia;
+using ZalnoMex;
+
 namespace Tsdk
 {
     static partial class TsdkServer
     {
+        // The opponent that the server seats in a quick match when no other player waits.
+        const string OpponentName = "对手";
+
+        // The game in play: the board, the next sync number, the seats (0 the player, 1 the
+        // opponent) and whether it has ended.
+        static BoardData s_board;
+        static int s_seq;
+        static bool s_over;
+
         // True when the request is one of this part's.
         static bool ServeGame(int cmdId, byte[] request)
         {
+            switch (cmdId)
+            {
+                case (int)NECmd.NEC_CMDID_QBW2U_SCENECLIENT_QUICKENTERGAME:
+                    OnQuickEnterGame(Read<U2TMsgQuickEnterGame>(request));
+                    return true;
+                case (int)UnityToTSDK.SendGameMessage:
+                    U2TMsgGameMessage message = Read<U2TMsgGameMessage>(request);
+                    ReqMsgTV req = new ReqMsgTV();
+                    int used = 0;
+                    byte[] body = message.messageBody;
+                    if (req.unpack(ref body, message.msgBodyLen, ref used, 0) == tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
+                    {
+                        OnGameRequest(req);
+                    }
+                    return true;
+                case (int)TSDK_ENGINE_CMD.U2T_MSG_AI_INIT_REQ:
+                    OnAIInit(Read<U2TMsgAIServerInitReq>(request));
+                    return true;
+                case (int)TSDK_ENGINE_CMD.U2T_MSG_AI_MOVE_REQ:
+                    U2TMsgAIPlayerMoveReq move = Read<U2TMsgAIPlayerMoveReq>(request);
+                    if (s_ai != null && s_ai.PlaceAt(move.X, move.Y, (StoneColor)move.chColor))
+                    {
+                        AIMove(move.dwUin, move.iGameTag, move.iRound + 1, move.iSeq);
+                    }
+                    return true;
+                case (int)UnityToTSDK.ReqAIMove:
+                    U2TMsgReqAIMoveReq ask = Read<U2TMsgReqAIMoveReq>(request);
+                    AIMove(ask.dwUin, ask.iGameTag, ask.iRound + 1, ask.iSeq);
+                    return true;
+                case (int)TSDK_ENGINE_CMD.U2T_MSG_AISET_GAMEINFO_REQ:
+                    U2TMsgSetGameInfoReq info = Read<U2TMsgSetGameInfoReq>(request);
+                    T2UMsgAISetGameInfo set = new T2UMsgAISetGameInfo();
+                    set.dwUin = info.dwUin;
+                    set.iGameTag = info.iGameTag;
+                    Answer((int)TSDKMessageEvnet.OnTSDKAISetGameInfo, set);
+                    return true;
+                case (int)U2T_TSDKCmdId.CMD_U2T_REQ_LEAVE_ROOM:
+                    // The player's seat is freed; a game still in play was resigned just before.
+                    s_board = null;
+                    Answer((int)TSDKMessageEvnet.OnTSDKLeaveRoom, new T2UMsgLeaveRoom());
+                    return true;
+            }
             return false;
+        }
+
+        // Quick match: the room is entered, the player sits at seat 0 with black, the server seats
+        // its opponent at seat 1, sets the rule of the scene (19 lines) and starts the game.
+        static void OnQuickEnterGame(U2TMsgQuickEnterGame request)
+        {
+            if (s_session == null)
+            {
+                return;
+            }
+            s_board = new BoardData();
+            s_board.Init(BoardSize.BS_19);
+            s_board.SetCurrStone(StoneColor.SC_BLACK);
+            s_seq = 0;
+            s_over = false;
+            TsdkNative.Queue((int)TSDKMessageEvnet.OnTSDKRoomSuccess, new byte[0]);
+            Answer((int)TSDKMessageEvnet.OnTSDKUserEnter, UserEnter(s_session.uin, s_session.name, 0));
+            Answer((int)TSDKMessageEvnet.OnTSDKUserEnter, UserEnter(Uin(OpponentName), OpponentName, 1));
+
+            SoNotifyMsgTV rule = Notice(WQ_MSG_NOTIFY_TYPE.CMD_NOTIFY_MAKERULE);
+            TCMD_NOTIFY_MAKERULE makeRule = rule.stValue.stNOTIFY_MAKERULE;
+            makeRule.iSeatID = 0;
+            makeRule.iBlackSeatID = 0;
+            makeRule.iWhosTurn = 0;
+            makeRule.iPlayType = request.sceneId == 15369 ? 1 : 2;
+            makeRule.stRule.nBoardSize = 19;
+            makeRule.stRule.fKomi = 3.75f;
+            makeRule.stRule.nBasicSecond = 1200;
+            makeRule.stRule.nByoyomiSecond = 30;
+            makeRule.stRule.nAllowOverTimes = 3;
+            makeRule.stRule.nAllowDraw = 1;
+            makeRule.stCheckSyn.iSynSeqID = s_seq;
+            GameMessage(rule);
+            TsdkNative.Queue((int)TSDKMessageEvnet.OnTSDKStartGame, new byte[0]);
+        }
+
+        // The AI engine's game: its board and the tag that names it.
+        class AIGame
+        {
+            public BoardData board = new BoardData();
+            public int tag;
+
+            // Plays a stone of the colour at (x, y) if the rules allow it.
+            public bool PlaceAt(int x, int y, StoneColor color)
+            {
+                int taken = 0;
+                board.SetCurrStone(color);
+                if (board.PutStone(x, y, ref taken) != PutStoneResult.PUTSTONE_SUCCESS)
+                {
+                    return false;
+                }
+                board.SetCurrStone(color == StoneColor.SC_BLACK ? StoneColor.SC_WHITE : StoneColor.SC_BLACK);
+                return true;
+            }
+        }
+
+        static AIGame s_ai;
+        static int s_aiTags = 200;
+
+        // A new game against the AI on a board of the asked size; the player has the asked colour.
+        static void OnAIInit(U2TMsgAIServerInitReq request)
+        {
+            s_ai = new AIGame();
+            s_ai.tag = ++s_aiTags;
+            s_ai.board.Init(request.chBoardSize == 9 ? BoardSize.BS_9 : request.chBoardSize == 13 ? BoardSize.BS_13 : BoardSize.BS_19);
+            s_ai.board.SetCurrStone(StoneColor.SC_BLACK);
+            T2UMsgAIServerInit answer = new T2UMsgAIServerInit();
+            answer.dwUin = request.dwUin;
+            answer.iGameTag = s_ai.tag;
+            answer.iSeq = request.iSeq;
+            Answer((int)TSDKMessageEvnet.OnTSDKAIServerInit, answer);
+        }
+
+        // The AI plays the side to move: the first free point that the rules allow.
+        static void AIMove(uint uin, int tag, int round, int seq)
+        {
+            if (s_ai == null)
+            {
+                return;
+            }
+            int size = (int)s_ai.board.size();
+            StoneColor color = s_ai.board.GetCurrStone();
+            for (int i = 0; i < size * size; i++)
+            {
+                if (s_ai.board.CanMoveAt(i % size, i / size) && s_ai.PlaceAt(i % size, i / size, color))
+                {
+                    T2UMsgAIPlayerMove answer = new T2UMsgAIPlayerMove();
+                    answer.dwUin = uin;
+                    answer.iGameTag = tag;
+                    answer.iRound = round;
+                    answer.chColor = (byte)color;
+                    answer.X = (byte)(i % size);
+                    answer.Y = (byte)(i / size);
+                    answer.iSeq = seq;
+                    Answer((int)TSDKMessageEvnet.OnTSDKAIPlayerMove, answer);
+                    return;
+                }
+            }
+        }
+
+        static T2UMsgUserEnter UserEnter(uint uin, string name, short seat)
+        {
+            T2UMsgUserEnter enter = new T2UMsgUserEnter();
+            enter.playerId = (int)uin;
+            enter.playerUin = uin;
+            enter.seatId = seat;
+            enter.nickName = Bytes(name, 64);
+            enter.headPicUrl = new byte[256];
+            enter.szSoPlayerInfoBuf = new byte[1024];
+            return enter;
+        }
+
+        static void OnGameRequest(ReqMsgTV req)
+        {
+            if (s_board == null || s_over)
+            {
+                return;
+            }
+            switch (req.iType)
+            {
+                case ZalnoMexMacros.CMD_REQUEST_PLAYING:
+                    TCMD_REQUEST_PLAYING playing = req.stValue.stREQUEST_PLAYING;
+                    // A move the board refuses is answered with the server's error for it.
+                    if (!Play(playing.stStone.stPos.X, playing.stStone.stPos.Y, 0))
+                    {
+                        SoNotifyMsgTV refused = Notice(WQ_MSG_NOTIFY_TYPE.CMD_NOTIFY_PLAYING);
+                        refused.iEno = -1;
+                        refused.stValue.stNOTIFY_PLAYING.stCheckSyn.iSynSeqID = s_seq;
+                        GameMessage(refused);
+                        return;
+                    }
+                    OpponentMove();
+                    break;
+                case ZalnoMexMacros.CMD_REQUEST_SKIPONEROUND:
+                    Pass(0);
+                    OpponentMove();
+                    break;
+                case ZalnoMexMacros.CMD_REQUEST_DRAW:
+                    // A draw offer (type 1): the opponent agrees (2) once 100 moves are played,
+                    // else refuses (3); an agreed draw ends the game without a winner.
+                    if (req.stValue.stREQUEST_DRAW.nMsgType == 1)
+                    {
+                        Draw(1);
+                        Draw((short)(s_seq >= 100 ? 2 : 3));
+                        if (s_seq >= 100)
+                        {
+                            Settle(-1, (short)StoneColor.SC_NONE, 0, 0f);
+                        }
+                    }
+                    break;
+                case ZalnoMexMacros.CMD_REQUEST_COUNTING:
+                    // A count request (type 1, subtype 1): the opponent agrees at once and the
+                    // server sends the count (type 2, subtype 1).
+                    if (req.stValue.stREQUEST_COUNTING.nMsgType == 1 && req.stValue.stREQUEST_COUNTING.nMsgSubType == 1)
+                    {
+                        Counting(1, 1);
+                        Counting(2, 1);
+                    }
+                    break;
+                case ZalnoMexMacros.CMD_REQUEST_RESIGN:
+                    SoNotifyMsgTV resign = Notice(WQ_MSG_NOTIFY_TYPE.CMD_NOTIFY_RESIGN);
+                    resign.stValue.stNOTIFY_RESIGN.iSeatID = 0;
+                    resign.stValue.stNOTIFY_RESIGN.stCheckSyn.iSynSeqID = s_seq;
+                    GameMessage(resign);
+                    // Reason 3: won by resignation; the opponent (white) wins.
+                    Settle(1, (short)StoneColor.SC_WHITE, 3, 0f);
+                    break;
+            }
+        }
+
+        // The seat passes: the other side is to move.
+        static void Pass(int seat)
+        {
+            s_board.SetCurrStone(s_board.GetCurrStone() == StoneColor.SC_BLACK ? StoneColor.SC_WHITE : StoneColor.SC_BLACK);
+            s_seq++;
+            SoNotifyMsgTV pass = Notice(WQ_MSG_NOTIFY_TYPE.CMD_NOTIFY_SKIPONEROUND);
+            pass.stValue.stNOTIFY_SKIPONEROUND.iSeatID = seat;
+            pass.stValue.stNOTIFY_SKIPONEROUND.stCheckSyn.iSynSeqID = s_seq;
+            GameMessage(pass);
+        }
+
+        // A draw notice about the player's offer.
+        static void Draw(short type)
+        {
+            SoNotifyMsgTV notice = Notice(WQ_MSG_NOTIFY_TYPE.CMD_NOTIFY_DRAW);
+            notice.stValue.stNOTIFY_DRAW.nMsgType = type;
+            notice.stValue.stNOTIFY_DRAW.iReqPlayerSeatID = 0;
+            notice.stValue.stNOTIFY_DRAW.iRspSeatID = 1;
+            notice.stValue.stNOTIFY_DRAW.iWaitTimeOut = 15;
+            notice.stValue.stNOTIFY_DRAW.stCheckSyn.iSynSeqID = s_seq;
+            GameMessage(notice);
+        }
+
+        // A counting notice of the player's seat with the board's area count (stones and the empty
+        // regions that touch one colour only); komi 3.75 stones goes from black to white.
+        static void Counting(short type, short subType)
+        {
+            BoardSize size = BoardSize.BS_19;
+            BoardCell[,] cells = null;
+            StoneColor next = StoneColor.SC_NONE;
+            s_board.GetData(ref size, ref cells, ref next);
+            int n = (int)size;
+            int[] area = new int[3];
+            bool[,] seen = new bool[n, n];
+            for (int y = 0; y < n; y++)
+            {
+                for (int x = 0; x < n; x++)
+                {
+                    if (cells[y, x].stone != StoneColor.SC_NONE)
+                    {
+                        area[(int)cells[y, x].stone]++;
+                    }
+                    else if (!seen[y, x])
+                    {
+                        // The empty region from here, and the colours around it (bit 1 black, 2 white).
+                        int count = 0, border = 0;
+                        Stack<int> open = new Stack<int>();
+                        open.Push(y * n + x);
+                        seen[y, x] = true;
+                        while (open.Count > 0)
+                        {
+                            int at = open.Pop(), cy = at / n, cx = at % n;
+                            count++;
+                            foreach (int[] d in new[] { new[] { 0, 1 }, new[] { 0, -1 }, new[] { 1, 0 }, new[] { -1, 0 } })
+                            {
+                                int ny = cy + d[0], nx = cx + d[1];
+                                if (ny < 0 || nx < 0 || ny >= n || nx >= n)
+                                {
+                                    continue;
+                                }
+                                if (cells[ny, nx].stone != StoneColor.SC_NONE)
+                                {
+                                    border |= (int)cells[ny, nx].stone;
+                                }
+                                else if (!seen[ny, nx])
+                                {
+                                    seen[ny, nx] = true;
+                                    open.Push(ny * n + nx);
+                                }
+                            }
+                        }
+                        if (border == 1 || border == 2)
+                        {
+                            area[border] += count;
+                        }
+                    }
+                }
+            }
+            SoNotifyMsgTV notice = Notice(WQ_MSG_NOTIFY_TYPE.CMD_NOTIFY_COUNTING);
+            TCMD_NOTIFY_COUNTING counting = notice.stValue.stNOTIFY_COUNTING;
+            counting.nMsgType = type;
+            counting.nMsgSubType = subType;
+            counting.iSeatID = 0;
+            counting.iWaitTimeOut = 15;
+            counting.fKomi = 3.75f;
+            counting.fBlackPoints = area[1] - 3.75f;
+            counting.fWhitePoints = area[2] + 3.75f;
+            counting.nBlackCaptureNum = (short)s_board.blackTaken();
+            counting.nWhiteCaptureNum = (short)s_board.whiteTaken();
+            counting.stCheckSyn.iSynSeqID = s_seq;
+            GameMessage(notice);
+        }
+
+        // The game ends: the winner's seat and colour, the reason and the margin.
+        static void Settle(int winSeat, short winColor, short reason, float count)
+        {
+            s_over = true;
+            SoNotifyMsgTV end = Notice(WQ_MSG_NOTIFY_TYPE.CMD_NOTIFY_SETTLEMENT);
+            TCMD_NOTIFY_SETTLEMENT settlement = end.stValue.stNOTIFY_SETTLEMENT;
+            settlement.iWinSeatID = winSeat;
+            settlement.nWinColor = winColor;
+            settlement.nWinReason = reason;
+            settlement.fWinCount = count;
+            settlement.stCheckSyn.iSynSeqID = s_seq;
+            GameMessage(end);
+        }
+
+        // The opponent plays the first free point that the rules allow, else passes.
+        static void OpponentMove()
+        {
+            int size = (int)s_board.size();
+            for (int y = 0; y < size; y++)
+            {
+                for (int x = 0; x < size; x++)
+                {
+                    if (s_board.CanMoveAt(x, y))
+                    {
+                        Play(x, y, 1);
+                        return;
+                    }
+                }
+            }
+            Pass(1);
+        }
+
+        // Plays the stone of the side to move for the seat and tells the client.
+        static bool Play(int x, int y, int seat)
+        {
+            StoneColor color = s_board.GetCurrStone();
+            int taken = 0;
+            if (s_board.PutStone(x, y, ref taken) != PutStoneResult.PUTSTONE_SUCCESS)
+            {
+                return false;
+            }
+            s_board.SetCurrStone(color == StoneColor.SC_BLACK ? StoneColor.SC_WHITE : StoneColor.SC_BLACK);
+            s_seq++;
+            SoNotifyMsgTV move = Notice(WQ_MSG_NOTIFY_TYPE.CMD_NOTIFY_PLAYING);
+            TCMD_NOTIFY_PLAYING notify = move.stValue.stNOTIFY_PLAYING;
+            notify.iSeatID = seat;
+            notify.nRoundNum = (short)s_seq;
+            notify.stStone.bColor = (byte)color;
+            notify.stStone.stPos.X = (byte)x;
+            notify.stStone.stPos.Y = (byte)y;
+            notify.stGameTime.iSeatID = seat;
+            notify.stGameTime.iBasicSecondLeft = 1200;
+            notify.stCheckSyn.iSynSeqID = s_seq;
+            GameMessage(move);
+            return true;
+        }
+
+        // An empty notification of the given type.
+        static SoNotifyMsgTV Notice(WQ_MSG_NOTIFY_TYPE type)
+        {
+            SoNotifyMsgTV notice = new SoNotifyMsgTV();
+            notice.iType = (int)type;
+            notice.stValue.select(notice.iType);
+            return notice;
+        }
+
+        // Sends a game notification as the SDK does: a TDR frame in a T2UMsgGameMessage.
+        static void GameMessage(SoNotifyMsgTV notice)
+        {
+            CNotifyGameDataTdrHGPara para = new CNotifyGameDataTdrHGPara();
+            para.stValue = notice;
+            T2UMsgGameMessage message = new T2UMsgGameMessage();
+            message.messageBody = new byte[4096];
+            para.Encode(ref message.messageBody, ref message.messageLen);
+            Answer((int)TSDKMessageEvnet.OnTSDKGameMessage, message);
         }
     }
 }

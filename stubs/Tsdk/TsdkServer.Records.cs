@@ -1,13 +1,154 @@
-// Stand-in for the game server behind the native TSDK (see TsdkServer.cs): the requests of
-// game records: the player's and favourite records, adding and cancelling favourites, fetching a record, the PC record search.
+// Stand-in for the game server behind the native TSDK (see TsdkServer.cs): the game records. The
+// records it has are the games it kept, one line each in <data folder>/tsdk-records.txt: a game
+// finished on this stand-in is kept with KeepRecord, and a test whose run has played no game fills
+// the store with the same call on the run's data folder before it starts the program there. The
+// accounts' favourites are kept in tsdk-favorites.txt. Served here through the TSDK: a record's
+// download (as SGF text), its rich comment (these records have none: no answer) and a record
+// player's information; the record lists, favourites and search are the web services of the same
+// store (stubs/Web/WebServer.Records.cs).
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using RenviNor;
+
 namespace Tsdk
 {
+    /// <summary>
+    /// The games the server kept and the accounts' favourites (files of the data folder).
+    /// </summary>
+    public static class TsdkRecords
+    {
+        static readonly object s_store = new object();
+
+        /// <summary>A kept game: its players, winner (0 draw, 1 black, 2 white), end date and moves.</summary>
+        public class Record
+        {
+            public long id;
+            public uint blackUid;
+            public string black;
+            public uint whiteUid;
+            public string white;
+            public int winner;
+            public string date;
+            // The moves in SGF points ("pd dd pp"), black first.
+            public string moves;
+
+            public string Sgf()
+            {
+                StringBuilder sgf = new StringBuilder("(;GM[1]FF[4]AP[sellalia]SZ[19]KM[0]");
+                sgf.Append("PB[" + black + "]PW[" + white + "]RE[" + (winner == 0 ? "draw" : (winner == 1 ? "B" : "W") + "+R") + "]");
+                sgf.Append("GN[" + black + " - " + white + "]DT[" + date + "]");
+                string[] points = moves.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                for (int i = 0; i < points.Length; i++)
+                {
+                    sgf.Append(";" + (i % 2 == 0 ? "B" : "W") + "[" + points[i] + "]");
+                }
+                return sgf.Append(")").ToString();
+            }
+        }
+
+        /// <summary>Keeps a game in the store of the data folder dataDir; a record without an id gets the next one.</summary>
+        public static long KeepRecord(string dataDir, Record record)
+        {
+            lock (s_store)
+            {
+                string file = Path.Combine(dataDir, "tsdk-records.txt");
+                Directory.CreateDirectory(dataDir);
+                if (record.id == 0)
+                {
+                    record.id = 1 + (File.Exists(file) ? File.ReadAllLines(file).Length : 0);
+                }
+                File.AppendAllText(file, string.Join("\t", record.id, record.blackUid, record.black, record.whiteUid, record.white,
+                    record.winner, record.date, record.moves) + "\n");
+                return record.id;
+            }
+        }
+
+        /// <summary>The kept games, the latest first.</summary>
+        public static List<Record> Records()
+        {
+            string file = Path.Combine(UnityEngine.Application.persistentDataPath, "tsdk-records.txt");
+            List<Record> records = new List<Record>();
+            foreach (string line in File.Exists(file) ? File.ReadAllLines(file) : new string[0])
+            {
+                string[] f = line.Split('\t');
+                records.Add(new Record { id = long.Parse(f[0]), blackUid = uint.Parse(f[1]), black = f[2], whiteUid = uint.Parse(f[3]),
+                    white = f[4], winner = int.Parse(f[5]), date = f[6], moves = f[7] });
+            }
+            return records.OrderByDescending(r => r.id).ToList();
+        }
+
+        /// <summary>The ids of an account's favourite records.</summary>
+        public static HashSet<long> Favorites(string account)
+        {
+            string file = Path.Combine(UnityEngine.Application.persistentDataPath, "tsdk-favorites.txt");
+            return new HashSet<long>((File.Exists(file) ? File.ReadAllLines(file) : new string[0])
+                .Select(line => line.Split('\t')).Where(f => f[0] == account).Select(f => long.Parse(f[1])));
+        }
+
+        public static void SetFavorites(string account, HashSet<long> ids)
+        {
+            string file = Path.Combine(UnityEngine.Application.persistentDataPath, "tsdk-favorites.txt");
+            List<string> lines = (File.Exists(file) ? File.ReadAllLines(file) : new string[0]).Where(l => l.Split('\t')[0] != account).ToList();
+            lines.AddRange(ids.Select(id => account + "\t" + id));
+            File.WriteAllLines(file, lines);
+        }
+    }
+
     static partial class TsdkServer
     {
         // True when the request is one of this part's.
         static bool ServeRecords(int cmdId, byte[] request)
         {
+            switch ((UnityToTSDK)cmdId)
+            {
+                case UnityToTSDK.CGIDownloadPCChessManual:
+                    U2TMsgCGIReq download = Read<U2TMsgCGIReq>(request);
+                    string chessId = CgiField(download, "chessid");
+                    TsdkRecords.Record record = TsdkRecords.Records().FirstOrDefault(r => r.id.ToString() == chessId);
+                    CgiAnswer(cmdId, record == null ? 404 : 200, record == null ? string.Empty : record.Sgf());
+                    return true;
+                case UnityToTSDK.CGIDownloadPCChessRichCommentManual:
+                    return true;
+                case UnityToTSDK.CGIQeruyChessPlayerInfo:
+                    U2TMsgCGIReq query = Read<U2TMsgCGIReq>(request);
+                    string uid = CgiField(query, "uid");
+                    string name = string.Empty;
+                    foreach (TsdkRecords.Record r in TsdkRecords.Records())
+                    {
+                        name = r.blackUid.ToString() == uid ? r.black : r.whiteUid.ToString() == uid ? r.white : name;
+                    }
+                    Dictionary<string, object> info = new Dictionary<string, object>
+                    {
+                        { "uid", name.Length == 0 ? 0 : long.Parse(uid) }, { "nickname", name }, { "surename", name },
+                        { "globalname", name }, { "country", 86 }, { "clienttype", 0 }, { "avatarid", 0 }
+                    };
+                    CgiAnswer(cmdId, 200, MiniJSON.Json.Serialize(info));
+                    return true;
+            }
             return false;
+        }
+
+        // A field of a CGI request's JSON body, as text.
+        static string CgiField(U2TMsgCGIReq request, string name)
+        {
+            Dictionary<string, object> body = MiniJSON.Json.Deserialize(Encoding.UTF8.GetString(request.szData, 0, request.nDataLen)) as Dictionary<string, object>;
+            object value;
+            return body != null && body.TryGetValue(name, out value) ? Convert.ToString(value) : string.Empty;
+        }
+
+        static void CgiAnswer(int cmdId, int httpCode, string text)
+        {
+            byte[] data = Encoding.UTF8.GetBytes(text);
+            T2UMsgCGIRsp rsp = new T2UMsgCGIRsp();
+            rsp.nCmd = cmdId;
+            rsp.nHttpCode = httpCode;
+            rsp.nDataLen = data.Length;
+            rsp.bData = new byte[102400];
+            Buffer.BlockCopy(data, 0, rsp.bData, 0, data.Length);
+            Answer((int)TSDKToUnity.RspCGI, rsp);
         }
     }
 }

@@ -1,13 +1,264 @@
 // Stand-in for the game server behind the native TSDK (see TsdkServer.cs): the requests of
-// friends, profiles, study progress, the guide, feedback and reports.
+// friends, profiles, study progress, the guide, feedback and reports. Friendships and friend
+// requests are what other players did: the server keeps them in the file tsdk-friends.txt of its
+// data folder, one a line, "friend<TAB>name<TAB>name" or "request<TAB>from<TAB>to" (account names).
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Text.Json;
+using RenviNor;
+
 namespace Tsdk
 {
     static partial class TsdkServer
     {
+        static List<string[]> s_links;
+        // The accounts that went through the new-player guide (their guide progress came in).
+        static readonly HashSet<string> s_guided = new HashSet<string>();
+        static readonly List<string> s_feedback = new List<string>();
+        // Study progress (section, node, step) per account.
+        static readonly Dictionary<string, int[]> s_study = new Dictionary<string, int[]>();
+
         // True when the request is one of this part's.
         static bool ServeSocial(int cmdId, byte[] request)
         {
+            switch ((UnityToTSDK)cmdId)
+            {
+                case UnityToTSDK.FetchFriendRequest:
+                    OnFetchFriendRequest();
+                    return true;
+                case UnityToTSDK.OperateFriend:
+                    OnOperateFriend(Read<U2TMsgOperateFriend>(request));
+                    return true;
+                case UnityToTSDK.PushGuideLearnProgress:
+                    if (s_session != null)
+                    {
+                        s_guided.Add(s_session.name);
+                    }
+                    SocialAnswer(cmdId, new Dictionary<string, object> { { "result", s_session == null ? -1 : 0 }, { "newbie", 0 } });
+                    return true;
+                case UnityToTSDK.CGIGetStudyProgress:
+                    int[] progress;
+                    s_study.TryGetValue(s_session == null ? "" : s_session.name, out progress);
+                    progress = progress ?? new int[3];
+                    SocialAnswer(cmdId, new Dictionary<string, object>
+                    {
+                        { "ret", 0 }, { "msg", "" }, { "studysection", progress[0] }, { "studynode", progress[1] }, { "studystep", progress[2] },
+                    });
+                    return true;
+                case UnityToTSDK.CGIPsuhStudyProgress:
+                    JsonElement body = CgiBody(request);
+                    if (s_session != null)
+                    {
+                        s_study[s_session.name] = new[] { body.GetProperty("studysection").GetInt32(), body.GetProperty("studynode").GetInt32(), body.GetProperty("studystep").GetInt32() };
+                    }
+                    SocialAnswer(cmdId, new Dictionary<string, object> { { "ret", s_session == null ? -1 : 0 }, { "msg", "" } });
+                    return true;
+                case UnityToTSDK.CGIReportingData:
+                    // A click count for the statistics: nothing in the client reads an answer.
+                    return true;
+                case UnityToTSDK.SendFeedBack:
+                    // Kept with the account it came from; the server sends nothing back.
+                    U2TMsgSendFeedBackReq feedback = Read<U2TMsgSendFeedBackReq>(request);
+                    s_feedback.Add((s_session == null ? "" : s_session.name) + ": " + Text(feedback.szContent));
+                    UnityEngine.Debug.Log("TSDK stand-in: feedback " + s_feedback[s_feedback.Count - 1]);
+                    return true;
+            }
             return false;
+        }
+
+        // The protobuf requests: the relation chain (friend list), a page of the session's friends.
+        static bool ServeSocialPB(int messageId, byte[] message)
+        {
+            if (messageId != (int)MSG_TENCENT_TYPE.MSG_RELATION_CHAIN_REQUEST || s_session == null)
+            {
+                return false;
+            }
+            WelteRex.FetchRelationChainRequest request;
+            using (MemoryStream body = new MemoryStream(message, 2, message.Length - 2))
+            {
+                request = ProtoBuf.Serializer.Deserialize<WelteRex.FetchRelationChainRequest>(body);
+            }
+            List<Account> friends = Links("friend", s_session).ToList();
+            WelteRex.FetchRelationChainResponse answer = new WelteRex.FetchRelationChainResponse();
+            answer.result = 0;
+            answer.uid = request.uid;
+            answer.friend_num = friends.Count;
+            foreach (Account friend in friends.Skip(request.start_index ?? 0).Take(request.fetch_num ?? 20))
+            {
+                WelteRex.PlayerInfo info = new WelteRex.PlayerInfo();
+                info.result = 0;
+                info.uid = friend.uin;
+                info.gameuin = friend.uin;
+                info.user_name = friend.name;
+                info.faceid = 0;
+                info.dan = 0;
+                info.vip = 0;
+                info.friendship = 100;
+                answer.relation_chain.Add(info);
+            }
+            // As the SDK hands protobuf answers on: the frame (2-byte big-endian length, body) in
+            // the common answer's data.
+            MemoryStream reply = new MemoryStream();
+            ProtoBuf.Serializer.Serialize(reply, answer);
+            TSDK_RSP_COMMON_DATA rsp = new TSDK_RSP_COMMON_DATA();
+            rsp.nCmd = messageId;
+            rsp.bDataLen = (int)reply.Length + 2;
+            rsp.bData = new byte[1024];
+            rsp.bData[0] = (byte)(reply.Length >> 8);
+            rsp.bData[1] = (byte)reply.Length;
+            Buffer.BlockCopy(reply.ToArray(), 0, rsp.bData, 2, (int)reply.Length);
+            Answer((int)TSDKMessageEvnet.OnTSDKFetchRelationChain, rsp);
+            return true;
+        }
+
+        // For the web stand-in: the profile of the account with that uid (its uin here), gameuin or
+        // name, as the personal info service answers it; null for an account this server does
+        // not know.
+        internal static Dictionary<string, object> Profile(string uid, string uin, string name)
+        {
+            lock (s_lock)
+            {
+                Known(0);
+                Account account = s_accounts.Values.FirstOrDefault(a => a.uin.ToString() == uid || a.uin.ToString() == uin || a.name == name);
+                if (account == null)
+                {
+                    return null;
+                }
+                return new Dictionary<string, object>
+                {
+                    { "result", 0 }, { "uid", account.uin }, { "gameuin", account.uin }, { "username", account.name },
+                    { "registertime", account.registerTime },
+                    { "dan", TsdkPlayers.Of(account.name).dan }, { "selected", TsdkPlayers.Of(account.name).chosen ? 1 : 0 }, { "money", Box(account.uin).beans }, { "newbie", s_guided.Contains(account.name) ? 0 : 1 },
+                    { "friendtype", s_session != null && Links("friend", s_session).Contains(account) ? 1 : 0 },
+                };
+            }
+        }
+
+        // The friend requests sent to the session's account.
+        static void OnFetchFriendRequest()
+        {
+            T2UMsgFetchFriendRequest answer = new T2UMsgFetchFriendRequest();
+            answer.szTransparentBuffer = new byte[16];
+            answer.astRequestList = new RequestInfo[20];
+            if (s_session != null)
+            {
+                answer.dwUin = s_session.uin;
+                foreach (Account from in Links("request", s_session).Take(20))
+                {
+                    answer.astRequestList[answer.iRequestNum].dwUin = from.uin;
+                    answer.astRequestList[answer.iRequestNum].stDetailInfo.zName = from.name;
+                    answer.iRequestNum++;
+                }
+            }
+            Answer((int)TSDKMessageEvnet.OnTSDKFetchFriendRequest, answer);
+        }
+
+        // 1 ask, 2 accept, 3 delete, 4 refuse; accept and refuse answer a request of the other
+        // (the requester), ask and delete come from the requester.
+        static void OnOperateFriend(U2TMsgOperateFriend request)
+        {
+            Account requester = Known(request.dwRequesterUin);
+            Account recipient = Known(request.dwRecipientUin);
+            T2UMsgOperateFriend answer = new T2UMsgOperateFriend();
+            answer.szTransparentBuffer = new byte[16];
+            answer.iOperateType = request.iOperateType;
+            answer.dwRequesterUin = request.dwRequesterUin;
+            answer.dwRecipientUin = request.dwRecipientUin;
+            if (requester == null || recipient == null || requester == recipient)
+            {
+                answer.iResultID = 1;
+            }
+            else
+            {
+                LoadLinks();
+                s_links.RemoveAll(l => l[0] == "request" && Same(l, requester, recipient));
+                if (request.iOperateType == 1)
+                {
+                    s_links.Add(new[] { "request", requester.name, recipient.name });
+                }
+                else if (request.iOperateType == 2 || request.iOperateType == 3)
+                {
+                    s_links.RemoveAll(l => l[0] == "friend" && (Same(l, requester, recipient) || Same(l, recipient, requester)));
+                }
+                if (request.iOperateType == 2)
+                {
+                    s_links.Add(new[] { "friend", requester.name, recipient.name });
+                }
+                File.WriteAllLines(LinksFile(), s_links.Select(l => string.Join("\t", l)));
+            }
+            Answer((int)TSDKMessageEvnet.OnTSDKOperateFriend, answer);
+        }
+
+        // The JSON body of a web service request (U2TMsgCGIReq).
+        static JsonElement CgiBody(byte[] request)
+        {
+            U2TMsgCGIReq cgi = Read<U2TMsgCGIReq>(request);
+            return JsonDocument.Parse(Encoding.UTF8.GetString(cgi.szData, 0, cgi.nDataLen)).RootElement;
+        }
+
+        // A web service answer (JSON) to the request cmdId.
+        static void SocialAnswer(int cmdId, Dictionary<string, object> json)
+        {
+            byte[] data = JsonSerializer.SerializeToUtf8Bytes(json);
+            T2UMsgCGIRsp rsp = new T2UMsgCGIRsp();
+            rsp.nCmd = cmdId;
+            rsp.nHttpCode = 200;
+            rsp.nDataLen = data.Length;
+            rsp.bData = new byte[102400];
+            Buffer.BlockCopy(data, 0, rsp.bData, 0, data.Length);
+            Answer((int)TSDKToUnity.RspCGI, rsp);
+        }
+
+        static bool Same(string[] link, Account from, Account to)
+        {
+            return link[1] == from.name && link[2] == to.name;
+        }
+
+        // The accounts linked to this one by kind: for "friend" either side, for "request" the
+        // senders of the requests to it.
+        static IEnumerable<Account> Links(string kind, Account account)
+        {
+            LoadLinks();
+            foreach (string[] link in s_links)
+            {
+                if (link[0] == kind && link[2] == account.name)
+                {
+                    yield return Find(link[1], null);
+                }
+                else if (kind == "friend" && link[0] == kind && link[1] == account.name)
+                {
+                    yield return Find(link[2], null);
+                }
+            }
+        }
+
+        static Account Known(uint uin)
+        {
+            LoadLinks();
+            foreach (string[] link in s_links)
+            {
+                Find(link[1], null);
+                Find(link[2], null);
+            }
+            return s_accounts.Values.FirstOrDefault(a => a.uin == uin);
+        }
+
+        static void LoadLinks()
+        {
+            if (s_links == null)
+            {
+                s_links = File.Exists(LinksFile())
+                    ? File.ReadAllLines(LinksFile()).Select(l => l.Split('\t')).Where(l => l.Length == 3).ToList()
+                    : new List<string[]>();
+            }
+        }
+
+        static string LinksFile()
+        {
+            return Path.Combine(UnityEngine.Application.persistentDataPath, "tsdk-friends.txt");
         }
     }
 }

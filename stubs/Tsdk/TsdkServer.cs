@@ -84,7 +84,13 @@ namespace Tsdk
 
         public static void OnPBRequest(int messageId, byte[] message)
         {
-            UnityEngine.Debug.Log("TSDK stand-in: protobuf message " + messageId + " (" + message.Length + " bytes) is not served");
+            lock (s_lock)
+            {
+                if (!ServeSocialPB(messageId, message))
+                {
+                    UnityEngine.Debug.Log("TSDK stand-in: protobuf message " + messageId + " (" + message.Length + " bytes) is not served");
+                }
+            }
         }
 
         // A PC account (uin and password): the first login keeps the password; a login with
@@ -137,6 +143,7 @@ namespace Tsdk
             uiCmd.strInfo = new byte[256];
             uiCmd.strParam = new byte[256];
             Answer((int)TSDKMessageEvnet.OnGameUICMD, uiCmd);
+            PushShopConfig();
         }
 
         // Writes the file where the game reads TSDK downloads and names it in the answer; a file

@@ -75,6 +75,19 @@ namespace UnityEngine
             if (name.Contains("/"))
             {
                 GameObject go = EngineHost.Find(name.TrimStart('/'));
+                if (go == null && !name.StartsWith("/"))
+                {
+                    // A path without a leading "/" may start below the roots: the object whose
+                    // parents' names end the path.
+                    string[] parts = name.Split('/');
+                    foreach (GameObject o in EngineHost.SceneObjects(false))
+                    {
+                        Transform t = o.transform;
+                        int i = parts.Length - 1;
+                        while (i >= 0 && t != null && t.name == parts[i]) { t = t.parent; i--; }
+                        if (i < 0 && o.activeInHierarchy) return o;
+                    }
+                }
                 return go != null && go.activeInHierarchy ? go : null;
             }
             foreach (GameObject go in EngineHost.SceneObjects(false))

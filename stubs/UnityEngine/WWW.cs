@@ -64,8 +64,16 @@ namespace UnityEngine
 
         public void Dispose() { }
 
-        // A coroutine that yields this waits, frame after frame, until the request is done.
-        bool IEnumerator.MoveNext() { return !isDone; }
+        // A coroutine that yields this waits, from the next frame on, until the request is done;
+        // while it is pending a frame lasts a frame's time (1/60 s), so a number of frames gives
+        // a loopback server the time it would have in the engine.
+        bool m_Yielded;
+        bool IEnumerator.MoveNext()
+        {
+            if (!m_Yielded) { m_Yielded = true; return true; }
+            m_Task.Wait(16);
+            return !isDone;
+        }
         void IEnumerator.Reset() { }
         object IEnumerator.Current { get { return null; } }
     }

@@ -1,0 +1,21 @@
+namespace Host
+{
+    /// <summary>
+    /// The screens of a game: the matching panel over the room scene (with the friend room's rule
+    /// panel, which the matching panel reaches through its Instance).
+    /// </summary>
+    public static partial class Scenes
+    {
+        static readonly string[][] GamePrefabs =
+        {
+            new[] { "NotificationPrefabs/nCombatMatching",
+                // The rule buttons each hold their icon as first child.
+                "PlayTogether/Rule/Line/left/icon=UISprite", "PlayTogether/Rule/Line/right/icon=UISprite", "PlayTogether/Rule/CountTime/left/icon=UISprite",
+                "PlayTogether/Rule/CountTime/right/icon=UISprite", "PlayTogether/Rule/ReadTime/left/icon=UISprite", "PlayTogether/Rule/ReadTime/right/icon=UISprite",
+                "PlayTogether/Rule/Countdown/left/icon=UISprite", "PlayTogether/Rule/Countdown/right/icon=UISprite", "PlayTogether/Rule/handicap/left/icon=UISprite",
+                "PlayTogether/Rule/handicap/right/icon=UISprite",
+                // The three negotiation clocks.
+                "PlayTogether/xieshang/negotiate/c1=UISprite", "PlayTogether/xieshang/negotiate/c2=UISprite", "PlayTogether/xieshang/negotiate/c3=UISprite", "PlayTogether=FriendGameReadyView", "NCombatMatchingView" },
+        };
+    }
+}

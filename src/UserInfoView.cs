@@ -1,0 +1,34 @@
+using UnityEngine;
+
+/// <summary>
+/// The player profile panel ("UserInfo"), that UserInfoData.ShowUserInfo opens once the personal
+/// info service has answered: the name, game id, grade, record and friend kind of
+/// UserInfoData.user, filled on every open.
+/// </summary>
+public class UserInfoView : UIBase
+{
+    public override string UIName
+    {
+        get { return UIType.UserInfo; }
+    }
+
+    public override void OnEscapeKeyBack()
+    {
+        UIManager.instance.Back();
+    }
+
+    public override void OnInit()
+    {
+        UIEventListener.Get(transform.Find("BackGround/CloseButton").gameObject).onClick = go => OnEscapeKeyBack();
+    }
+
+    public override void OnReset()
+    {
+        User user = SingletonBase<UserInfoData>.instance.user;
+        transform.Find("BackGround/Name").GetComponent<UILabel>().text = user.userName;
+        transform.Find("BackGround/GameId").GetComponent<UILabel>().text = user.gameuin.ToString();
+        transform.Find("BackGround/Grade").GetComponent<UILabel>().text = UIHelper.GetGradeString(user.level);
+        transform.Find("BackGround/Record").GetComponent<UILabel>().text = user.totalwin + "胜" + user.totallost + "负";
+        transform.Find("BackGround/FriendType").GetComponent<UILabel>().text = user.friendtypestr;
+    }
+}

@@ -1,0 +1,96 @@
+// Stand-in for the game's web services (see WebServer.cs): the record services, answered from the
+// games that the game server stand-in kept (Tsdk.TsdkRecords): the record lists (a player's own,
+// a named player's, those matching a search key), the account's favourites and adding or
+// cancelling one, and the search for players and records by name.
+using System.Collections.Generic;
+using System.Linq;
+using Tsdk;
+
+namespace Web
+{
+    public static partial class WebServer
+    {
+        const string RecordsPath = "/cgi-bin/CommonMobileCGI/";
+        // ClickType.myzhannei: the asking player's own games.
+        const string OwnGames = "10";
+        const int MaxFavorites = 50;
+
+        static partial void ServeRecords(string path, Dictionary<string, string> fields, ref string answer)
+        {
+            if (!path.StartsWith(RecordsPath))
+            {
+                return;
+            }
+            List<TsdkRecords.Record> records = TsdkRecords.Records();
+            // Favourites are the platform account's (openid), else the uid's.
+            string account = Field(fields, "openid").Length > 0 ? Field(fields, "openid") : Field(fields, "uid");
+            HashSet<long> favorites = TsdkRecords.Favorites(account);
+            switch (path.Substring(RecordsPath.Length))
+            {
+                case "VELSATIAFetchChessList":
+                    string key = Field(fields, "type") == OwnGames ? Field(fields, "dstuid") : Field(fields, "username") + Field(fields, "searchkey");
+                    long lastCode;
+                    int count;
+                    IEnumerable<TsdkRecords.Record> list = records.Where(r => Plays(r, key));
+                    if (long.TryParse(Field(fields, "lastCode"), out lastCode))
+                    {
+                        list = list.Where(r => r.id < lastCode);
+                    }
+                    answer = RecordList(list.Take(int.TryParse(Field(fields, "fetchnum"), out count) ? count : 100), favorites);
+                    break;
+                case "VELSATIAFavoriteChess":
+                    answer = RecordList(records.Where(r => favorites.Contains(r.id)), favorites);
+                    break;
+                case "TXWQFavoriteChess":
+                    long id;
+                    int result = long.TryParse(Field(fields, "chessid"), out id) && records.Any(r => r.id == id) ? 0 : -1;
+                    if (result == 0 && Field(fields, "opttype") == "2")
+                    {
+                        favorites.Add(id);
+                        result = favorites.Count > MaxFavorites ? -10 : 0;
+                    }
+                    else if (result == 0)
+                    {
+                        favorites.Remove(id);
+                    }
+                    if (result == 0)
+                    {
+                        TsdkRecords.SetFavorites(account, favorites);
+                    }
+                    answer = MiniJSON.Json.Serialize(new Dictionary<string, object> { { "result", result } });
+                    break;
+                case "VELSATIASearchChess":
+                    string search = Field(fields, "searchkey");
+                    List<TsdkRecords.Record> found = records.Where(r => Plays(r, search)).ToList();
+                    List<object> players = found.SelectMany(r => new[] { new { uid = r.blackUid, name = r.black }, new { uid = r.whiteUid, name = r.white } })
+                        .Where(p => p.name.Contains(search)).Distinct()
+                        .Select(p => (object)new Dictionary<string, object> { { "uid", p.uid }, { "username", p.name }, { "clienttype", 0 } }).ToList();
+                    Dictionary<string, object> result2 = (Dictionary<string, object>)MiniJSON.Json.Deserialize(RecordList(found, favorites));
+                    result2["playerlist"] = players;
+                    result2["playernum"] = players.Count;
+                    result2["chessnum"] = found.Count;
+                    answer = MiniJSON.Json.Serialize(result2);
+                    break;
+            }
+        }
+
+        // A record that the player (a uid, or part of a name) played; any record for no player.
+        static bool Plays(TsdkRecords.Record record, string player)
+        {
+            return player.Length == 0 || record.blackUid.ToString() == player || record.whiteUid.ToString() == player
+                || record.black.Contains(player) || record.white.Contains(player);
+        }
+
+        static string RecordList(IEnumerable<TsdkRecords.Record> records, HashSet<long> favorites)
+        {
+            List<object> list = records.Select(r => (object)new Dictionary<string, object>
+            {
+                { "chessid", r.id }, { "blackuid", r.blackUid }, { "blacknick", r.black }, { "blackcountry", 86 },
+                { "whiteuid", r.whiteUid }, { "whitenick", r.white }, { "whitecountry", 86 }, { "winner", r.winner },
+                { "gametype", (int)PCChessBookType.YYS }, { "movenum", r.moves.Split(' ').Length }, { "endtime", r.date },
+                { "title", r.black + " - " + r.white }, { "favorite", favorites.Contains(r.id) ? 1 : 0 },
+            }).ToList();
+            return MiniJSON.Json.Serialize(new Dictionary<string, object> { { "result", 0 }, { "chesslist", list } });
+        }
+    }
+}

@@ -1,0 +1,141 @@
+using System.Linq;
+using System.Text.RegularExpressions;
+using sellalia;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>
+    /// Playing a game as a user does through the host: the quick match from the match screen seats
+    /// the server's opponent and starts the game; a stone put on the board is answered by the
+    /// opponent's stone. And the board rules the game rests on (the program's own BoardData).
+    /// </summary>
+    public class GameTests
+    {
+        const string Scene = "SceneManager/ChildScene/NowScene/";
+        const string Room = Scene + "RoomScene/";
+        const string Point = "ShareBoard/Board/Colliders/";
+        const string Grade = "SceneManager/UI/Windows/Normal/SelectGrade/Bg/";
+        const string Confirm = "SceneManager/UI/Windows/High/UIMessageBox/Bg/Double_Btn/Confirm_Btn";
+
+        // The first move (with confirmation on, the second tap on the point plays it): black 3-3,
+        // answered by the opponent at 0-0.
+        static readonly string[] FirstMove = { "click " + Point + "3-3Colloder", "frames 10", "click " + Point + "3-3Colloder", "frames 100" };
+
+        // Guest login, the hall's ranked match button (a new player picks a dan first), then the
+        // match screen's ranked match.
+        static string[] QuickMatch(params string[] then)
+        {
+            string[] start =
+            {
+                "click " + Scene + "LoginScene/sprBG/bottomBG/bn_ios/Bn_guest", "frames 120",
+                "click " + Scene + "MainScene/Bg/Main/room_truth/room_Sprite/DuiJv", "frames 30",
+                "click " + Grade + "Grades/10", "click " + Grade + "Confirm", "frames 60",
+                "click " + Scene + "MainScene/Bg/Main/room_truth/room_Sprite/DuiJv", "frames 30",
+                "click " + Scene + "DanRemouldScene/BG/Combat19_30", "frames 200",
+            };
+            return start.Concat(then).ToArray();
+        }
+
+        [Fact]
+        public void QuickMatchSeatsTheOpponentAndStarts()
+        {
+            string screen = HostRun.Run(QuickMatch("show"));
+
+            Assert.Contains("      RoomScene", screen);
+            Assert.Contains("lbName_black [100000001]", screen);
+            Assert.Contains("lbName_white [对手]", screen);
+            Assert.Contains("0-0Colloder", screen);
+        }
+
+        [Fact]
+        public void PutStoneIsAnsweredByTheOpponent()
+        {
+            string screen = HostRun.Run(QuickMatch(FirstMove.Concat(new[] { "show" }).ToArray()));
+
+            Assert.Contains("Piece3-3 [black]", screen);
+            Assert.Contains("Piece0-0 [white]", screen);
+        }
+
+        [Fact]
+        public void PassGivesTheOpponentTheMove()
+        {
+            string screen = HostRun.Run(QuickMatch(FirstMove.Concat(new[]
+            {
+                "click " + Room + "Panel/bnMore", "click " + Room + "Panel_more/Bg_Sprite/bnStopOne", "frames 10",
+                "click " + Confirm, "frames 100", "show",
+            }).ToArray()));
+
+            Assert.Contains("Piece0-1 [white]", screen);
+            Assert.Single(Regex.Matches(screen, @"Piece\d+-\d+ \[black\]"));
+        }
+
+        [Fact]
+        public void ResignEndsTheGameAndLeaveReturnsToTheMatchScreen()
+        {
+            string[] screens = HostRun.Run(QuickMatch(FirstMove.Concat(new[]
+            {
+                "click " + Room + "Panel/btn_giveUp_bg/btn_giveup", "frames 10", "click " + Confirm, "frames 200", "show",
+                "click " + Room + "CombatResult/LeaveButton", "frames 60", "show",
+            }).ToArray())).Split("SceneManager\n");
+
+            Assert.Contains("BandWLabel [[b]白 中 盘 胜[-]]", screens[1]);
+            Assert.Contains("      DanRemouldScene", screens[2]);
+        }
+
+        [Fact]
+        public void DrawOfferIsRefusedEarlyInTheGame()
+        {
+            // The answer is a tip that closes by itself: the screen is read right after the click.
+            string screen = HostRun.Run(QuickMatch(FirstMove.Concat(new[]
+            {
+                "click " + Room + "Panel/bnMore", "click " + Room + "Panel_more/Bg_Sprite/btn_draw", "show",
+            }).ToArray()));
+
+            Assert.Contains("Info_Text [对方拒绝和棋请求。 ]", screen);
+        }
+
+        [Fact]
+        public void CountShowsTheBoardsScore()
+        {
+            // One stone each, no territory: white wins by the komi of 3.75 stones.
+            string screen = HostRun.Run(QuickMatch(FirstMove.Concat(new[]
+            {
+                "click " + Room + "Panel/btn_requestCounter_bg/RequestCounter", "frames 60", "show",
+            }).ToArray()));
+
+            Assert.Contains("Info_Text [点目结果：白胜 7.5目]", screen);
+        }
+
+        static PutStoneResult Play(BoardData board, StoneColor color, int x, int y)
+        {
+            int taken = 0;
+            board.SetCurrStone(color);
+            return board.PutStone(x, y, ref taken);
+        }
+
+        [Fact]
+        public void BoardRulesCaptureKoAndSuicide()
+        {
+            const StoneColor B = StoneColor.SC_BLACK, W = StoneColor.SC_WHITE;
+            BoardData board = new BoardData();
+            board.Init(BoardSize.BS_19);
+
+            // Capture: the white corner stone loses its last liberty.
+            Play(board, W, 0, 0);
+            Play(board, B, 1, 0);
+            Assert.Equal(PutStoneResult.PUTSTONE_SUCCESS, Play(board, B, 0, 1));
+            Assert.Equal(1, board.blackTaken());
+            // Suicide: white may not play back into the empty corner.
+            Assert.Equal(PutStoneResult.PUTSTONE_INVALID, Play(board, W, 0, 0));
+
+            // Ko: black takes the white stone at (4,1); white may not take back at once.
+            Play(board, B, 4, 0); Play(board, B, 3, 1); Play(board, B, 4, 2);
+            Play(board, W, 5, 0); Play(board, W, 6, 1); Play(board, W, 5, 2); Play(board, W, 4, 1);
+            Assert.Equal(PutStoneResult.PUTSTONE_SUCCESS, Play(board, B, 5, 1));
+            Assert.Equal(2, board.blackTaken());
+            Assert.Equal(PutStoneResult.PUTSTONE_INVALID, Play(board, W, 4, 1));
+            Assert.False(board.CanMoveAt(4, 1));
+        }
+    }
+}

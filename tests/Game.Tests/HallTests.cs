@@ -1,0 +1,103 @@
+using System.IO;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>
+    /// The hall as a user meets it after the guest login: own info and counts, the live list, the
+    /// dan picker, the rank lists and the buttons to the other screens.
+    /// </summary>
+    public class HallTests
+    {
+        const string Guest = "click SceneManager/ChildScene/NowScene/LoginScene/sprBG/bottomBG/bn_ios/Bn_guest";
+        const string Hall = "SceneManager/ChildScene/NowScene/MainScene/Bg/Main/";
+        const string More = Hall + "FnPanel/bn_func_bottom/MorePanel/Bg_Sprite/";
+
+        [Fact]
+        public void HallShowsOwnInfoBalanceMailAndOnlineNumbers()
+        {
+            string screen = HostRun.Run(Guest, "frames 200", "show");
+
+            Assert.Contains("lbl_username [100000001]", screen);
+            Assert.Matches(@"lbl_usermoney \[[1-9]", screen);
+            Assert.Matches(@"lbl_userdiamond \[[1-9]", screen);
+            // The new account's welcome mail: the dot on the mail button of the More panel.
+            Assert.Matches(@"MoreMail\n\s+RedPoint", screen);
+            // This client is the one player online.
+            Assert.Contains("TotalPlayerNumberLabel [1]", screen);
+        }
+
+        [Fact]
+        public void HallListsTheLiveGames()
+        {
+            string screen = HostRun.Run(Guest, "frames 200", "show");
+
+            Assert.Matches(@"LiveList\n\s+List\n\s+Grid\n\s+0\n\s+Title\n\s+gameName \[.+\]", screen);
+            Assert.Matches(@"Name_black \[.+\]", screen);
+        }
+
+        [Fact]
+        public void NewPlayerChoosesADanBeforeTheFirstMatch()
+        {
+            string dir = HostRun.NewDataDir();
+            string grade = "SceneManager/UI/Windows/Normal/SelectGrade/Bg/";
+            string match = "click " + Hall + "room_truth/room_Sprite/DuiJv";
+            string screen = HostRun.RunIn(dir, Guest, "frames 200", match, "click " + grade + "Grades/20", "click " + grade + "Confirm", "frames 30", "show");
+
+            Assert.Matches(@"Content \[.*您当前段位为.*3段", screen);
+            // The server keeps the dan: the profile read again shows it in the hall.
+            Assert.Contains("m_userGrade [3段]", screen);
+
+            // Next time the player has a dan and the match button goes to the match screen.
+            screen = HostRun.RunIn(dir, Guest, "frames 200", match, "frames 30", "show");
+            Assert.Contains("      DanRemouldScene\n", screen);
+        }
+
+        [Fact]
+        public void FriendRankListsFriendsByDan()
+        {
+            string screen = HostRun.RunIn(FriendOf100000001(), Guest, "frames 200", "click " + More + "MoreFriendRank", "frames 60", "show");
+
+            Assert.Matches(@"Mark \[No1\]\n\s+Name \[carol\]\n\s+Value \[3段\]", screen);
+            Assert.Matches(@"Mark \[No2\]\n\s+Name \[100000001\]\n\s+Value \[13级\]", screen);
+        }
+
+        [Fact]
+        public void PlayerGivesAFriendChampagneOnceADay()
+        {
+            string friends = "SceneManager/ChildScene/NowScene/FriendScene/BG/";
+            string[] screens = HostRun.RunIn(FriendOf100000001(), Guest, "frames 200", "click " + Hall + "FnPanel/Friend", "frames 90", "show",
+                "click " + friends + "MyFriendList/Grid/0/MyFriend/GiveBtn", "click " + friends + "back", "frames 30",
+                "click " + Hall + "FnPanel/Friend", "frames 90", "show").Split("AppRoot\n");
+
+            Assert.Matches(@"MyFriend\n\s+GiveBtn\n(\s+.*\n)*?\s+Name \[carol\]", screens[1]);
+            // Back on the friend screen: the server takes no second gift to carol today.
+            Assert.Contains("Name [carol]", screens[2]);
+            Assert.DoesNotContain("GiveBtn", screens[2]);
+        }
+
+        // A data folder where the guest account (100000001, 13级) has the friend carol (3段).
+        static string FriendOf100000001()
+        {
+            string dir = HostRun.NewDataDir();
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "tsdk-players.txt"), "100000001 5 1\ncarol 20 1\n");
+            File.WriteAllText(Path.Combine(dir, "tsdk-friends.txt"), "friend\t100000001\tcarol\n");
+            return dir;
+        }
+
+        [Theory]
+        [InlineData("FnPanel/Chess", "ChessBookListScene")]
+        [InlineData("FnPanel/Mail", "MailScene")]
+        [InlineData("FnPanel/Guide", "GuideScene")]
+        [InlineData("FnPanel/Friend", "FriendScene")]
+        [InlineData("FnPanel/PaizhaoShuzi", "PhotoRecognitionScene")]
+        [InlineData("room_truth/Expansion", "LiveListScene")]
+        public void HallButtonOpensItsScreen(string button, string scene)
+        {
+            string screen = HostRun.Run(Guest, "frames 120", "click " + Hall + button, "frames 30", "show");
+
+            Assert.Contains("    NowScene\n      " + scene + "\n", screen);
+        }
+    }
+}

@@ -1,0 +1,106 @@
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>
+    /// Mail, the shop and member privilege as a user reaches them from the hall: the game server
+    /// stand-in keeps each account's mail box, beans and diamonds.
+    /// </summary>
+    public class MailTests
+    {
+        const string Scene = "SceneManager/ChildScene/NowScene/";
+        const string Hall = Scene + "MainScene/Bg/Main/FnPanel/";
+        const string Shop = "SceneManager/UI/Windows/Normal/ShopScene/";
+        const string Confirm = "click SceneManager/UI/Windows/High/UIMessageBox/Bg/Double_Btn/Confirm_Btn";
+
+        static string Run(string login, params string[] commands)
+        {
+            return HostRun.Run(new[] { "click " + Scene + "LoginScene/sprBG/bottomBG/bn_ios/" + login, "frames 120" }.Concat(commands).ToArray());
+        }
+
+        [Fact]
+        public void WelcomeMailIsListedAndReadingItPaysItsDiamonds()
+        {
+            string screen = Run("Bn_guest", "click " + Hall + "Mail", "frames 60", "show",
+                "click " + Scene + "MailScene/SystemEmail/1", "frames 60", "click " + Scene + "MailScene/BackBtn", "frames 120", "show",
+                "click " + Hall + "Mail", "frames 60", "show");
+
+            // Listed once: read, it is gone from the box when the mail screen opens again.
+            Assert.Single(Regex.Matches(screen, "Title \\[欢迎来到围棋"));
+            Assert.Contains("lbl_userdiamond [120]", screen);
+        }
+
+        [Fact]
+        public void FriendMessageIsListedAndClaimedOnce()
+        {
+            // What another player did before: carol sent alice a gift.
+            string dir = HostRun.NewDataDir();
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "tsdk-mail.txt"), "message\talice\tcarol\t送您一瓶香槟\n");
+            string login = Scene + "LoginScene/Editor_Login/";
+
+            string screen = HostRun.RunIn(dir, "type " + login + "Username/Input alice", "type " + login + "Password/Input pw", "click " + login + "Login",
+                "frames 120", "click " + Hall + "Mail", "frames 60", "click " + Scene + "MailScene/FriendBtn", "frames 60", "show",
+                "click " + Scene + "MailScene/FriendEmail/0", "frames 5", "show");
+
+            Assert.Contains("list [送您一瓶香槟]", screen);
+            Assert.Contains("Info_Text [领取成功！]", screen);
+            Assert.Single(Regex.Matches(screen, "Title \\[carol\\]"));
+        }
+
+        [Fact]
+        public void BuyingGoodsWithDiamondsChangesTheBalance()
+        {
+            string screen = Run("Bn_guest", "click " + Hall + "Shop", "frames 60",
+                "click " + Shop + "money_grid/item(Clone)", "frames 10", "show", Confirm, "frames 2", "show", "frames 600", "show");
+
+            Assert.Contains("Info_Text [确认花费10钻石购买1000金币吗？]", screen);
+            Assert.Contains("Info_Text [购买成功]", screen);
+            Assert.Contains("lbl_usermoney [2000]", screen);
+            Assert.Contains("lbl_userdiamond [10]", screen);
+        }
+
+        [Fact]
+        public void ShopRefusesGoodsBeyondTheDiamondsLeft()
+        {
+            string buy = "click " + Shop + "money_grid/item(Clone)";
+            string screen = Run("Bn_guest", "click " + Hall + "Shop", "frames 60",
+                buy, "frames 10", Confirm, "frames 60", buy, "frames 10", Confirm, "frames 60", buy, "frames 10", Confirm, "frames 2", "show");
+
+            Assert.Contains("Info_Text [您的钻石不足，充点钻石再来吧？]", screen);
+        }
+
+        [Fact]
+        public void TrendIsFreeThreeTimesThenCostsBeans()
+        {
+            string trend = "click " + Scene + "LiveScene/plBg/Bottom/BottomBarNormal/bnTrend/";
+            string open = trend + "open/btn", close = trend + "close/btn";
+            string[] screens = Run("Bn_guest", "click " + Scene + "MainScene/Bg/Main/room_truth/Expansion", "frames 60",
+                "click " + Scene + "LiveListScene/BG/BroadcastList/Grid/0", "frames 60", open, "frames 10", "show",
+                close, "frames 10", open, "frames 10", close, "frames 10", open, "frames 10", close, "frames 10", open, "frames 10", "show",
+                Confirm, "frames 10", "show").Split("AppRoot\n");
+
+            Assert.Matches(@"bnTrend\n\s+close", screens[1]);
+            // The fourth use waits for the player to agree to pay; paid, the trend opens.
+            Assert.Contains("Info_Text [本局您使用形势判断已超3次，消耗100金币/次。\\n本局不再提示]", screens[2]);
+            Assert.Matches(@"bnTrend\n\s+open", screens[2]);
+            Assert.Matches(@"bnTrend\n\s+close", screens[3]);
+        }
+
+        [Fact]
+        public void MemberPrivilegePayStaysUnpaid()
+        {
+            string panel = "SceneManager/UI/Windows/Normal/MemberPrivilegeScene/";
+            string screen = Run("Bn_QQ", "click " + Hall + "Panel/info/Info_Sprite/QQVIP/PrivilegePanel/Bg_Sprite/QQPrivilege", "frames 60",
+                "click " + panel + "BG/OpenPrivilegeBtn", "frames 60", "show " + panel);
+
+            // The pay stand-in answers unpaid: still the offer to open, and the same balance.
+            Assert.Contains("Text [ktqqhyzi]", screen);
+            Assert.Contains("lbl_usermoney [1000]", screen);
+            Assert.Contains("lbl_userdiamond [20]", screen);
+        }
+    }
+}

@@ -1,0 +1,103 @@
+using Tsdk;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>
+    /// The game records, as a user reaches them from the hall's Chess button: the own, recent and
+    /// favourite lists, adding and cancelling a favourite, the replay and the search. The records
+    /// are games that the server stand-in kept; no game is played in these runs, so each test keeps
+    /// its games in the run's data folder first.
+    /// </summary>
+    public class RecordsTests
+    {
+        const string Scene = "SceneManager/ChildScene/NowScene/";
+        const string List = Scene + "ChessBookListScene/";
+        const string Row = List + "BG/ChessBookList/qipuScroll/Grid/0";
+        const string Replay = Scene + "RecordScene/studyRecord/";
+        // The guest's account (uin 100000001) played bob; carol played dave.
+        const uint Guest = 100000001;
+
+        static string Run(params string[] commands)
+        {
+            string dir = HostRun.NewDataDir();
+            TsdkRecords.KeepRecord(dir, new TsdkRecords.Record { blackUid = Guest, black = "guest", whiteUid = 42, white = "bob", winner = 1, date = "2026-12-01", moves = "pd dd pp dp" });
+            TsdkRecords.KeepRecord(dir, new TsdkRecords.Record { blackUid = 7, black = "carol", whiteUid = 8, white = "dave", winner = 2, date = "2026-12-02", moves = "qq" });
+            string[] all = new string[commands.Length + 4];
+            all[0] = "click " + Scene + "LoginScene/sprBG/bottomBG/bn_ios/Bn_guest";
+            all[1] = "frames 120";
+            all[2] = "click " + Scene + "MainScene/Bg/Main/FnPanel/Chess";
+            all[3] = "frames 60";
+            commands.CopyTo(all, 4);
+            return HostRun.RunIn(dir, all);
+        }
+
+        [Fact]
+        public void OwnRecordsListTheGuestsGamesOnly()
+        {
+            string screen = Run("click " + List + "BG/Btn/btnbg/myzhannei", "frames 120", "show");
+
+            Assert.Contains("Label [我的站内]", screen);
+            Assert.Contains("Name [bob]", screen);
+            Assert.DoesNotContain("Name [carol]", screen);
+        }
+
+        [Fact]
+        public void FavouriteIsAddedListedAndCancelled()
+        {
+            string screen = Run("click " + List + "BG/Btn/btnbg/myzhannei", "frames 120", "click " + Row + "/starBG", "frames 30",
+                "show", "click " + List + "Top/back", "click " + List + "BG/Btn/btnbg/shouchang", "frames 120", "show",
+                "click " + Row + "/starBG", "frames 30", "show");
+
+            string[] steps = screen.Split("AppRoot\n");
+            Assert.Contains("Info_Text [收藏成功]", steps[1]);
+            Assert.Contains("Label [我的收藏]", steps[2]);
+            Assert.Contains("starBG [xing]", steps[2]);
+            Assert.Contains("Name [bob]", steps[2]);
+            Assert.Contains("Info_Text [取消收藏成功]", steps[3]);
+        }
+
+        [Fact]
+        public void RecordOpensForReplayStepsAndIsRecent()
+        {
+            string screen = Run("click " + List + "BG/Btn/btnbg/myzhannei", "frames 120", "click " + Row, "frames 120",
+                "click " + Replay + "BottomBarNormal/forward", "click " + Replay + "BottomBarNormal/forward",
+                "click " + Replay + "BottomBarNormal/forward", "click " + Replay + "BottomBarNormal/backward", "show",
+                "click " + Replay + "Top/back", "frames 120", "click " + List + "Top/back", "click " + List + "BG/Btn/btnbg/zuijin", "frames 60", "show");
+
+            string[] steps = screen.Split("AppRoot\n");
+            Assert.Contains("Title [guest - bob]", steps[1]);
+            Assert.Contains("roundNum [2]", steps[1]);
+            Assert.Contains("Label [最近棋谱]", steps[2]);
+            Assert.Contains("Name [bob]", steps[2]);
+        }
+
+        [Fact]
+        public void SearchFindsARecordByPlayerAndDownloadsIt()
+        {
+            string screen = Run("click " + List + "BG/SearchBtn", "type " + List + "SearchPanel/Input car",
+                "click " + List + "SearchPanel/SearchBtn", "frames 60", "show", "click " + List + "SearchPanel/chess/myCollect", "frames 120", "show");
+
+            string[] steps = screen.Split("AppRoot\n");
+            Assert.Contains("playerlable [carol]", steps[1]);
+            Assert.Contains("Name [dave]", steps[1]);
+            Assert.DoesNotContain("Name [bob]", steps[1]);
+            Assert.Contains("Title [carol - dave]", steps[2]);
+            Assert.Contains("lbName_white [dave]", steps[2]);
+        }
+
+        [Fact]
+        public void NoSearchMatchAndAStepPastTheLastMoveAreTold()
+        {
+            string screen = Run("click " + List + "BG/SearchBtn", "type " + List + "SearchPanel/Input zed",
+                "click " + List + "SearchPanel/SearchBtn", "frames 60", "show", "click " + List + "SearchPanel/Cancel",
+                "click " + List + "BG/Btn/btnbg/myzhannei", "frames 120", "click " + Row, "frames 120",
+                "click " + Replay + "BottomBarNormal/last", "click " + Replay + "BottomBarNormal/forward", "show");
+
+            string[] steps = screen.Split("AppRoot\n");
+            Assert.Contains("Info_Text [没有查询到任何内容！]", steps[1]);
+            Assert.Contains("roundNum [4]", steps[2]);
+            Assert.Contains("TextSprite [已经是最后一手了]", steps[2]);
+        }
+    }
+}
