@@ -30,11 +30,17 @@ namespace Host
                 "Bg/Main/room_truth/room_Sprite/RankList/DanRankTabBtn>OnDanListShow",
                 "Bg/Main/room_truth/room_Sprite/RankList/GoldRankTabBtn>OnGoldListShow",
                 "Bg/Main/room_truth/room_Sprite/RankList/Top/back>OnClickUpArrow",
-                "Bg/Main/room_truth/room_Sprite/RankList/GoldRankTabBtn/Forground/Label=UILabel" },
+                "Bg/Main/room_truth/room_Sprite/RankList/GoldRankTabBtn/Forground/Label=UILabel",
+                "Bg/select/QuickAndSlowrenji/Bg/0=UIButton", "Bg/select/QuickAndSlowrenji/Bg/1=UIButton", "Bg/select/QuickAndSlowrenji/Bg/2=UIButton",
+                "Bg/select/QuickAndSlowrenji/Bg/3=UIButton", "Bg=HallUIControl" },
             new[] { "ScenePrefab/RoomScene", "GameRoot", "plBg/black_player/pic_mask/pic_black=UITexture", "plBg/black_player/lbName_black=UILabel", "Panel/powerTip/icon=UISprite" }
-                .Concat(Enumerable.Range(0, 11).Select(i => "chatGrid/" + i + "/0=UILabel")).Concat(Enumerable.Range(0, 105).Select(i => "faceGrid/" + i + "/0=UISprite"))
+                .Concat(Enumerable.Range(0, 11).Select(i => "Panel/ChatPannel/chatScroll/chatGrid/" + i + "/0=UILabel"))
+                .Concat(Enumerable.Range(0, 105).Select(i => "Panel/ChatPannel/faceScroll/faceGrid/" + i + "/0=UISprite"))
                 .Concat(new[] { "GameView", "Panel/bnMore>OnMoreButtonClick", "Panel/btn_giveUp_bg/btn_giveup>OnGiveUp", "Panel/btn_requestCounter_bg/RequestCounter>OnCounter",
-                    "Panel_more/Bg_Sprite/btn_draw>OnDrawClick", "Panel_more/Bg_Sprite/bnStopOne>OnSkipRound", "Panel/renjiLeave>renjiLeave" }).ToArray(),
+                    "Panel_more/Bg_Sprite/btn_draw>OnDrawClick", "Panel_more/Bg_Sprite/bnStopOne>OnSkipRound", "Panel/renjiLeave>renjiLeave",
+                    "Panel_more/Bg_Sprite/bnRegret>OnRetract", "Panel/bnTrend>OnTrend", "CombatResult/FuPanButton>fuPanBtnClick",
+                    "plBg/black_player/Panel/Chat/Label=UILabel", "plBg/black_player/Panel/Chat/Face=UISprite",
+                    "plBg/white_player/Panel/Chat/Label=UILabel", "plBg/white_player/Panel/Chat/Face=UISprite" }).ToArray(),
             new[] { "ScenePrefab/LiveScene", "LiveRoot", "LiveView", "plBg/Top/back>Back" },
             new[] { "ScenePrefab/LiveListScene", "BoradcastRoot", "BG/BroadcastList/Grid=FriendWrapContent", "BG/WatchChesstList/Grid=FriendWrapContent",
                 "BroadcastView", "BG/BroadcastTabBtn>OnBroadcastListShow", "BG/WatchChessTabBtn>OnWatchChessListShow", "seach/SeachBtn>SeachRoomIdBtnClick" },
@@ -46,7 +52,7 @@ namespace Host
             new[] { "ScenePrefab/GuideScene", "GuideRoot", "GuideView" },
             new[] { "ScenePrefab/DanRemouldScene", "DanRemouldRoot", "DanRemouldView" },
             new[] { "ScenePrefab/FriendRoomListScene", "FriendRoomListRoot", "FriendRoomListView" },
-            new[] { "ScenePrefab/PhotoRecognitionScene", "PhotoRecognitionRoot", "PhotoRecognitionView" },
+            new[] { "ScenePrefab/PhotoRecognitionScene", "PhotoRecognitionRoot", "Bg/PopupList=BoardPopupList", "PhotoRecognitionView" },
             new[] { "ScenePrefab/FriendScene", "HallRoot", "FriendView" },
             new[] { "Prefabs/TelWord", "word=UIRichLabel", "ChatItem" },
             new[] { "NotificationPrefabs/UIMessageBox", "Bg/Double_Btn/Confirm_Btn=UIButton", "Bg/Double_Btn/Cancel_Btn=UIButton", "MessageBox" },
@@ -159,6 +165,8 @@ namespace Host
                 sceneManager.GetField("DefaultScene").SetValue(component, login);
             }
             Add(manager.transform.Find("UI").gameObject, "NotificationManager");
+            // The NGUI root that panels look up.
+            manager.AddComponent<UIRoot>();
             manager.SetActive(true);
 
             GameObject global = Make("GlobalRoot", new[] { "", "GlobalRoot" }, 1);

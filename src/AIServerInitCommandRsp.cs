@@ -65,7 +65,7 @@ public class AIServerInitCommandRsp : EventCommand {
 		gameRule.setAllowDraw (true);
 		gameRule.setAllowDrawCount (1000);
 		gameRule.SetAllowJudgeSituation (true);
-		gameRule.setBoardSize(SingletonBase<AppData> .instance.BoardSize);
+		gameRule.setBoardSize((BoardSize)data.chBoardSize);
 		gameRule.setChineseRule (false);
 		// The engine's game tag is kept in the rule. The move, request and sync commands read it
 		// back through rule().aiGameTag().

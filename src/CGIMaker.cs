@@ -264,7 +264,10 @@ public partial class CGIMaker
         if (text != null)
         {
             double number;
-            if (!double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out number))
+            long whole;
+            // Digits beyond a long's range (a board's point string) are no number.
+            if (!double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out number)
+                || text.IndexOfAny(new[] { '.', 'e', 'E' }) < 0 && !long.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out whole))
             {
                 return false;
             }

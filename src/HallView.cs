@@ -1534,7 +1534,7 @@ public class HallView : EventViewSceneBase{
 
         dispatcher.Dispatch(HallViewEvent.AIServerInit, data);
         SingletonBase<AppData>.instance.SetRoomType((int)ROOM_TYPE.RTYPE_ENGINE);
-        Application.LoadLevel("RoomScene");
+        SceneManager.Instance.CreatScene("ScenePrefab/RoomScene");
         SingletonBase<AppData>.instance.SetBoardSize(19);//人机对战都是19路棋盘
     }
 

@@ -94,7 +94,11 @@ public class PhotoRecognitionView : EventViewSceneBase
         Game game = new Game();
         RoomManage.getRefBookRoom().SetRoom(null);
         RoomManage.getRefBookRoom().SetChessbookData(game, null);
+        ShareBoard.Instance.ResetBoard();
         ShareBoard.Instance.SetBoardSize((int)game.rule().boardSize());
+        ShareBoard.Instance.SetBoardVisable(true);
+        ShareBoard.Instance.DrawAllBoardColloder();
+        ShareBoard.Instance.DrawBoardBG();
         isTry = true;
         OnRefresh();
     }

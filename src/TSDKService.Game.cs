@@ -43,6 +43,19 @@ public partial class TSDKService
                 {
                     dispatcher.Dispatch(TSDKMessageEvnet.OnTSDKCGIJudgeSituation, CGIMaker.ParseJudgeSituation(System.Text.Encoding.UTF8.GetString(rsp.bData, 0, rsp.nDataLen)));
                 }
+                // The game master's answers (the event's value is the request's cmdId).
+                else if (rsp.nCmd == (int)UnityToTSDK.REQ_CGI_CallGM || rsp.nCmd == (int)UnityToTSDK.REQ_CGI_CallGMUncivilizedLanguage)
+                {
+                    System.Collections.Generic.Dictionary<string, object> json = MiniJSON.Json.Deserialize(System.Text.Encoding.UTF8.GetString(rsp.bData, 0, rsp.nDataLen)) as System.Collections.Generic.Dictionary<string, object>;
+                    Msg_CGI_RSO_CallGM gm = new Msg_CGI_RSO_CallGM();
+                    gm.result = CGIMaker.GetJsonInt(json, "result");
+                    gm.resultstr = CGIMaker.GetJsonString(json, "resultstr");
+                    gm.uin = (uint)CGIMaker.GetJsonInt(json, "uin");
+                    gm.time = (uint)CGIMaker.GetJsonInt(json, "time");
+                    gm.resultid = (uint)CGIMaker.GetJsonInt(json, "resultid");
+                    gm.errormsg = CGIMaker.GetJsonString(json, "errormsg") ?? string.Empty;
+                    dispatcher.Dispatch((TSDKMessageEvnet)rsp.nCmd, gm);
+                }
                 break;
         }
     }

@@ -11,7 +11,7 @@ using System.Threading;
 using proto;
 using sellalia;
 
-public static class PcServer
+public static partial class PcServer
 {
     static readonly List<Stream> chatClients = new List<Stream>();
     // The message room that each chat connection is in (0: the lobby), as it last entered.
@@ -140,7 +140,7 @@ public static class PcServer
                 // The bet is paid with the bettor's beans, which the game server keeps.
                 MobileBetRequest bet = ProtoBuf.Serializer.Deserialize<MobileBetRequest>(new MemoryStream(packet.main_buffer.protocol));
                 int paid = Tsdk.TsdkServer.Bet((uint)bet.uid, bet.amount);
-                if (paid == 0) lock (bets) bets.Add(bet);
+                if (paid == 0) lock (bets) { bets.Add(bet); betTimes[bet] = DateTimeOffset.UtcNow.ToUnixTimeSeconds(); }
                 return Wrap(MsgTypeID.MTID_SC_MOBILE_BET, new BetResponse { error_code = paid, uid = bet.uid, room_no = bet.room_no });
             case MsgTypeID.MTID_CS_BET_SUMMARY2:
                 // The stage's bets on each side, the asker's own one and the one bet a stage each
@@ -162,7 +162,7 @@ public static class PcServer
                 summary.bet_summary.Add(stage);
                 return Wrap(MsgTypeID.MTID_SC_BET_SUMMARY2, summary);
         }
-        return null;
+        return Jueyi(packet.main_buffer) ?? Bets(packet.main_buffer);
     }
 
     static NetMessage Wrap<T>(MsgTypeID id, T body)

@@ -1,7 +1,9 @@
 // Stand-in for the game server behind the native TSDK (see TsdkServer.cs): the requests of
 // online and AI games: quick match (the server seats its own opponent), moves on the board the
-// server keeps (the opponent and the AI play the first legal point), pass, resign, draw, counting,
-// leaving. The boards are the program's own sellalia.BoardData, so the server's rules are the client's.
+// server keeps (the opponent and the AI play the first legal point), pass, resign, draw, counting
+// and the agreed count's settlement, take-back (the opponent agrees), room chat, the situation judge
+// (web service), the game master's calls, leaving. A finished game goes to the records store. The
+// boards are the program's own sellalia.BoardData, so the server's rules are the client's.
 using System.Collections.Generic;
 using RenviNor;
 using sellalia;
@@ -19,6 +21,8 @@ namespace Tsdk
         static BoardData s_board;
         static int s_seq;
         static bool s_over;
+        // The moves of the game in play, as SGF points ("tt" a pass), for the take-back and the record.
+        static List<string> s_moves = new List<string>();
 
         // True when the request is one of this part's.
         static bool ServeGame(int cmdId, byte[] request)
@@ -59,6 +63,44 @@ namespace Tsdk
                     set.iGameTag = info.iGameTag;
                     Answer((int)TSDKMessageEvnet.OnTSDKAISetGameInfo, set);
                     return true;
+                case (int)TSDK_ENGINE_CMD.U2T_MSG_CHAT_REQ:
+                    // A chat line, emoticon or phrase of the room: every player of the room (here
+                    // the sender) gets it from the sender's seat.
+                    U2TMsgChatMessage chat = Read<U2TMsgChatMessage>(request);
+                    T2UMsgChatMessage line = new T2UMsgChatMessage();
+                    line.iSrcPlayerId = (int)s_session.uin;
+                    line.nType = chat.nType;
+                    line.nTalkID = chat.nTalkID;
+                    line.nMsgLength = (short)(chat.msgBodyLen + 1);
+                    line.messageBody = chat.messageBody;
+                    line.nickName = Bytes(s_session.name, 64);
+                    line.nNickLen = (short)System.Text.Encoding.UTF8.GetByteCount(s_session.name);
+                    Answer((int)TSDKMessageEvnet.OnTSDKChatFace, line);
+                    return true;
+                case (int)UnityToTSDK.CGIJudgeSituation:
+                    // The situation of the game in play: the area count of the server's board.
+                    if (s_board != null)
+                    {
+                        int n = (int)s_board.size();
+                        char[] owner = new string('0', n * n).ToCharArray();
+                        int[] area = Area(owner);
+                        float lead = area[1] - area[2] - 7.5f;
+                        CgiAnswer(cmdId, 200, MiniJSON.Json.Serialize(new Dictionary<string, object>
+                        {
+                            { "blackpoints", area[1] }, { "whitepoints", area[2] }, { "blackcapture", s_board.blackTaken() },
+                            { "whitecapture", s_board.whiteTaken() }, { "winner", lead > 0 ? 1 : 2 }, { "winnerpoint", System.Math.Abs(lead) },
+                            { "komi", 7.5 }, { "boardsize", n }, { "result", new string(owner) }
+                        }));
+                    }
+                    // Without a game in play the board is a live or record one: TsdkServer.Live.cs judges it.
+                    return s_board != null;
+                case (int)UnityToTSDK.REQ_CGI_CallGMUncivilizedLanguage:
+                    // A report of the opponent's chat: accepted, kept in the log of the data folder.
+                    U2TMsgCGIReq report = Read<U2TMsgCGIReq>(request);
+                    System.IO.File.AppendAllText(System.IO.Path.Combine(UnityEngine.Application.persistentDataPath, "tsdk-gm-reports.txt"),
+                        System.Text.Encoding.UTF8.GetString(report.szData, 0, report.nDataLen) + "\n");
+                    GMAnswer(cmdId, s_session.uin);
+                    return true;
                 case (int)U2T_TSDKCmdId.CMD_U2T_REQ_LEAVE_ROOM:
                     // The player's seat is freed; a game still in play was resigned just before.
                     s_board = null;
@@ -81,6 +123,7 @@ namespace Tsdk
             s_board.SetCurrStone(StoneColor.SC_BLACK);
             s_seq = 0;
             s_over = false;
+            s_moves.Clear();
             TsdkNative.Queue((int)TSDKMessageEvnet.OnTSDKRoomSuccess, new byte[0]);
             Answer((int)TSDKMessageEvnet.OnTSDKUserEnter, UserEnter(s_session.uin, s_session.name, 0));
             Answer((int)TSDKMessageEvnet.OnTSDKUserEnter, UserEnter(Uin(OpponentName), OpponentName, 1));
@@ -97,6 +140,7 @@ namespace Tsdk
             makeRule.stRule.nByoyomiSecond = 30;
             makeRule.stRule.nAllowOverTimes = 3;
             makeRule.stRule.nAllowDraw = 1;
+            makeRule.stRule.nAllowTakeBack = 3;
             makeRule.stCheckSyn.iSynSeqID = s_seq;
             GameMessage(rule);
             TsdkNative.Queue((int)TSDKMessageEvnet.OnTSDKStartGame, new byte[0]);
@@ -125,13 +169,14 @@ namespace Tsdk
         static AIGame s_ai;
         static int s_aiTags = 200;
 
-        // A new game against the AI on a board of the asked size; the player has the asked colour.
+        // A new game against the AI on a board of the asked size and handicap; the player has the asked colour.
         static void OnAIInit(U2TMsgAIServerInitReq request)
         {
             s_ai = new AIGame();
             s_ai.tag = ++s_aiTags;
-            s_ai.board.Init(request.chBoardSize == 9 ? BoardSize.BS_9 : request.chBoardSize == 13 ? BoardSize.BS_13 : BoardSize.BS_19);
-            s_ai.board.SetCurrStone(StoneColor.SC_BLACK);
+            // The handicap stones as the client lays them; with 2 or more white moves first.
+            s_ai.board.Init(request.chBoardSize == 9 ? BoardSize.BS_9 : request.chBoardSize == 13 ? BoardSize.BS_13 : BoardSize.BS_19, request.nHandicapNum);
+            s_ai.board.SetCurrStone(request.nHandicapNum >= 2 ? StoneColor.SC_WHITE : StoneColor.SC_BLACK);
             T2UMsgAIServerInit answer = new T2UMsgAIServerInit();
             answer.dwUin = request.dwUin;
             answer.iGameTag = s_ai.tag;
@@ -224,6 +269,35 @@ namespace Tsdk
                         Counting(1, 1);
                         Counting(2, 1);
                     }
+                    // The player agrees to the count (type 2, subtype 2): the opponent agrees too
+                    // and the game ends by points (reason 1) with the count's margin.
+                    else if (req.stValue.stREQUEST_COUNTING.nMsgType == 2 && req.stValue.stREQUEST_COUNTING.nMsgSubType == 2)
+                    {
+                        float margin = Counting(2, 2);
+                        Settle(margin > 0 ? 0 : 1, (short)(margin > 0 ? StoneColor.SC_BLACK : StoneColor.SC_WHITE), 1, System.Math.Abs(margin));
+                    }
+                    break;
+                case ZalnoMexMacros.CMD_REQUEST_TAKEBACK:
+                    // A take-back request (type 1): the opponent agrees (2) and the board goes back
+                    // to before the player's last move (with the opponent's reply to it).
+                    if (req.stValue.stREQUEST_TAKEBACK.nMsgType == 1 && s_moves.Count > 0)
+                    {
+                        TakeBack(1);
+                        int keep = s_moves.Count - (s_board.GetCurrStone() == StoneColor.SC_BLACK ? 2 : 1);
+                        List<string> moves = s_moves.GetRange(0, System.Math.Max(keep, 0));
+                        s_board.Init(BoardSize.BS_19);
+                        s_board.SetCurrStone(StoneColor.SC_BLACK);
+                        s_moves.Clear();
+                        foreach (string point in moves)
+                        {
+                            Replay(point);
+                        }
+                        TakeBack(2);
+                    }
+                    break;
+                case ZalnoMexMacros.CMD_REQUEST_ADMIN_JUDGE:
+                    // The game master is called to judge the result: the call is taken.
+                    GMAnswer((int)UnityToTSDK.REQ_CGI_CallGM, s_session.uin);
                     break;
                 case ZalnoMexMacros.CMD_REQUEST_RESIGN:
                     SoNotifyMsgTV resign = Notice(WQ_MSG_NOTIFY_TYPE.CMD_NOTIFY_RESIGN);
@@ -240,11 +314,49 @@ namespace Tsdk
         static void Pass(int seat)
         {
             s_board.SetCurrStone(s_board.GetCurrStone() == StoneColor.SC_BLACK ? StoneColor.SC_WHITE : StoneColor.SC_BLACK);
+            s_moves.Add("tt");
             s_seq++;
             SoNotifyMsgTV pass = Notice(WQ_MSG_NOTIFY_TYPE.CMD_NOTIFY_SKIPONEROUND);
             pass.stValue.stNOTIFY_SKIPONEROUND.iSeatID = seat;
             pass.stValue.stNOTIFY_SKIPONEROUND.stCheckSyn.iSynSeqID = s_seq;
             GameMessage(pass);
+        }
+
+        // The game master's service takes a call (result 0, no error text).
+        static void GMAnswer(int cmdId, uint uin)
+        {
+            CgiAnswer(cmdId, 200, MiniJSON.Json.Serialize(new Dictionary<string, object>
+            {
+                { "result", 0 }, { "resultstr", "ok" }, { "uin", uin }, { "time", System.DateTimeOffset.UtcNow.ToUnixTimeSeconds() },
+                { "resultid", 0 }, { "errormsg", string.Empty }
+            }));
+        }
+
+        // A take-back notice about the player's request (seat 0), answered by the opponent (seat 1).
+        static void TakeBack(short type)
+        {
+            s_seq++;
+            SoNotifyMsgTV notice = Notice(WQ_MSG_NOTIFY_TYPE.CMD_NOTIFY_TAKEBACK);
+            notice.stValue.stNOTIFY_TAKEBACK.nMsgType = type;
+            notice.stValue.stNOTIFY_TAKEBACK.iReqPlayerSeatID = 0;
+            notice.stValue.stNOTIFY_TAKEBACK.iRspSeatID = 1;
+            notice.stValue.stNOTIFY_TAKEBACK.iCurRoundNum = s_moves.Count;
+            notice.stValue.stNOTIFY_TAKEBACK.iWaitTimeOut = 15;
+            notice.stValue.stNOTIFY_TAKEBACK.stCheckSyn.iSynSeqID = s_seq;
+            GameMessage(notice);
+        }
+
+        // Plays a kept move again on the server's board (no notice).
+        static void Replay(string point)
+        {
+            int taken = 0;
+            StoneColor color = s_board.GetCurrStone();
+            if (point != "tt")
+            {
+                s_board.PutStone(point[0] - 'a', point[1] - 'a', ref taken);
+            }
+            s_board.SetCurrStone(color == StoneColor.SC_BLACK ? StoneColor.SC_WHITE : StoneColor.SC_BLACK);
+            s_moves.Add(point);
         }
 
         // A draw notice about the player's offer.
@@ -259,9 +371,10 @@ namespace Tsdk
             GameMessage(notice);
         }
 
-        // A counting notice of the player's seat with the board's area count (stones and the empty
-        // regions that touch one colour only); komi 3.75 stones goes from black to white.
-        static void Counting(short type, short subType)
+        // The board's area (stones and the empty regions that touch one colour only) of black [1]
+        // and white [2]; owner, if given, gets each point's owner ('0' none, '1' black, '2' white)
+        // in the order x * size + y of the board's cells.
+        static int[] Area(char[] owner)
         {
             BoardSize size = BoardSize.BS_19;
             BoardCell[,] cells = null;
@@ -277,11 +390,13 @@ namespace Tsdk
                     if (cells[y, x].stone != StoneColor.SC_NONE)
                     {
                         area[(int)cells[y, x].stone]++;
+                        if (owner != null) owner[x * n + y] = (char)('0' + (int)cells[y, x].stone);
                     }
                     else if (!seen[y, x])
                     {
                         // The empty region from here, and the colours around it (bit 1 black, 2 white).
                         int count = 0, border = 0;
+                        List<int> region = new List<int>();
                         Stack<int> open = new Stack<int>();
                         open.Push(y * n + x);
                         seen[y, x] = true;
@@ -289,6 +404,7 @@ namespace Tsdk
                         {
                             int at = open.Pop(), cy = at / n, cx = at % n;
                             count++;
+                            region.Add(cx * n + cy);
                             foreach (int[] d in new[] { new[] { 0, 1 }, new[] { 0, -1 }, new[] { 1, 0 }, new[] { -1, 0 } })
                             {
                                 int ny = cy + d[0], nx = cx + d[1];
@@ -310,10 +426,23 @@ namespace Tsdk
                         if (border == 1 || border == 2)
                         {
                             area[border] += count;
+                            foreach (int at in region)
+                            {
+                                if (owner != null) owner[at] = (char)('0' + border);
+                            }
                         }
                     }
                 }
             }
+            return area;
+        }
+
+        // A counting notice of the player's seat with the board's area count (stones and the empty
+        // regions that touch one colour only); komi 3.75 stones goes from black to white. Returns
+        // black's lead in points (stones count two points each side of the half).
+        static float Counting(short type, short subType)
+        {
+            int[] area = Area(null);
             SoNotifyMsgTV notice = Notice(WQ_MSG_NOTIFY_TYPE.CMD_NOTIFY_COUNTING);
             TCMD_NOTIFY_COUNTING counting = notice.stValue.stNOTIFY_COUNTING;
             counting.nMsgType = type;
@@ -327,6 +456,7 @@ namespace Tsdk
             counting.nWhiteCaptureNum = (short)s_board.whiteTaken();
             counting.stCheckSyn.iSynSeqID = s_seq;
             GameMessage(notice);
+            return counting.fBlackPoints - counting.fWhitePoints;
         }
 
         // The game ends: the winner's seat and colour, the reason and the margin.
@@ -341,6 +471,13 @@ namespace Tsdk
             settlement.fWinCount = count;
             settlement.stCheckSyn.iSynSeqID = s_seq;
             GameMessage(end);
+            // The records store keeps the finished game (the player has black, seat 0).
+            TsdkRecords.KeepRecord(UnityEngine.Application.persistentDataPath, new TsdkRecords.Record
+            {
+                blackUid = s_session.uin, black = s_session.name, whiteUid = Uin(OpponentName), white = OpponentName,
+                winner = winColor == (short)StoneColor.SC_BLACK ? 1 : winColor == (short)StoneColor.SC_WHITE ? 2 : 0,
+                date = System.DateTime.UtcNow.ToString("yyyy-MM-dd"), moves = string.Join(" ", s_moves),
+            });
         }
 
         // The opponent plays the first free point that the rules allow, else passes.
@@ -371,6 +508,7 @@ namespace Tsdk
                 return false;
             }
             s_board.SetCurrStone(color == StoneColor.SC_BLACK ? StoneColor.SC_WHITE : StoneColor.SC_BLACK);
+            s_moves.Add("" + (char)('a' + x) + (char)('a' + y));
             s_seq++;
             SoNotifyMsgTV move = Notice(WQ_MSG_NOTIFY_TYPE.CMD_NOTIFY_PLAYING);
             TCMD_NOTIFY_PLAYING notify = move.stValue.stNOTIFY_PLAYING;

@@ -6,7 +6,9 @@
 // the board. The list (252), search by show id (290) and the game's frames (253, PC-server
 // NetMessage frames: the game's start and its moves; new moves follow as notifications) come
 // from that state. A bet on a live game (from the transit server stand-in) is paid with the
-// bettor's beans (the mail part's box).
+// bettor's beans (the mail part's box). The live room's web services: the situation judge (an
+// area count of the board it is sent), the two players' records (from the kept games, see
+// TsdkServer.Records.cs) and the bettor's first-time gift (once an account).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -77,11 +79,72 @@ namespace Tsdk
                 case UnityToTSDK.FetchShowInfo:
                     OnFetchShowInfo(Read<U2TMsgFetchShowInfoPara>(request));
                     return true;
+                case UnityToTSDK.CGIJudgeSituation:
+                    HallAnswerCGI(cmdId, Judge(HallCGIBody(request)));
+                    return true;
+                case UnityToTSDK.CGIRequest2PlayerInfo:
+                    Dictionary<string, object> pair = HallCGIBody(request);
+                    uint white = Convert.ToUInt32(pair["whiteid"]), black = Convert.ToUInt32(pair["blackid"]);
+                    HallAnswerCGI(cmdId, new Dictionary<string, object> { { "result", 0 }, { "white", MatchInfo(white, black) }, { "black", MatchInfo(black, white) } });
+                    return true;
+                case UnityToTSDK.CGIRequestMobileBetAwardFirstTime:
+                    // 4: the gift is given now; 1: this account had it already.
+                    bool first = s_session != null && s_betGifted.Add(s_session.uin);
+                    if (first) Box().beans += 200000;
+                    HallAnswerCGI(cmdId, new Dictionary<string, object> { { "result", 0 }, { "status", first ? 4 : 1 } });
+                    return true;
                 case UnityToTSDK.LeaveBroadcast:
                     // The watcher leaves: nothing is sent to it any more, nothing to answer.
                     return true;
             }
             return false;
+        }
+
+        static readonly HashSet<uint> s_betGifted = new HashSet<uint>();
+
+        // A player's kept games: wins, losses and wins against the other player.
+        static Dictionary<string, object> MatchInfo(uint uid, uint other)
+        {
+            int win = 0, lose = 0, otherWin = 0;
+            foreach (TsdkRecords.Record r in TsdkRecords.Records().FindAll(r => r.winner != 0 && (r.blackUid == uid || r.whiteUid == uid)))
+            {
+                bool won = (r.winner == 1) == (r.blackUid == uid);
+                win += won ? 1 : 0;
+                lose += won ? 0 : 1;
+                otherWin += won && (r.blackUid == other || r.whiteUid == other) ? 1 : 0;
+            }
+            return new Dictionary<string, object> { { "win", win }, { "lose", lose }, { "otherwin", otherWin } };
+        }
+
+        // The board's area count: a stone is its colour's point, an empty region is the point of the
+        // one colour that it touches (of none when it touches both); white has the komi, 7.5.
+        static Dictionary<string, object> Judge(Dictionary<string, object> body)
+        {
+            int size = Convert.ToInt32(body["boardsize"]);
+            char[] board = ((string)body["board"]).ToCharArray(), owner = (char[])board.Clone();
+            for (int start = 0; start < board.Length; start++)
+            {
+                if (board[start] != '0' || owner[start] != '0') continue;
+                List<int> region = new List<int> { start };
+                int touches = 0;
+                owner[start] = '?';
+                for (int i = 0; i < region.Count; i++)
+                {
+                    int p = region[i], x = p % size;
+                    foreach (int q in new[] { x > 0 ? p - 1 : -1, x < size - 1 ? p + 1 : -1, p - size, p + size })
+                    {
+                        if (q < 0 || q >= board.Length) continue;
+                        if (board[q] != '0') touches |= board[q] - '0';
+                        else if (owner[q] == '0') { owner[q] = '?'; region.Add(q); }
+                    }
+                }
+                foreach (int p in region) owner[p] = touches == 1 || touches == 2 ? (char)('0' + touches) : '0';
+            }
+            int blackPoints = Array.FindAll(owner, c => c == '1').Length, whitePoints = Array.FindAll(owner, c => c == '2').Length;
+            double lead = blackPoints - whitePoints - 7.5;
+            return new Dictionary<string, object> { { "result", new string(owner) }, { "boardsize", size }, { "blackpoints", blackPoints },
+                { "whitepoints", whitePoints }, { "blackcapture", 0 }, { "whitecapture", 0 }, { "komi", 7.5 },
+                { "winner", lead > 0 ? 1 : 2 }, { "winnerpoint", Math.Abs(lead) } };
         }
 
         // One page per asked show type, in the slot it was asked in.
@@ -220,6 +283,29 @@ namespace Tsdk
             {
                 LiveShow show = Shows().Find(x => x.roomId == roomNo);
                 return show != null && show.blackUin == uid;
+            }
+        }
+
+        // The name of the account with that uin (its number when it has none here).
+        internal static string Name(long uin)
+        {
+            lock (s_lock)
+            {
+                foreach (Account account in s_accounts.Values)
+                {
+                    if (account.uin == uin) return account.name;
+                }
+                return uin.ToString();
+            }
+        }
+
+        // The black and white players' names of the live game of that room.
+        internal static string[] Players(int roomNo)
+        {
+            lock (s_lock)
+            {
+                LiveShow show = Shows().Find(x => x.roomId == roomNo);
+                return show == null ? new[] { string.Empty, string.Empty } : new[] { show.black, show.white };
             }
         }
 

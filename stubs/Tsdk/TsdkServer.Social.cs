@@ -129,7 +129,7 @@ namespace Tsdk
                 }
                 return new Dictionary<string, object>
                 {
-                    { "result", 0 }, { "uid", account.uin }, { "gameuin", account.uin }, { "username", account.name },
+                    { "result", 0 }, { "uid", account.uin }, { "gameuin", account.uin }, { "username", RegisteredName(account) },
                     { "registertime", account.registerTime },
                     { "dan", TsdkPlayers.Of(account.name).dan }, { "selected", TsdkPlayers.Of(account.name).chosen ? 1 : 0 }, { "money", Box(account.uin).beans }, { "newbie", s_guided.Contains(account.name) ? 0 : 1 },
                     { "friendtype", s_session != null && Links("friend", s_session).Contains(account) ? 1 : 0 },

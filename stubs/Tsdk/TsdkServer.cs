@@ -206,7 +206,7 @@ namespace Tsdk
             {
                 answer["ret"] = 0;
                 answer["uid"] = account.uin;
-                answer["name"] = account.name;
+                answer["name"] = RegisteredName(account);
                 answer["registertime"] = account.registerTime;
                 answer["faceid"] = 0;
                 answer["gender"] = 0;
@@ -275,7 +275,7 @@ namespace Tsdk
         // The requests of the jobs beyond login, each part in its TsdkServer.*.cs file.
         static bool ServeJob(int cmdId, byte[] request)
         {
-            return ServeHall(cmdId, request)
+            return ServeFriendRoom(cmdId, request) || ServeHall(cmdId, request)
                 || ServeGame(cmdId, request)
                 || ServeLive(cmdId, request)
                 || ServeRecords(cmdId, request)

@@ -125,7 +125,20 @@ namespace UnityEngine
             return value;
         }
 
-        // Fields that the editor wired and the absent scene lacks: a child named after the field,
+        // The first object named name below t (the scene table's deeper children), else null.
+        static Transform Named(Transform t, string name)
+        {
+            for (int i = 0; i < t.childCount; i++)
+            {
+                Transform child = t.GetChild(i);
+                Transform found = child.name == name ? child : Named(child, name);
+                if (found != null) return found;
+            }
+            return null;
+        }
+
+        // Fields that the editor wired and the absent scene lacks: the object below named after the
+        // field, else a new child of that name,
         // with the component added. Only the project's own classes are filled.
         internal static void FillUnsetFields(Component c)
         {
@@ -138,7 +151,7 @@ namespace UnityEngine
                         || f.IsDefined(typeof(NonSerializedAttribute), false) || f.GetValue(c) != null) continue;
                     Type ft = f.FieldType;
                     if (ft != typeof(GameObject) && ft != typeof(Transform) && !GameObject.IsStandIn(ft)) continue;
-                    Transform child = c.transform.Find(f.Name);
+                    Transform child = Named(c.transform, f.Name) ?? c.transform.Find(f.Name);
                     f.SetValue(c, ft == typeof(GameObject) ? child.gameObject : ft == typeof(Transform) ? (object)child : child.gameObject.GetComponent(ft));
                 }
             }

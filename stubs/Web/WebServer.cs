@@ -67,6 +67,7 @@ namespace Web
                     ServeRecords(path, fields, ref answer);
                     ServeMail(path, fields, ref answer);
                     ServeSocial(path, fields, ref answer);
+                    ServeMisc(path, fields, ref answer);
                 }
                 catch (Exception e)
                 {
@@ -116,5 +117,7 @@ namespace Web
         static partial void ServeMail(string path, Dictionary<string, string> fields, ref string answer);
 
         static partial void ServeSocial(string path, Dictionary<string, string> fields, ref string answer);
+
+        static partial void ServeMisc(string path, Dictionary<string, string> fields, ref string answer);
     }
 }

@@ -107,6 +107,88 @@ namespace Game.Tests
             Assert.Contains("Info_Text [点目结果：白胜 7.5目]", screen);
         }
 
+        // Moves of the player after the first (each answered by the opponent).
+        static string[] Moves(params string[] points)
+        {
+            return points.SelectMany(p => new[] { "click " + Point + p + "Colloder", "frames 10", "click " + Point + p + "Colloder", "frames 100" }).ToArray();
+        }
+
+        [Fact]
+        public void AgreedCountEndsTheGameAndKeepsTheRecord()
+        {
+            string dir = HostRun.NewDataDir();
+            string screen = HostRun.RunIn(dir, QuickMatch(FirstMove.Concat(new[]
+            {
+                "click " + Room + "Panel/btn_requestCounter_bg/RequestCounter", "frames 60",
+                "click " + Room + "UICounterBox/Bg/AgainBtn", "frames 200", "show",
+            }).ToArray()));
+
+            Assert.Contains("BandWLabel [[b]白 胜  7.5 目[-]]", screen);
+            Assert.EndsWith("\t对手\t2\t" + System.DateTime.UtcNow.ToString("yyyy-MM-dd") + "\tdd aa\n",
+                System.IO.File.ReadAllText(System.IO.Path.Combine(dir, "tsdk-records.txt")));
+        }
+
+        [Fact]
+        public void UndoIsAgreedAndTakesBackTheLastMoves()
+        {
+            string screen = HostRun.Run(QuickMatch(FirstMove.Concat(Moves("5-5")).Concat(new[]
+            {
+                "click " + Room + "Panel/bnMore", "click " + Room + "Panel_more/Bg_Sprite/bnRegret", "frames 60", "show",
+            }).ToArray()));
+
+            Assert.Contains("Piece3-3 [black]", screen);
+            Assert.Contains("Piece0-0 [white]", screen);
+            Assert.DoesNotContain("Piece5-5", screen);
+            Assert.DoesNotContain("Piece1-0", screen);
+        }
+
+        [Fact]
+        public void TrendShowsTheServersJudgement()
+        {
+            string screen = HostRun.Run(QuickMatch(FirstMove.Concat(new[] { "click " + Room + "Panel/bnTrend", "frames 60", "show" }).ToArray()));
+
+            Assert.Equal(2, Regex.Matches(screen, @"Mushu \[1目\]").Count);
+            Assert.Contains("Info2 [白领先7.5目]", screen);
+        }
+
+        [Fact]
+        public void ChatPhraseIsShownInThePlayersBubble()
+        {
+            string screen = HostRun.Run(QuickMatch(FirstMove.Concat(new[] { "click " + Room + "Panel/ChatPannel/chatScroll/chatGrid/2", "frames 30", "show" }).ToArray()));
+
+            Assert.Contains("Label [不好意思，刚才走神了。]", screen);
+        }
+
+        [Fact]
+        public void UncivilLanguageReportReachesTheGameMaster()
+        {
+            string dir = HostRun.NewDataDir();
+            const string Panel = "SceneManager/CallWebMasterPanel(Clone)/Bg/";
+            HostRun.RunIn(dir, QuickMatch(FirstMove.Concat(new[]
+            {
+                "click " + Room + "Panel/bnMore", "click " + Room + "Panel_more/Bg_Sprite/CallWebMaster", "frames 5",
+                "click " + Panel + "di/uncivilizedWords", "click " + Panel + "confrimCall", "frames 30",
+            }).ToArray()));
+
+            string report = System.IO.File.ReadAllText(System.IO.Path.Combine(dir, "tsdk-gm-reports.txt"));
+            Assert.Contains("\"srcuin\":\"100000001\"", report);
+            Assert.Contains("\"reason\":\"\\u4E3E\\u62A5\"", report);
+        }
+
+        [Fact]
+        public void ReviewAfterTheGameOpensItsRecord()
+        {
+            // The review needs 11 moves on the board.
+            string screen = HostRun.Run(QuickMatch(FirstMove.Concat(Moves("5-5", "7-7", "9-9", "11-11", "13-13")).Concat(new[]
+            {
+                "click " + Room + "Panel/btn_giveUp_bg/btn_giveup", "frames 10", "click " + Confirm, "frames 200",
+                "click " + Room + "CombatResult/FuPanButton", "frames 200", "show",
+            }).ToArray()));
+
+            Assert.Contains("      RecordScene", screen);
+            Assert.Contains("Title [100000001 - 对手]", screen);
+        }
+
         static PutStoneResult Play(BoardData board, StoneColor color, int x, int y)
         {
             int taken = 0;

@@ -1,3 +1,4 @@
+using Tsdk;
 using Xunit;
 
 namespace Game.Tests
@@ -83,6 +84,60 @@ namespace Game.Tests
             Assert.Contains("sblist\n                money\n                  Label [1000]", screen.Replace("\r", ""));
             Assert.Contains("yizhichi\n                  num [1000]", screen.Replace("\r", ""));
             Assert.Contains("brate [100 %]", screen);
+        }
+
+        [Fact]
+        public void AHallLiveEntryOpensThatGame()
+        {
+            string screen = HostRun.Run(Login, "frames 120", "click " + Scene + "MainScene/Bg/Main/room_truth/room_Sprite/LiveList/List/Grid/0", "frames 90", "show");
+
+            Assert.Contains("      LiveScene", screen);
+            Assert.DoesNotContain("      MainScene", screen);
+            Assert.Contains("lbName_black [DemoBlack]", screen);
+        }
+
+        [Fact]
+        public void TrendCountsTheLiveBoardsArea()
+        {
+            string screen = HostRun.Run(Login, "frames 120", OpenList, "frames 60", FirstRow, "frames 60",
+                "click " + Scene + "LiveScene/plBg/Bottom/BottomBarNormal/bnTrend/open/btn", "frames 30", "show");
+
+            // Four stones apart on an open board: two points each, white ahead by the komi.
+            Assert.Matches(@"PlayerUp\n\s+PlayerName \[DemoWhite\]\n\s+Mushu \[2目\]", screen.Replace("\r", ""));
+            Assert.Matches(@"PlayerDown\n\s+PlayerName \[DemoBlack\]\n\s+Mushu \[2目\]", screen.Replace("\r", ""));
+            Assert.Contains("Info2 [白领先7.5目[-]]", screen);
+        }
+
+        [Fact]
+        public void BetPanelShowsThePlayersRecordsAndTheFirstTimeGift()
+        {
+            // DemoBlack (900001) beat DemoWhite (900002) and lost to carol.
+            string dir = HostRun.NewDataDir();
+            TsdkRecords.KeepRecord(dir, new TsdkRecords.Record { blackUid = 900001, black = "DemoBlack", whiteUid = 900002, white = "DemoWhite", winner = 1, date = "2026-12-01", moves = "pd" });
+            TsdkRecords.KeepRecord(dir, new TsdkRecords.Record { blackUid = 900001, black = "DemoBlack", whiteUid = 7, white = "carol", winner = 2, date = "2026-12-02", moves = "qq" });
+            string screen = HostRun.RunIn(dir, Login, "frames 120", OpenList, "frames 60", FirstRow, "frames 60",
+                "click " + Scene + "LiveScene/plBg/Top/white_player/bg/GuessBtn", "frames 60", "show").Replace("\r", "");
+
+            Assert.Matches(@"recent\n\s+left \[0胜1负\]\n\s+right \[1胜1负\]", screen);
+            Assert.Matches(@"xianghu\n\s+left \[0胜\]\n\s+right \[1胜\]", screen);
+            Assert.Contains("Info_Text [欢迎参与支持，赠您20万狐币！]", screen);
+        }
+
+        [Fact]
+        public void TheStagesBackersAndMyBetsListTheBetTaken()
+        {
+            const string Panel = "SceneManager/UI/Windows/Normal/GuessPanel/";
+            string[] screens = HostRun.Run(Login, "frames 120", OpenList, "frames 60", FirstRow, "frames 60",
+                "click " + Scene + "LiveScene/plBg/Top/white_player/bg/GuessBtn", "frames 60", "click " + Panel + "Range/Info/SBBtn", "frames 30",
+                "click " + Panel + "Guess/chip/1000", "frames 30", "click " + Panel + "Guess/surBtn", "frames 90",
+                "click " + Panel + "Range/Info/Allbtn", "frames 600", "show",
+                "click " + Panel + "myguess", "frames 600", "show").Replace("\r", "").Split("AppRoot\n");
+
+            // The black side's backer is the guest, with the stake.
+            Assert.Matches(@"Grid\n\s+0\n\s+rname \[[^\]]+\]\n\s+type \[mobileFlag\]\n\s+money \[1000\]", screens[1]);
+            Assert.Contains("blackplayername [DemoBlack]", screens[2]);
+            Assert.Contains("bet [投入1,000]", screens[2]);
+            Assert.Contains("stage [第1区间]", screens[2]);
         }
     }
 }

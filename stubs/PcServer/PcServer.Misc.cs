@@ -1,0 +1,82 @@
+// Stand-in for the transit server's Jueyi (AI review) task service: each player's points, review
+// counts (with their expiry times), tasks and inviter, kept while the server runs. A first query
+// gives 5 points; an exchange turns RATE points into one review valid for DAYS days; naming an
+// inviter (another player) gives both players 2 points, once. The task config (MTID_CS_TASKCONFIG, the rate that the
+// panel shows) stays unanswered: any transit answer closes the open box (TransitOtherNetEvents), and
+// this one, asked at each hall start, would close the hall's new-player guide box.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using proto;
+using sellalia;
+
+public static partial class PcServer
+{
+    const int Rate = 5, Days = 7;
+
+    class JueyiPoints
+    {
+        public int score = 5;
+        public bool seen;
+        public long inviter;
+        public readonly List<long> owned = new List<long>();
+    }
+
+    static readonly Dictionary<long, JueyiPoints> jueyi = new Dictionary<long, JueyiPoints>();
+
+    static JueyiPoints Points(long uid)
+    {
+        JueyiPoints points;
+        if (!jueyi.TryGetValue(uid, out points)) jueyi[uid] = points = new JueyiPoints();
+        return points;
+    }
+
+    static T Read<T>(LogicalMessageWrap message)
+    {
+        return ProtoBuf.Serializer.Deserialize<T>(new MemoryStream(message.protocol ?? new byte[0]));
+    }
+
+    static NetMessage Jueyi(LogicalMessageWrap message)
+    {
+        lock (jueyi)
+            switch ((MsgTypeID)message.msgid)
+            {
+                case MsgTypeID.MTID_CS_JIFEN_QUERY:
+                    JiFenQueryReq query = Read<JiFenQueryReq>(message);
+                    JueyiPoints points = Points(query.uid);
+                    var state = new JiFenQueryResp { errcode = 0, uid = query.uid, isinit = points.seen ? 1 : 0, curscore = points.score, replay_times = points.owned.Count,
+                        latest_time = points.owned.Count == 0 ? 0 : points.owned[points.owned.Count - 1], isfilli_invitor = points.inviter != 0 ? 1 : 0, invitor = points.inviter };
+                    for (int type = 0; type < 4; type++)
+                        state.items.Add(new ItemStatus { type = type, status = 0, finishtimes = 0, totaltimes = 1, addedscore = 2 });
+                    points.seen = true;
+                    return Wrap(MsgTypeID.MTID_SC_JIFEN_QUERY, state);
+                case MsgTypeID.MTID_CS_JIFEN_EXCHANGE:
+                    JiFenExchangeReq exchange = Read<JiFenExchangeReq>(message);
+                    JueyiPoints payer = Points(exchange.uid);
+                    if (payer.score < Rate)
+                        return Wrap(MsgTypeID.MTID_SC_JIFEN_EXCHANGE, new JiFenExchangeResp { errcode = (int)TaskErrorCode.USER_JIFENLACK, uid = exchange.uid });
+                    payer.score -= Rate;
+                    payer.owned.Add(DateTimeOffset.UtcNow.AddDays(Days).ToUnixTimeSeconds());
+                    return Wrap(MsgTypeID.MTID_SC_JIFEN_EXCHANGE, new JiFenExchangeResp { errcode = 0, uid = exchange.uid });
+                case MsgTypeID.MTID_CS_CURVERECORD:
+                    // Type 0: the reviews owned (by expiry time); this server keeps no used or
+                    // expired ones.
+                    QueryCurveRecordReq record = Read<QueryCurveRecordReq>(message);
+                    var history = new QueryCurveRecordResp { errcode = 0, uid = record.uid };
+                    if (record.type == 0) history.timestamp.AddRange(Points(record.uid).owned);
+                    return Wrap(MsgTypeID.MTID_SC_CURVERECORD, history);
+                case MsgTypeID.MTID_CS_FULLINVITERREQ:
+                    FullInviterReq invite = Read<FullInviterReq>(message);
+                    JueyiPoints invited = Points(invite.uid);
+                    if (invite.invitedUid == invite.uid)
+                        return Wrap(MsgTypeID.MTID_SC_FULLINVITERREQ, new FullInviterResp { errcode = (int)TaskErrorCode.SYSTEM_ERROR });
+                    if (invited.inviter != 0)
+                        return Wrap(MsgTypeID.MTID_SC_FULLINVITERREQ, new FullInviterResp { errcode = (int)TaskErrorCode.USER_FULLED_INVITER });
+                    invited.inviter = invite.invitedUid;
+                    invited.score += 2;
+                    Points(invite.invitedUid).score += 2;
+                    return Wrap(MsgTypeID.MTID_SC_FULLINVITERREQ, new FullInviterResp { errcode = 0 });
+            }
+        return null;
+    }
+}

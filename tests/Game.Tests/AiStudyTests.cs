@@ -1,0 +1,49 @@
+using System.IO;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>
+    /// Playing against the AI and the photo board screen, as a user does through the host.
+    /// </summary>
+    public class AiStudyTests
+    {
+        const string Scene = "SceneManager/ChildScene/NowScene/";
+        const string Guest = "click " + Scene + "LoginScene/sprBG/bottomBG/bn_ios/Bn_guest";
+        const string Point = "ShareBoard/Board/Colliders/";
+
+        [Fact]
+        public void AiGameFromTheHallAnswersEachMove()
+        {
+            // The hall's AI tab, easy level: 19 lines, the player black with 9 handicap stones, so
+            // the AI (white) opens; the player's stone (second tap confirms) is answered.
+            string screen = HostRun.Run(Guest, "frames 120", "click " + Scene + "MainScene/Bg/select/QuickAndSlowrenji/Bg/1", "frames 200",
+                "click " + Point + "10-10Colloder", "frames 10", "click " + Point + "10-10Colloder", "frames 150", "show");
+
+            Assert.Contains("Title [人机对弈]", screen);
+            Assert.Contains("lbName_white [围棋精灵]", screen);
+            Assert.Contains("Piece15-15 [black]", screen);
+            Assert.Contains("Piece10-10 [black]", screen);
+            Assert.Equal(2, Regex.Matches(screen, @"Piece\d+-\d+ \[white\]").Count);
+        }
+
+        [Fact]
+        public void PhotoFromTheGalleryOpensAnEmptyBoardToSetUp()
+        {
+            // No camera here: the photo comes from the phone's gallery, and the board beside it is
+            // an empty 19-line board on which the player sets the position.
+            string dir = HostRun.NewDataDir();
+            Directory.CreateDirectory(Path.Combine(dir, "Gallery"));
+            File.WriteAllBytes(Path.Combine(dir, "Gallery", "board.jpg"), new byte[] { 0xff, 0xd8, 0xff, 0xd9 });
+            string photo = Scene + "PhotoRecognitionScene/";
+
+            string screen = HostRun.RunIn(dir, Guest, "frames 120", "click " + Scene + "MainScene/Bg/Main/FnPanel/PaizhaoShuzi", "frames 30",
+                "click " + photo + "Bg/camera", "frames 10", "click " + photo + "TakePhoto/viewRoot/gallery", "frames 30", "show");
+
+            Assert.Contains("  Board [wood19]\n    Pieces\n    Colliders\n      0-0Colloder", screen);
+            Assert.Contains("18-18Colloder", screen);
+            Assert.True(File.Exists(Path.Combine(dir, "photo_recognition.jpg")));
+        }
+    }
+}
