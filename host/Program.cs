@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 using UnityEngine;
 
 namespace Host
@@ -54,7 +55,7 @@ namespace Host
                         Console.Write(EngineHost.Describe());
                         break;
                     case "frames":
-                        EngineHost.Frames(words.Length > 1 ? int.Parse(words[1]) : 1);
+                        Frames(words.Length > 1 ? int.Parse(words[1]) : 1);
                         break;
                     case "click":
                         // The path is the rest of the line: object names may hold spaces.
@@ -65,7 +66,7 @@ namespace Host
                             UICamera.selectedObject = target;
                             UICamera.hoveredObject = target;
                             target.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
-                            EngineHost.Frames(FramesAfterInput);
+                            Frames(FramesAfterInput);
                         }
                         break;
                     case "submit":
@@ -74,7 +75,7 @@ namespace Host
                         if (input != null)
                         {
                             input.GetComponent<UIInput>().Submit();
-                            EngineHost.Frames(FramesAfterInput);
+                            Frames(FramesAfterInput);
                         }
                         break;
                     case "type":
@@ -82,7 +83,7 @@ namespace Host
                         if (field != null)
                         {
                             field.GetComponent<UIInput>().value = words.Length > 2 ? words[2] : string.Empty;
-                            EngineHost.Frames(FramesAfterInput);
+                            Frames(FramesAfterInput);
                         }
                         break;
                     default:
@@ -92,6 +93,17 @@ namespace Host
             }
             Environment.Exit(0);
             return 0;
+        }
+
+        // The frames of the input's answer. A frame costs no time on the engine's clock, but the
+        // servers answer on their own threads, so each frame leaves them a moment of real time.
+        static void Frames(int count)
+        {
+            for (int i = 0; i < count; i++)
+            {
+                EngineHost.Frame();
+                Thread.Sleep(2);
+            }
         }
 
         static GameObject FindOrSay(string[] words)
