@@ -167,26 +167,7 @@ namespace Tsdk
             List<Account> players = s_session == null ? new List<Account>() : new[] { s_session }.Concat(Links("friend", s_session)).Distinct().ToList();
             Func<Account, int> wins = a => RoomLines().Where(l => l[0] == "wins" && l[1] == a.name).Select(l => int.Parse(l[2])).Sum();
             players = players.OrderByDescending(wins).ToList();
-            T2UMsgRelationRank answer = new T2UMsgRelationRank();
-            answer.nM_shTransparentLen = request.nM_shTransparentLen;
-            answer.szM_ucTransparent = request.szM_ucTransparent;
-            answer.dwM_unUin = request.dwM_unUin;
-            answer.iM_iAccountType = request.iM_iAccountType;
-            answer.iM_iGameID = request.iM_iGameID;
-            answer.iM_iRankID = request.iM_iRankID;
-            answer.iM_iMyRank = players.IndexOf(s_session) + 1;
-            answer.iM_iAllFriendsCount = players.Count;
-            answer.iM_iRankingStart = Math.Max(1, request.iM_iStartIndex);
-            answer.astM_stRankInfo = new TRankInfoExt[60];
-            for (int i = 0; i < 60; i++)
-            {
-                int index = answer.iM_iRankingStart - 1 + i;
-                Account player = i < request.iM_iShowNum && index < players.Count ? players[index] : null;
-                answer.astM_stRankInfo[i] = RankEntry(player, index + 1, player == null ? 0 : wins(player));
-                answer.iM_iNodeNum += player == null ? 0 : 1;
-            }
-            answer.iM_iRankingEnd = answer.iM_iRankingStart + answer.iM_iNodeNum - 1;
-            Answer((int)TSDKMessageEvnet.OnTSDKRankList, answer);
+            AnswerRank(request, players, wins);
         }
 
         // Each waiting invitation to the player's room: the inviter's message, as the SDK passes it.

@@ -205,6 +205,12 @@ namespace Tsdk
             bool dan = rank == RankTypeKey.FriendDanRank || rank == RankTypeKey.TotalServerDanRank;
             List<Account> ranked = players.Distinct().OrderByDescending(a => dan ? TsdkPlayers.Of(a.name).dan : Box(a.uin).beans).ToList();
 
+            AnswerRank(request, ranked, player => dan ? TsdkPlayers.Of(player.name).dan : (int)Box(player.uin).beans);
+        }
+
+        // The page of the ranked players that the request asks for, each with its value.
+        static void AnswerRank(U2TMsgRelationRankPara request, List<Account> ranked, Func<Account, int> value)
+        {
             T2UMsgRelationRank answer = new T2UMsgRelationRank();
             answer.nM_shTransparentLen = request.nM_shTransparentLen;
             answer.szM_ucTransparent = request.szM_ucTransparent;
@@ -220,7 +226,7 @@ namespace Tsdk
             {
                 int index = answer.iM_iRankingStart - 1 + i;
                 Account player = i < request.iM_iShowNum && index < ranked.Count ? ranked[index] : null;
-                answer.astM_stRankInfo[i] = RankEntry(player, index + 1, player == null ? 0 : dan ? TsdkPlayers.Of(player.name).dan : (int)Box(player.uin).beans);
+                answer.astM_stRankInfo[i] = RankEntry(player, index + 1, player == null ? 0 : value(player));
                 answer.iM_iNodeNum += player == null ? 0 : 1;
             }
             answer.iM_iRankingEnd = answer.iM_iRankingStart + answer.iM_iNodeNum - 1;
