@@ -1,6 +1,6 @@
 // Stand-in for the Apollo SNS (sharing to QQ / WeChat), common (web pages, channel) and notice
 // services. A share is handed to the platform app, which takes it: onShareEvent answers on a later
-// frame and nothing is sent anywhere. Pages are not shown (only logged), and there is no notice.
+// frame and nothing is sent anywhere (each share is noted in apollo-shares.txt in the data folder). Pages are not shown (only logged), and there is no notice.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -53,6 +53,8 @@ namespace Apollo
             result.result = ApolloResult.Success;
             result.drescription = scene.ToString();
             result.extInfo = extInfo;
+            // What the platform app was handed, kept where a test can read it.
+            System.IO.File.AppendAllText(System.IO.Path.Combine(Application.persistentDataPath, "apollo-shares.txt"), platform + " " + scene + "\n");
             ApolloCallbacks.Post(delegate
             {
                 if (onShareEvent != null) onShareEvent(result);

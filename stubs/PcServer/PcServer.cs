@@ -162,7 +162,7 @@ public static partial class PcServer
                 summary.bet_summary.Add(stage);
                 return Wrap(MsgTypeID.MTID_SC_BET_SUMMARY2, summary);
         }
-        return Jueyi(packet.main_buffer) ?? Bets(packet.main_buffer);
+        return Jueyi(packet.main_buffer) ?? Bets(packet.main_buffer) ?? RedPackets(client, packet.main_buffer);
     }
 
     static NetMessage Wrap<T>(MsgTypeID id, T body)

@@ -36,6 +36,8 @@ namespace Tsdk
             Setting(xml, "H5ShareUrl", web + "/h5share?gameid={0}&showtype={1}&showid={2}&chessid={3}&online={4}&time={5}&roomtype={6}");
             // The game master's tools are open for 19-line games.
             Setting(xml, "CallGMFlag", "1");
+            // The H5 share of a 19-line game is open.
+            Setting(xml, "H5ShareGameFlag", "1");
             Setting(xml, "H5ShareGameUrl", web + "/h5sharegame?svrid={0}&roomid={1}&tableid={2}&gametag={3}&title={4}&uin={5}");
             xml.AppendLine("  </GameUrlConfig>");
             xml.AppendLine("  <PCDefaultHeaderUrl url=\"" + Escape(web + "/avatar/headimg/avatar_{0}.gif") + "\"/>");

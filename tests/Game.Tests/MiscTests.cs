@@ -14,6 +14,23 @@ namespace Game.Tests
         const string Hall = "SceneManager/ChildScene/NowScene/MainScene/Bg/Main/FnPanel/";
         const string Jueyi = "SceneManager/UI/Windows/Normal/JueyiRenwuPanel/";
 
+        // J22: a QQ player in a 19-line game opens the share chooser and shares to QQ: the chooser
+        // closes and the QQ app (stand-in) is handed the share.
+        [Fact]
+        public void GameShareToQQReachesTheQQApp()
+        {
+            const string S = "SceneManager/ChildScene/NowScene/", G = "SceneManager/UI/Windows/Normal/SelectGrade/Bg/", Share = S + "RoomScene/plBg/top/share/";
+            string dir = HostRun.NewDataDir();
+            string screen = HostRun.RunIn(dir, "click " + S + "LoginScene/sprBG/bottomBG/bn_ios/Bn_QQ", "frames 120",
+                "click " + S + "MainScene/Bg/Main/room_truth/room_Sprite/DuiJv", "frames 30", "click " + G + "Grades/10", "click " + G + "Confirm", "frames 60",
+                "click " + S + "MainScene/Bg/Main/room_truth/room_Sprite/DuiJv", "frames 30", "click " + S + "DanRemouldScene/BG/Combat19_30", "frames 200",
+                "click " + Share + "h5Share", "frames 30", "click " + Share + "SharePlatform/Bg/shareQQ", "frames 60", "show");
+
+            Assert.Contains("h5Share", screen);
+            Assert.DoesNotContain("SharePlatform", screen);
+            Assert.Equal("QQ QSession\n", System.IO.File.ReadAllText(System.IO.Path.Combine(dir, "apollo-shares.txt")));
+        }
+
         [Fact]
         public void ActivityCentreOpensThePlayersPageInTheWebView()
         {
