@@ -65,6 +65,12 @@ namespace Host
                             // The touched object, which the board reads the tapped point from.
                             UICamera.selectedObject = target;
                             UICamera.hoveredObject = target;
+                            // A board point is pressed and released as a finger would: the
+                            // put-stone views read the press and cast their ray at it.
+                            if (target.layer == LayerMask.NameToLayer("Board"))
+                            {
+                                Input.Tap(target);
+                            }
                             target.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
                             Frames(FramesAfterInput);
                         }

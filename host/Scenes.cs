@@ -18,7 +18,10 @@ namespace Host
         // view, as SceneManager.CreatScene expects the view on the prefab's top object. An entry
         // "A/B=Type" puts the program's own component Type on the prefab's child A/B; "A/B>Method"
         // makes a click on the child A/B run the view's Method (the button's onClick set in the
-        // editor); "A/B#key" is an input field whose text is kept in PlayerPrefs under key.
+        // editor; a method no component of the prefab's top object has is run on the component
+        // below that has it); "A/B#key" is an input field whose text is kept in PlayerPrefs under
+        // key; "A/B|Vertical" is a scroll view that moves that way (the editor's Movement); "A/B!"
+        // is a child that starts hidden.
         static readonly string[][] Prefabs =
         {
             new[] { "ScenePrefab/LoginScene", "LoginRoot", "Editor_Login/Username/Input#uin", "Editor_Login/Password/Input#pwd", "LoginView",
@@ -29,19 +32,24 @@ namespace Host
                 "Bg/Main/FnPanel/Panel/info/Info_Sprite/playermask/player>viewSelfInfo",
                 "Bg/Main/room_truth/room_Sprite/RankList/DanRankTabBtn>OnDanListShow",
                 "Bg/Main/room_truth/room_Sprite/RankList/GoldRankTabBtn>OnGoldListShow",
+                "Bg/Main/room_truth/room_Sprite/RankList/ServerBtn>OnTotalServerShow",
+                "Bg/Main/room_truth/room_Sprite/RankList/DanRankList|Vertical", "Bg/Main/room_truth/room_Sprite/RankList/GoldRankList|Vertical",
+                "Bg/Main/room_truth/room_Sprite/RankList/ServerDanRankList|Vertical", "Bg/Main/room_truth/room_Sprite/RankList/ServerGoldRankList|Vertical",
                 "Bg/Main/room_truth/room_Sprite/RankList/Top/back>OnClickUpArrow",
                 "Bg/Main/room_truth/room_Sprite/RankList/GoldRankTabBtn/Forground/Label=UILabel",
                 "Bg/select/QuickAndSlowrenji/Bg/0=UIButton", "Bg/select/QuickAndSlowrenji/Bg/1=UIButton", "Bg/select/QuickAndSlowrenji/Bg/2=UIButton",
-                "Bg/select/QuickAndSlowrenji/Bg/3=UIButton", "Bg=HallUIControl" },
+                "Bg/select/QuickAndSlowrenji/Bg/3=UIButton", "Bg=HallUIControl", "Bg/wqxy>wqxyClick" },
             new[] { "ScenePrefab/RoomScene", "GameRoot", "plBg/black_player/pic_mask/pic_black=UITexture", "plBg/black_player/lbName_black=UILabel", "Panel/powerTip/icon=UISprite" }
                 .Concat(Enumerable.Range(0, 11).Select(i => "Panel/ChatPannel/chatScroll/chatGrid/" + i + "/0=UILabel"))
                 .Concat(Enumerable.Range(0, 105).Select(i => "Panel/ChatPannel/faceScroll/faceGrid/" + i + "/0=UISprite"))
                 .Concat(new[] { "GameView", "Panel/bnMore>OnMoreButtonClick", "Panel/btn_giveUp_bg/btn_giveup>OnGiveUp", "Panel/btn_requestCounter_bg/RequestCounter>OnCounter",
                     "Panel_more/Bg_Sprite/btn_draw>OnDrawClick", "Panel_more/Bg_Sprite/bnStopOne>OnSkipRound", "Panel/renjiLeave>renjiLeave",
                     "Panel_more/Bg_Sprite/bnRegret>OnRetract", "Panel/bnTrend>OnTrend", "CombatResult/FuPanButton>fuPanBtnClick",
+                    "Panel/chat>OnChatButtonClick", "Panel/ChatPannel!", "plBg/top/share/SharePlatform!",
+                    "CombatResult/CombatTypeLabel/moneyInfo/Label=UILabel",
                     "plBg/black_player/Panel/Chat/Label=UILabel", "plBg/black_player/Panel/Chat/Face=UISprite",
                     "plBg/white_player/Panel/Chat/Label=UILabel", "plBg/white_player/Panel/Chat/Face=UISprite" }).ToArray(),
-            new[] { "ScenePrefab/LiveScene", "LiveRoot", "LiveView", "plBg/Top/back>Back" },
+            new[] { "ScenePrefab/LiveScene", "LiveRoot", "LiveView", "plBg/Top/back>Back", "plBg/Bottom/BottomBarTry/share>ShareToChat", "plBg/ShareH5!" },
             new[] { "ScenePrefab/LiveListScene", "BoradcastRoot", "BG/BroadcastList/Grid=FriendWrapContent", "BG/WatchChesstList/Grid=FriendWrapContent",
                 "BroadcastView", "BG/BroadcastTabBtn>OnBroadcastListShow", "BG/WatchChessTabBtn>OnWatchChessListShow", "seach/SeachBtn>SeachRoomIdBtnClick" },
             new[] { "ScenePrefab/ChessBookListScene", "ChessBookListRoot", "BG/ChessBookList/qipuScroll/Grid=FriendWrapContent",
@@ -84,6 +92,12 @@ namespace Host
             RegisterPanels("IUIBase", "UIName", "UIPrefabs/");
             RegisterPanels("INotificationBase", "NotificationName", "NotificationPrefabs/");
             EngineHost.RegisterScene("RootScene", RootScene);
+            // The levels that the code loads with Application.LoadLevel: the root scene's objects
+            // with the scene prefab of that name as the current scene.
+            foreach (string level in new[] { "FriendRoomListScene", "RoomScene" })
+            {
+                EngineHost.RegisterScene(level, () => Level(level));
+            }
         }
 
         /// <summary>
@@ -144,33 +158,54 @@ namespace Host
         /// </summary>
         static void RootScene()
         {
-            Make("Services", new[] { "", "AssetManger", "HttpRequest", "ShareSounds" }, 1);
+            Level("LoginScene");
+        }
+
+        // A level: the root scene's objects with the scene ScenePrefab/<scene> as the current one;
+        // the objects the code keeps across a load (DontDestroyOnLoad) are not made again.
+        static void Level(string scene)
+        {
+            if (EngineHost.Find("Services") == null)
+            {
+                Make("Services", new[] { "", "AssetManger", "HttpRequest", "ShareSounds" }, 1);
+            }
             // LoginView puts ApolloCommon on the scene's default-named object; AudioManager plays
             // its sounds on APPMainRoot.
             new GameObject();
             new GameObject("APPMainRoot");
             // The pool hides its own object.
-            Make("GameObjectCachePool", new[] { "", "GameObjectCachePool" }, 1);
+            if (EngineHost.Find("GameObjectCachePool") == null)
+            {
+                Make("GameObjectCachePool", new[] { "", "GameObjectCachePool" }, 1);
+            }
 
             GameObject manager = new GameObject("SceneManager");
             manager.SetActive(false);
             Transform nowScene = manager.transform.Find("ChildScene/NowScene");
-            GameObject login = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("ScenePrefab/LoginScene"));
-            login.name = "LoginScene";
-            login.transform.parent = nowScene;
+            // The login scene is the default scene; a level's scene is made by the scene manager
+            // once the level's other objects are there, in place of an empty default one.
+            GameObject first = scene == "LoginScene" ? (GameObject)UnityEngine.Object.Instantiate(Resources.Load("ScenePrefab/LoginScene")) : new GameObject();
+            first.name = scene;
+            first.transform.parent = nowScene;
             Type sceneManager = Find("SceneManager");
             if (sceneManager != null)
             {
                 Component component = manager.AddComponent(sceneManager);
-                sceneManager.GetField("DefaultScene").SetValue(component, login);
+                sceneManager.GetField("DefaultScene").SetValue(component, first);
             }
             Add(manager.transform.Find("UI").gameObject, "NotificationManager");
             // The NGUI root that panels look up.
             manager.AddComponent<UIRoot>();
+            // NGUI's event camera (UICamera.mainCamera), which the photo screen frames its shot with.
+            manager.transform.Find("UICamera").gameObject.AddComponent<UICamera>();
             manager.SetActive(true);
 
             GameObject global = Make("GlobalRoot", new[] { "", "GlobalRoot" }, 1);
             Add(global.transform.Find("GlobalView").gameObject, "GlobalView");
+            if (scene != "LoginScene" && sceneManager != null)
+            {
+                sceneManager.GetMethod("CreatScene").Invoke(manager.GetComponent(sceneManager), new object[] { "ScenePrefab/" + scene });
+            }
         }
 
         static GameObject Make(string name, string[] components, int first)
@@ -178,7 +213,7 @@ namespace Host
             GameObject go = new GameObject(name);
             for (int i = first; i < components.Length; i++)
             {
-                string[] part = components[i].Split('=', '>', '#');
+                string[] part = components[i].Split('=', '>', '#', '|', '!');
                 if (part.Length == 1)
                 {
                     Add(go, part[0]);
@@ -194,9 +229,19 @@ namespace Host
                 {
                     child.GetComponent<UIInput>().savedAs = part[1];
                 }
+                else if (kind == '!')
+                {
+                    child.SetActive(false);
+                }
+                else if (kind == '|')
+                {
+                    child.GetComponent<UIScrollView>().movement = (UIScrollView.Movement)Enum.Parse(typeof(UIScrollView.Movement), part[1]);
+                }
                 else
                 {
-                    foreach (MonoBehaviour view in go.GetComponents<MonoBehaviour>())
+                    MonoBehaviour[] views = go.GetComponents<MonoBehaviour>();
+                    views = views.Any(v => v.GetType().GetMethod(part[1]) != null) ? views : go.GetComponentsInChildren<MonoBehaviour>(true);
+                    foreach (MonoBehaviour view in views)
                     {
                         if (view.GetType().GetMethod(part[1]) != null)
                         {

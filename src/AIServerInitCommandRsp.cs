@@ -65,6 +65,8 @@ public class AIServerInitCommandRsp : EventCommand {
 		gameRule.setAllowDraw (true);
 		gameRule.setAllowDrawCount (1000);
 		gameRule.SetAllowJudgeSituation (true);
+		// The size asked for: AppData.BoardSize is the matching view's own choice (9 until one is
+		// made), which the hall's 19-line AI game does not set.
 		gameRule.setBoardSize((BoardSize)data.chBoardSize);
 		gameRule.setChineseRule (false);
 		// The engine's game tag is kept in the rule. The move, request and sync commands read it

@@ -1,8 +1,9 @@
 /// <summary>
 /// Settings of a game against the AI: level, board size, colour (0 draws one at random) and
-/// handicap stones.
+/// handicap stones. A value: before any AI game it reads all zero (the matching overlay of a
+/// resumed game reads its handicap).
 /// </summary>
-public class AIServerInitData
+public struct AIServerInitData
 {
     public byte chAILevel;
     public byte chBoardSize;

@@ -37,7 +37,8 @@ public class BaseBox : NotificationBase
         Cancel = 1,
         Close = 2,
         Ok = OK,
-        BC_OK = OK,
+        YES = OK,
+        Yes = OK,
         eLeftButton = OK,
         Left_CLike = OK,
         EXIT_BTN = Cancel

@@ -173,27 +173,7 @@ public class BroadChatView : GameChatView
     /// <summary>One rich comment of a move, as a line of the guide list.</summary>
     public void AddRichComment(SP_RichComment comment)
     {
-        ChatInfo info = new ChatInfo();
         bool voice = comment.m_eType == SP_RICHCOMMENT_T.SP_RICHCOMMENT_VOICEMSG;
-        bool user = comment.m_clsSQUserInfo.m_n64ID != 0;
-        if (voice)
-        {
-            info.iType = user ? ChatInfo.Type.GuideSQUserVoice : ChatInfo.Type.GuideVoice;
-            info.voice_fileid = comment.m_clsVoiceMsgData.m_wstrFileID;
-            info.voice_seconds = comment.m_clsVoiceMsgData.m_nTimeSeconds;
-        }
-        else
-        {
-            info.iType = user ? ChatInfo.Type.GuideSQUserWord : ChatInfo.Type.GuideWord;
-            info.msg_content = comment.m_wstrComment;
-        }
-        if (user)
-        {
-            info.m_chatPlayerInfo.dwUid = (uint)comment.m_clsSQUserInfo.m_n64ID;
-            info.m_chatPlayerInfo.szNick = comment.m_clsSQUserInfo.m_wstrNameGradeLinkTxt;
-            info.m_chatPlayerInfo.grade = comment.m_clsSQUserInfo.m_nGrade;
-            info.m_chatPlayerInfo.occupation = comment.m_clsSQUserInfo.m_nOccupation;
-        }
-        CreateChatCell(info, ChatView.ChatPosition.Guide, voice ? ChatView.ChatType.Voice : ChatView.ChatType.Word, TelItem, GuideTableTran);
+        CreateChatCell(ChatInfo.FromRichComment(comment), ChatView.ChatPosition.Guide, voice ? ChatView.ChatType.Voice : ChatView.ChatType.Word, TelItem, GuideTableTran);
     }
 }

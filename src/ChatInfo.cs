@@ -93,4 +93,34 @@ public class ChatInfo
             }
         }
     }
+
+    /// <summary>
+    /// The guide-list line of one rich comment of a move: a voice or word line, said by the
+    /// comment's user when it names one.
+    /// </summary>
+    public static ChatInfo FromRichComment(sellalia.SP_RichComment comment)
+    {
+        ChatInfo info = new ChatInfo();
+        bool voice = comment.m_eType == sellalia.SP_RICHCOMMENT_T.SP_RICHCOMMENT_VOICEMSG;
+        bool user = comment.m_clsSQUserInfo.m_n64ID != 0;
+        if (voice)
+        {
+            info.iType = user ? ChatInfo.Type.GuideSQUserVoice : ChatInfo.Type.GuideVoice;
+            info.voice_fileid = comment.m_clsVoiceMsgData.m_wstrFileID;
+            info.voice_seconds = comment.m_clsVoiceMsgData.m_nTimeSeconds;
+        }
+        else
+        {
+            info.iType = user ? ChatInfo.Type.GuideSQUserWord : ChatInfo.Type.GuideWord;
+            info.msg_content = comment.m_wstrComment;
+        }
+        if (user)
+        {
+            info.m_chatPlayerInfo.dwUid = (uint)comment.m_clsSQUserInfo.m_n64ID;
+            info.m_chatPlayerInfo.szNick = comment.m_clsSQUserInfo.m_wstrNameGradeLinkTxt;
+            info.m_chatPlayerInfo.grade = comment.m_clsSQUserInfo.m_nGrade;
+            info.m_chatPlayerInfo.occupation = comment.m_clsSQUserInfo.m_nOccupation;
+        }
+        return info;
+    }
 }

@@ -170,8 +170,6 @@ public class ChatInputPanel : MonoBehaviour
 
     private void uploadRecordSuccessCallback(string fileid, bool bPermanent)
     {
-        // Delegate.Remove matches by target and method, so a freshly built delegate removes the
-        // one added earlier.
         GCloudVoiceView.OnUploadReccordFileSucMethod -= this.uploadRecordSuccessCallback;
         if (this.OnVoiceInput != null)
         {

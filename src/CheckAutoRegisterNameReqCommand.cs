@@ -1,25 +1,13 @@
-using System.Runtime.InteropServices;
-using strange.extensions.command.impl;
-using strange.extensions.dispatcher.eventdispatcher.api;
 using RenviNor;
 
 /// <summary>
-/// Asks whether the name made for the player is free (answer: OnCGICheckAutoRegisterName). GlobalMeditor passes RegisterView's whole event, whose data is the name.
+/// Asks whether the name made for the player is free (answer: OnCGICheckAutoRegisterName), as
+/// CheckRegisterNameReqCommand asks it of a typed name.
 /// </summary>
-public class CheckAutoRegisterNameReqCommand : EventCommand
+public class CheckAutoRegisterNameReqCommand : CheckRegisterNameReqCommand
 {
-    public override void Execute()
+    protected override UnityToTSDK Cgi
     {
-        object data = evt.data;
-        if (data is IEvent)
-        {
-            data = ((IEvent)data).data;
-        }
-        U2TMsgCGIReq cmd = CGIMaker.CheckRegisterNameMake(UnityToTSDK.CGICheckAutoRegisterName, (string)data);
-        int size = Marshal.SizeOf(cmd);
-        System.IntPtr ptr = Marshal.AllocHGlobal(size);
-        Marshal.StructureToPtr(cmd, ptr, true);
-        TSDKService.OnTSDKMessage(size, ptr);
-        Marshal.FreeHGlobal(ptr);
+        get { return UnityToTSDK.CGICheckAutoRegisterName; }
     }
 }

@@ -15,11 +15,19 @@ public class CheckRegisterNameReqCommand : EventCommand
         {
             data = ((IEvent)data).data;
         }
-        U2TMsgCGIReq cmd = CGIMaker.CheckRegisterNameMake(UnityToTSDK.CGICheckRegisterName, (string)data);
+        U2TMsgCGIReq cmd = CGIMaker.CheckRegisterNameMake(Cgi, (string)data);
         int size = Marshal.SizeOf(cmd);
         System.IntPtr ptr = Marshal.AllocHGlobal(size);
         Marshal.StructureToPtr(cmd, ptr, true);
         TSDKService.OnTSDKMessage(size, ptr);
         Marshal.FreeHGlobal(ptr);
+    }
+
+    /// <summary>
+    /// The check asked for; CheckAutoRegisterNameReqCommand asks it of the name made for the player.
+    /// </summary>
+    protected virtual UnityToTSDK Cgi
+    {
+        get { return UnityToTSDK.CGICheckRegisterName; }
     }
 }

@@ -178,7 +178,7 @@ public class ChessBookListView: EventViewSceneBase {
         AppData.instance.SetRankType(RankTypeKey.FriendDanRank);
 
         setXml = XmlSetting.GetInstance();
-        setXml.InitZuijin(PlayerDataMgr.GetInstance().GetPlayerByViewSeatEx(0).playerUin.ToString());
+        setXml.InitZuijin(PlayerLoginDataMgr.GetInstance().GetLoginDataUin().ToString());
         serchScrollLable = transform.Find("SearchPanel/scrolllable").GetComponent<UILabel>();
         serchScrollLable.gameObject.SetActive(false);
         TitleLable = transform.Find("Top/title/Label").GetComponent<UILabel>();
@@ -2389,7 +2389,7 @@ public class ChessBookListView: EventViewSceneBase {
     bool OnRing(BaseBox.EnumButtonClick result)
 	{
 		BaseBox.Destroy();
-        if (result != BaseBox.EnumButtonClick.OK)
+        if (result != BaseBox.EnumButtonClick.YES)
         {
             AppData.instance.SetRecentChessbook(true);
 	        // OnTitle is invoked by its name string, so renaming the method breaks the call

@@ -109,7 +109,8 @@ public class ClientExeBox : NotificationBase
     public enum EnumButtonClick : int
     {
         OK = 0,
-        Cancel = 1
+        Cancel = 1,
+        eumOKBtn = OK
     }  ///<box按钮类型
 
     public delegate bool onBoxResultDele(EnumButtonClick result);  ///<按钮点击的委托事件

@@ -107,6 +107,9 @@ public class DanRemouldView : EventViewSceneBase
         GameView.CombatButtonType = type;
         GameView.CurrentGameType = GameView.GameRoomType.Common;
         AppData.instance.IsQuick = quick;
+        // The room's kind, as the game room titles it: the casual scene is a middle common room,
+        // the ranked one a high common room.
+        AppData.instance.SetRoomType((int)(sceneId == CasualSceneId ? ApolloRoomType.MiddleCommon : ApolloRoomType.HighCommon));
         AppData.instance.SetBoardSize(19);
         dispatcher.Dispatch(DanRemouldViewEvent.PlayGame, sceneId);
         SceneManager.Instance.CreatScene("ScenePrefab/RoomScene");

@@ -13,7 +13,7 @@ public class FetchCombatGainsCommand : EventCommand
 {
     public override void Execute()
     {
-        StViewQueryFriendRoomList msg = (StViewQueryFriendRoomList)evt.data;
+        StViewQueryFriendRoomList msg = Page();
 
         U2TMsgRelationRankPara para = new U2TMsgRelationRankPara();
         para.cmdId = 700;
@@ -55,7 +55,7 @@ public class FetchCombatGainsCommand : EventCommand
         para.RelationIDs[0] = LI.AccountType;
         para.RelationIDs[1] = 369;
 
-        para.iM_iRankID = 36903;
+        para.iM_iRankID = RankID();
         para.iM_iStartIndex = msg.iStartIndex;
         para.iM_iShowNum = msg.iStepNum;
         para.iM_iReserver = 0;
@@ -67,5 +67,22 @@ public class FetchCombatGainsCommand : EventCommand
         Marshal.StructureToPtr(para, ptr, true);
         int ret = TSDKService.OnTSDKMessage(size, ptr);
         Marshal.FreeHGlobal(ptr);
+    }
+
+    /// <summary>
+    /// The page asked for; QueryRankListReqCommand reads the hall's StViewQueryRankList instead.
+    /// </summary>
+    protected virtual StViewQueryFriendRoomList Page()
+    {
+        return (StViewQueryFriendRoomList)evt.data;
+    }
+
+    /// <summary>
+    /// The rank list asked for: the friends' combat gains; QueryRankListReqCommand asks for the
+    /// list the hall shows.
+    /// </summary>
+    protected virtual int RankID()
+    {
+        return 36903;
     }
 }

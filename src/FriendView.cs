@@ -194,6 +194,7 @@ public class FriendView : EventViewSceneBase {
 
 
         MyFriendBtn = transform.Find("BG/MyFriendBtn").gameObject;
+        EventDelegate.Add(MyFriendBtn.GetComponent<UIButton>().onClick, MyFriendBtnClick);
         MyFriendShow = transform.Find("BG/MyFriendBtn/MyFriendShow").gameObject;
         MyFriendText = transform.Find("BG/MyFriendBtn/text").GetComponent<UISprite>();
         MyFriendList = transform.Find("BG/MyFriendList").gameObject;
@@ -210,6 +211,7 @@ public class FriendView : EventViewSceneBase {
         NoFriendsObj = transform.Find("BG/MyFriendList/NoFriends").gameObject;
 
         FriendInviteBtn = transform.Find("BG/FriendInviteBtn").gameObject;
+        EventDelegate.Add(FriendInviteBtn.GetComponent<UIButton>().onClick, FriendInviteBtnClick);
         FriendInviteShow = transform.Find("BG/FriendInviteBtn/FriendInviteShow").gameObject;
         FriendInviteText = transform.Find("BG/FriendInviteBtn/text").GetComponent<UISprite>();
         FriendInvitePar = transform.Find("BG/FriendInvite").gameObject;
@@ -332,6 +334,12 @@ public class FriendView : EventViewSceneBase {
     /// <param name="iStartIndex">拉去列表起始位置</param>
     public void ReqMyFriendList(int iStartIndex)
     {
+        // From the start the list is fetched anew, so a friend added or deleted shows.
+        if (iStartIndex == 0)
+        {
+            SingletonBase<FriendData>.instance.ResetInfos();
+        }
+        SingletonBase<FriendData>.instance.GetFriends(iStartIndex, 20);
     }
 
     /// <summary>
@@ -396,6 +404,7 @@ public class FriendView : EventViewSceneBase {
 
     public void CreateMyFriendList()
     {
+        ShowFriendList(null);
     }
 
 
@@ -579,10 +588,27 @@ public class FriendView : EventViewSceneBase {
 
     void MyFriendBtnClick()
     {
+        SetTabState();
     }
 
+    /// <summary>
+    /// The requests tab: the list is asked for again and CreatFriendInviteList shows the answer.
+    /// </summary>
     void FriendInviteBtnClick()
     {
+        FriendsceneType = FriendSceneType.FriendInvite;
+        ReqFriendInviteList();
+        MyFriendShow.SetActive(false);
+        MyFriendText.spriteName = "myFriend2";
+        MyFriendList.SetActive(false);
+
+        FriendInviteShow.SetActive(true);
+        FriendInviteText.spriteName = "friendInvi1";
+        FriendInvitePar.SetActive(true);
+        FriendInviteList.SetActive(true);
+
+        MyFriendScroll.onDragFinished -= MyFriendScrollMonitor;
+        FriendInviteScroll.onDragFinished += FriendInviteScrollMonitor;
     }
 
     void SetTabState()
@@ -658,7 +684,7 @@ public class FriendView : EventViewSceneBase {
     {
         BaseBox.Destroy();
         // Any close other than Yes shows the timeout message 0.2 seconds later.
-        if (result != BaseBox.EnumButtonClick.OK)
+        if (result != BaseBox.EnumButtonClick.Yes)
         {
             Invoke("OnTitle", 0.2f);
         }

@@ -12,12 +12,12 @@ public partial class GameView : EventViewSceneBase
         Friend = 0,//友谊对局
         Common = 1,//普通赛事
         Professional = 2,//职业赛事
+        AI = 3,//the AI room as AppData keeps it (ROOM_TYPE.RTYPE_ENGINE)
+        No = 4,
         RenJi,
         Live,
-        No,
         Artification,
         Team,
-        AI,
         QiYuan,
         Replay,
     }
@@ -254,7 +254,7 @@ public partial class GameView : EventViewSceneBase
 
     bool EnterRoomFailedRsp(GlobalBox.EnumButtonClick result)
     {
-        if (result == BaseBox.EnumButtonClick.Ok)
+        if (result == GlobalBox.EnumButtonClick.Ok)
         {
             LoginView.Instance.LogOut();
         }

@@ -244,7 +244,7 @@ public partial class GameView : EventViewSceneBase
     }
 
     /// <summary>
-    /// MessageBox handler. OK closes the evaluation and gives up; any other result just lets the box
+    /// BaseBox overload. OK closes the evaluation and gives up; any other result just lets the box
     /// close.
     /// </summary>
     bool IfBack(BaseBox.EnumButtonClick result)
@@ -259,13 +259,13 @@ public partial class GameView : EventViewSceneBase
 
     /// <summary>
     /// Two dialog systems are used: GlobalBox while the matching view is shown and flagged for
-    /// back, MessageBox otherwise. Each binds its own handler: IfBackGlobal for GlobalBox, IfBack for MessageBox.
+    /// back, MessageBox otherwise. Each binds the IfBack overload that matches its delegate type.
     /// </summary>
     public void OnBack()
     {
         if (NCombatMatchingView.Instance!=null&& NCombatMatchingView.Instance.IsShow&& NCombatMatchingView.Instance.isBack)
         {
-            GlobalBox.onBoxResultDele k = new GlobalBox.onBoxResultDele(IfBackGlobal);
+            GlobalBox.onBoxResultDele k = new GlobalBox.onBoxResultDele(IfBack);
             // With an offline opponent and _currRound below 11 the prompt offers a draw; both
             // prompts route OK to IfBack, which dispatches GiveUp.
             if (offLine && RoomManage.getRoomInstance().GetChessData(ChessboardType.CT_MAIN).boardData()._currRound < 11)
@@ -288,10 +288,10 @@ public partial class GameView : EventViewSceneBase
 
     }
     /// <summary>
-    /// GlobalBox handler. OK gives up. Cancel closes both box systems, hides the matching view and
+    /// GlobalBox overload. OK gives up. Cancel closes both box systems, hides the matching view and
     /// re-enters the game after 2 seconds.
     /// </summary>
-    bool IfBackGlobal(GlobalBox.EnumButtonClick result)
+    bool IfBack(GlobalBox.EnumButtonClick result)
     {
         if (result == GlobalBox.EnumButtonClick.OK)
         {

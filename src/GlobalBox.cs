@@ -7,6 +7,19 @@ using UnityEngine;
 /// </summary>
 public class GlobalBox : BaseBox
 {
+	/// <summary>
+	/// The button clicked, numbered as BaseBox's; Ok and BC_OK are OK as some callers name it.
+	/// </summary>
+	public new enum EnumButtonClick : int
+	{
+		OK = 0,
+		Cancel = 1,
+		Ok = OK,
+		BC_OK = OK
+	}
+
+	public new delegate bool onBoxResultDele(EnumButtonClick result);
+
 	public GlobalBox()
 		: base(null)
 	{
@@ -15,12 +28,17 @@ public class GlobalBox : BaseBox
 	public static void OnShowGameUI(string content, onBoxResultDele boxCallback, EnumBoxType boxType = EnumBoxType.OK, string color = "")
 	{
 		string text = color + content;
+		BaseBox.onBoxResultDele callback = null;
+		if (boxCallback != null)
+		{
+			callback = result => boxCallback((EnumButtonClick)result);
+		}
 		if (boxType == EnumBoxType.Ring)
 		{
-			MessageBox.ShowBoxCopy(null, text, EnumBoxType.Tip, 0, false, 1.5f, boxCallback);
+			MessageBox.ShowBoxCopy(null, text, EnumBoxType.Tip, 0, false, 1.5f, callback);
 			return;
 		}
-		MessageBox.ShowBox(null, "提示", text, boxCallback, boxType);
+		MessageBox.ShowBox(null, "提示", text, callback, boxType);
 	}
 
 	/// <summary>

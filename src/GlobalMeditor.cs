@@ -247,8 +247,18 @@ public class GlobalMeditor : EventMediator
 			view.OnJoinRoomViewEvent (evt);
 		  }
     
+		// A friend room created or entered (from the list or an invitation) opens the game room
+		// as a friend room; a refusal closes the waiting ring and says the room is full.
 		void OnFetchIntoSingleRoomRsp(IEvent evt)
 		  {
+			MessageBox.DestroyRing ();
+			if (((RenviNor.T2UMsgQueryDateInfo)evt.data).nErrorID != 0)
+			{
+				MessageBox.ShowBox (view.gameObject, "提示", "人数已满,请加入其它房间", null, BaseBox.EnumBoxType.OK, 0, BaseBox.OnLabelChooseState.TextLabel, 0, false);
+				return;
+			}
+			GameView.CurrentGameType = GameView.GameRoomType.Friend;
+			SceneManager.Instance.CreatScene ("ScenePrefab/RoomScene");
 		  }
 
 		void NotifyCallPlayerRsp(IEvent evt) {

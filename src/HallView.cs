@@ -1534,7 +1534,7 @@ public class HallView : EventViewSceneBase{
 
         dispatcher.Dispatch(HallViewEvent.AIServerInit, data);
         SingletonBase<AppData>.instance.SetRoomType((int)ROOM_TYPE.RTYPE_ENGINE);
-        SceneManager.Instance.CreatScene("ScenePrefab/RoomScene");
+        Application.LoadLevel("RoomScene");
         SingletonBase<AppData>.instance.SetBoardSize(19);//人机对战都是19路棋盘
     }
 
@@ -1545,7 +1545,7 @@ public class HallView : EventViewSceneBase{
     public void OnEnterGames(int boardSize)
     {
         bool dan = SingletonBase<AppData>.instance.GetRoomType() == 2;
-        int sceneId = boardSize == 9 ? (dan ? 12369 : 4369) : boardSize == 13 ? (dan ? 10369 : 3369) : (dan ? 20369 : 1369);
+        int sceneId = boardSize == 9 ? (dan ? 21369 : 4369) : boardSize == 13 ? (dan ? 23369 : 3369) : (dan ? 20369 : 1369);
         SingletonBase<AppData>.instance.SetBoardSize(boardSize);
         dispatcher.Dispatch(HallViewEvent.ClickQuickEnterGame, sceneId);
         SceneManager.Instance.CreatScene("ScenePrefab/RoomScene");
@@ -1589,9 +1589,9 @@ public class HallView : EventViewSceneBase{
 	public void SetBeanAndDiamond(BeanDiamandInfo msg)
     {
         // Text and colour both come from the amount.
-        m_usermoney.text = StringHelper.FormatMoneyWithSuffix(msg.beanNumber, false);
+        m_usermoney.text = StringHelper.FormatMoneyWithSuffix(msg.beanNumber);
         m_usermoney.color = StringHelper.FormatMoneyColor(msg.beanNumber);
-        m_userdiamond.text = StringHelper.FormatMoneyWithSuffix(msg.diamondNumber, false);  
+        m_userdiamond.text = StringHelper.FormatMoneyWithSuffix(msg.diamondNumber);  
         m_userdiamond.color = StringHelper.FormatMoneyColor(msg.diamondNumber); 
 	}
 
@@ -1699,7 +1699,7 @@ public class HallView : EventViewSceneBase{
         m_userGrade.text = UIHelper.GetGradeString(SingletonBase<UserInfoData>.instance.self.level);
 
         
-        m_usermoney.text = StringHelper.FormatMoneyWithSuffix(SingletonBase<UserInfoData>.instance.self.foxMoney, false);
+        m_usermoney.text = StringHelper.FormatMoneyWithSuffix(SingletonBase<UserInfoData>.instance.self.foxMoney);
         m_usermoney.color = StringHelper.FormatMoneyColor(SingletonBase<UserInfoData>.instance.self.foxMoney);
 
         Log.Info("hall view person info grade :_" + SingletonBase<UserInfoData>.instance.self.level);
@@ -1769,7 +1769,7 @@ public class HallView : EventViewSceneBase{
 
     bool OnRoomLockedRspBox(OnlyOneBox.EnumButtonClick result)
     {
-        if (result == OnlyOneBox.EnumButtonClick.OK)
+        if (result == OnlyOneBox.EnumButtonClick.Ok)
         {
             // Listed room ids are treated as common rooms. 15369 maps to a live room and the rest
             // to answer rooms. Every other id is a friend room with an invalid room type.

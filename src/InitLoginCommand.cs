@@ -168,7 +168,7 @@ public class InitLoginCommand : EventCommand
 							XmlSetting.GetInstance().SetLoginUin(0, true);
 							OnlyOneBox.OnShowGameUI("此QQ账号与当前游戏登陆的账号不一致，是否切换账号？",
 								(p_eResult) => {
-									if (p_eResult == OnlyOneBox.EnumButtonClick.OK)
+									if (p_eResult == OnlyOneBox.EnumButtonClick.BC_OK)
 									{
 
 										AppData.instance.Reset();

@@ -2030,6 +2030,8 @@ public class LiveView : EventViewSceneBase
 		StoneColor next=StoneColor.SC_NONE;
 		RoomManage.getLiveRoom().GetChessData(ChessboardType.CT_MAIN).boardData().GetData(ref bsize,ref pCells,ref next);
 		ShareBoard.Instance.InitEssentialBoardData(pCells,bsize,RoomManage.getRefBookRoom().GetBoardOpStatus()._startRound,LastRound,setXml.m_HandleNumberWatch,setXml.m_WatchNumber);
+		ShareBoard.Instance.SetBoardVisable(true);
+		LoadAllLiveBoard();
         Log.Info(" InitEssentialLiveBoard  LastRound: " + LastRound + " isTry: " + isTry + " _linesNum: " + bsize + "_currStone: " + next);
 		
 		if(RoomManage.getLiveRoom().GetChessData(ChessboardType.CT_MAIN).setPieceData().GetLastViewRound()
@@ -3206,6 +3208,7 @@ public class LiveView : EventViewSceneBase
 		GlobalView.Instance.ReportingData(RenviNor.USER_EPORTED.EPORTED_LIVETRY_CLICK, 0,reportingEndTryCount);//退出试下
 		GlobalView.Instance.ReportingData(RenviNor.USER_EPORTED.EPORTED_LIVETRY_CLICK, 1,reportingTryShareCount);//试下分享
 		
+		ShareBoard.Instance.SetBoardVisable(false);
 		SceneManager.Instance.CreatScene("ScenePrefab/LiveListScene");
 	}
 	private void NewStepRefresh(bool flag)

@@ -316,7 +316,7 @@ public class LoginManager : SingletonBase<LoginManager>
         // The dialog callback returns true for every button, but logout happens only on OK.
         ClientExeBox.OnShowGameUI("登录过期，请重新登录", r =>
         {
-            if (r == ClientExeBox.EnumButtonClick.OK)
+            if (r == ClientExeBox.EnumButtonClick.eumOKBtn)
             {
                 LoginView.Instance.LogOut();
             }

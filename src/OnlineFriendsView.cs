@@ -17,6 +17,12 @@ public class OnlineFriendsView : EventView, INotificationBase
     /// </summary>
     public bool isInvite;
 
+    /// <summary>
+    /// The row that each online friend gets a copy of (set in the editor): a Label with the
+    /// friend's name and an Invite_Btn.
+    /// </summary>
+    public GameObject Item;
+
     private Transform Grid;
 
     public string NotificationName
@@ -84,9 +90,9 @@ public class OnlineFriendsView : EventView, INotificationBase
         for (int i = 0; i < msg.iFriendNum && i < msg.astPlayInfo.Length; i++)
         {
             TPlayerInfoExt friend = msg.astPlayInfo[i];
-            GameObject item = new GameObject("Item" + i);
-            item.transform.parent = Grid;
-            item.transform.Find("Label").GetComponent<UILabel>().text = friend.dwUin.ToString();
+            GameObject item = NGUITools.AddChild(Grid.gameObject, Item);
+            item.name = "Item" + i;
+            item.transform.Find("Label").GetComponent<UILabel>().text = System.Text.Encoding.UTF8.GetString(friend.stPlayerExData.szNick, 0, friend.stPlayerExData.nNickLen);
             UIEventListener.Get(item.transform.Find("Invite_Btn").gameObject).onClick = go => Invite(friend.dwUin);
         }
         Grid.GetComponent<UIGrid>().Reposition();

@@ -13,6 +13,8 @@ public class OnlyOneBox : NotificationBase
     {
         OK,
         Cancel,
+        Ok = OK,
+        BC_OK = OK,
     }
     /// <summary>
     /// The bool the callback returns is never read here; the box closes either way.

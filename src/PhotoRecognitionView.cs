@@ -94,6 +94,8 @@ public class PhotoRecognitionView : EventViewSceneBase
         Game game = new Game();
         RoomManage.getRefBookRoom().SetRoom(null);
         RoomManage.getRefBookRoom().SetChessbookData(game, null);
+        // The player sets the stones as a try on it (PutStoneLocal takes stones only then).
+        RoomManage.getRefBookRoom().StartTry();
         ShareBoard.Instance.ResetBoard();
         ShareBoard.Instance.SetBoardSize((int)game.rule().boardSize());
         ShareBoard.Instance.SetBoardVisable(true);

@@ -24,15 +24,12 @@ public class RecordChatView : ChatView
     }
 
     /// <summary>
-    /// Empties the guide list (its cells go back to the pool) and scrolls it back to the top.
+    /// Empties the guide list: its cells go back to the pool (CommentView then scrolls it back).
     /// </summary>
     public void GuideTableClear()
     {
         if (GameObjectCachePool.Instance != null)
             GameObjectCachePool.Instance.AddChildrenToCachePool(GuideTableTran);
-        GuideScroll.ResetPosition();
-        GuideScroll.transform.localPosition = new Vector3(0, -2, 0);
-        GuideScroll.panel.clipOffset = new Vector2(0, 2);
     }
 
     /// <summary>
@@ -40,28 +37,7 @@ public class RecordChatView : ChatView
     /// </summary>
     public void AddRichComment(sellalia.SP_RichComment comment)
     {
-        ChatInfo info = new ChatInfo();
-        bool voice = comment.m_eType == sellalia.SP_RICHCOMMENT_T.SP_RICHCOMMENT_VOICEMSG;
-        bool user = comment.m_clsSQUserInfo.m_n64ID != 0;
-        if (voice)
-        {
-            info.iType = user ? ChatInfo.Type.GuideSQUserVoice : ChatInfo.Type.GuideVoice;
-            info.voice_fileid = comment.m_clsVoiceMsgData.m_wstrFileID;
-            info.voice_seconds = comment.m_clsVoiceMsgData.m_nTimeSeconds;
-        }
-        else
-        {
-            info.iType = user ? ChatInfo.Type.GuideSQUserWord : ChatInfo.Type.GuideWord;
-            info.msg_content = comment.m_wstrComment;
-        }
-        if (user)
-        {
-            info.m_chatPlayerInfo.dwUid = (uint)comment.m_clsSQUserInfo.m_n64ID;
-            info.m_chatPlayerInfo.szNick = comment.m_clsSQUserInfo.m_wstrNameGradeLinkTxt;
-            info.m_chatPlayerInfo.grade = comment.m_clsSQUserInfo.m_nGrade;
-            info.m_chatPlayerInfo.occupation = comment.m_clsSQUserInfo.m_nOccupation;
-        }
-        AddGuideCell(info, 0, 0);
+        AddGuideCell(ChatInfo.FromRichComment(comment), 0, 0);
     }
 
     /// <summary>

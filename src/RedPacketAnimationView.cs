@@ -54,7 +54,7 @@ public class RedPacketAnimationView : NotificationBase
             if (!isPlaying)
             {
                 ChatInfo data = dataList.Dequeue();
-                // Amounts at or above bigthan get the rocket, those at or above smallthan the car,
+                // Amounts at or above b get the rocket, those at or above a the car,
                 // smaller ones are dropped without animation and the next is tried.
                 if (data.redPacketMoney >= RedpacketSFXManager.instance.b)
                 {

@@ -226,7 +226,8 @@ public class ShareBoard : MonoBehaviour
 	}
 
 	/// <summary>
-	/// One collider per point, named "row-colColloder" with the tag "pointColloder".
+	/// One collider per point, named "row-colColloder" with the tag "pointColloder", on the layer
+	/// "Board" that the put-stone views cast their rays at.
 	/// </summary>
 	public void DrawAllBoardColloder()
 	{
@@ -238,6 +239,7 @@ public class ShareBoard : MonoBehaviour
 			{
 				GameObject point = Child(m_colliderRoot, row + "-" + col + "Colloder");
 				point.tag = "pointColloder";
+				point.layer = LayerMask.NameToLayer("Board");
 				point.transform.localPosition = PointPosition(row, col);
 				point.AddComponent<BoxCollider>().size = new Vector3(gap, gap, 1f);
 			}

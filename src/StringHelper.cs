@@ -93,7 +93,7 @@ public class StringHelper
 	/// 12345 → "1.2万", 123456789 → "1.2亿"; below 10000 the plain number. withSign adds "+" to
 	/// a positive amount.
 	/// </summary>
-	public static string FormatMoneyWithSuffix(long money, bool withSign)
+	public static string FormatMoneyWithSuffix(long money, bool withSign = false)
 	{
 		long abs = Math.Abs(money);
 		string text;

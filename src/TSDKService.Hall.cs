@@ -44,6 +44,8 @@ public partial class TSDKService
                 BeanDiamandInfo beans = new BeanDiamandInfo();
                 beans.beanNumber = CGIMaker.GetJsonLong(json, "bean");
                 beans.diamondNumber = CGIMaker.GetJsonLong(json, "diamond");
+                // The own player's balance, which the mail screen shows.
+                PlayerDataMgr.GetInstance().SetSelfDiamondAndHappyBean((int)beans.diamondNumber, beans.beanNumber);
                 dispatcher.Dispatch(TSDKMessageEvnet.OnTSDKBeanAndDiamond, beans);
                 break;
             case UnityToTSDK.CGISelectDan:

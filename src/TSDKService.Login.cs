@@ -2,8 +2,8 @@ using System.Text;
 using RenviNor;
 
 /// <summary>
-/// The login answers: the TSDK login (LoginManager.OnNotifyLoginInfo), the platform profile
-/// (LoginManager.OnNotifySelfInfo, PlayerDataMgr.SetSelfInfo), the game server login
+/// The login answers: the TSDK login (LoginManager.OnNotifyLoginInfo, the own player's uin), the
+/// platform profile (LoginManager.OnNotifySelfInfo, PlayerDataMgr.SetSelfInfo), the game server login
 /// (LoginManager.OnRspGameLoginSuccess), the update command (GlobalView.SetUpdateInfo) and the
 /// web service answers, read by CGIMaker and passed on by the request they answer.
 /// </summary>
@@ -16,6 +16,8 @@ public partial class TSDKService
             case (int)TSDKToUnity.NotifyLoginInfo:
                 LoginManager.instance.OnNotifyLoginInfo((T2UMsgSetLoginInfo)value);
                 PlayerLoginDataMgr.GetInstance().SetLoginDataUin(((T2UMsgSetLoginInfo)value).loginUin);
+                // The own player (seat 0) is the signed-in account from here, before any game.
+                PlayerDataMgr.GetInstance().GetPlayerByViewSeat(0).playerUin = ((T2UMsgSetLoginInfo)value).loginUin;
                 handled = true;
                 break;
             case (int)TSDKToUnity.NotifySelfInfo:

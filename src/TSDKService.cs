@@ -11,8 +11,9 @@ using RenviNor;
 /// call) and handed to the native SDK. The SDK answers later; Update takes its answers on the
 /// engine's frame, reads each into the struct that its handlers expect and dispatches it on
 /// dispatcher as its TSDKMessageEvnet (or TSDKToUnity) event. Answers that go to the program's
-/// own entry points (login, game and live notifications, mail and rank data) pass the partial
-/// OnLoginAnswer / OnGameAnswer / OnHallAnswer first (TSDKService.Login.cs, .Game.cs, .Hall.cs).
+/// own entry points (login, game and live notifications, mail and rank data, live voice) pass the
+/// partial OnLoginAnswer / OnGameAnswer / OnHallAnswer / OnVoiceAnswer first (TSDKService.Login.cs,
+/// .Game.cs, .Hall.cs, .Voice.cs).
 /// </summary>
 public partial class TSDKService : MonoBehaviour
 {
@@ -89,6 +90,9 @@ public partial class TSDKService : MonoBehaviour
         { (int)TSDKMessageEvnet.OnTSDKOperateFriend, typeof(T2UMsgOperateFriend) },
         { (int)TSDKMessageEvnet.OnTSDKFriendOperateSwitch, typeof(T2UMsgFriendOperateSwitch) },
         { (int)TSDKMessageEvnet.OnTSDKNotifyFriendMsg, typeof(T2UMsgNotifyFriendMsg) },
+        { (int)TSDKToUnity.RspFetchVoiceRoomData, typeof(T2UMsgRspFetchVoiceRoomDataPara) },
+        { (int)TSDKToUnity.NotifyVoiceRoomData, typeof(T2UMsgNotifyVoiceRoomData) },
+        { (int)TSDKToUnity.NotifyVoiceRoomStatus, typeof(T2UMsgNotifyVoiceRoomStatus) },
     };
 
     /// <summary>
@@ -158,6 +162,7 @@ public partial class TSDKService : MonoBehaviour
         OnRecordsAnswer(id, value, ref handled);
         OnSocialAnswer(id, value, ref handled);
         OnMailAnswer(id, value, ref handled);
+        OnVoiceAnswer(id, value, ref handled);
         if (handled)
         {
             return;
@@ -183,6 +188,8 @@ public partial class TSDKService : MonoBehaviour
     static partial void OnSocialAnswer(int id, object value, ref bool handled);
 
     static partial void OnMailAnswer(int id, object value, ref bool handled);
+
+    static partial void OnVoiceAnswer(int id, object value, ref bool handled);
 
     /// <summary>
     /// The struct of the given type whose marshalled bytes are data (Pack = 1, as the SDK writes

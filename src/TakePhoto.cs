@@ -116,7 +116,7 @@ public class TakePhoto : MonoBehaviour
         // A zero remaining count blocks capture before anything is paused or saved.
         if (transform.parent.GetComponent<PhotoRecognitionView>().RemainNum==0)//此次识别结果可用次数为0的情况
         {
-            MessageBox.ShowBox(gameObject, "提示", "今天的使用次数已经用完", null);
+            MessageBox.ShowBox(gameObject, "提示", "今天的使用次数已经用完");
             return;
         }
         transform.Find("viewRoot/jiaokuang").gameObject.SetActive(false);
@@ -171,7 +171,7 @@ public class TakePhoto : MonoBehaviour
         recognitionView.popupList.HidePopupList();
         if (transform.parent.GetComponent<PhotoRecognitionView>().RemainNum==0)//此次剩余可用次数为0的情况
         {
-            MessageBox.ShowBox(gameObject, "提示", "今天的使用次数已经用完", null);
+            MessageBox.ShowBox(gameObject, "提示", "今天的使用次数已经用完");
             return;
         }
         // The callback name is passed as a string to the native side, so renaming

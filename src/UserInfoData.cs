@@ -404,7 +404,7 @@ public class UserInfoData : SingletonBase<UserInfoData> {
         } else {
             string reason = CGIMaker.GetJsonString(jsonobj, "resultstr");
             RalmevelLog.ShowLog("resultstr=" + reason);
-            MessageBox.ShowBox(null, "提示", reason, null);
+            MessageBox.ShowBox(null, "提示", reason);
         }
     }
 

@@ -20,6 +20,19 @@ public class UserInfoView : UIBase
     public override void OnInit()
     {
         UIEventListener.Get(transform.Find("BackGround/CloseButton").gameObject).onClick = go => OnEscapeKeyBack();
+        UIEventListener.Get(transform.Find("BackGround/DeleteButton").gameObject).onClick = go => DeleteFriendClick();
+    }
+
+    /// <summary>
+    /// Deletes the friend whose profile this is (operation 3, sent by the player) and closes the
+    /// panel; GlobalView.OnOperateFriendRsp refreshes the list on screen.
+    /// </summary>
+    private void DeleteFriendClick()
+    {
+        User user = SingletonBase<UserInfoData>.instance.user;
+        GlobalView.Instance.dispatcher.Dispatch(GlobalViewEvent.OperateFriendReq, new OperateFriend(3, PlayerLoginDataMgr.GetInstance().GetLoginDataUin(),
+            (uint)ApolloCommon.GetApolloLoginInfo().AccountType, user.gameuin, 0, 3));
+        OnEscapeKeyBack();
     }
 
     public override void OnReset()

@@ -16,5 +16,9 @@ namespace RenviNor
         RspCGI = 2003,                      // T2UMsgCGIRsp: the answer of a web service request
         NotifyTransparentData = 2004,       // T2UMsgNotifyTransparentData: one live frame
         SC_Notify_Broadcast_KickOut = 2005, // T2UNotify_Broadcast_KickOut
+
+        RspFetchVoiceRoomData = 2100,       // T2UMsgRspFetchVoiceRoomDataPara: the answer of CS_LOUTSMSG_VOICEROOMDATA
+        NotifyVoiceRoomData = 2101,         // T2UMsgNotifyVoiceRoomData: frames of a show's voice room
+        NotifyVoiceRoomStatus = 2102,       // T2UMsgNotifyVoiceRoomStatus: a show's voice room changed
     }
 }

@@ -1,6 +1,5 @@
 // Stand-in for the Apollo pay service (Midas) and its request / response buffers. Nothing is ever
-// charged here: every Pay is answered, on a later frame, as a purchase the user did not complete,
-// unless a test sets AnswerPaid.
+// charged here: every Pay is answered, on a later frame, as a purchase the user did not complete.
 
 namespace Apollo
 {
@@ -86,9 +85,6 @@ namespace Apollo
     {
         public static readonly ApolloPayService Instance = new ApolloPayService();
 
-        // Set only by a test's own call: the next purchases are answered as paid.
-        public static bool AnswerPaid;
-
         public event OnApolloPaySvrEvenHandle PayEvent;
         public event OnApolloPayInitHandle InitializeEvent;
 
@@ -108,14 +104,11 @@ namespace Apollo
         public bool Pay(ApolloActionBufferBase payInfo)
         {
             if (!initialized || payInfo == null) return false;
-            bool paid = AnswerPaid;
             ApolloPayResponseInfo rsp = new ApolloPayResponseInfo();
             rsp.Action = payInfo.Action;
-            rsp.result = paid ? ApolloResult.Ok : ApolloResult.UserCancel;
-            rsp.rstCode = paid ? APO_PAY_RESULT.APO_PAYRESULT_SUCC : APO_PAY_RESULT.APO_PAYRESULT_CANCEL;
-            rsp.status = paid ? ApolloOfferCheckCode.Ok : ApolloOfferCheckCode.Failed;
-            PayInfo buy = payInfo as PayInfo;
-            rsp.realSaveNum = paid && buy != null && int.TryParse(buy.saveValue, out int n) ? n : 0;
+            rsp.result = ApolloResult.UserCancel;
+            rsp.rstCode = APO_PAY_RESULT.APO_PAYRESULT_CANCEL;
+            rsp.status = ApolloOfferCheckCode.Failed;
             ApolloCallbacks.Post(delegate
             {
                 if (PayEvent != null) PayEvent(rsp);

@@ -1,6 +1,6 @@
 // Stand-in for the transit server's betting service on live games (see PcServer.cs, which takes
 // the bets): a stage's odds, its backers on each side and the asker's bets in the rooms, all from
-// the bets it has taken.
+// the bets it has taken; when a live game ends (the TSDK stand-in's clock) its bets are settled.
 using System.Collections.Generic;
 using System.IO;
 using proto;
@@ -10,6 +10,10 @@ public static partial class PcServer
 {
     // When each bet was taken (unix seconds).
     static readonly Dictionary<MobileBetRequest, long> betTimes = new Dictionary<MobileBetRequest, long>();
+    // The transit connection that each bet came on, and each settled bet's result (0 black won,
+    // 1 white won, 2 draw) and what it won (less the stake; a lost bet its stake, negative).
+    static readonly Dictionary<MobileBetRequest, Stream> betClients = new Dictionary<MobileBetRequest, Stream>();
+    static readonly Dictionary<MobileBetRequest, long[]> betResults = new Dictionary<MobileBetRequest, long[]>();
 
     static NetMessage Bets(LogicalMessageWrap message)
     {
@@ -32,7 +36,7 @@ public static partial class PcServer
                         .Add(new FansInfo { uid = b.uid, nickname = Tsdk.TsdkServer.Name(b.uid), betMoney = b.amount, client_type = 0 });
                 return Wrap(MsgTypeID.MTID_SC_BET_STAGEDETAIL, fans);
             case MsgTypeID.MTID_CS_MY_ROOM_BET_INFO:
-                // The asker's bets, not yet settled (result 3: the game goes on).
+                // The asker's bets, settled or not (result 3: the game goes on).
                 MyRoomBetInfoRequest mine = ProtoBuf.Serializer.Deserialize<MyRoomBetInfoRequest>(new MemoryStream(message.protocol));
                 var info = new MyRoomBetInfoResponse { error_code = 0, uid = mine.uid };
                 lock (bets)
@@ -40,11 +44,61 @@ public static partial class PcServer
                     {
                         string[] names = Tsdk.TsdkServer.Players(b.room_no);
                         info.bet_info.Add(new MyRoomBetInfo { room_no = b.room_no, server_id = 1, black_name = names[0], white_name = names[1], stage = b.stage ?? 0,
-                            result = 3, bet_black = Tsdk.TsdkServer.IsBlack(b.room_no, b.bet_uid), bet_amount = b.amount, win_amount = 0, client_type = 0, bet_time = betTimes[b] });
+                            result = betResults.ContainsKey(b) ? (int)betResults[b][0] : 3, bet_black = Tsdk.TsdkServer.IsBlack(b.room_no, b.bet_uid), bet_amount = b.amount,
+                            win_amount = betResults.ContainsKey(b) ? betResults[b][1] : 0, client_type = 0, bet_time = betTimes[b] });
                     }
                 return Wrap(MsgTypeID.MTID_SC_MY_ROOM_BET_INFO, info);
         }
         return null;
+    }
+
+    // The game of that room is over (winner 0 draw, 1 black, 2 white): each of its bets wins its
+    // share of the stage's whole stake as the side it backed has staked it (a draw gives each stake
+    // back), which is paid to the bettor's beans and kept in the bettor's history by the game
+    // server; the result goes to the bettor's transit connection.
+    internal static void SettleBets(int room, int winner)
+    {
+        List<MobileBetRequest> open;
+        lock (bets) open = bets.FindAll(b => b.room_no == room && !betResults.ContainsKey(b));
+        string[] names = Tsdk.TsdkServer.Players(room);
+        foreach (MobileBetRequest b in open)
+        {
+            bool black = Tsdk.TsdkServer.IsBlack(room, b.bet_uid);
+            long all = 0, side = 0;
+            foreach (MobileBetRequest o in StageBets(room, b.stage ?? 0))
+            {
+                all += o.amount;
+                side += Tsdk.TsdkServer.IsBlack(room, o.bet_uid) == black ? o.amount : 0;
+            }
+            long paid = winner == 0 ? b.amount : winner == (black ? 1 : 2) ? b.amount * all / side : 0;
+            int result = winner == 1 ? 0 : winner == 2 ? 1 : 2;
+            Stream to;
+            long time;
+            lock (bets)
+            {
+                betResults[b] = new long[] { result, paid - b.amount };
+                betClients.TryGetValue(b, out to);
+                time = betTimes[b];
+            }
+            Tsdk.TsdkServer.KeepBet((uint)b.uid, paid, new Dictionary<string, object>
+            {
+                { "room_no", room }, { "server_id", 1 }, { "black_name", names[0] }, { "white_name", names[1] }, { "bet_black", black ? 1 : 0 },
+                { "bet_amount", b.amount }, { "result", result }, { "win_amount", paid > 0 ? paid : -b.amount }, { "stage", b.stage ?? 0 },
+                { "client_type", 0 }, { "bet_time", time },
+            });
+            if (to == null) continue;
+            try
+            {
+                Send(to, Wrap(MsgTypeID.MTID_SC_BET_RESULT, new MyBetResultResponse
+                {
+                    error_code = 0, uid = b.uid, room_no = room, server_id = 1, result = result, my_total_bet = b.amount, my_win_amount = paid, all_bet_amount = all,
+                    black_info = new proto.PlayerInfo { username = names[0], nickname = names[0] }, white_info = new proto.PlayerInfo { username = names[1], nickname = names[1] },
+                }));
+            }
+            catch (IOException)
+            {
+            }
+        }
     }
 
     static List<MobileBetRequest> StageBets(int room, int stage)

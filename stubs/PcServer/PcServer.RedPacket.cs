@@ -1,6 +1,8 @@
 // Stand-in for the transit server's red-packet service in live rooms (see PcServer.cs): a packet
-// sent is paid with the sender's beans (the game server's box) and posted to the sender's
-// connection; a grab takes a share, the last grab the rest, and the water bill lists the grabs.
+// sent is paid with the sender's beans (the game server's box) and posted to every client in the
+// sender's chat room; a grab takes a share, the last grab the rest, and the water bill lists the
+// grabs. Following a packet's sender (MTID_CS_ADD_FRIEND) makes the two friends in the game
+// server's friend store.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -34,7 +36,8 @@ public static partial class PcServer
                     if (paid != 0) return Wrap(MsgTypeID.MTID_SC_SEND_RED_PACKET_RESPOND, post);
                     redPackets[post.id] = new RedPacket { post = post };
                     Send(client, Wrap(MsgTypeID.MTID_SC_SEND_RED_PACKET_RESPOND, post));
-                    return Wrap(MsgTypeID.MTID_SC_POST_RED_PACKET, post);
+                    ToRoom(post.room_no, Wrap(MsgTypeID.MTID_SC_POST_RED_PACKET, post));
+                    return null;
                 case MsgTypeID.MTID_CS_SNATCH_RED_PACKET_FIRST_REQUEST:
                     // 2: can grab, 5: grabbed already, 4: none left, 1: no such packet.
                     var first = ProtoBuf.Serializer.Deserialize<LTR_FirstSnatchRedPacket>(body);
@@ -66,6 +69,11 @@ public static partial class PcServer
                     var bill = new RTL_RedPacketWaterBillInfo { red_uid = asked.red_uid, red_id = asked.red_id, current_page_index = 0, total_page_count = 1 };
                     if (redPackets.TryGetValue(asked.red_id, out packet)) bill.redpacket_packet.AddRange(packet.grabs);
                     return Wrap(MsgTypeID.MTID_SC_RESPONSE_RED_PACKET_WATER_BILL, bill);
+                case MsgTypeID.MTID_CS_ADD_FRIEND:
+                    // 0: followed, -1: followed already (the game server's codes for the box).
+                    var follow = ProtoBuf.Serializer.Deserialize<AddFriendRequest>(body);
+                    int added = Tsdk.TsdkServer.AddFriend((uint)follow.uid, (uint)follow.other_id);
+                    return Wrap(MsgTypeID.MTID_SC_ADD_FRIEND, new AddFriendResponse { error_code = added, uid = follow.uid, other_id = follow.other_id });
             }
         return null;
     }

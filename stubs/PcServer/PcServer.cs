@@ -1,7 +1,8 @@
 // Stand-in for the PC chat server and the transit server (hosts that can't be had here): a small TCP
 // server on 127.0.0.1 that reads the program's NetMessage frames and answers from what they hold.
 // Ports: GAME_PCSERVER_PORT (chat, 8211) and GAME_TRANSIT_PORT (transit, 3661), the ones that the
-// TSDK stand-in writes into CommonInfo.xml. Started by the host and by the tests.
+// TSDK stand-in writes into CommonInfo.xml. Started by the host and by the tests; a second host
+// started with the same ports uses the first one's server, so that their users meet.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -37,7 +38,16 @@ public static partial class PcServer
     static void Listen(int port, Func<Stream, NetMessage, NetMessage> answer)
     {
         var listener = new TcpListener(IPAddress.Loopback, port);
-        listener.Start();
+        try
+        {
+            listener.Start();
+        }
+        catch (SocketException e) when (e.SocketErrorCode == SocketError.AddressAlreadyInUse)
+        {
+            // A host started with the ports of a running one uses that host's servers.
+            UnityEngine.Debug.Log("PC server stand-in: port " + port + " is in use; its server answers");
+            return;
+        }
         new Thread(() =>
         {
             while (true)
@@ -115,15 +125,34 @@ public static partial class PcServer
                     local_name = said.local_name, foreign_name = said.foreign_name, user_grade = said.user_grade, type = said.type,
                     msg_content = said.msg_content, target_uid = said.target_uid, commonchat_menuid = said.commonchat_menuid, t_buffer = said.t_buffer,
                 });
-                List<Stream> room = new List<Stream>();
-                lock (chatClients) foreach (var member in chatRooms) if (member.Value == said.roomid) room.Add(member.Key);
-                foreach (Stream member in room)
-                {
-                    try { Send(member, line); } catch (IOException) { }
-                }
+                ToRoom(said.roomid, line);
                 return Reply(MsgTypeID.MTID_SC_SEND_DATA_RESPOND, new SendMessageDataRespond { rspd_uid = said.req_uid, serverid = said.serverid, roomid = said.roomid, ret_code = 0 });
+            case MsgTypeID.MTID_CS_SEND_REF_BRANCH_TO_MESSAGE:
+                // A reference branch goes to the sender's room as a chat line does.
+                SendRefBranchToMessageRequest shared;
+                if (!message.getProto(out shared)) return null;
+                var branch = new ServerBroadcastRefBranch
+                {
+                    req_uid = shared.req_uid, serverid = shared.serverid, roomid = shared.roomid, client_type = shared.client_type, country = shared.country,
+                    local_name = shared.local_name, foreign_name = shared.foreign_name, user_grade = shared.user_grade, set_piece_branch = shared.set_piece_branch,
+                    branch_type = shared.branch_type, branch_num = shared.branch_num, t_buffer = shared.t_buffer,
+                };
+                branch.ref_points.AddRange(shared.ref_points);
+                ToRoom(shared.roomid, Reply(MsgTypeID.MTID_SC_BROADCAST_REF_BRANCH, branch));
+                return Reply(MsgTypeID.MTID_SC_SEND_DATA_RESPOND, new SendMessageDataRespond { rspd_uid = shared.req_uid, serverid = shared.serverid, roomid = shared.roomid, ret_code = 0 });
         }
         return null;
+    }
+
+    // Sends the message to every chat connection in that message room.
+    static void ToRoom(int roomid, NetMessage message)
+    {
+        List<Stream> room = new List<Stream>();
+        lock (chatClients) foreach (var member in chatRooms) if (member.Value == roomid) room.Add(member.Key);
+        foreach (Stream member in room)
+        {
+            try { Send(member, message); } catch (IOException) { }
+        }
     }
 
     static NetMessage Transit(Stream client, NetMessage message)
@@ -140,7 +169,7 @@ public static partial class PcServer
                 // The bet is paid with the bettor's beans, which the game server keeps.
                 MobileBetRequest bet = ProtoBuf.Serializer.Deserialize<MobileBetRequest>(new MemoryStream(packet.main_buffer.protocol));
                 int paid = Tsdk.TsdkServer.Bet((uint)bet.uid, bet.amount);
-                if (paid == 0) lock (bets) { bets.Add(bet); betTimes[bet] = DateTimeOffset.UtcNow.ToUnixTimeSeconds(); }
+                if (paid == 0) lock (bets) { bets.Add(bet); betTimes[bet] = DateTimeOffset.UtcNow.ToUnixTimeSeconds(); betClients[bet] = client; }
                 return Wrap(MsgTypeID.MTID_SC_MOBILE_BET, new BetResponse { error_code = paid, uid = bet.uid, room_no = bet.room_no });
             case MsgTypeID.MTID_CS_BET_SUMMARY2:
                 // The stage's bets on each side, the asker's own one and the one bet a stage each

@@ -1,40 +1,49 @@
 // Stand-in for the game server behind the native TSDK (see TsdkServer.cs): the friend rooms (the
-// room list, creating and entering a room), the friends' combat record (friend-room wins), the
+// room list, creating and entering a room, the seats, the rule the two players make, readiness
+// and the game's start), the friends' combat record (friend-room wins), the
 // invitations that players pass to each other, and the nickname service of the register popup.
 // What other players did is kept in the file tsdk-friendrooms.txt of the data folder, one a line:
 // "room<TAB>id<TAB>description<TAB>player,player", "wins<TAB>name<TAB>count",
-// "invite<TAB>from<TAB>to<TAB>room id" (not yet delivered), "sent<TAB>from<TAB>to<TAB>message".
-// Accounts that have no game name yet are listed in tsdk-unregistered.txt.
+// "invite<TAB>from<TAB>to<TAB>room id" (not yet delivered), "sent<TAB>from<TAB>to<TAB>message",
+// and each room's events in order, "event<TAB>room id<TAB>kind<TAB>..." (enter, rule, start, ready,
+// leave), which every player's host reads to tell its client what the others did.
+// Accounts that have no game name yet are listed in tsdk-unregistered.txt; the names registered
+// are kept in tsdk-nicknames.txt, "account<TAB>nickname".
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
 using RenviNor;
+using ZalnoMex;
 
 namespace Tsdk
 {
     static partial class TsdkServer
     {
         static List<string[]> s_rooms;
-        // Registered nicknames by account.
+        // Registered nicknames by account, as Nicknames() last read them.
         static readonly Dictionary<string, string> s_nicknames = new Dictionary<string, string>();
 
         // True when the request is one of this part's.
         static bool ServeFriendRoom(int cmdId, byte[] request)
         {
+            // The other players' hosts write the same file.
+            s_rooms = null;
             switch ((UnityToTSDK)cmdId)
             {
                 case UnityToTSDK.FetchDateList:
                     OnFetchDateList(Read<U2TMsgFetchDateList>(request));
                     return true;
                 case UnityToTSDK.ReqEnterPrivateRoom:
-                    // A new room of the player's, who sits in it.
+                    // A new room of the player's, who sits in it; the answer is the room's date
+                    // info, as for a room entered.
                     if (s_session != null)
                     {
-                        RoomLines().Add(new[] { "room", "r" + (RoomLines().Count(l => l[0] == "room") + 1), s_session.name, s_session.name });
-                        SaveRooms();
-                        TsdkNative.Queue((int)TSDKMessageEvnet.OnTSDKRoomSuccess, new byte[0]);
+                        string created = "r" + (RoomLines().Count(l => l[0] == "room") + 1);
+                        RoomLines().Add(new[] { "room", created, s_session.name, s_session.name });
+                        EnterRoom(created);
+                        Answer((int)TSDKMessageEvnet.OnTSDKQueryDateInfo, new T2UMsgQueryDateInfo());
                     }
                     return true;
                 case UnityToTSDK.ReqQueryDateInfo:
@@ -47,10 +56,75 @@ namespace Tsdk
                     if (info.nErrorID == 0 && !players.Contains(s_session.name))
                     {
                         room[3] = string.Join(",", players.Concat(new[] { s_session.name }));
+                    }
+                    if (info.nErrorID == 0)
+                    {
+                        EnterRoom(id);
+                        // With both seats taken the room's owner (seat 0) sets the rule.
+                        if (room[3].Split(',').Length == 2)
+                        {
+                            RoomLines().Add(new[] { "event", id, "rule", "-1", "0", DefaultRule });
+                        }
                         SaveRooms();
                     }
                     Answer((int)TSDKMessageEvnet.OnTSDKQueryDateInfo, info);
                     return true;
+                case UnityToTSDK.SendGameMessage:
+                    // In a friend room the rule is made between the players: a proposal goes to
+                    // the other seat, an agreed rule starts the game, a refused one goes back.
+                    U2TMsgGameMessage message = Read<U2TMsgGameMessage>(request);
+                    ReqMsgTV req = new ReqMsgTV();
+                    int used = 0;
+                    byte[] body = message.messageBody;
+                    if (s_room == null || req.unpack(ref body, message.msgBodyLen, ref used, 0) != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR
+                        || req.iType != ZalnoMexMacros.CMD_REQUEST_MAKECURRULE)
+                    {
+                        return false;
+                    }
+                    TCMD_REQUEST_MAKECURRULE made = req.stValue.stREQUEST_MAKECURRULE;
+                    string rule = string.Join(",", made.stRule.nBoardSize, made.stRule.nBasicSecond, made.stRule.nByoyomiSecond,
+                        made.stRule.nAllowOverTimes, made.stRule.nHandicapNum, made.stRule.fKomi.ToString(System.Globalization.CultureInfo.InvariantCulture), made.iBlackSeatID);
+                    int seat = Seat(s_session.name);
+                    RoomLines().Add(made.nMsgType == 2 ? new[] { "event", s_room, "start", rule }
+                        : new[] { "event", s_room, "rule", made.nMsgType == 1 ? seat.ToString() : "-1", (1 - seat).ToString(), rule });
+                    SaveRooms();
+                    return true;
+                case (UnityToTSDK)101:
+                    // Ready for the next game with the same opponent: once every player of the
+                    // room is ready since the last game started, the next starts with its rule.
+                    if (s_room == null)
+                    {
+                        return false;
+                    }
+                    RoomLines().Add(new[] { "event", s_room, "ready", s_session.name });
+                    List<string[]> since = RoomLines().Where(l => l[0] == "event" && l[1] == s_room).Reverse().TakeWhile(l => l[2] != "start").ToList();
+                    string[] last = RoomLines().LastOrDefault(l => l[0] == "event" && l[1] == s_room && l[2] == "start");
+                    if (last != null && RoomPlayers(s_room).All(p => since.Any(l => l[2] == "ready" && l[3] == p)))
+                    {
+                        RoomLines().Add(new[] { "event", s_room, "start", last[3] });
+                    }
+                    SaveRooms();
+                    return true;
+                case (UnityToTSDK)ECmdIDU2T.U2T_SIT_DOWN:
+                    // In a friend room the player sits in the seat the player has.
+                    if (s_room == null)
+                    {
+                        return false;
+                    }
+                    Answer((int)TSDKMessageEvnet.OnTSDKUserEnter, UserEnter(s_session.uin, s_session.name, (short)Seat(s_session.name)));
+                    return true;
+                case (UnityToTSDK)U2T_TSDKCmdId.CMD_U2T_REQ_LEAVE_ROOM:
+                    // The player's seat in the friend room is freed; the leave itself is answered
+                    // as for any room (TsdkServer.Game.cs).
+                    if (s_room != null)
+                    {
+                        string[] left = RoomLines().First(l => l[0] == "room" && l[1] == s_room);
+                        left[3] = string.Join(",", RoomPlayers(s_room).Where(p => p != s_session.name));
+                        RoomLines().Add(new[] { "event", s_room, "leave", s_session.name });
+                        SaveRooms();
+                        s_room = null;
+                    }
+                    return false;
                 case UnityToTSDK.RelationRank:
                     U2TMsgRelationRankPara rank = Read<U2TMsgRelationRankPara>(request);
                     if (rank.iM_iRankID != (int)RankTypeKey.FriendCombatGains)
@@ -83,7 +157,7 @@ namespace Tsdk
                     bool free = s_session != null && nickname != "" && !NameTaken(nickname);
                     if (free)
                     {
-                        s_nicknames[s_session.name] = nickname;
+                        File.AppendAllText(NicknamesFile(), s_session.name + "\t" + nickname + "\n");
                     }
                     SocialAnswer(cmdId, new Dictionary<string, object> { { "result", free ? 0 : 1 }, { "name", nickname }, { "uid", free ? s_session.uin : 0 } });
                     return true;
@@ -91,6 +165,7 @@ namespace Tsdk
             return false;
         }
 
+        // Checked against every account kept in the data folder, not only those met in this run.
         static bool NameTaken(string name)
         {
             Known(0);
@@ -102,12 +177,27 @@ namespace Tsdk
         static string RegisteredName(Account account)
         {
             string name;
-            if (s_nicknames.TryGetValue(account.name, out name))
+            if (Nicknames().TryGetValue(account.name, out name))
             {
                 return name;
             }
             string unregistered = Path.Combine(UnityEngine.Application.persistentDataPath, "tsdk-unregistered.txt");
             return File.Exists(unregistered) && File.ReadAllLines(unregistered).Contains(account.name) ? string.Empty : account.name;
+        }
+
+        static Dictionary<string, string> Nicknames()
+        {
+            s_nicknames.Clear();
+            foreach (string[] line in (File.Exists(NicknamesFile()) ? File.ReadAllLines(NicknamesFile()) : new string[0]).Select(l => l.Split('\t')).Where(l => l.Length == 2))
+            {
+                s_nicknames[line[0]] = line[1];
+            }
+            return s_nicknames;
+        }
+
+        static string NicknamesFile()
+        {
+            return Path.Combine(UnityEngine.Application.persistentDataPath, "tsdk-nicknames.txt");
         }
 
         // The rooms of the player and of the player's friends, from the asked index.
@@ -190,6 +280,128 @@ namespace Tsdk
                 Answer((int)TSDKMessageEvnet.OnTSDKNotifyTransToClientMsg, notice);
             }
             SaveRooms();
+        }
+
+        // The friend room the player is in (null when none), and how many of its events the
+        // player's client has been told.
+        static string s_room;
+        static int s_roomSeen;
+        static System.Threading.Timer s_roomTimer;
+
+        // The rule that the room's owner is offered first: 19 lines, 10 minutes, three 30 s
+        // byo-yomi periods, no handicap, komi 6.5, colours by lot (black seat -1).
+        const string DefaultRule = "19,600,30,3,0,6.5,-1";
+
+        // The player enters the room; the room's events from this one on are told to the client
+        // as they come (the other player's hosts add theirs to the same file).
+        static void EnterRoom(string id)
+        {
+            s_room = id;
+            s_roomSeen = RoomLines().Count(l => l[0] == "event" && l[1] == id);
+            RoomLines().Add(new[] { "event", id, "enter", s_session.name });
+            SaveRooms();
+            if (s_roomTimer == null)
+            {
+                s_roomTimer = new System.Threading.Timer(_ => { lock (s_lock) { RoomEvents(); } }, null, 100, 100);
+            }
+        }
+
+        static List<string> RoomPlayers(string id)
+        {
+            return RoomLines().First(l => l[0] == "room" && l[1] == id)[3].Split(',').Where(p => p != "").ToList();
+        }
+
+        // The player's seat in the room: the order the players entered it in.
+        static int Seat(string name)
+        {
+            return RoomPlayers(s_room).IndexOf(name);
+        }
+
+        // Tells the client the room's events it has not been told: a player entered (the player
+        // itself: the room and everyone in it), a rule offered, the game started, a player ready
+        // or gone.
+        static void RoomEvents()
+        {
+            if (s_room == null || s_session == null)
+            {
+                return;
+            }
+            s_rooms = null;
+            foreach (string[] e in RoomLines().Where(l => l[0] == "event" && l[1] == s_room).Skip(s_roomSeen).ToList())
+            {
+                s_roomSeen++;
+                List<string> players = RoomPlayers(s_room);
+                switch (e[2])
+                {
+                    case "enter":
+                        if (e[3] == s_session.name)
+                        {
+                            TsdkNative.Queue((int)TSDKMessageEvnet.OnTSDKRoomSuccess, new byte[0]);
+                        }
+                        // The player's own seat first: the client clears the room's seats on it.
+                        foreach (string player in e[3] == s_session.name ? players.OrderBy(p => p != s_session.name) : new[] { e[3] }.AsEnumerable())
+                        {
+                            Answer((int)TSDKMessageEvnet.OnTSDKUserEnter, UserEnter(Find(player, null).uin, player, (short)players.IndexOf(player)));
+                        }
+                        break;
+                    case "rule":
+                        SoNotifyMsgTV offer = Notice(WQ_MSG_NOTIFY_TYPE.CMD_NOTIFY_MAKECURRULE);
+                        TCMD_NOTIFY_MAKECURRULE cur = offer.stValue.stNOTIFY_MAKECURRULE;
+                        cur.iReqSeatID = int.Parse(e[3]);
+                        cur.iAckSeatID = int.Parse(e[4]);
+                        cur.iBlackSeatID = ReadRule(e[5], cur.stRule);
+                        cur.iPlayType = 1;
+                        cur.iTimeOut = 60;
+                        cur.LeftTimes = new[] { 3, 3 };
+                        int[][] options = { new[] { 9, 13, 19 }, new[] { 60, 300, 600, 900, 1200, 1800, 3600 }, new[] { 15, 20, 30, 60 }, new[] { 1, 3, 5 } };
+                        options[0].CopyTo(cur.stOptions.BoardSize, 0);
+                        options[1].CopyTo(cur.stOptions.BasicSecondRules, 0);
+                        options[2].CopyTo(cur.stOptions.ByoyomiSecondRules, 0);
+                        options[3].CopyTo(cur.stOptions.AllowOverTimesRules, 0);
+                        cur.stOptions.iBoardSizeNum = 3;
+                        cur.stOptions.iBasicSecondRulesNum = 7;
+                        cur.stOptions.iByoyomiSecondRulesNum = 4;
+                        cur.stOptions.iAllowOverTimesRulesNum = 3;
+                        GameMessage(offer);
+                        break;
+                    case "start":
+                        // Colours by lot give black to the room's owner.
+                        SoNotifyMsgTV start = Notice(WQ_MSG_NOTIFY_TYPE.CMD_NOTIFY_MAKERULE);
+                        TCMD_NOTIFY_MAKERULE makeRule = start.stValue.stNOTIFY_MAKERULE;
+                        makeRule.iBlackSeatID = Math.Max(0, ReadRule(e[3], makeRule.stRule));
+                        makeRule.iSeatID = players.IndexOf(s_session.name);
+                        makeRule.iWhosTurn = makeRule.iBlackSeatID;
+                        makeRule.iPlayType = 1;
+                        makeRule.stRule.nAllowDraw = 1;
+                        makeRule.stRule.nAllowTakeBack = 3;
+                        GameMessage(start);
+                        TsdkNative.Queue((int)TSDKMessageEvnet.OnTSDKStartGame, new byte[0]);
+                        break;
+                    case "ready":
+                        TsdkNative.Queue((int)TSDKMessageEvnet.OnTSDKUserReady, new byte[0]);
+                        break;
+                    case "leave":
+                        if (e[3] != s_session.name)
+                        {
+                            Answer((int)TSDKMessageEvnet.OnTSDKPlyaerUserExit, new T2UMsgUserExit { playerId = (int)Find(e[3], null).uin });
+                        }
+                        break;
+                }
+            }
+        }
+
+        // A rule kept as "lines,basic seconds,byo-yomi seconds,periods,handicap,komi,black seat"
+        // into the rule; returns the black seat.
+        static int ReadRule(string text, GORULE rule)
+        {
+            string[] part = text.Split(',');
+            rule.nBoardSize = short.Parse(part[0]);
+            rule.nBasicSecond = short.Parse(part[1]);
+            rule.nByoyomiSecond = short.Parse(part[2]);
+            rule.nAllowOverTimes = short.Parse(part[3]);
+            rule.nHandicapNum = short.Parse(part[4]);
+            rule.fKomi = float.Parse(part[5], System.Globalization.CultureInfo.InvariantCulture);
+            return int.Parse(part[6]);
         }
 
         static List<string[]> RoomLines()

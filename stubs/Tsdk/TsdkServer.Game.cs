@@ -1,9 +1,11 @@
 // Stand-in for the game server behind the native TSDK (see TsdkServer.cs): the requests of
 // online and AI games: quick match (the server seats its own opponent), moves on the board the
 // server keeps (the opponent and the AI play the first legal point), pass, resign, draw, counting
-// and the agreed count's settlement, take-back (the opponent agrees), room chat, the situation judge
-// (web service), the game master's calls, leaving. A finished game goes to the records store. The
-// boards are the program's own sellalia.BoardData, so the server's rules are the client's.
+// (asked or forced) and its settlement, take-back (the opponent agrees), room chat, the situation judge
+// (web service), the game master's calls, leaving. A finished game goes to the records store. An
+// unfinished one is kept in the data folder and locks the player's room: the hall's lock query is
+// told so, and the room entered again gets the game's status (moves) synced. The boards are the
+// program's own sellalia.BoardData, so the server's rules are the client's.
 using System.Collections.Generic;
 using RenviNor;
 using sellalia;
@@ -23,6 +25,9 @@ namespace Tsdk
         static bool s_over;
         // The moves of the game in play, as SGF points ("tt" a pass), for the take-back and the record.
         static List<string> s_moves = new List<string>();
+        // The scene the game is played in and the player whose game it is.
+        static int s_sceneId;
+        static uint s_gameUin;
 
         // True when the request is one of this part's.
         static bool ServeGame(int cmdId, byte[] request)
@@ -104,7 +109,16 @@ namespace Tsdk
                 case (int)U2T_TSDKCmdId.CMD_U2T_REQ_LEAVE_ROOM:
                     // The player's seat is freed; a game still in play was resigned just before.
                     s_board = null;
+                    KeepGame();
                     Answer((int)TSDKMessageEvnet.OnTSDKLeaveRoom, new T2UMsgLeaveRoom());
+                    return true;
+                case (int)HallMessageCmdType.U2T_MSG_UNLOCK_TO_RELOGIN_MAINSERVER:
+                    // The player takes up the locked game again: the server has the client's room
+                    // sync the game's status.
+                    if (HeldGame())
+                    {
+                        ForceSync();
+                    }
                     return true;
             }
             return false;
@@ -118,15 +132,21 @@ namespace Tsdk
             {
                 return;
             }
-            s_board = new BoardData();
-            s_board.Init(BoardSize.BS_19);
-            s_board.SetCurrStone(StoneColor.SC_BLACK);
-            s_seq = 0;
-            s_over = false;
-            s_moves.Clear();
+            // The player's unfinished game: its room is entered again and the client syncs it.
+            bool held = HeldGame();
+            if (!held)
+            {
+                NewGame(request.sceneId, new string[0]);
+                KeepGame();
+            }
             TsdkNative.Queue((int)TSDKMessageEvnet.OnTSDKRoomSuccess, new byte[0]);
             Answer((int)TSDKMessageEvnet.OnTSDKUserEnter, UserEnter(s_session.uin, s_session.name, 0));
             Answer((int)TSDKMessageEvnet.OnTSDKUserEnter, UserEnter(Uin(OpponentName), OpponentName, 1));
+            if (held)
+            {
+                ForceSync();
+                return;
+            }
 
             SoNotifyMsgTV rule = Notice(WQ_MSG_NOTIFY_TYPE.CMD_NOTIFY_MAKERULE);
             TCMD_NOTIFY_MAKERULE makeRule = rule.stValue.stNOTIFY_MAKERULE;
@@ -134,16 +154,153 @@ namespace Tsdk
             makeRule.iBlackSeatID = 0;
             makeRule.iWhosTurn = 0;
             makeRule.iPlayType = request.sceneId == 15369 ? 1 : 2;
-            makeRule.stRule.nBoardSize = 19;
-            makeRule.stRule.fKomi = 3.75f;
-            makeRule.stRule.nBasicSecond = 1200;
-            makeRule.stRule.nByoyomiSecond = 30;
-            makeRule.stRule.nAllowOverTimes = 3;
-            makeRule.stRule.nAllowDraw = 1;
-            makeRule.stRule.nAllowTakeBack = 3;
+            Rule(makeRule.stRule);
             makeRule.stCheckSyn.iSynSeqID = s_seq;
             GameMessage(rule);
             TsdkNative.Queue((int)TSDKMessageEvnet.OnTSDKStartGame, new byte[0]);
+        }
+
+        // The rule of the server's games: 19 lines, komi 3.75 stones, 20 minutes and three 30 s
+        // byo-yomi periods, one draw offer and three take-backs.
+        static void Rule(GORULE rule)
+        {
+            rule.nBoardSize = 19;
+            rule.fKomi = 3.75f;
+            rule.nBasicSecond = 1200;
+            rule.nByoyomiSecond = 30;
+            rule.nAllowOverTimes = 3;
+            rule.nAllowDraw = 1;
+            rule.nAllowTakeBack = 3;
+        }
+
+        // A game of the player's in the scene, with the moves played so far.
+        static void NewGame(int sceneId, string[] moves)
+        {
+            s_board = new BoardData();
+            s_board.Init(BoardSize.BS_19);
+            s_board.SetCurrStone(StoneColor.SC_BLACK);
+            s_over = false;
+            s_moves.Clear();
+            s_sceneId = sceneId;
+            s_gameUin = s_session.uin;
+            foreach (string point in moves)
+            {
+                Replay(point);
+            }
+            s_seq = s_moves.Count;
+        }
+
+        // The unfinished games that the server holds, one a line: the player's uin, the scene and
+        // the moves; a game holds there from one start to the next until it ends or is left.
+        static string GamesFile()
+        {
+            return System.IO.Path.Combine(UnityEngine.Application.persistentDataPath, "tsdk-unfinished-games.txt");
+        }
+
+        // Keeps the player's game in play in the games file while it is unfinished, else drops it.
+        static void KeepGame()
+        {
+            List<string> lines = new List<string>(System.IO.File.Exists(GamesFile()) ? System.IO.File.ReadAllLines(GamesFile()) : new string[0]);
+            lines.RemoveAll(line => line.StartsWith(s_session.uin + "\t"));
+            if (s_board != null && !s_over)
+            {
+                lines.Add(s_session.uin + "\t" + s_sceneId + "\t" + string.Join(" ", s_moves));
+            }
+            System.IO.File.WriteAllLines(GamesFile(), lines);
+        }
+
+        // True when the server holds an unfinished game of the player's: the one in play, else the
+        // one in the games file (the program quit during it), which is set up again.
+        static bool HeldGame()
+        {
+            if (s_board != null && !s_over && s_gameUin == s_session.uin)
+            {
+                return true;
+            }
+            if (System.IO.File.Exists(GamesFile()))
+            {
+                foreach (string line in System.IO.File.ReadAllLines(GamesFile()))
+                {
+                    string[] game = line.Split('\t');
+                    if (game[0] == s_session.uin.ToString())
+                    {
+                        NewGame(int.Parse(game[1]), game[2].Split(new[] { ' ' }, System.StringSplitOptions.RemoveEmptyEntries));
+                        return true;
+                    }
+                }
+            }
+            return false;
+        }
+
+        // The lock notice of the player's room, the answer to the hall's lock query (TsdkServer.Misc.cs):
+        // locked in game (stage 1) on a game server (ids above 100), with the game's scene, while
+        // the server holds an unfinished game of the player's; unlocked, all zero.
+        static T2UMsgRoomLockedInfo RoomLocked(bool locked)
+        {
+            T2UMsgRoomLockedInfo info = new T2UMsgRoomLockedInfo();
+            if (locked)
+            {
+                info.lockStage = 1;
+                info.m_unLockedSceneId = (uint)s_sceneId;
+                info.m_shLockedSvrId = 101;
+                info.m_shLockedRoomId = 1;
+            }
+            return info;
+        }
+
+        // The notice that has the client ask for the game's status.
+        static void ForceSync()
+        {
+            SoNotifyMsgTV force = Notice(WQ_MSG_NOTIFY_TYPE.CMD_NOTIFY_FROCECLIENTSYNGAMESTATUS);
+            force.stValue.stNOTIFY_FROCECLIENTSYNGAMESTATUS.stCheckSyn.iSynSeqID = s_seq;
+            GameMessage(force);
+        }
+
+        // The game's status for the client: the players, the rule, the clocks and every action
+        // from the start (type 1 rebuilds the game from them; type 2 reads the clocks only).
+        static void SyncStatus(int type)
+        {
+            SoNotifyMsgTV notice = Notice(WQ_MSG_NOTIFY_TYPE.CMD_NOTIFY_SYNGAMESTATUS);
+            TCMD_NOTIFY_SYNGAMESTATUS sync = notice.stValue.stNOTIFY_SYNGAMESTATUS;
+            sync.iSynType = type;
+            sync.iGameTimeNum = 2;
+            for (int seat = 0; seat < 2; seat++)
+            {
+                sync.astGameTime[seat].iSeatID = seat;
+                sync.astGameTime[seat].iBasicSecondLeft = 1200;
+                sync.astGameTime[seat].nByoyomiLeft = 30;
+                sync.astGameTime[seat].nOverTimes = 3;
+                sync.stStatus.astPlayerInfo[seat].nLeftTakeBackTimes = 3;
+                sync.stStatus.astPlayerInfo[seat].nLeftDrawTimes = 1;
+            }
+            Rule(sync.stRule);
+            GOChessStatus status = sync.stStatus;
+            status.iPlayerNum = 2;
+            status.iBlackSeatID = 0;
+            status.iWhosTurn = s_board.GetCurrStone() == StoneColor.SC_BLACK ? 0 : 1;
+            status.iPlayType = s_sceneId == 15369 ? 1 : 2;
+            status.nRoundNum = (short)s_moves.Count;
+            status.nCurSeqID = (short)s_seq;
+            status.nNeedRebuildGame = 1;
+            status.nEndSeqID = (short)s_seq;
+            // From byte 1, each move: its action (1 a stone, 2 a pass) and seat (black 0 moves
+            // first), and for a stone two bytes, low first: colour in bits 0-1, x in 2-6, y in 8-12.
+            int at = 1;
+            for (int i = 0; i < s_moves.Count; i++)
+            {
+                bool pass = s_moves[i] == "tt";
+                status.szInfluenceBoardSeq[at++] = (byte)(pass ? StoneAction.ST_SKIPROUND : StoneAction.ST_SETPIECE);
+                status.szInfluenceBoardSeq[at++] = (byte)(i % 2);
+                if (!pass)
+                {
+                    int point = (i % 2 == 0 ? (int)StoneColor.SC_BLACK : (int)StoneColor.SC_WHITE) | (s_moves[i][0] - 'a') << 2 | (s_moves[i][1] - 'a') << 8;
+                    status.szInfluenceBoardSeq[at++] = (byte)point;
+                    status.szInfluenceBoardSeq[at++] = (byte)(point >> 8);
+                }
+            }
+            status.nInfluenceBoardSeqLen = (short)at;
+            sync.stCheckSyn.iSynSeqID = s_seq;
+            GameMessage(notice);
         }
 
         // The AI engine's game: its board and the tag that names it.
@@ -276,6 +433,13 @@ namespace Tsdk
                         float margin = Counting(2, 2);
                         Settle(margin > 0 ? 0 : 1, (short)(margin > 0 ? StoneColor.SC_BLACK : StoneColor.SC_WHITE), 1, System.Math.Abs(margin));
                     }
+                    // A forced count (type 3, subtype 1): no answer is asked of the opponent; the
+                    // server counts and the game ends by points with the board's margin.
+                    else if (req.stValue.stREQUEST_COUNTING.nMsgType == 3)
+                    {
+                        float margin = Counting(3, 1);
+                        Settle(margin > 0 ? 0 : 1, (short)(margin > 0 ? StoneColor.SC_BLACK : StoneColor.SC_WHITE), 1, System.Math.Abs(margin));
+                    }
                     break;
                 case ZalnoMexMacros.CMD_REQUEST_TAKEBACK:
                     // A take-back request (type 1): the opponent agrees (2) and the board goes back
@@ -299,6 +463,9 @@ namespace Tsdk
                     // The game master is called to judge the result: the call is taken.
                     GMAnswer((int)UnityToTSDK.REQ_CGI_CallGM, s_session.uin);
                     break;
+                case ZalnoMexMacros.CMD_REQUEST_SYNGAMESTATUS:
+                    SyncStatus(req.stValue.stREQUEST_SYNGAMESTATUS.iSynType);
+                    break;
                 case ZalnoMexMacros.CMD_REQUEST_RESIGN:
                     SoNotifyMsgTV resign = Notice(WQ_MSG_NOTIFY_TYPE.CMD_NOTIFY_RESIGN);
                     resign.stValue.stNOTIFY_RESIGN.iSeatID = 0;
@@ -308,6 +475,7 @@ namespace Tsdk
                     Settle(1, (short)StoneColor.SC_WHITE, 3, 0f);
                     break;
             }
+            KeepGame();
         }
 
         // The seat passes: the other side is to move.

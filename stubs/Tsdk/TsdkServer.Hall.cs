@@ -44,6 +44,16 @@ namespace Tsdk
             }
         }
 
+        /// <summary>The names of the players kept.</summary>
+        public static List<string> Names()
+        {
+            lock (s_lock)
+            {
+                Load();
+                return s_players.Keys.ToList();
+            }
+        }
+
         /// <summary>Writes the players back after a change.</summary>
         public static void Save()
         {
@@ -144,6 +154,7 @@ namespace Tsdk
                         online.pSceneNodes[i].tszSceneName = new byte[60];
                     }
                     Answer((int)TSDKMessageEvnet.OnGameOnlineNumberRsp, online);
+                    HallNotices();
                     return true;
                 case UnityToTSDK.REQ_OnlineTotalNumber:
                     // The total itself comes from the PC chat server (AppData); this answer only
@@ -208,6 +219,47 @@ namespace Tsdk
             AnswerRank(request, ranked, player => dan ? TsdkPlayers.Of(player.name).dan : (int)Box(player.uin).beans);
         }
 
+        /// <summary>
+        /// The whole server's dan list as the web rank service pages it: page (from 1) of 20 of
+        /// every account this server keeps (met in this run, PC accounts, players with a dan,
+        /// friends), highest dan first, as uid, avatarid, avatar_md5, grade (the dan), nickname.
+        /// </summary>
+        internal static List<object> DanRankPage(int page)
+        {
+            lock (s_lock)
+            {
+                Known(0);
+                IEnumerable<string> pcAccounts = File.Exists(AccountsFile()) ? File.ReadAllLines(AccountsFile()).Select(l => l.Split('\t')[0]) : new string[0];
+                foreach (string name in TsdkPlayers.Names().Concat(pcAccounts).Where(n => n.Length > 0))
+                {
+                    Find(name, null);
+                }
+                return s_accounts.Values.OrderByDescending(a => TsdkPlayers.Of(a.name).dan).ThenBy(a => a.name).Skip((page - 1) * 20).Take(20)
+                    .Select(a => (object)new Dictionary<string, object>
+                    {
+                        { "uid", a.uin }, { "avatarid", 0 }, { "avatar_md5", "" }, { "grade", TsdkPlayers.Of(a.name).dan },
+                        { "nickname", RegisteredName(a).Length > 0 ? RegisteredName(a) : a.name },
+                    }).ToList();
+            }
+        }
+
+        /// <summary>
+        /// True when no account but the one of uid has taken the game name (the web service
+        /// TXWQCheckUserName: a new name, or the player's own one checked at login).
+        /// </summary>
+        internal static bool NameFree(string name, string uid)
+        {
+            lock (s_lock)
+            {
+                Known(0);
+                foreach (string account in Nicknames().Keys.ToList())
+                {
+                    Find(account, null);
+                }
+                return !s_accounts.Values.Any(a => a.uin.ToString() != uid && RegisteredName(a) == name);
+            }
+        }
+
         // The page of the ranked players that the request asks for, each with its value.
         static void AnswerRank(U2TMsgRelationRankPara request, List<Account> ranked, Func<Account, int> value)
         {
@@ -251,21 +303,19 @@ namespace Tsdk
             return entry;
         }
 
-        // The champagne each player gave today: the giver's name and day, and the uins given to.
+        // The champagne the player gave today: the uins given to, kept in the giver's box.
         const int DailyGifts = 10;
         const string GiftText = "送给您1000欢乐豆";
-        static readonly Dictionary<string, HashSet<uint>> s_giftsToday = new Dictionary<string, HashSet<uint>>();
 
         static HashSet<uint> GiftsToday()
         {
-            string key = (s_session == null ? string.Empty : s_session.name) + " " + DateTime.Now.ToString("yyyy-MM-dd");
-            HashSet<uint> given;
-            if (!s_giftsToday.TryGetValue(key, out given))
+            MailBox box = Box();
+            if (box.giftDay != DateTime.Now.ToString("yyyy-MM-dd"))
             {
-                given = new HashSet<uint>();
-                s_giftsToday[key] = given;
+                box.giftDay = DateTime.Now.ToString("yyyy-MM-dd");
+                box.gifted.Clear();
             }
-            return given;
+            return box.gifted;
         }
 
         // For each asked friend 1 while the player may still give them champagne today, else 0.

@@ -1,17 +1,27 @@
 // Stand-in for the game server behind the native TSDK (see TsdkServer.cs): the requests of
 // live games: the broadcast lists and search, watching a live game, its talk and show info.
-// The live games it keeps: three demo games that it creates on first use and plays itself (a
-// broadcast, show type 1, and two players' games, show type 2, which the search finds by id), a move
-// each time a watcher asks for the show's state (cmd 258), the points in a plain fixed walk over
-// the board. The list (252), search by show id (290) and the game's frames (253, PC-server
-// NetMessage frames: the game's start and its moves; new moves follow as notifications) come
-// from that state. A bet on a live game (from the transit server stand-in) is paid with the
-// bettor's beans (the mail part's box). The live room's web services: the situation judge (an
-// area count of the board it is sent), the two players' records (from the kept games, see
-// TsdkServer.Records.cs) and the bettor's first-time gift (once an account).
+// The live games it shows are made from its data folder: each game record it kept
+// (TsdkRecords, a players' game: show type 2, id 2000 + the record's id, which the search finds)
+// and each SGF file in <data folder>/tsdk-shows (a broadcast: show type 1, ids 1001... in the
+// files' name order; a file <name>.commentary beside one marks the show as having voice
+// commentary). A show begins when the stand-in first lists it and is played out on the
+// stand-in's clock, a move every MoveSeconds of real time, with the record's players, komi and
+// result; a beat after its last move the result is played and its bets are settled (the transit
+// server stand-in, PcServer.Live.cs). The list (252), search by show id (290) and the game's
+// frames (253, PC-server NetMessage frames: the game's start, its moves and its result) come
+// from that state; the watcher is sent each new frame as a notification when it comes. A bet on
+// a live game (from the transit server stand-in) is paid with the bettor's beans (the mail
+// part's box). The live room's web services: the situation judge (an area count of the board it
+// is sent, with the komi of the show being watched), the two players' records (from the kept
+// games, see TsdkServer.Records.cs), the bettor's first-time gift (once an account, kept in
+// tsdk-bet-gifts.txt) and the bettor's settled bets (kept in tsdk-bets.txt).
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.Threading;
 using RenviNor;
 using sellalia;
 
@@ -21,40 +31,163 @@ namespace Tsdk
     {
         class LiveShow
         {
-            public int showId, showType, roomId;
+            public int showId, showType, roomId, size = 19;
             public string title, black, white;
             public uint blackUin, whiteUin;
+            // The whole game's moves; the komi in points; the result (0 draw, 1 black, 2 white) and
+            // its margin in hundredths of a point (-1: won by resignation).
             public readonly List<int> moves = new List<int>();
+            public double komi;
+            public int winner, points = -1;
+            // The show has voice commentary.
+            public bool hasCommentary;
+            // When it began on the stand-in's clock; its bets are settled once it is over.
+            public DateTime start;
+            public bool settled;
         }
 
-        static readonly List<LiveShow> s_shows = new List<LiveShow>();
+        const int MoveSeconds = 2;
 
+        static readonly List<LiveShow> s_shows = new List<LiveShow>();
+        static Timer s_clock;
+        // The show the watcher is in (none after it leaves) and the next frame it is to be sent.
+        static LiveShow s_watched;
+        static int s_sent;
+
+        // The shows of the data folder; a record or file not seen before begins now.
         static List<LiveShow> Shows()
         {
-            if (s_shows.Count == 0)
+            foreach (TsdkRecords.Record r in TsdkRecords.Records())
             {
-                LiveShow demo = new LiveShow { showId = 1001, showType = 1, roomId = 1001, title = "Demo", black = "DemoBlack", white = "DemoWhite", blackUin = 900001, whiteUin = 900002 };
-                for (int i = 0; i < 3; i++)
+                LiveShow show = NewShow(2000 + (int)r.id, 2, r.black + " - " + r.white, r.black, r.white);
+                if (show != null)
                 {
-                    PlayDemoMove(demo);
+                    show.blackUin = Player(r.black, r.blackUid);
+                    show.whiteUin = Player(r.white, r.whiteUid);
+                    show.komi = r.komi;
+                    show.winner = r.winner;
+                    AddMoves(show, r.moves.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries));
                 }
-                s_shows.Add(demo);
-                for (int id = 2001; id <= 2002; id++)
+            }
+            string folder = Path.Combine(UnityEngine.Application.persistentDataPath, "tsdk-shows");
+            string[] files = Directory.Exists(folder) ? Directory.GetFiles(folder, "*.sgf") : new string[0];
+            Array.Sort(files, StringComparer.Ordinal);
+            for (int i = 0; i < files.Length; i++)
+            {
+                string sgf = File.ReadAllText(files[i]);
+                string black = SgfProperty(sgf, "PB", "Black"), white = SgfProperty(sgf, "PW", "White");
+                LiveShow show = NewShow(1001 + i, 1, SgfProperty(sgf, "GN", SgfProperty(sgf, "EV", black + " - " + white)), black, white);
+                if (show != null)
                 {
-                    LiveShow game = new LiveShow { showId = id, showType = 2, roomId = id, title = "Game" + id, black = "Black" + id, white = "White" + id, blackUin = (uint)(900000 + 2 * id), whiteUin = (uint)(900001 + 2 * id) };
-                    PlayDemoMove(game);
-                    s_shows.Add(game);
+                    show.blackUin = Find(black, null).uin;
+                    show.whiteUin = Find(white, null).uin;
+                    show.size = int.Parse(SgfProperty(sgf, "SZ", "19"));
+                    show.komi = double.Parse(SgfProperty(sgf, "KM", "0"), CultureInfo.InvariantCulture);
+                    // RE[B+3.5], RE[W+R], RE[0] or RE[Draw].
+                    Match result = Regex.Match(SgfProperty(sgf, "RE", "0"), @"^([BW])\+(\d+(\.\d+)?)?");
+                    show.winner = !result.Success ? 0 : result.Groups[1].Value == "B" ? 1 : 2;
+                    show.points = result.Groups[2].Success ? (int)(100 * double.Parse(result.Groups[2].Value, CultureInfo.InvariantCulture)) : -1;
+                    show.hasCommentary = File.Exists(Path.ChangeExtension(files[i], ".commentary"));
+                    // The moves in order; a pass (B[] or B[tt]) plays no stone.
+                    AddMoves(show, Regex.Matches(sgf, @"(?<![A-Za-z])[BW]\[([a-z]*)\]").Cast<Match>().Select(m => m.Groups[1].Value).ToArray());
                 }
+            }
+            if (s_clock == null)
+            {
+                s_clock = new Timer(state => Tick(), null, 250, 250);
             }
             return s_shows;
         }
 
-        // The next point of the walk (37 steps over the 361 points, so no point comes twice),
-        // black and white in turn.
-        static void PlayDemoMove(LiveShow show)
+        // A show with that id, made now unless there is one already (then null).
+        static LiveShow NewShow(int showId, int showType, string title, string black, string white)
         {
-            int n = show.moves.Count, p = (n * 37 + 60) % 361;
-            show.moves.Add(ChessUtil.GetServerSetPiece(p % 19, p / 19, n % 2 == 0 ? StoneColor.SC_BLACK : StoneColor.SC_WHITE));
+            if (s_shows.Exists(s => s.showId == showId))
+            {
+                return null;
+            }
+            LiveShow show = new LiveShow { showId = showId, showType = showType, roomId = showId, title = title, black = black, white = white, start = DateTime.UtcNow };
+            s_shows.Add(show);
+            return show;
+        }
+
+        // Black and white in turn, from SGF points ("pd"); an empty point is a pass.
+        static void AddMoves(LiveShow show, string[] points)
+        {
+            for (int n = 0; n < points.Length; n++)
+            {
+                if (points[n].Length == 2 && points[n] != "tt")
+                {
+                    show.moves.Add(ChessUtil.GetServerSetPiece(points[n][0] - 'a', points[n][1] - 'a', n % 2 == 0 ? StoneColor.SC_BLACK : StoneColor.SC_WHITE));
+                }
+            }
+        }
+
+        // A record's player is a player this server knows (its profile opens), with the record's uid.
+        static uint Player(string name, uint uid)
+        {
+            if (!s_accounts.ContainsKey(name))
+            {
+                s_accounts[name] = new Account { name = name, uin = uid, registerTime = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds() };
+            }
+            return uid;
+        }
+
+        // A property of the SGF's first node, else the fallback.
+        static string SgfProperty(string sgf, string name, string fallback)
+        {
+            Match m = Regex.Match(sgf, @"(?<![A-Z])" + name + @"\[([^\]]*)\]");
+            return m.Success && m.Groups[1].Value.Trim().Length > 0 ? m.Groups[1].Value.Trim() : fallback;
+        }
+
+        // The moves played so far on the stand-in's clock.
+        static int Played(LiveShow show)
+        {
+            return Math.Min(show.moves.Count, (int)((DateTime.UtcNow - show.start).TotalSeconds / MoveSeconds));
+        }
+
+        // A beat after its last move the game is over.
+        static bool Over(LiveShow show)
+        {
+            return (DateTime.UtcNow - show.start).TotalSeconds >= (show.moves.Count + 1) * MoveSeconds;
+        }
+
+        // The stand-in's clock: the watcher is sent the frames that came since it was last sent
+        // any, and the bets of a show that is over are settled.
+        static void Tick()
+        {
+            List<LiveShow> over = new List<LiveShow>();
+            lock (s_lock)
+            {
+                foreach (LiveShow show in s_shows)
+                {
+                    if (!show.settled && Over(show))
+                    {
+                        show.settled = true;
+                        over.Add(show);
+                    }
+                }
+                List<byte[]> frames = s_watched == null ? new List<byte[]>() : Frames(s_watched);
+                if (frames.Count > s_sent)
+                {
+                    T2UMsgNotifyBroadcastDataPara notify = new T2UMsgNotifyBroadcastDataPara();
+                    notify.stShowKey.iGameID = GameDefine.GameId;
+                    notify.stShowKey.iShowType = s_watched.showType;
+                    notify.stShowKey.iShowID = s_watched.showId;
+                    notify.iStartSeq = s_sent;
+                    notify.astShowFragment = Fragments();
+                    for (; s_sent < frames.Count && notify.iShowFragmentNum < 100; s_sent++)
+                    {
+                        notify.astShowFragment[notify.iShowFragmentNum++] = Fragment(frames[s_sent]);
+                    }
+                    Answer((int)TSDKMessageEvnet.OnTSDKNotifyBroadcastData, notify);
+                }
+            }
+            // Outside the lock: the transit server takes its own lock before it asks this one.
+            foreach (LiveShow show in over)
+            {
+                PcServer.SettleBets(show.roomId, show.winner);
+            }
         }
 
         static LiveShow FindShow(int showId)
@@ -89,18 +222,52 @@ namespace Tsdk
                     return true;
                 case UnityToTSDK.CGIRequestMobileBetAwardFirstTime:
                     // 4: the gift is given now; 1: this account had it already.
-                    bool first = s_session != null && s_betGifted.Add(s_session.uin);
-                    if (first) Box().beans += 200000;
+                    string gifts = Path.Combine(UnityEngine.Application.persistentDataPath, "tsdk-bet-gifts.txt");
+                    bool first = s_session != null && !(File.Exists(gifts) ? File.ReadAllLines(gifts) : new string[0]).Contains(s_session.uin.ToString());
+                    if (first)
+                    {
+                        Box().beans += 200000;
+                        File.AppendAllText(gifts, s_session.uin + "\n");
+                    }
                     HallAnswerCGI(cmdId, new Dictionary<string, object> { { "result", 0 }, { "status", first ? 4 : 1 } });
+                    return true;
+                case UnityToTSDK.CGIRequestBetHistory:
+                    // The asker's settled bets, the latest first, 30 a page (optype is the page).
+                    Dictionary<string, object> asked = HallCGIBody(request);
+                    int page = Math.Max(1, Convert.ToInt32(asked["optype"]));
+                    List<object> history = BetHistory().Where(l => l[0] == Convert.ToString(asked["uid"])).Reverse()
+                        .Skip(30 * (page - 1)).Take(30).Select(l => MiniJSON.Json.Deserialize(l[1])).ToList();
+                    HallAnswerCGI(cmdId, new Dictionary<string, object> { { "result", 0 }, { "betlist", history } });
                     return true;
                 case UnityToTSDK.LeaveBroadcast:
                     // The watcher leaves: nothing is sent to it any more, nothing to answer.
+                    s_watched = null;
                     return true;
             }
             return false;
         }
 
-        static readonly HashSet<uint> s_betGifted = new HashSet<uint>();
+        static string BetsFile()
+        {
+            return Path.Combine(UnityEngine.Application.persistentDataPath, "tsdk-bets.txt");
+        }
+
+        // The settled bets: lines "uid<TAB>the history entry (JSON)".
+        static List<string[]> BetHistory()
+        {
+            return (File.Exists(BetsFile()) ? File.ReadAllLines(BetsFile()) : new string[0]).Select(l => l.Split(new[] { '\t' }, 2)).ToList();
+        }
+
+        // A settled bet (the transit server stand-in settles it): what it pays back goes to the
+        // bettor's beans, and the bet goes into the bettor's history.
+        internal static void KeepBet(uint uin, long paid, Dictionary<string, object> entry)
+        {
+            lock (s_lock)
+            {
+                Box(uin).beans += paid;
+                File.AppendAllText(BetsFile(), uin + "\t" + MiniJSON.Json.Serialize(entry) + "\n");
+            }
+        }
 
         // A player's kept games: wins, losses and wins against the other player.
         static Dictionary<string, object> MatchInfo(uint uid, uint other)
@@ -117,7 +284,8 @@ namespace Tsdk
         }
 
         // The board's area count: a stone is its colour's point, an empty region is the point of the
-        // one colour that it touches (of none when it touches both); white has the komi, 7.5.
+        // one colour that it touches (of none when it touches both); white has the komi of the show
+        // being watched, else the 7.5 of this stand-in's own games.
         static Dictionary<string, object> Judge(Dictionary<string, object> body)
         {
             int size = Convert.ToInt32(body["boardsize"]);
@@ -141,9 +309,9 @@ namespace Tsdk
                 foreach (int p in region) owner[p] = touches == 1 || touches == 2 ? (char)('0' + touches) : '0';
             }
             int blackPoints = Array.FindAll(owner, c => c == '1').Length, whitePoints = Array.FindAll(owner, c => c == '2').Length;
-            double lead = blackPoints - whitePoints - 7.5;
+            double komi = s_watched == null ? 7.5 : s_watched.komi, lead = blackPoints - whitePoints - komi;
             return new Dictionary<string, object> { { "result", new string(owner) }, { "boardsize", size }, { "blackpoints", blackPoints },
-                { "whitepoints", whitePoints }, { "blackcapture", 0 }, { "whitecapture", 0 }, { "komi", 7.5 },
+                { "whitepoints", whitePoints }, { "blackcapture", 0 }, { "whitecapture", 0 }, { "komi", komi },
                 { "winner", lead > 0 ? 1 : 2 }, { "winnerpoint", Math.Abs(lead) } };
         }
 
@@ -201,7 +369,8 @@ namespace Tsdk
             Answer((int)TSDKMessageEvnet.OnTSDKWatchChessSearchData, answer);
         }
 
-        // The game's frames from the asked sequence on: its start, then each move.
+        // The game's frames from the asked sequence on: its start, then each move so far; the asker
+        // watches the show from now on.
         static void OnBroadcastData(U2TMsgBroadcastDataPara request)
         {
             LiveShow show = FindShow(request.stShowKey.iShowID);
@@ -225,15 +394,17 @@ namespace Tsdk
                 answer.astShowFragment[answer.iShowFragmentNum++] = Fragment(frames[seq]);
             }
             answer.iLastSeq = frames.Count - 1;
-            answer.iCurRound = show.moves.Count;
+            answer.iCurRound = Played(show);
+            s_watched = show;
+            s_sent = frames.Count;
             answer.showSrc.iSrcType = 1;
             answer.showSrc.iSvrID = 1;
             answer.showSrc.iRoomID = show.roomId;
             Answer((int)TSDKMessageEvnet.OnTSDKBroadcastData, answer);
+            EnterVoiceRoom(show, request.stShowKey);
         }
 
-        // The show's state; the demo game plays its next move, sent to the watcher as a
-        // notification.
+        // The show's state: the moves played and whether it is over (3) or goes on (1).
         static void OnFetchShowInfo(U2TMsgFetchShowInfoPara request)
         {
             LiveShow show = FindShow(request.stShowKey.iShowID);
@@ -244,18 +415,11 @@ namespace Tsdk
             answer.szTransparent = new byte[32];
             if (show != null)
             {
-                PlayDemoMove(show);
-                answer.iCurRound = show.moves.Count;
+                answer.iCurRound = Played(show);
+                answer.iStatus = Over(show) ? 3 : 1;
                 answer.stShowSrc.iSrcType = 1;
                 answer.stShowSrc.iSvrID = 1;
                 answer.stShowSrc.iRoomID = show.roomId;
-                List<byte[]> frames = Frames(show);
-                T2UMsgNotifyBroadcastDataPara notify = new T2UMsgNotifyBroadcastDataPara();
-                notify.stShowKey = request.stShowKey;
-                notify.iStartSeq = frames.Count - 1;
-                notify.astShowFragment = Fragments();
-                notify.astShowFragment[notify.iShowFragmentNum++] = Fragment(frames[frames.Count - 1]);
-                Answer((int)TSDKMessageEvnet.OnTSDKNotifyBroadcastData, notify);
             }
             Answer((int)TSDKMessageEvnet.OnTSDKOnFetchShowInfo, answer);
         }
@@ -340,14 +504,15 @@ namespace Tsdk
             info.stShowConfig.stShowSrc.iRoomID = show.roomId;
             info.stShowConfig.nTitleLen = (short)show.title.Length;
             info.stShowConfig.nPlayerNum = 2;
-            info.stShowConfig.iReserve2 = 19;
-            info.iCurSeq = show.moves.Count;
+            info.stShowConfig.iReserve2 = show.size;
+            info.iCurSeq = Played(show);
             info.iSvrID = 1;
-            info.iStatus = 1;
+            info.iStatus = Over(show) ? 3 : 1;
             return info;
         }
 
-        // The game's frames: its start (the players and the rule), then a frame a move.
+        // The game's frames: its start (the players and the rule), a frame a move played so far, and
+        // its result once it is over.
         static List<byte[]> Frames(LiveShow show)
         {
             List<byte[]> frames = new List<byte[]>();
@@ -358,17 +523,31 @@ namespace Tsdk
             start.game_no = show.showId;
             start.black_player = new proto.PlayerInfo { username = show.black, nickname = show.black, grade = 27, country = 0 };
             start.white_player = new proto.PlayerInfo { username = show.white, nickname = show.white, grade = 27, country = 0 };
-            start.game_rule = new proto.GameRule { boardsize = 19, handicap = 0, komi = 650, player_assign = 0, game_type = 0 };
+            start.game_rule = new proto.GameRule { boardsize = show.size, handicap = 0, komi = (int)Math.Round(show.komi * 100), player_assign = 0, game_type = 0 };
             frames.Add(Frame(MsgTypeID.MTID_LR_CREATE_RELAYGAME, start));
-            for (int i = 0; i < show.moves.Count; i++)
+            for (int i = 0; i < Played(show); i++)
             {
+                int x = 0, y = 0;
+                StoneColor color = StoneColor.SC_NONE;
+                ChessUtil.ParseServerSetPiece(show.moves[i], ref x, ref y, ref color);
                 proto.SetPieceResponse move = new proto.SetPieceResponse();
                 move.error_code = 0;
                 move.set_piece = show.moves[i];
-                move.uid = i % 2 == 0 ? show.blackUin : show.whiteUin;
+                move.uid = color == StoneColor.SC_BLACK ? show.blackUin : show.whiteUin;
                 move.from_source = false;
                 move.cut_to_round = 0;
                 frames.Add(Frame(MsgTypeID.MTID_SC_SET_PIECE, move));
+            }
+            if (Over(show))
+            {
+                proto.SetLiveResultResponse result = new proto.SetLiveResultResponse();
+                result.error_code = 0;
+                result.uid = show.winner == 2 ? show.whiteUin : show.blackUin;
+                result.room_no = show.roomId;
+                result.winner = show.winner;
+                result.points = show.points;
+                result.from_source = false;
+                frames.Add(Frame(MsgTypeID.MTID_SC_SET_LIVE_RESULT_OTHER, result));
             }
             return frames;
         }

@@ -5,9 +5,13 @@
 // welcome mail of its own (with a diamond reward that reading it pays out); friend messages are
 // what other actions send (MailFriendMessage) or what other players sent before the run
 // (tsdk-mail.txt). The shop's catalog (shop_config.xml) is this server's own, pushed at login.
+// The boxes (mail, beans, diamonds, free uses, the day's gifts) are kept in tsdk-boxes.json of the
+// data folder: read again when another program on the folder has written it, written after each
+// request (and at exit), so they hold from one start to the next.
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Text.Json;
 using RenviNor;
@@ -20,17 +24,22 @@ namespace Tsdk
         {
             public long beans = 1000;
             public long diamonds = 20;
-            public readonly List<string[]> mails = new List<string[]>();       // id, title, text, time, reward
-            public readonly List<string[]> messages = new List<string[]>();    // id, from, text, time
-            public readonly Dictionary<string, int> limitUses = new Dictionary<string, int>();
+            public List<string[]> mails = new List<string[]>();       // id, title, text, time, reward
+            public List<string[]> messages = new List<string[]>();    // id, from, text, time
+            public Dictionary<string, int> limitUses = new Dictionary<string, int>();
+            // The day (yyyy-MM-dd) of the gifts and the uins given to that day (TsdkServer.Hall.cs).
+            public string giftDay = string.Empty;
+            public HashSet<uint> gifted = new HashSet<uint>();
         }
 
         // The goods of the shop: id, diamonds, beans.
         static readonly int[][] s_goods = { new[] { 1001, 10, 1000 }, new[] { 1002, 50, 6000 } };
         const int FreeUses = 3, LimitCost = 100;
 
-        static readonly Dictionary<uint, MailBox> s_mailBoxes = new Dictionary<uint, MailBox>();
+        static Dictionary<uint, MailBox> s_mailBoxes = new Dictionary<uint, MailBox>();
         static int s_nextMailId = 1;
+        static string s_boxesText;
+        static readonly JsonSerializerOptions s_boxJson = new JsonSerializerOptions { IncludeFields = true };
 
         // The signed-in account's box; a new one holds the welcome mail.
         static MailBox Box()
@@ -40,6 +49,7 @@ namespace Tsdk
 
         static MailBox Box(uint uin)
         {
+            LoadBoxes();
             MailBox box;
             if (!s_mailBoxes.TryGetValue(uin, out box))
             {
@@ -69,7 +79,49 @@ namespace Tsdk
             lock (s_lock)
             {
                 Box(uin).messages.Add(new[] { (s_nextMailId++).ToString(), from, text, MailTime() });
+                SaveBoxes();
             }
+        }
+
+        // The boxes as the data folder holds them, unless this program wrote the file last.
+        static void LoadBoxes()
+        {
+            string file = BoxesFile();
+            string text = File.Exists(file) ? File.ReadAllText(file) : null;
+            if (s_boxesText == null)
+            {
+                AppDomain.CurrentDomain.ProcessExit += (sender, e) => { lock (s_lock) SaveBoxes(); };
+                s_boxesText = string.Empty;
+            }
+            if (text == null || text == s_boxesText)
+            {
+                return;
+            }
+            s_mailBoxes = JsonSerializer.Deserialize<Dictionary<uint, MailBox>>(text, s_boxJson);
+            s_boxesText = text;
+            foreach (MailBox box in s_mailBoxes.Values)
+            {
+                foreach (string[] mail in box.mails.Concat(box.messages))
+                {
+                    s_nextMailId = Math.Max(s_nextMailId, int.Parse(mail[0]) + 1);
+                }
+            }
+        }
+
+        // Writes the boxes once they have been read (nothing has changed before).
+        static void SaveBoxes()
+        {
+            string text = JsonSerializer.Serialize(s_mailBoxes, s_boxJson);
+            if (s_boxesText != null && text != s_boxesText)
+            {
+                File.WriteAllText(BoxesFile(), text);
+                s_boxesText = text;
+            }
+        }
+
+        static string BoxesFile()
+        {
+            return Path.Combine(UnityEngine.Application.persistentDataPath, "tsdk-boxes.json");
         }
 
         static string MailTime()

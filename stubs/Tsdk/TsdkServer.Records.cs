@@ -22,7 +22,7 @@ namespace Tsdk
     {
         static readonly object s_store = new object();
 
-        /// <summary>A kept game: its players, winner (0 draw, 1 black, 2 white), end date and moves.</summary>
+        /// <summary>A kept game: its players, winner (0 draw, 1 black, 2 white), end date, moves and komi.</summary>
         public class Record
         {
             public long id;
@@ -34,10 +34,12 @@ namespace Tsdk
             public string date;
             // The moves in SGF points ("pd dd pp"), black first.
             public string moves;
+            // In points; this stand-in's games give white 3.75 stones (a line without it is one of them).
+            public double komi = 7.5;
 
             public string Sgf()
             {
-                StringBuilder sgf = new StringBuilder("(;GM[1]FF[4]AP[sellalia]SZ[19]KM[0]");
+                StringBuilder sgf = new StringBuilder("(;GM[1]FF[4]AP[sellalia]SZ[19]KM[" + komi.ToString(System.Globalization.CultureInfo.InvariantCulture) + "]");
                 sgf.Append("PB[" + black + "]PW[" + white + "]RE[" + (winner == 0 ? "draw" : (winner == 1 ? "B" : "W") + "+R") + "]");
                 sgf.Append("GN[" + black + " - " + white + "]DT[" + date + "]");
                 string[] points = moves.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
@@ -61,7 +63,7 @@ namespace Tsdk
                     record.id = 1 + (File.Exists(file) ? File.ReadAllLines(file).Length : 0);
                 }
                 File.AppendAllText(file, string.Join("\t", record.id, record.blackUid, record.black, record.whiteUid, record.white,
-                    record.winner, record.date, record.moves) + "\n");
+                    record.winner, record.date, record.moves, record.komi.ToString(System.Globalization.CultureInfo.InvariantCulture)) + "\n");
                 return record.id;
             }
         }
@@ -75,7 +77,8 @@ namespace Tsdk
             {
                 string[] f = line.Split('\t');
                 records.Add(new Record { id = long.Parse(f[0]), blackUid = uint.Parse(f[1]), black = f[2], whiteUid = uint.Parse(f[3]),
-                    white = f[4], winner = int.Parse(f[5]), date = f[6], moves = f[7] });
+                    white = f[4], winner = int.Parse(f[5]), date = f[6], moves = f[7],
+                    komi = f.Length > 8 ? double.Parse(f[8], System.Globalization.CultureInfo.InvariantCulture) : 7.5 });
             }
             return records.OrderByDescending(r => r.id).ToList();
         }

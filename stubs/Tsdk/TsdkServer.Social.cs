@@ -2,6 +2,8 @@
 // friends, profiles, study progress, the guide, feedback and reports. Friendships and friend
 // requests are what other players did: the server keeps them in the file tsdk-friends.txt of its
 // data folder, one a line, "friend<TAB>name<TAB>name" or "request<TAB>from<TAB>to" (account names).
+// The accounts signed in are in tsdk-online.txt, "name<TAB>process id" from login until that
+// program quits; the online-friends list is the friends found there.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -31,6 +33,9 @@ namespace Tsdk
                     return true;
                 case UnityToTSDK.OperateFriend:
                     OnOperateFriend(Read<U2TMsgOperateFriend>(request));
+                    return true;
+                case UnityToTSDK.OnlineListExt:
+                    OnOnlineList(Read<U2TMsgOnlineListExt>(request));
                     return true;
                 case UnityToTSDK.PushGuideLearnProgress:
                     if (s_session != null)
@@ -192,6 +197,79 @@ namespace Tsdk
             Answer((int)TSDKMessageEvnet.OnTSDKOperateFriend, answer);
         }
 
+        // Makes the two accounts (by uin) friends, as an accepted request does: 0 done, -1 friends
+        // already, 1 either is unknown here or both are one. The transit server's follow calls it.
+        public static int AddFriend(uint uin, uint friendUin)
+        {
+            lock (s_lock)
+            {
+                Account account = Known(uin);
+                Account friend = Known(friendUin);
+                if (account == null || friend == null || account == friend)
+                {
+                    return 1;
+                }
+                if (Links("friend", account).Contains(friend))
+                {
+                    return -1;
+                }
+                s_links.RemoveAll(l => l[0] == "request" && (Same(l, account, friend) || Same(l, friend, account)));
+                s_links.Add(new[] { "friend", account.name, friend.name });
+                File.WriteAllLines(LinksFile(), s_links.Select(l => string.Join("\t", l)));
+                return 0;
+            }
+        }
+
+        // The session's friends that are signed in now, the asked page of them.
+        static void OnOnlineList(U2TMsgOnlineListExt request)
+        {
+            T2UMsgOnlineListExt answer = new T2UMsgOnlineListExt();
+            answer.stUsrBaseInfo.szOpenID = new byte[46];
+            answer.astPlayInfo = new TPlayerInfoExt[512];
+            List<Account> online = s_session == null ? new List<Account>() : Links("friend", s_session).Where(f => OnlineLines().Any(l => l[0] == f.name)).ToList();
+            answer.iOnlineTotalNum = online.Count;
+            foreach (Account friend in online.Skip(Math.Max(0, request.iStartIndex)).Take(Math.Min(512, Math.Max(0, request.iStepNum))))
+            {
+                TPlayerInfoExt info = new TPlayerInfoExt();
+                info.iRankIndex = request.iStartIndex + answer.iFriendNum;
+                info.dwUin = friend.uin;
+                info.dwOnlineStatus = 1;
+                info.stPlayerExData.nNickLen = (short)Encoding.UTF8.GetByteCount(RegisteredName(friend));
+                info.stPlayerExData.szNick = Bytes(RegisteredName(friend), 232);
+                answer.astPlayInfo[answer.iFriendNum++] = info;
+            }
+            Answer((int)TSDKMessageEvnet.OnTSDKOnlineListExt, answer);
+        }
+
+        // At login: the account is online (in place of the one this program signed in before)
+        // until this program quits.
+        static void SetOnline(Account account)
+        {
+            string pid = Environment.ProcessId.ToString();
+            List<string[]> others = OnlineLines().Where(l => l[1] != pid).ToList();
+            if (others.Count == OnlineLines().Count)
+            {
+                AppDomain.CurrentDomain.ProcessExit += (sender, e) =>
+                {
+                    lock (s_lock)
+                    {
+                        File.WriteAllLines(OnlineFile(), OnlineLines().Where(l => l[1] != pid).Select(l => string.Join("\t", l)));
+                    }
+                };
+            }
+            File.WriteAllLines(OnlineFile(), others.Select(l => string.Join("\t", l)).Concat(new[] { account.name + "\t" + pid }));
+        }
+
+        static List<string[]> OnlineLines()
+        {
+            return File.Exists(OnlineFile()) ? File.ReadAllLines(OnlineFile()).Select(l => l.Split('\t')).Where(l => l.Length == 2).ToList() : new List<string[]>();
+        }
+
+        static string OnlineFile()
+        {
+            return Path.Combine(UnityEngine.Application.persistentDataPath, "tsdk-online.txt");
+        }
+
         // The JSON body of a web service request (U2TMsgCGIReq).
         static JsonElement CgiBody(byte[] request)
         {
@@ -235,6 +313,8 @@ namespace Tsdk
             }
         }
 
+        // The account of that uin among every account kept in the data folder (friends, PC
+        // accounts, registered names, accounts online), not only those met in this run.
         static Account Known(uint uin)
         {
             LoadLinks();
@@ -243,17 +323,23 @@ namespace Tsdk
                 Find(link[1], null);
                 Find(link[2], null);
             }
+            foreach (string line in File.Exists(AccountsFile()) ? File.ReadAllLines(AccountsFile()) : new string[0])
+            {
+                Find(line.Split('\t')[0], null);
+            }
+            foreach (string account in Nicknames().Keys.ToList().Concat(OnlineLines().Select(l => l[0])))
+            {
+                Find(account, null);
+            }
             return s_accounts.Values.FirstOrDefault(a => a.uin == uin);
         }
 
+        // Read on each use: another program on the same data folder may have changed them.
         static void LoadLinks()
         {
-            if (s_links == null)
-            {
-                s_links = File.Exists(LinksFile())
-                    ? File.ReadAllLines(LinksFile()).Select(l => l.Split('\t')).Where(l => l.Length == 3).ToList()
-                    : new List<string[]>();
-            }
+            s_links = File.Exists(LinksFile())
+                ? File.ReadAllLines(LinksFile()).Select(l => l.Split('\t')).Where(l => l.Length == 3).ToList()
+                : new List<string[]>();
         }
 
         static string LinksFile()

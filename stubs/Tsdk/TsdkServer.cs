@@ -34,6 +34,7 @@ namespace Tsdk
         {
             lock (s_lock)
             {
+                KickIfSignedInElsewhere();
                 int cmdId = BitConverter.ToInt32(request, 0);
                 switch ((UnityToTSDK)cmdId)
                 {
@@ -79,6 +80,7 @@ namespace Tsdk
                         }
                         break;
                 }
+                SaveBoxes();
             }
         }
 
@@ -90,6 +92,7 @@ namespace Tsdk
                 {
                     UnityEngine.Debug.Log("TSDK stand-in: protobuf message " + messageId + " (" + message.Length + " bytes) is not served");
                 }
+                SaveBoxes();
             }
         }
 
@@ -115,11 +118,14 @@ namespace Tsdk
         }
 
         // The TSDK login is done: the account's uin and the SDK's folder, the platform profile,
-        // the game server login and the client's update state (this server has no newer client).
+        // the game server login and the client's update state, then the notices of the account
+        // (TsdkServer.Misc.cs).
+        // The account is online from here until the program quits.
         static void LogIn(Account account)
         {
             s_session = account;
             account.logins++;
+            SetOnline(account);
 
             T2UMsgSetLoginInfo loginInfo = new T2UMsgSetLoginInfo();
             loginInfo.loginUin = account.uin;
@@ -144,6 +150,7 @@ namespace Tsdk
             uiCmd.strParam = new byte[256];
             Answer((int)TSDKMessageEvnet.OnGameUICMD, uiCmd);
             PushShopConfig();
+            SignInNotices(account);
         }
 
         // Writes the file where the game reads TSDK downloads and names it in the answer; a file
@@ -280,7 +287,9 @@ namespace Tsdk
                 || ServeLive(cmdId, request)
                 || ServeRecords(cmdId, request)
                 || ServeMail(cmdId, request)
-                || ServeSocial(cmdId, request);
+                || ServeSocial(cmdId, request)
+                || ServeVoice(cmdId, request)
+                || ServeMisc(cmdId, request);
         }
 
         static void Answer(int id, object value)

@@ -1,5 +1,6 @@
 // Stand-in for the game engine (not the engine itself): Application (platform, data folders,
-// LoadLevel from EngineHost's scene table), Screen and Input (no device: nothing is pressed).
+// LoadLevel from EngineHost's scene table), Screen and Input (the host's tap on an object: the
+// press on the next frame, the release on the frame after; no keyboard).
 using System;
 using System.IO;
 
@@ -34,18 +35,16 @@ namespace UnityEngine
 
         public static string streamingAssetsPath { get { return Path.Combine(persistentDataPath, "StreamingAssets"); } }
 
-        public static string dataPath { get { return Path.Combine(persistentDataPath, "Data"); } }
-
         public static string loadedLevelName { get { return EngineHost.s_LoadedLevel; } }
 
         public static void LoadLevel(string name) { EngineHost.LoadScene(name); }
 
         public static void Quit() { }
 
-        // No camera or microphone is present: the request finishes at once, unanswered.
+        // A camera is present and allowed (WebCamTexture); no microphone. The request finishes at once.
         public static AsyncOperation RequestUserAuthorization(UserAuthorization mode) { return new AsyncOperation(); }
 
-        public static bool HasUserAuthorization(UserAuthorization mode) { return false; }
+        public static bool HasUserAuthorization(UserAuthorization mode) { return mode == UserAuthorization.WebCam; }
 
         // Nothing is rendered: no screenshot is written.
         public static void CaptureScreenshot(string filename) { }
@@ -72,10 +71,30 @@ namespace UnityEngine
 
     public static class Input
     {
-        public static Vector3 mousePosition { get { return Vector3.zero; } }
-        public static bool GetMouseButton(int button) { return false; }
-        public static bool GetMouseButtonDown(int button) { return false; }
-        public static bool GetMouseButtonUp(int button) { return false; }
+        static GameObject s_Tapped;
+        static int s_TapFrame = -2;
+
+        // The host's tap on an object: pressed on the next frame, released on the frame after.
+        public static void Tap(GameObject target)
+        {
+            s_Tapped = target;
+            s_TapFrame = EngineHost.s_FrameCount;
+        }
+
+        // The object under the finger while the tap lasts (Physics.Raycast hits it), else null.
+        internal static GameObject Touched
+        {
+            get { return EngineHost.s_FrameCount - s_TapFrame <= 1 && s_Tapped != null && !s_Tapped.m_Destroyed ? s_Tapped : null; }
+        }
+
+        public static Vector3 mousePosition
+        {
+            get { return Touched != null && Camera.main != null ? Camera.main.WorldToScreenPoint(Touched.transform.position) : Vector3.zero; }
+        }
+
+        public static bool GetMouseButton(int button) { return GetMouseButtonDown(button); }
+        public static bool GetMouseButtonDown(int button) { return button == 0 && Touched != null && EngineHost.s_FrameCount == s_TapFrame; }
+        public static bool GetMouseButtonUp(int button) { return button == 0 && Touched != null && EngineHost.s_FrameCount == s_TapFrame + 1; }
         public static bool GetKeyDown(KeyCode key) { return false; }
         public static bool GetKeyUp(KeyCode key) { return false; }
     }

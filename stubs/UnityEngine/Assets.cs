@@ -1,5 +1,6 @@
 // Stand-in for the game engine (not the engine itself): the asset types. Art and sound are not
-// here, so textures are blank (their size kept, no pixels), clips silent, text assets empty.
+// here, so textures are blank (their size kept, no pixels; a JPEG of one is plain grey), clips
+// silent, text assets empty. The one camera device films nothing: its texture is blank.
 using System;
 
 namespace UnityEngine
@@ -21,9 +22,29 @@ namespace UnityEngine
         public void ReadPixels(Rect source, int destX, int destY) { }
         public void Apply() { }
 
-        // No pixels are kept: the encoders give nothing.
+        // No pixels are kept: the PNG encoder gives nothing.
         public byte[] EncodeToPNG() { return new byte[0]; }
-        public byte[] EncodeToJPG() { return new byte[0]; }
+
+        // The blank picture as a baseline grey JPEG: one component, every 8x8 block's
+        // coefficients zero, so each block is the two one-bit codes "DC 0" and "end of block".
+        public byte[] EncodeToJPG()
+        {
+            int w = Math.Max(width, 1), h = Math.Max(height, 1);
+            var jpg = new System.Collections.Generic.List<byte> { 0xFF, 0xD8, 0xFF, 0xDB, 0, 67, 0 };
+            for (int i = 0; i < 64; i++) jpg.Add(1);
+            jpg.AddRange(new byte[] { 0xFF, 0xC0, 0, 11, 8, (byte)(h >> 8), (byte)h, (byte)(w >> 8), (byte)w, 1, 1, 0x11, 0 });
+            foreach (byte table in new byte[] { 0x00, 0x10 })
+            {
+                jpg.AddRange(new byte[] { 0xFF, 0xC4, 0, 20, table, 1 });
+                jpg.AddRange(new byte[16]);
+            }
+            jpg.AddRange(new byte[] { 0xFF, 0xDA, 0, 8, 1, 1, 0, 0, 63, 0 });
+            int bits = ((w + 7) / 8) * ((h + 7) / 8) * 2;
+            jpg.AddRange(new byte[bits / 8]);
+            if (bits % 8 != 0) jpg.Add((byte)(0xFF >> (bits % 8)));
+            jpg.AddRange(new byte[] { 0xFF, 0xD9 });
+            return jpg.ToArray();
+        }
     }
 
     public class RenderTexture : Texture
@@ -39,12 +60,12 @@ namespace UnityEngine
         public string name { get; internal set; }
     }
 
-    // No camera device is present: devices is empty, and the texture stays blank.
+    // One camera device, which delivers 1280x720 frames; its texture stays blank.
     public class WebCamTexture : Texture
     {
-        public static WebCamDevice[] devices { get { return new WebCamDevice[0]; } }
+        public static WebCamDevice[] devices { get { return new[] { new WebCamDevice { name = "Camera" } }; } }
 
-        public WebCamTexture(string deviceName) { }
+        public WebCamTexture(string deviceName) { width = 1280; height = 720; }
 
         public int requestedWidth { get; set; }
         public int requestedHeight { get; set; }

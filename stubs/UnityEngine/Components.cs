@@ -1,6 +1,7 @@
 // Stand-in for the game engine (not the engine itself): the engine's own components that the
-// program touches: colliders (state kept; nothing collides), Camera (plain maths, no rendering),
-// AudioSource (silent, its state kept), Animator and MeshFilter (nothing animates or draws).
+// program touches: colliders (state kept; only the host's tap hits one), Camera (plain maths, no
+// rendering), AudioSource (silent, its state kept), Animator and MeshFilter (nothing animates or
+// draws).
 namespace UnityEngine
 {
     public class Collider : Component
@@ -73,15 +74,28 @@ namespace UnityEngine
 
     public static class Physics
     {
-        // Nothing collides here: no ray hits.
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo) { hitInfo = default(RaycastHit); return false; }
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance) { hitInfo = default(RaycastHit); return false; }
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask) { hitInfo = default(RaycastHit); return false; }
+        const int DefaultRaycastLayers = ~(1 << 2);
+
+        public static bool Raycast(Ray ray, out RaycastHit hitInfo) { return Raycast(ray, out hitInfo, float.PositiveInfinity, DefaultRaycastLayers); }
+        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance) { return Raycast(ray, out hitInfo, maxDistance, DefaultRaycastLayers); }
+
+        // No geometry here: the ray from the finger hits the tapped object (Input.Tap) while the
+        // tap lasts, if it is active, has an enabled collider and lies on a layer of the mask.
+        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask)
+        {
+            hitInfo = default(RaycastHit);
+            GameObject go = Input.Touched;
+            Collider c = go != null && go.activeInHierarchy ? go.Lookup(typeof(Collider)) as Collider : null;
+            if (c == null || !c.enabled || (layerMask & (1 << go.layer)) == 0) return false;
+            hitInfo = new RaycastHit { collider = c, point = go.transform.position };
+            return true;
+        }
     }
 
     public struct LayerMask
     {
-        static readonly string[] s_Names = { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI" };
+        // The engine's layers, then the game's own: the board's points lie on "Board".
+        static readonly string[] s_Names = { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI", "", "", "Board" };
 
         public int value { get; set; }
 

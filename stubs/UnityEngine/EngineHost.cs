@@ -113,14 +113,24 @@ namespace UnityEngine
             else Debug.LogError("Scene '" + name + "' couldn't be loaded because it has not been added to the build settings");
         }
 
-        // The object at "A/B/C" from the scene roots (inactive ones too); null if absent.
+        // The object at "A/B/C" from the scene roots (inactive ones too); null if absent. A step
+        // "name#n" is the n-th object of that name there (from 1), for rows named alike.
         public static GameObject Find(string path)
         {
             string[] parts = path.Split('/');
-            GameObject cur = Roots().Find(go => go.name == parts[0]);
+            GameObject cur = Nth(Roots(), parts[0]);
             for (int i = 1; i < parts.Length && cur != null; i++)
-                cur = cur.transform.m_Children.Find(t => t.name == parts[i])?.m_GameObject;
+                cur = Nth(cur.transform.m_Children.ConvertAll(t => t.m_GameObject), parts[i]);
             return cur;
+        }
+
+        static GameObject Nth(List<GameObject> objects, string step)
+        {
+            int hash = step.LastIndexOf('#'), n;
+            if (objects.Exists(go => go.name == step) || hash < 0 || !int.TryParse(step.Substring(hash + 1), out n))
+                return objects.Find(go => go.name == step);
+            List<GameObject> named = objects.FindAll(go => go.name == step.Substring(0, hash));
+            return n >= 1 && n <= named.Count ? named[n - 1] : null;
         }
 
         // The screen: each active object indented by its depth, with what its components tell.

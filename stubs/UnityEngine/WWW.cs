@@ -1,6 +1,9 @@
 // Stand-in for the game engine (not the engine itself): WWW, a web request made for real over HTTP
 // (System.Net.Http) on a background task; a coroutine that yields it resumes once it is done.
-// WWWForm builds the url-encoded form body that the program posts.
+// WWWForm builds the url-encoded form body that the program posts. The setting GAME_HOSTS points
+// host names at this machine, as a hosts file would: "name=127.0.0.1:port,..." (a name that starts
+// with a dot stands for every name under it). Unset, the names under .example (kept for examples,
+// never on the net) go to the web stand-in (127.0.0.1, GAME_WEB_PORT or 8080).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -29,7 +32,7 @@ namespace UnityEngine
         {
             try
             {
-                var req = new HttpRequestMessage(postData != null ? HttpMethod.Post : HttpMethod.Get, url);
+                var req = new HttpRequestMessage(postData != null ? HttpMethod.Post : HttpMethod.Get, Mapped(url));
                 if (postData != null) req.Content = new ByteArrayContent(postData);
                 if (headers != null)
                     foreach (KeyValuePair<string, string> h in headers)
@@ -41,6 +44,19 @@ namespace UnityEngine
                 }
             }
             catch (Exception e) { m_Error = e.InnerException?.Message ?? e.Message; }
+        }
+
+        static string Mapped(string url)
+        {
+            string hosts = Environment.GetEnvironmentVariable("GAME_HOSTS") ?? ".example=127.0.0.1:" + (Environment.GetEnvironmentVariable("GAME_WEB_PORT") ?? "8080");
+            var uri = new Uri(url);
+            foreach (string entry in hosts.Split(',', StringSplitOptions.RemoveEmptyEntries))
+            {
+                string[] pair = entry.Split('=');
+                if (pair.Length == 2 && (uri.Host == pair[0] || pair[0].StartsWith(".") && uri.Host.EndsWith(pair[0])))
+                    return uri.Scheme + "://" + pair[1] + uri.PathAndQuery;
+            }
+            return url;
         }
 
         public string url { get; }

@@ -25,7 +25,16 @@ namespace Web
             }
             s_listener = new HttpListener();
             s_listener.Prefixes.Add("http://127.0.0.1:" + PcServer.Port("GAME_WEB_PORT", 8080) + "/");
-            s_listener.Start();
+            try
+            {
+                s_listener.Start();
+            }
+            catch (HttpListenerException)
+            {
+                // A host started with the ports of a running one uses that host's server.
+                UnityEngine.Debug.Log("web stand-in: port " + PcServer.Port("GAME_WEB_PORT", 8080) + " is in use; its server answers");
+                return;
+            }
             new Thread(() =>
             {
                 while (true)
@@ -73,6 +82,14 @@ namespace Web
                 {
                     UnityEngine.Debug.Log("web stand-in: " + path + ": " + e);
                 }
+            }
+            // A picture is answered as it is (WebServer.Hall.cs).
+            byte[] picture = answer == null ? Avatar(path) : null;
+            if (picture != null)
+            {
+                context.Response.ContentType = "image/" + Path.GetExtension(path).TrimStart('.');
+                context.Response.Close(picture, false);
+                return;
             }
             if (answer == null)
             {

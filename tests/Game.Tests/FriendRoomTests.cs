@@ -1,31 +1,30 @@
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Text;
+using System.Threading;
 using Xunit;
 
 namespace Game.Tests
 {
     /// <summary>
-    /// The friend rooms from the match screen (room list, a new room, entering a friend's room,
-    /// the friends' combat record) and a friend's invitation to a room, accepted or refused. What
-    /// other players did (friends, their rooms, wins, invitations) is in the server's data files.
+    /// The friend rooms from the hall (room list, a new room, entering a friend's room, the rule
+    /// and the game, the friends' combat record) and a friend's invitation to a room, accepted or
+    /// refused. What other players did (friends, their rooms, wins, invitations) is in the server's
+    /// data files, or done by a second host on the same data folder.
     /// </summary>
     public class FriendRoomTests
     {
         const string Scene = "SceneManager/ChildScene/NowScene/";
-        const string Grade = "SceneManager/UI/Windows/Normal/SelectGrade/Bg/";
         const string List = Scene + "FriendRoomListScene/BG/";
         const string Box = "SceneManager/UI/Windows/High/UIMessageBox/Bg/Double_Btn/";
+        const string Rule = "SceneManager/UI/Windows/High/nCombatMatching/PlayTogether/Rule/";
+        static readonly string[] Open = { "click " + Scene + "MainScene/Bg/Main/FnPanel/friendRoom/FriendRoom_Btn", "frames 100" };
 
-        // Guest login, a dan for the new player, the match screen and its friend room button.
+        // Guest login, the hall's friend room button, the private rooms' tab.
         static string Run(string rooms, params string[] then)
         {
-            return Start(rooms, new[]
-            {
-                "click " + Scene + "MainScene/Bg/Main/room_truth/room_Sprite/DuiJv", "frames 30",
-                "click " + Grade + "Grades/10", "click " + Grade + "Confirm", "frames 60",
-                "click " + Scene + "MainScene/Bg/Main/room_truth/room_Sprite/DuiJv", "frames 30",
-                "click " + Scene + "DanRemouldScene/BG/FriendRoom", "frames 100",
-            }.Concat(then).ToArray());
+            return Start(rooms, Open.Concat(new[] { "click " + List + "PrivateRoomBtn", "frames 60" }).Concat(then).ToArray());
         }
 
         // Guest login, then the commands; returns the screens and, after them, the server's rooms file.
@@ -39,18 +38,68 @@ namespace Game.Tests
             return HostRun.RunIn(dir, login.Concat(then).ToArray()) + "AppRoot\n" + File.ReadAllText(Path.Combine(dir, "tsdk-friendrooms.txt"));
         }
 
+        // Alice creates a room and is in its game room with the rule panel; her friend Bob sees it
+        // (not the room of dave, no friend), enters it, alice offers the rule, bob agrees, the game
+        // starts on both. The two hosts take turns on one data folder.
         [Fact]
-        public void RoomListShowsFriendsRoomsAndTheRoomThePlayerCreates()
+        public void FriendEntersTheRoomThePlayerCreatedAndAgreedRuleStartsTheGame()
         {
-            string screen = Run("room\tr1\tcarol\tcarol\nroom\tr9\tdave\tdave\n", "show",
-                "click " + List + "InRoomBtn", "frames 30", "click " + List + "RefreshSp", "frames 30", "show");
-            string[] shows = screen.Split("AppRoot");
+            string dir = HostRun.NewDataDir();
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "tsdk-friends.txt"), "friend\talice\tbob\n");
+            File.WriteAllText(Path.Combine(dir, "tsdk-friendrooms.txt"), "room\tr1\tdave\tdave\n");
+            using (Process alice = HostRun.Start(dir), bob = HostRun.Start(dir))
+            {
+                StringBuilder aliceScreens = Screens(alice), bobScreens = Screens(bob);
+                Send(alice, dir, "enter\talice", Login("alice").Concat(Open).Concat(new[] { "click " + List + "InRoomBtn", "frames 100", "show" }).ToArray());
+                Send(bob, dir, "rule\t-1\t0", Login("bob").Concat(Open).Concat(new[] { "click " + List + "PrivateRoomBtn", "frames 60", "show",
+                    "click " + List + "PrivateRoomList/Content/0/IntoRoom", "frames 100" }).ToArray());
+                Send(alice, dir, "rule\t0\t1", "frames 200", "click " + Rule + "CommonBtn");
+                Send(bob, dir, "start", "frames 200", "click " + Rule + "SureBtn");
+                Send(alice, dir, "", "frames 300", "show", "quit");
+                Send(bob, dir, "", "frames 300", "show", "quit");
+                alice.WaitForExit(60000);
+                bob.WaitForExit(60000);
+                string[] a = aliceScreens.ToString().Split("AppRoot"), b = bobScreens.ToString().Split("AppRoot");
 
-            Assert.Contains("Label [carol房间]", shows[1]);
-            Assert.DoesNotContain("dave", shows[1]);
-            Assert.DoesNotContain("100000001房间", shows[1]);
-            Assert.Contains("Label [100000001房间]", shows[2]);
-            Assert.Contains("SitDown [落座1/2]", shows[2]);
+                Assert.Contains("      RoomScene", a[1]);
+                Assert.Matches("Rule\\s+Line[\\s\\S]*CountTime[\\s\\S]*Label \\[10分钟\\]", a[1]);
+                Assert.Contains("Label [alice房间]", b[1]);
+                Assert.DoesNotContain("dave", b[1]);
+                Assert.Contains("Title [好友对局]", a[2]);
+                Assert.Contains("lbName_white [bob]", a[2]);
+                Assert.Contains("Title [好友对局]", b[2]);
+                Assert.Contains("lbName_white [alice]", b[2]);
+            }
+        }
+
+        static string[] Login(string account)
+        {
+            return new[] { "type " + Scene + "LoginScene/Editor_Login/Username/Input " + account, "type " + Scene + "LoginScene/Editor_Login/Password/Input pw",
+                "click " + Scene + "LoginScene/Editor_Login/Login", "frames 120" };
+        }
+
+        static StringBuilder Screens(Process host)
+        {
+            StringBuilder screens = new StringBuilder();
+            host.OutputDataReceived += (s, e) => { lock (screens) { screens.AppendLine(e.Data); } };
+            host.BeginOutputReadLine();
+            return screens;
+        }
+
+        // Gives the host its commands, then waits until the server's rooms file tells of what
+        // they did.
+        static void Send(Process host, string dir, string done, params string[] commands)
+        {
+            foreach (string command in commands)
+            {
+                host.StandardInput.WriteLine(command);
+            }
+            string rooms = Path.Combine(dir, "tsdk-friendrooms.txt");
+            for (int i = 0; i < 600 && !File.ReadAllText(rooms).Contains(done); i++)
+            {
+                Thread.Sleep(100);
+            }
         }
 
         [Fact]
@@ -58,19 +107,20 @@ namespace Game.Tests
         {
             // Rows are newest first: row 0 is the full room r2, row 1 carol's room r1.
             string screen = Run("room\tr1\tcarol\tcarol\nroom\tr2\tcarol\tcarol,dave\n", "click " + List + "PrivateRoomList/Content/0/FullNum", "frames 10", "show",
-                "click " + List + "PrivateRoomList/Content/1/IntoRoom", "frames 30", "click " + List + "RefreshSp", "frames 30", "show");
+                "click " + List + "PrivateRoomList/Content/1/IntoRoom", "frames 30", "show");
             string[] shows = screen.Split("AppRoot");
 
             Assert.Contains("Info_Text [人数已满,请加入其它房间]", shows[1]);
+            Assert.Contains("      RoomScene", shows[2]);
             Assert.Contains("room\tr1\tcarol\tcarol,100000001\n", shows[3]);
             Assert.Contains("room\tr2\tcarol\tcarol,dave\n", shows[3]);
-            Assert.DoesNotContain("落座1/2", shows[2]);
         }
 
         [Fact]
         public void CombatRecordRanksThePlayerAndFriendsByWins()
         {
-            string screen = Run("wins\tcarol\t7\nwins\t100000001\t3\nwins\tdave\t9\n", "click " + List + "CombatGainsBtn", "frames 30", "show").Split("AppRoot")[1];
+            // The list opens on the combat record.
+            string screen = Start("wins\tcarol\t7\nwins\t100000001\t3\nwins\tdave\t9\n", Open.Concat(new[] { "show" }).ToArray()).Split("AppRoot")[1];
 
             Assert.Matches("Name \\[carol\\]\\s+WinNum \\[胜7局\\]\\s+VIPMark \\[No1\\]", screen);
             Assert.Matches("Name \\[100000001\\]\\s+WinNum \\[胜3局\\]\\s+VIPMark \\[No2\\]", screen);
@@ -81,11 +131,12 @@ namespace Game.Tests
         public void FriendsInvitationAcceptedEntersTheRoomRefusedTellsTheInviter()
         {
             const string Invite = "room\tr1\tcarol\tcarol\ninvite\tcarol\t100000001\tr1\n";
-            string accepted = Start(Invite, "show", "click " + Box + "Confirm_Btn", "frames 30");
+            string accepted = Start(Invite, "show", "click " + Box + "Confirm_Btn", "frames 90", "show");
             string refused = Start(Invite, "click " + Box + "Cancel_Btn", "frames 30", "show");
 
             Assert.Contains("Info_Text [[3b5851]carol向你发出对局邀请]", accepted);
             Assert.Contains("room\tr1\tcarol\tcarol,100000001", accepted);
+            Assert.Contains("      RoomScene", accepted.Split("AppRoot")[2]);
             Assert.DoesNotContain("UIMessageBox", refused);
             Assert.Contains("room\tr1\tcarol\tcarol\n", refused);
             Assert.Matches("sent\t100000001\tcarol\t.*showtype=11", refused);
@@ -109,6 +160,10 @@ namespace Game.Tests
             Assert.Contains("      LoginScene", shows[1]);
             Assert.DoesNotContain("register", shows[2]);
             Assert.Contains("lbl_username [alice]", shows[2]);
+            // The name is kept: the next login goes straight to the hall with it.
+            string next = HostRun.RunIn(dir, "click " + Scene + "LoginScene/sprBG/bottomBG/bn_ios/Bn_guest", "frames 120", "show");
+            Assert.DoesNotContain("register", next);
+            Assert.Contains("lbl_username [alice]", next);
         }
     }
 }

@@ -46,6 +46,7 @@ namespace Game.Tests
             Assert.Contains("lbName_black [100000001]", screen);
             Assert.Contains("lbName_white [对手]", screen);
             Assert.Contains("0-0Colloder", screen);
+            Assert.Contains("Title [升降级]", screen);
         }
 
         [Fact]
@@ -124,7 +125,7 @@ namespace Game.Tests
             }).ToArray()));
 
             Assert.Contains("BandWLabel [[b]白 胜  7.5 目[-]]", screen);
-            Assert.EndsWith("\t对手\t2\t" + System.DateTime.UtcNow.ToString("yyyy-MM-dd") + "\tdd aa\n",
+            Assert.EndsWith("\t对手\t2\t" + System.DateTime.UtcNow.ToString("yyyy-MM-dd") + "\tdd aa\t7.5\n",
                 System.IO.File.ReadAllText(System.IO.Path.Combine(dir, "tsdk-records.txt")));
         }
 
@@ -139,7 +140,7 @@ namespace Game.Tests
             Assert.Contains("Piece3-3 [black]", screen);
             Assert.Contains("Piece0-0 [white]", screen);
             Assert.DoesNotContain("Piece5-5", screen);
-            Assert.DoesNotContain("Piece1-0", screen);
+            Assert.DoesNotContain("Piece0-1", screen);
         }
 
         [Fact]
@@ -154,9 +155,53 @@ namespace Game.Tests
         [Fact]
         public void ChatPhraseIsShownInThePlayersBubble()
         {
-            string screen = HostRun.Run(QuickMatch(FirstMove.Concat(new[] { "click " + Room + "Panel/ChatPannel/chatScroll/chatGrid/2", "frames 30", "show" }).ToArray()));
+            // The chat button opens the panel; a phrase closes it; the button opens it again.
+            string screen = HostRun.Run(QuickMatch(FirstMove.Concat(new[]
+            {
+                "click " + Room + "Panel/chat", "click " + Room + "Panel/ChatPannel/chatScroll/chatGrid/2", "frames 30", "click " + Room + "Panel/chat", "show",
+            }).ToArray()));
 
             Assert.Contains("Label [不好意思，刚才走神了。]", screen);
+            Assert.Contains("ChatPannel\n", screen);
+        }
+
+        [Fact]
+        public void ForcedCountEndsTheGameWithTheBoardsResult()
+        {
+            string screen = HostRun.Run(QuickMatch(FirstMove.Concat(new[]
+            {
+                "click " + Room + "Panel/bnMore", "click " + Room + "Panel_more/Bg_Sprite/forceCountPoint", "frames 200", "show",
+            }).ToArray()));
+
+            Assert.Contains("BandWLabel [[b]白 胜  7.5 目[-]]", screen);
+        }
+
+        // The program quits during a game; at the next sign-in the hall offers the game back, and
+        // the match button enters its room with its stones.
+        [Fact]
+        public void UnfinishedGameIsOfferedAgainAtTheNextSignIn()
+        {
+            string dir = HostRun.NewDataDir();
+            HostRun.RunIn(dir, QuickMatch(FirstMove));
+            string[] screens = HostRun.RunIn(dir, "click " + Scene + "LoginScene/sprBG/bottomBG/bn_ios/Bn_guest", "frames 120", "show",
+                "click SceneManager/UI/Windows/High/OnlyOneBox/Bg/Confirm_Btn", "click " + Scene + "MainScene/Bg/Main/room_truth/room_Sprite/DuiJv",
+                "click " + Scene + "DanRemouldScene/BG/Combat19_30", "frames 300", "show").Split("SceneManager\n");
+
+            Assert.Contains("Info_Text [[3b5851]您有一局游戏还未结束，是否要回到游戏中？]", screens[1]);
+            Assert.Contains("Piece3-3 [black]", screens[2]);
+            Assert.Contains("Piece0-0 [white]", screens[2]);
+        }
+
+        // A guest's share button opens no platform chooser, so nothing is shared.
+        [Fact]
+        public void GuestCannotShareTheGame()
+        {
+            string dir = HostRun.NewDataDir();
+            string screen = HostRun.RunIn(dir, QuickMatch("click " + Room + "plBg/top/share/h5Share", "click " + Room + "plBg/top/share/SharePlatform/Bg/shareQQ", "show"));
+
+            Assert.Contains("h5Share", screen);
+            Assert.DoesNotContain("SharePlatform", screen);
+            Assert.False(System.IO.File.Exists(System.IO.Path.Combine(dir, "apollo-shares.txt")));
         }
 
         [Fact]

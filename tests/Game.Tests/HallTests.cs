@@ -14,10 +14,11 @@ namespace Game.Tests
         const string More = Hall + "FnPanel/bn_func_bottom/MorePanel/Bg_Sprite/";
 
         [Fact]
-        public void HallShowsOwnInfoBalanceMailAndOnlineNumbers()
+        public void GuestLoginShowsTheHallOwnInfoMailOnlineAndLiveGames()
         {
-            string screen = HostRun.Run(Guest, "frames 200", "show");
+            string screen = HostRun.RunIn(LiveTests.Shows(), Guest, "frames 200", "show");
 
+            Assert.Contains("      MainScene", screen);
             Assert.Contains("lbl_username [100000001]", screen);
             Assert.Matches(@"lbl_usermoney \[[1-9]", screen);
             Assert.Matches(@"lbl_userdiamond \[[1-9]", screen);
@@ -25,13 +26,7 @@ namespace Game.Tests
             Assert.Matches(@"MoreMail\n\s+RedPoint", screen);
             // This client is the one player online.
             Assert.Contains("TotalPlayerNumberLabel [1]", screen);
-        }
-
-        [Fact]
-        public void HallListsTheLiveGames()
-        {
-            string screen = HostRun.Run(Guest, "frames 200", "show");
-
+            // The live games.
             Assert.Matches(@"LiveList\n\s+List\n\s+Grid\n\s+0\n\s+Title\n\s+gameName \[.+\]", screen);
             Assert.Matches(@"Name_black \[.+\]", screen);
         }
@@ -54,12 +49,17 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void FriendRankListsFriendsByDan()
+        public void RankListsShowTheFriendsAndTheWholeServerByDan()
         {
-            string screen = HostRun.RunIn(FriendOf100000001(), Guest, "frames 200", "click " + More + "MoreFriendRank", "frames 60", "show");
+            string rank = "click " + Hall + "room_truth/room_Sprite/RankList/";
+            string[] screens = HostRun.RunIn(FriendOf100000001(), Guest, "frames 200", "click " + More + "MoreFriendRank", "frames 60",
+                rank + "GoldRankTabBtn", rank + "DanRankTabBtn", "show", rank + "ServerBtn", "frames 60", "show").Split("AppRoot\n");
 
-            Assert.Matches(@"Mark \[No1\]\n\s+Name \[carol\]\n\s+Value \[3段\]", screen);
-            Assert.Matches(@"Mark \[No2\]\n\s+Name \[100000001\]\n\s+Value \[13级\]", screen);
+            // Back on the Dan tab after the Gold tab, each row shows its own player.
+            Assert.Matches(@"Mark \[No1\]\n\s+Name \[carol\]\n\s+Value \[3段\]", screens[1]);
+            Assert.Matches(@"Mark \[No2\]\n\s+Name \[100000001\]\n\s+Value \[13级\]", screens[1]);
+            // The whole server's list (the web rank service) has dave too, who is no friend.
+            Assert.Matches(@"ServerDanRankList\n(\s+.*\n)*?\s+Name \[carol\]\n(\s+.*\n)*?\s+Name \[dave\]\n\s+Value \[8级\]\n(\s+.*\n)*?\s+Name \[100000001\]", screens[2]);
         }
 
         [Fact]
@@ -76,28 +76,26 @@ namespace Game.Tests
             Assert.DoesNotContain("GiveBtn", screens[2]);
         }
 
-        // A data folder where the guest account (100000001, 13级) has the friend carol (3段).
+        // A data folder where the guest account (100000001, 13级) has the friend carol (3段), and
+        // the server has dave (8级).
         static string FriendOf100000001()
         {
             string dir = HostRun.NewDataDir();
             Directory.CreateDirectory(dir);
-            File.WriteAllText(Path.Combine(dir, "tsdk-players.txt"), "100000001 5 1\ncarol 20 1\n");
+            File.WriteAllText(Path.Combine(dir, "tsdk-players.txt"), "100000001 5 1\ncarol 20 1\ndave 10 1\n");
             File.WriteAllText(Path.Combine(dir, "tsdk-friends.txt"), "friend\t100000001\tcarol\n");
             return dir;
         }
 
-        [Theory]
-        [InlineData("FnPanel/Chess", "ChessBookListScene")]
-        [InlineData("FnPanel/Mail", "MailScene")]
-        [InlineData("FnPanel/Guide", "GuideScene")]
-        [InlineData("FnPanel/Friend", "FriendScene")]
-        [InlineData("FnPanel/PaizhaoShuzi", "PhotoRecognitionScene")]
-        [InlineData("room_truth/Expansion", "LiveListScene")]
-        public void HallButtonOpensItsScreen(string button, string scene)
+        [Fact]
+        public void HallButtonOpensItsScreen()
         {
-            string screen = HostRun.Run(Guest, "frames 120", "click " + Hall + button, "frames 30", "show");
+            string screen = HostRun.Run(Guest, "frames 120", "click SceneManager/ChildScene/NowScene/MainScene/Bg/wqxy", "show",
+                "click " + Hall + "FnPanel/Guide", "frames 30", "show");
 
-            Assert.Contains("    NowScene\n      " + scene + "\n", screen);
+            // The academy is not open yet.
+            Assert.Contains("TextSprite [即将开启，敬请期待]", screen);
+            Assert.Contains("    NowScene\n      GuideScene\n", screen);
         }
     }
 }

@@ -23,6 +23,25 @@ namespace Game.Tests
         /// <summary>Runs the program on the files that an earlier run left in dir.</summary>
         public static string RunIn(string dir, params string[] commands)
         {
+            using (Process host = Start(dir))
+            {
+                foreach (string command in commands)
+                {
+                    host.StandardInput.WriteLine(command);
+                }
+                host.StandardInput.WriteLine("quit");
+                string output = host.StandardOutput.ReadToEnd();
+                host.WaitForExit(60000);
+                return output;
+            }
+        }
+
+        /// <summary>
+        /// Starts the program on the data folder dir with its own server ports; it waits for its
+        /// commands on standard input, so two of them can take turns on one folder.
+        /// </summary>
+        public static Process Start(string dir)
+        {
             var start = new ProcessStartInfo("dotnet", Path.Combine(System.AppContext.BaseDirectory, "Host.dll"))
             {
                 RedirectStandardInput = true,
@@ -33,19 +52,10 @@ namespace Game.Tests
             start.Environment["GAME_PCSERVER_PORT"] = TestStart.FreePort();
             start.Environment["GAME_TRANSIT_PORT"] = TestStart.FreePort();
             start.Environment["GAME_WEB_PORT"] = TestStart.FreePort();
-            using (Process host = Process.Start(start))
-            {
-                host.ErrorDataReceived += (s, e) => { };
-                host.BeginErrorReadLine();
-                foreach (string command in commands)
-                {
-                    host.StandardInput.WriteLine(command);
-                }
-                host.StandardInput.WriteLine("quit");
-                string output = host.StandardOutput.ReadToEnd();
-                host.WaitForExit(60000);
-                return output;
-            }
+            Process host = Process.Start(start);
+            host.ErrorDataReceived += (s, e) => { };
+            host.BeginErrorReadLine();
+            return host;
         }
     }
 }

@@ -1,3 +1,6 @@
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
 using Tsdk;
 using Xunit;
 
@@ -6,8 +9,9 @@ namespace Game.Tests
     /// <summary>
     /// The live games as a user watches them: the hall's live button opens the live list (the
     /// players' games tab searches by id), a row opens the game with its moves so far, new moves
-    /// follow, and back leaves for the list. The games are the demo games that the server
-    /// stand-in plays itself.
+    /// follow, and back leaves for the list. The games are shows that the server stand-in makes
+    /// from its data folder and plays out on its clock: an SGF file of the shows folder (a
+    /// broadcast) and the kept records (players' games, show 2000 + the record's id).
     /// </summary>
     public class LiveTests
     {
@@ -16,11 +20,22 @@ namespace Game.Tests
         const string OpenList = "click " + Scene + "MainScene/Bg/Main/room_truth/Expansion";
         const string FirstRow = "click " + Scene + "LiveListScene/BG/BroadcastList/Grid/0";
         const string ChatInput = Scene + "LiveScene/plBg/Bottom/ChatBG/ChatWindow/bg/Input";
+        const string Point = "ShareBoard/Board/Colliders/0-0Colloder";
+        // A data folder with a broadcast of that many moves (DemoBlack against DemoWhite, komi 6.5,
+        // black wins by resignation), the points spread over the board.
+        public static string Shows(int moves = 60)
+        {
+            string dir = HostRun.NewDataDir();
+            Directory.CreateDirectory(Path.Combine(dir, "tsdk-shows"));
+            File.WriteAllText(Path.Combine(dir, "tsdk-shows", "demo.sgf"), "(;GM[1]SZ[19]KM[6.5]PB[DemoBlack]PW[DemoWhite]RE[B+R]GN[Demo]"
+                + string.Concat(Enumerable.Range(0, moves).Select(i => (i % 2 == 0 ? ";B[" : ";W[") + (char)('a' + (i * 37 + 60) % 361 % 19) + (char)('a' + (i * 37 + 60) % 361 / 19) + "]")) + ")");
+            return dir;
+        }
 
         [Fact]
         public void LiveListShowsTheGamesBeingPlayed()
         {
-            string screen = HostRun.Run(Login, "frames 120", OpenList, "frames 60", "show");
+            string screen = HostRun.RunIn(Shows(), Login, "frames 120", OpenList, "frames 60", "show");
 
             Assert.Contains("      LiveListScene", screen);
             Assert.Contains("gameName [Demo【直播中】]", screen);
@@ -32,14 +47,17 @@ namespace Game.Tests
         public void SearchByIdKeepsOnlyThatGameOrSaysNoneIsFound()
         {
             const string List = Scene + "LiveListScene/";
-            string[] screens = HostRun.Run(Login, "frames 120", OpenList, "frames 60", "click " + List + "BG/WatchChessTabBtn", "frames 30", "show",
+            string dir = Shows();
+            TsdkRecords.KeepRecord(dir, new TsdkRecords.Record { blackUid = 7, black = "carol", whiteUid = 8, white = "dave", winner = 2, date = "2026-12-02", moves = "qq" });
+            TsdkRecords.KeepRecord(dir, new TsdkRecords.Record { blackUid = 9, black = "erin", whiteUid = 8, white = "dave", winner = 1, date = "2026-12-03", moves = "pd" });
+            string[] screens = HostRun.RunIn(dir, Login, "frames 120", OpenList, "frames 60", "click " + List + "BG/WatchChessTabBtn", "frames 30", "show",
                 "type " + List + "seach 2002", "click " + List + "seach/SeachBtn", "frames 30", "show",
                 "type " + List + "seach 7777", "click " + List + "seach/SeachBtn", "frames 30", "show").Split("AppRoot\n");
 
-            Assert.Contains("gameName [Game2001【直播中】]", screens[1]);
-            Assert.Contains("gameName [Game2002【直播中】]", screens[1]);
-            Assert.Contains("gameName [Game2002【直播中】]", screens[2]);
-            Assert.DoesNotContain("Game2001", screens[2]);
+            Assert.Contains("gameName [carol - dave【直播中】]", screens[1]);
+            Assert.Contains("gameName [erin - dave【直播中】]", screens[1]);
+            Assert.Contains("gameName [erin - dave【直播中】]", screens[2]);
+            Assert.DoesNotContain("carol", screens[2]);
             Assert.DoesNotContain("gameName", screens[3]);
             Assert.Contains("searchResult", screens[3]);
             Assert.Contains("[  输入对局ID查询]", screens[3]);
@@ -48,17 +66,26 @@ namespace Game.Tests
         [Fact]
         public void WatchingAGameShowsItsMovesUntilTheUserLeaves()
         {
-            string[] screens = HostRun.Run(Login, "frames 120", OpenList, "frames 60", FirstRow, "frames 60", "show",
-                "frames 1000", "show", "click " + Scene + "LiveScene/plBg/Top/back", "frames 60", "show").Split("AppRoot\n");
+            string[] screens = HostRun.RunIn(Shows(), Login, "frames 120", OpenList, "frames 60", FirstRow, "frames 60", "show",
+                "frames 1500", "show", "click " + Point, "click " + Point, "show",
+                "click " + Scene + "LiveScene/plBg/Top/back", "click " + Scene + "LiveScene/plBg/Top/back", "frames 60", "show").Split("AppRoot\n");
 
             Assert.Contains("      LiveScene", screens[1]);
             Assert.Contains("lbName_black [DemoBlack]", screens[1]);
             Assert.Contains("Title [Demo]", screens[1]);
-            Assert.Contains("numLable [4]", screens[1]);
-            // The server plays on: the next move comes while the user watches.
-            Assert.Contains("numLable [5]", screens[2]);
-            Assert.Contains("      LiveListScene", screens[3]);
-            Assert.DoesNotContain("      LiveScene", screens[3]);
+            // The show plays on, a move every two seconds: moves come while the user watches.
+            int Moves(string screen) => int.Parse("0" + Regex.Match(screen, @"numLable \[(\d*)\]").Groups[1].Value);
+            Assert.True(Moves(screens[2]) > Moves(screens[1]), screens[2]);
+            // The board shows a stone a move; a double tap on a free point starts a try with its stone.
+            int Stones(string screen) => Regex.Matches(screen, @"Piece\d+-\d+ \[(black|white)\]").Count;
+            Assert.Equal(Moves(screens[1]), Stones(screens[1]));
+            Assert.Equal(Moves(screens[2]), Stones(screens[2]));
+            Assert.Contains("BottomBarTry", screens[3]);
+            Assert.Matches(@"Piece0-0 \[(black|white)\]", screens[3]);
+            // Back ends the try, then leaves: the list, without the board.
+            Assert.Contains("      LiveListScene", screens[4]);
+            Assert.DoesNotContain("      LiveScene", screens[4]);
+            Assert.Equal(0, Stones(screens[4]));
         }
 
         [Fact]
@@ -66,30 +93,71 @@ namespace Game.Tests
         {
             // The return key sends the line to the game's chat room; the server sends it to the
             // room's members, the speaker too.
-            string screen = HostRun.Run(Login, "frames 120", OpenList, "frames 60", FirstRow, "frames 60",
+            string screen = HostRun.RunIn(Shows(), Login, "frames 120", OpenList, "frames 60", FirstRow, "frames 60",
                 "type " + ChatInput + " nice move", "submit " + ChatInput, "frames 60", "show");
 
             Assert.Contains(":[FFFFFF]nice move]", screen);
         }
 
         [Fact]
-        public void ABetOnBlackIsPaidWithBeansAndCounted()
+        public void ABranchSharedFromATryComesBackInTheRoomsChat()
+        {
+            // A signed-in account (a guest may not share): a double tap on the board starts a try,
+            // whose share sends the branch to the room's chat server, which sends it to the room.
+            const string Form = "SceneManager/ChildScene/NowScene/LoginScene/Editor_Login/";
+            const string Point = "click ShareBoard/Board/Colliders/3-3Colloder";
+            string screen = HostRun.RunIn(Shows(), "type " + Form + "Username/Input 123456", "type " + Form + "Password/Input pw", "click " + Form + "Login", "frames 150",
+                OpenList, "frames 60", FirstRow, "frames 60", Point, Point, "click " + Scene + "LiveScene/plBg/Bottom/BottomBarTry/share", "frames 120", "show");
+
+            Assert.Contains("Label [[变化图0-0]>>]", screen);
+        }
+
+        [Fact]
+        public void AShowWithCommentaryShowsTheVoiceSwitch()
+        {
+            // The show's voice room asks for its data (cmd 2100), whose open state shows the switch.
+            string dir = Shows();
+            File.WriteAllText(Path.Combine(dir, "tsdk-shows", "demo.commentary"), "");
+            string screen = HostRun.RunIn(dir, Login, "frames 120", OpenList, "frames 60", FirstRow, "frames 90", "show");
+
+            Assert.Contains("lbName_black [DemoBlack]", screen);
+            Assert.Contains("RealTimeVoiceSwitchRoot", screen);
+        }
+
+        [Fact]
+        public void ABetOnBlackIsPaidWithBeansCountedAndSettledWhenTheGameEnds()
         {
             const string Panel = "SceneManager/UI/Windows/Normal/GuessPanel/";
-            string screen = HostRun.Run(Login, "frames 120", OpenList, "frames 60", FirstRow, "frames 60",
+            // Three moves: the show is over eight seconds after it is first listed; black wins.
+            string[] screens = HostRun.RunIn(Shows(3), Login, "frames 120", OpenList, "frames 60", FirstRow, "frames 60",
                 "click " + Scene + "LiveScene/plBg/Top/white_player/bg/GuessBtn", "frames 60", "click " + Panel + "Range/Info/SBBtn", "frames 30",
-                "click " + Panel + "Guess/chip/1000", "frames 30", "click " + Panel + "Guess/surBtn", "frames 90", "show");
+                "click " + Panel + "Guess/chip/1000", "frames 30", "click " + Panel + "Guess/surBtn", "frames 90", "show",
+                "frames 3500", "show", "click SceneManager/UI/Windows/High/BetResult/myguess", "frames 60",
+                "click SceneManager/UI/Windows/Normal/MyGuessView/BetHistoryTabButton", "frames 60", "show").Replace("\r", "").Split("AppRoot\n");
 
             // The black side's stake and backers, and the user's own bet with what it would win.
-            Assert.Contains("sblist\n                money\n                  Label [1000]", screen.Replace("\r", ""));
-            Assert.Contains("yizhichi\n                  num [1000]", screen.Replace("\r", ""));
-            Assert.Contains("brate [100 %]", screen);
+            Assert.Contains("sblist\n                money\n                  Label [1000]", screens[1]);
+            Assert.Contains("yizhichi\n                  num [1000]", screens[1]);
+            Assert.Contains("brate [100 %]", screens[1]);
+            // Settled: the only stake comes back, and the history lists the bet won.
+            Assert.Contains("gold [+1,000]", screens[2]);
+            Assert.Contains("result [黑胜]", screens[3]);
+            Assert.Contains("award [+1,000]", screens[3]);
+        }
+
+        [Fact]
+        public void APlayersAvatarOpensTheirProfile()
+        {
+            string screen = HostRun.RunIn(Shows(), Login, "frames 120", OpenList, "frames 60", FirstRow, "frames 60",
+                "click " + Scene + "LiveScene/plBg/Top/black_player/bg/pic_mask/pic_box", "frames 60", "show SceneManager/UI/Windows/Normal/UserInfo");
+
+            Assert.Contains("Name [DemoBlack]", screen);
         }
 
         [Fact]
         public void AHallLiveEntryOpensThatGame()
         {
-            string screen = HostRun.Run(Login, "frames 120", "click " + Scene + "MainScene/Bg/Main/room_truth/room_Sprite/LiveList/List/Grid/0", "frames 90", "show");
+            string screen = HostRun.RunIn(Shows(), Login, "frames 120", "click " + Scene + "MainScene/Bg/Main/room_truth/room_Sprite/LiveList/List/Grid/0", "frames 90", "show");
 
             Assert.Contains("      LiveScene", screen);
             Assert.DoesNotContain("      MainScene", screen);
@@ -99,20 +167,20 @@ namespace Game.Tests
         [Fact]
         public void TrendCountsTheLiveBoardsArea()
         {
-            string screen = HostRun.Run(Login, "frames 120", OpenList, "frames 60", FirstRow, "frames 60",
+            string screen = HostRun.RunIn(Shows(), Login, "frames 120", OpenList, "frames 60", FirstRow, "frames 60",
                 "click " + Scene + "LiveScene/plBg/Bottom/BottomBarNormal/bnTrend/open/btn", "frames 30", "show");
 
-            // Four stones apart on an open board: two points each, white ahead by the komi.
-            Assert.Matches(@"PlayerUp\n\s+PlayerName \[DemoWhite\]\n\s+Mushu \[2目\]", screen.Replace("\r", ""));
-            Assert.Matches(@"PlayerDown\n\s+PlayerName \[DemoBlack\]\n\s+Mushu \[2目\]", screen.Replace("\r", ""));
-            Assert.Contains("Info2 [白领先7.5目[-]]", screen);
+            // The players' points, counted with the record's komi.
+            Assert.Matches(@"PlayerUp\n\s+PlayerName \[DemoWhite\]\n\s+Mushu \[\d+目\]", screen.Replace("\r", ""));
+            Assert.Matches(@"PlayerDown\n\s+PlayerName \[DemoBlack\]\n\s+Mushu \[\d+目\]", screen.Replace("\r", ""));
+            Assert.Contains("Info3 [ 黑贴6.5目]", screen);
         }
 
         [Fact]
         public void BetPanelShowsThePlayersRecordsAndTheFirstTimeGift()
         {
             // DemoBlack (900001) beat DemoWhite (900002) and lost to carol.
-            string dir = HostRun.NewDataDir();
+            string dir = Shows();
             TsdkRecords.KeepRecord(dir, new TsdkRecords.Record { blackUid = 900001, black = "DemoBlack", whiteUid = 900002, white = "DemoWhite", winner = 1, date = "2026-12-01", moves = "pd" });
             TsdkRecords.KeepRecord(dir, new TsdkRecords.Record { blackUid = 900001, black = "DemoBlack", whiteUid = 7, white = "carol", winner = 2, date = "2026-12-02", moves = "qq" });
             string screen = HostRun.RunIn(dir, Login, "frames 120", OpenList, "frames 60", FirstRow, "frames 60",
@@ -121,13 +189,16 @@ namespace Game.Tests
             Assert.Matches(@"recent\n\s+left \[0胜1负\]\n\s+right \[1胜1负\]", screen);
             Assert.Matches(@"xianghu\n\s+left \[0胜\]\n\s+right \[1胜\]", screen);
             Assert.Contains("Info_Text [欢迎参与支持，赠您20万狐币！]", screen);
+            // Once an account: the next start on the same data folder gives no gift.
+            Assert.DoesNotContain("赠您20万狐币", HostRun.RunIn(dir, Login, "frames 120", OpenList, "frames 60", FirstRow, "frames 60",
+                "click " + Scene + "LiveScene/plBg/Top/white_player/bg/GuessBtn", "frames 60", "show"));
         }
 
         [Fact]
         public void TheStagesBackersAndMyBetsListTheBetTaken()
         {
             const string Panel = "SceneManager/UI/Windows/Normal/GuessPanel/";
-            string[] screens = HostRun.Run(Login, "frames 120", OpenList, "frames 60", FirstRow, "frames 60",
+            string[] screens = HostRun.RunIn(Shows(), Login, "frames 120", OpenList, "frames 60", FirstRow, "frames 60",
                 "click " + Scene + "LiveScene/plBg/Top/white_player/bg/GuessBtn", "frames 60", "click " + Panel + "Range/Info/SBBtn", "frames 30",
                 "click " + Panel + "Guess/chip/1000", "frames 30", "click " + Panel + "Guess/surBtn", "frames 90",
                 "click " + Panel + "Range/Info/Allbtn", "frames 600", "show",

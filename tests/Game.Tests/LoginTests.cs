@@ -4,7 +4,8 @@ namespace Game.Tests
 {
     /// <summary>
     /// Logging in from the login screen, as a user does through the host: the hall scene opens and
-    /// shows the signed-in account, or the login screen shows the code's failure message.
+    /// shows the signed-in account, or the login screen shows the code's failure message (the guest
+    /// login: HallTests).
     /// </summary>
     public class LoginTests
     {
@@ -21,16 +22,6 @@ namespace Game.Tests
                 "frames 120",
                 "show",
             };
-        }
-
-        [Fact]
-        public void GuestLoginReachesTheHall()
-        {
-            // Off iOS the guest button signs in with the account the login screen keeps.
-            string screen = HostRun.Run("click " + Login + "sprBG/bottomBG/bn_ios/Bn_guest", "frames 120", "show");
-
-            Assert.Contains("      MainScene", screen);
-            Assert.Contains("lbl_username [100000001]", screen);
         }
 
         [Fact]

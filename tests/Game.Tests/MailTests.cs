@@ -18,19 +18,34 @@ namespace Game.Tests
 
         static string Run(string login, params string[] commands)
         {
-            return HostRun.Run(new[] { "click " + Scene + "LoginScene/sprBG/bottomBG/bn_ios/" + login, "frames 120" }.Concat(commands).ToArray());
+            return RunIn(HostRun.NewDataDir(), login, commands);
+        }
+
+        static string RunIn(string dir, string login, params string[] commands)
+        {
+            return HostRun.RunIn(dir, new[] { "click " + Scene + "LoginScene/sprBG/bottomBG/bn_ios/" + login, "frames 120" }.Concat(commands).ToArray());
         }
 
         [Fact]
-        public void WelcomeMailIsListedAndReadingItPaysItsDiamonds()
+        public void WelcomeMailIsListedOnceAndReadingItPaysItsDiamonds()
         {
-            string screen = Run("Bn_guest", "click " + Hall + "Mail", "frames 60", "show",
+            string dir = HostRun.NewDataDir();
+            string screen = RunIn(dir, "Bn_guest", "click " + Hall + "Mail", "frames 60", "show",
                 "click " + Scene + "MailScene/SystemEmail/1", "frames 60", "click " + Scene + "MailScene/BackBtn", "frames 120", "show",
                 "click " + Hall + "Mail", "frames 60", "show");
 
-            // Listed once: read, it is gone from the box when the mail screen opens again.
+            // Listed once: read, it is gone from the box when the mail screen opens again. The mail
+            // screen shows the player's diamonds.
             Assert.Single(Regex.Matches(screen, "Title \\[欢迎来到围棋"));
+            Assert.Matches(@"MailScene\n(\s+.*\n)*?\s+lbl_userdiamond \[20\]", screen);
             Assert.Contains("lbl_userdiamond [120]", screen);
+
+            // The next start: the mail stays read and paid; settings show the game id.
+            screen = RunIn(dir, "Bn_guest", "click " + Hall + "Mail", "frames 60", "show",
+                "click " + Scene + "MailScene/BackBtn", "frames 120", "click " + Hall + "Set", "frames 60", "show");
+            Assert.DoesNotContain("欢迎来到围棋", screen);
+            Assert.Matches(@"MailScene\n(\s+.*\n)*?\s+lbl_userdiamond \[120\]", screen);
+            Assert.Contains("游戏ID:100000001", screen);
         }
 
         [Fact]
@@ -54,11 +69,17 @@ namespace Game.Tests
         [Fact]
         public void BuyingGoodsWithDiamondsChangesTheBalance()
         {
-            string screen = Run("Bn_guest", "click " + Hall + "Shop", "frames 60",
+            string dir = HostRun.NewDataDir();
+            string screen = RunIn(dir, "Bn_guest", "click " + Hall + "Shop", "frames 60",
                 "click " + Shop + "money_grid/item(Clone)", "frames 10", "show", Confirm, "frames 2", "show", "frames 600", "show");
 
             Assert.Contains("Info_Text [确认花费10钻石购买1000金币吗？]", screen);
             Assert.Contains("Info_Text [购买成功]", screen);
+            Assert.Contains("lbl_usermoney [2000]", screen);
+            Assert.Contains("lbl_userdiamond [10]", screen);
+
+            // The purchase holds at the next start.
+            screen = RunIn(dir, "Bn_guest", "show");
             Assert.Contains("lbl_usermoney [2000]", screen);
             Assert.Contains("lbl_userdiamond [10]", screen);
         }
@@ -78,7 +99,8 @@ namespace Game.Tests
         {
             string trend = "click " + Scene + "LiveScene/plBg/Bottom/BottomBarNormal/bnTrend/";
             string open = trend + "open/btn", close = trend + "close/btn";
-            string[] screens = Run("Bn_guest", "click " + Scene + "MainScene/Bg/Main/room_truth/Expansion", "frames 60",
+            string[] screens = HostRun.RunIn(LiveTests.Shows(), "click " + Scene + "LoginScene/sprBG/bottomBG/bn_ios/Bn_guest", "frames 120",
+                "click " + Scene + "MainScene/Bg/Main/room_truth/Expansion", "frames 60",
                 "click " + Scene + "LiveListScene/BG/BroadcastList/Grid/0", "frames 60", open, "frames 10", "show",
                 close, "frames 10", open, "frames 10", close, "frames 10", open, "frames 10", close, "frames 10", open, "frames 10", "show",
                 Confirm, "frames 10", "show").Split("AppRoot\n");
@@ -95,7 +117,7 @@ namespace Game.Tests
         {
             string panel = "SceneManager/UI/Windows/Normal/MemberPrivilegeScene/";
             string screen = Run("Bn_QQ", "click " + Hall + "Panel/info/Info_Sprite/QQVIP/PrivilegePanel/Bg_Sprite/QQPrivilege", "frames 60",
-                "click " + panel + "BG/OpenPrivilegeBtn", "frames 60", "show " + panel);
+                "click " + panel + "BG/OpenPrivilegeBtn", "frames 60", "show");
 
             // The pay stand-in answers unpaid: still the offer to open, and the same balance.
             Assert.Contains("Text [ktqqhyzi]", screen);

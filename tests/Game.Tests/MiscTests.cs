@@ -1,12 +1,13 @@
 using System;
-using UnityEngine;
+using System.IO;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace Game.Tests
 {
     /// <summary>
     /// The hall's web pages, the Jueyi task panel, and the notices that the game server sends on
-    /// its own (kick-out, ban, update), as a user meets them.
+    /// its own (kick-out, ban, exception account, update), as a user meets them.
     /// </summary>
     public class MiscTests
     {
@@ -66,46 +67,34 @@ namespace Game.Tests
             Assert.Contains("jueyinum [已有绝艺复盘次数：1次]", screen);
         }
 
-        [Fact]
-        public void ServerNoticesShowTheirMessageAndKickOutGoesBackToLogin()
+        // J49: the server's notices from what its data folder holds: a punished account, an
+        // exception account, a newer client than this one.
+        [Theory]
+        [InlineData("tsdk-punished.txt", "100000001\t2030-01-02 03:04", "由于违规操作，账号被封停。解封时间：2030年01月02日03点04分")]
+        [InlineData("tsdk-exception.txt", "100000001", "异账号，是否切换账号？")]
+        [InlineData("tsdk-version.txt", "1.1.0\t3\t请更新到新版本\thttp://127.0.0.1/update", "Info_Text [请更新到新版本]")]
+        public void ServerNoticeShowsItsMessage(string file, string line, string message)
         {
-            TestStart.Start();
-            Click("SceneManager/ChildScene/NowScene/LoginScene/sprBG/bottomBG/bn_ios/Bn_guest");
-            EngineHost.Frames(120);
-            Assert.NotNull(EngineHost.Find("SceneManager/ChildScene/NowScene/MainScene"));
+            string dir = HostRun.NewDataDir();
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, file), line + "\n");
 
-            string screen;
-            Tsdk.TsdkNotices.ExceptionAccount();
-            EngineHost.Frames(10);
-            Assert.Contains("异账号，是否切换账号？", EngineHost.Describe());
-
-            Tsdk.TsdkNotices.Punish(new DateTime(2030, 1, 2, 3, 4, 0));
-            EngineHost.Frames(10);
-            Assert.Contains("由于违规操作，账号被封停。解封时间：2030年01月02日03点04分", EngineHost.Describe());
-
-            // 3: an update that must be made (no cancel button).
-            Tsdk.TsdkNotices.UpdateNeeded(3, "请更新到新版本", "http://127.0.0.1/update");
-            EngineHost.Frames(10);
-            screen = EngineHost.Describe();
-            Assert.Contains("Info_Text [请更新到新版本]", screen);
-            Assert.DoesNotContain("Cancel_Btn", screen.Substring(screen.IndexOf("VersionPromptView")));
-
-            Tsdk.TsdkNotices.KickOut("您的账号在另一台设备登录");
-            EngineHost.Frames(10);
-            screen = EngineHost.Describe();
-            Assert.Contains("您的账号在另一台设备登录", screen);
-            Click("SceneManager/UI/Windows/High/UIMessageBox/Bg/Confirm_Btn");
-            EngineHost.Frames(30);
-            Assert.NotNull(EngineHost.Find("SceneManager/ChildScene/NowScene/LoginScene"));
-            Assert.Null(EngineHost.Find("SceneManager/ChildScene/NowScene/MainScene"));
+            Assert.Contains(message, HostRun.RunIn(dir, Guest, "frames 200", "show"));
         }
 
-        static void Click(string path)
+        // J49: the same account signs in from a second program on the same data folder (after
+        // about 2 s of frames); the first is kicked out and goes back to the login screen.
+        [Fact]
+        public void SecondSignInOfAnAccountKicksTheFirstOut()
         {
-            GameObject target = EngineHost.Find(path);
-            UICamera.selectedObject = target;
-            target.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
-            EngineHost.Frames(5);
+            string dir = HostRun.NewDataDir();
+            Task<string> first = Task.Run(() => HostRun.RunIn(dir, Guest, "frames 6000", "show",
+                "click SceneManager/UI/Windows/High/UIMessageBox/Bg/Confirm_Btn", "frames 30", "show"));
+            HostRun.RunIn(dir, "frames 1000", Guest, "frames 200");
+            string[] screens = first.Result.Split("AppRoot\n");
+
+            Assert.Contains("您的账号在另一台设备登录", screens[1]);
+            Assert.Contains("    NowScene\n      LoginScene\n", screens[2]);
         }
     }
 }

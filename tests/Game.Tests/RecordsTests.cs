@@ -63,13 +63,18 @@ namespace Game.Tests
             string screen = Run("click " + List + "BG/Btn/btnbg/myzhannei", "frames 120", "click " + Row, "frames 120",
                 "click " + Replay + "BottomBarNormal/forward", "click " + Replay + "BottomBarNormal/forward",
                 "click " + Replay + "BottomBarNormal/forward", "click " + Replay + "BottomBarNormal/backward", "show",
+                "click ShareBoard/Board/Colliders/10-10Colloder", "show",
                 "click " + Replay + "Top/back", "frames 120", "click " + List + "Top/back", "click " + List + "BG/Btn/btnbg/zuijin", "frames 60", "show");
 
             string[] steps = screen.Split("AppRoot\n");
             Assert.Contains("Title [guest - bob]", steps[1]);
             Assert.Contains("roundNum [2]", steps[1]);
-            Assert.Contains("Label [最近棋谱]", steps[2]);
-            Assert.Contains("Name [bob]", steps[2]);
+            // The board shows the two moves on show ("pd dd"); a tap on a free point tries a move.
+            Assert.Matches(@"Pieces\n\s+Piece3-15 \[black\]\n\s+Piece3-3 \[white\]\n\s+Colliders", steps[1].Replace("\r", ""));
+            Assert.Contains("Piece10-10 [black]", steps[2]);
+            Assert.Contains("Label [最近棋谱]", steps[3]);
+            Assert.Contains("Name [bob]", steps[3]);
+            Assert.DoesNotContain("Piece3-15", steps[3]);
         }
 
         [Fact]

@@ -1,3 +1,7 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Text;
 using Xunit;
 
 namespace Game.Tests
@@ -5,7 +9,8 @@ namespace Game.Tests
     /// <summary>
     /// Red packets as a user sends and grabs them: the chat panel's red-packet button opens the send
     /// screen, the packet sent (paid with beans) comes back as a chat line, and a click on it grabs
-    /// a share and shows the water bill.
+    /// a share and shows the water bill. A second user, on a second host started with the ports of the
+    /// first, is offered the packet, grabs a share and follows its sender.
     /// </summary>
     public class RedPacketTests
     {
@@ -30,6 +35,89 @@ namespace Game.Tests
             Assert.Contains("typel [jun]", screen);
             Assert.Contains("waterdes [已领取1/2个]", screen);
             Assert.Contains("money [150狐币]", screen);
+        }
+
+        [Fact]
+        public void APacketSentIsGrabbedOnASecondHostWhoseUserFollowsTheSender()
+        {
+            string dir = HostRun.NewDataDir();
+            string[] ports = { TestStart.FreePort(), TestStart.FreePort(), TestStart.FreePort() };
+            // The sender's host starts first: it serves both.
+            using (var sender = new Running(dir, ports))
+            {
+                sender.Do(LogIn("100001"));
+                var other = new Running(dir, ports);
+                other.Do(LogIn("100002"));
+                sender.Do("click " + Scene + "MainScene/Bg/Main/room_truth/room_Sprite/worldChat/TelWord(Clone)/boxcollider", "frames 30",
+                    "click " + Normal + "ChatPanel/ChatInput/redpacket", "frames 30", "click " + Panel + "Send/change", "type " + Panel + "Send/AllMoney 300",
+                    "type " + Panel + "Send/AllNum 2", "click " + Panel + "Send/SendMoney", "frames 30",
+                    "click SceneManager/UI/Windows/High/UIMessageBox/Bg/Double_Btn/Confirm_Btn", "frames 90");
+                string grabbed = other.Do("frames 30", "click " + Scene + "MainScene/Bg/Main/room_truth/room_Sprite/worldChat/TelWord(Clone)/boxcollider", "frames 30",
+                    "click " + Normal + "ChatPanel/ChatContent/lobby/Scroll View/Table/00000000000000000000/redPacket", "frames 60",
+                    "click " + Panel + "Received/state0/ReceiveBtn", "frames 60", "click " + Panel + "WaterList/guanzhu", "frames 60", "show");
+                string friends = other.Do("click SceneManager/UI/Windows/High/UIMessageBox/Bg/Double_Btn/Confirm_Btn", "click " + Panel + "WaterList/back2", "frames 30",
+                    "click " + Scene + "MainScene/Bg/Main/FnPanel/Friend", "frames 60", "show");
+                other.Dispose();
+
+                Assert.Contains("sendnamel [100001]", grabbed);
+                Assert.Contains("getMoney [150]", grabbed);
+                Assert.Contains("Info_Text [添加好友成功]", grabbed);
+                Assert.Contains("Name [100001]", friends);
+            }
+        }
+
+        static string[] LogIn(string account)
+        {
+            const string Form = "SceneManager/ChildScene/NowScene/LoginScene/Editor_Login/";
+            return new[] { "type " + Form + "Username/Input " + account, "type " + Form + "Password/Input pw", "click " + Form + "Login", "frames 150" };
+        }
+
+        /// <summary>
+        /// A host that runs while the test acts on it: Do writes commands and returns what the host
+        /// printed once it has run them (an unknown command's help line marks the end).
+        /// </summary>
+        sealed class Running : IDisposable
+        {
+            readonly Process host;
+
+            public Running(string dir, string[] ports)
+            {
+                var start = new ProcessStartInfo("dotnet", Path.Combine(System.AppContext.BaseDirectory, "Host.dll"))
+                {
+                    RedirectStandardInput = true,
+                    RedirectStandardOutput = true,
+                    RedirectStandardError = true,
+                };
+                start.Environment["GAME_DATA_DIR"] = dir;
+                start.Environment["GAME_PCSERVER_PORT"] = ports[0];
+                start.Environment["GAME_TRANSIT_PORT"] = ports[1];
+                start.Environment["GAME_WEB_PORT"] = ports[2];
+                host = Process.Start(start);
+                host.ErrorDataReceived += (s, e) => { };
+                host.BeginErrorReadLine();
+            }
+
+            public string Do(params string[] commands)
+            {
+                foreach (string command in commands)
+                {
+                    host.StandardInput.WriteLine(command);
+                }
+                host.StandardInput.WriteLine("sync");
+                var printed = new StringBuilder();
+                string line;
+                while ((line = host.StandardOutput.ReadLine()) != null && !line.StartsWith("commands:"))
+                {
+                    printed.AppendLine(line);
+                }
+                return printed.ToString();
+            }
+
+            public void Dispose()
+            {
+                host.StandardInput.WriteLine("quit");
+                host.WaitForExit(60000);
+            }
         }
 
         [Fact]

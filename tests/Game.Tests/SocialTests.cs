@@ -1,4 +1,6 @@
+using System.Diagnostics;
 using System.IO;
+using System.Threading;
 using Xunit;
 
 namespace Game.Tests
@@ -14,20 +16,57 @@ namespace Game.Tests
         const string Settings = "SceneManager/UI/Windows/Normal/SystemSeting/BackGround/Global/";
 
         [Fact]
-        public void FriendSceneListsTheServersFriendsAndTheHallMarksRequests()
+        public void FriendSceneListsFriendsAcceptsARequestAndDeletesAFriend()
         {
             // What other players did: carol is a friend of the guest account, dave asked to be one.
+            const string Tabs = Scene + "FriendScene/BG/";
             string dir = HostRun.NewDataDir();
             Directory.CreateDirectory(dir);
             File.WriteAllText(Path.Combine(dir, "tsdk-friends.txt"), "friend\tcarol\t100000001\nrequest\tdave\t100000001\n");
 
             string hall = HostRun.RunIn(dir, Guest, "frames 120", "show");
-            string screen = HostRun.RunIn(dir, Guest, "frames 120", "click " + Hall + "Friend", "frames 60", "show");
+            string[] shows = HostRun.RunIn(dir, Guest, "frames 120", "click " + Hall + "Friend", "frames 60", "show",
+                "click " + Tabs + "FriendInviteBtn", "show", "click " + Tabs + "FriendInvite/FriendInviteList/Grid/0/FriendInvite/accept",
+                "click " + Tabs + "MyFriendBtn", "show", "click " + Tabs + "MyFriendList/Grid/0/pic_mask", "frames 60",
+                "click SceneManager/UI/Windows/Normal/UserInfo/BackGround/DeleteButton", "frames 30", "show").Split("AppRoot");
 
             Assert.Contains("              Friend\n                red\n", hall.Replace("\r", ""));
-            Assert.Contains("      FriendScene", screen);
-            Assert.Contains("Name [carol]", screen);
-            Assert.DoesNotContain("Name [dave]", screen);
+            Assert.Contains("Name [carol]", shows[1]);
+            Assert.DoesNotContain("Name [dave]", shows[1]);
+            Assert.Matches("FriendInviteList\\s+Grid\\s+0\\s+FriendInvite\\s+accept", shows[2]);
+            Assert.Contains("Name [dave]", shows[2]);
+            Assert.Contains("Name [carol]", shows[3]);
+            Assert.Contains("Name [dave]", shows[3]);
+            Assert.Contains("Name [dave]", shows[4]);
+            Assert.DoesNotContain("carol", shows[4]);
+            Assert.Equal("friend\tdave\t100000001\n", File.ReadAllText(Path.Combine(dir, "tsdk-friends.txt")));
+        }
+
+        [Fact]
+        public void OnlineFriendsBoxOfAFriendRoomListsAFriendWhileSignedIn()
+        {
+            // alice and bob are friends; alice is signed in on another program on the same folder.
+            const string Login = Scene + "LoginScene/Editor_Login/";
+            string dir = HostRun.NewDataDir();
+            string online = Path.Combine(dir, "tsdk-online.txt");
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "tsdk-friends.txt"), "friend\talice\tbob\n");
+            using (Process alice = HostRun.Start(dir))
+            {
+                alice.StandardInput.WriteLine("type " + Login + "Username/Input alice\ntype " + Login + "Password/Input a\nclick " + Login + "Login");
+                for (int i = 0; i < 600 && !(File.Exists(online) && File.ReadAllText(online).StartsWith("alice")); i++)
+                {
+                    Thread.Sleep(100);
+                }
+                string screen = HostRun.RunIn(dir, "type " + Login + "Username/Input bob", "type " + Login + "Password/Input b", "click " + Login + "Login",
+                    "frames 120", "click " + Hall + "friendRoom/FriendRoom_Btn", "frames 100", "click " + Scene + "FriendRoomListScene/BG/InRoomBtn", "frames 100",
+                    "click SceneManager/UI/Windows/High/nCombatMatching/PlayTogether/Invite/InviteFriend", "show");
+                alice.StandardInput.WriteLine("quit");
+                alice.WaitForExit(60000);
+
+                Assert.Matches("OnlineFriendsBox\\s+Item\\s+Bg\\s+Grid\\s+Item0\\s+Label \\[alice\\]", screen);
+                Assert.DoesNotContain("alice", File.ReadAllText(online));
+            }
         }
 
         [Fact]

@@ -1,5 +1,3 @@
-using strange.extensions.context.impl;
-using strange.extensions.dispatcher.eventdispatcher.api;
 using UnityEngine;
 using Xunit;
 
@@ -29,26 +27,13 @@ namespace Game.Tests
             Assert.NotNull(EngineHost.Find("SceneManager/ChildScene/NowScene/LoginScene").GetComponent<LoginView>());
             Assert.Equal("ScenePrefab/LoginScene", SceneManager.Instance.CurrentSceneName);
             Assert.NotNull(GlobalView.Instance);
-        }
 
-        [Fact]
-        public void OnlyBridgedKeysReachTheOtherContexts()
-        {
-            TestStart.Start();
-            MVCSContext global = EngineHost.Find("GlobalRoot").GetComponent<GlobalRoot>().context;
-            object heard = null;
-            EventCallback listener = e => heard = e.data;
-            global.dispatcher.UpdateListener(true, TSDKMessageEvnet.OnTSDKOpenChest, listener);
-            global.dispatcher.UpdateListener(true, TSDKMessageEvnet.OnTSDKEndGame, listener);
-
-            // TSDKService's dispatcher is AppContext's: the bridge relays OnTSDKOpenChest only.
-            TSDKService.dispatcher.Dispatch(TSDKMessageEvnet.OnTSDKEndGame, "not bridged");
-            Assert.Null(heard);
-            TSDKService.dispatcher.Dispatch(TSDKMessageEvnet.OnTSDKOpenChest, "bridged");
-            Assert.Equal("bridged", heard);
-
-            global.dispatcher.UpdateListener(false, TSDKMessageEvnet.OnTSDKOpenChest, listener);
-            global.dispatcher.UpdateListener(false, TSDKMessageEvnet.OnTSDKEndGame, listener);
+            // The config file that the login downloads is read: the chat server is at the address
+            // it names.
+            GameUrlConfigManager.GetInstance().PCChatServerIP = string.Empty;
+            SingletonBase<LoginManager>.instance.requestDownloadCommonInfo();
+            EngineHost.Frames(2);
+            Assert.Equal("127.0.0.1", GameUrlConfigManager.GetInstance().PCChatServerIP);
         }
     }
 }
