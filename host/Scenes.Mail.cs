@@ -6,8 +6,9 @@ namespace Host
         static readonly string[][] MailPrefabs =
         {
             new[] { "Prefabs/InvetoryItemUI", "InvetoryItemView" },
-            // ShopView's item, the goods row that the editor set, copied for each of the goods.
-            new[] { "UIPrefabs/ShopScene", "ShopRoot", "item=InvetoryItemView", "ShopView" },
+            // ShopView's item, the goods row that the editor set, copied for each of the goods; the
+            // diamond balance opens the diamond goods (ShopView wires the bean balance itself).
+            new[] { "UIPrefabs/ShopScene", "ShopRoot", "item=InvetoryItemView", "ShopView", "ShopAndDiamond/diamond_Sprite>OnClickDiamondView" },
             // The open button's caption is its first child.
             new[] { "UIPrefabs/MemberPrivilegeScene", "MemberPrivilegeRoot", "BG/OpenPrivilegeBtn/Text=UISprite", "MemberPrivilegeView" },
         };

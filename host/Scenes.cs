@@ -21,7 +21,8 @@ namespace Host
         // editor; a method no component of the prefab's top object has is run on the component
         // below that has it); "A/B#key" is an input field whose text is kept in PlayerPrefs under
         // key; "A/B|Vertical" is a scroll view that moves that way (the editor's Movement); "A/B!"
-        // is a child that starts hidden.
+        // is a child that starts hidden; "A/B<Method" is an input whose submit (the return key)
+        // runs the view's Method (the input's On Submit set in the editor).
         static readonly string[][] Prefabs =
         {
             new[] { "ScenePrefab/LoginScene", "LoginRoot", "Editor_Login/Username/Input#uin", "Editor_Login/Password/Input#pwd", "LoginView",
@@ -45,8 +46,10 @@ namespace Host
                 .Concat(new[] { "GameView", "Panel/bnMore>OnMoreButtonClick", "Panel/btn_giveUp_bg/btn_giveup>OnGiveUp", "Panel/btn_requestCounter_bg/RequestCounter>OnCounter",
                     "Panel_more/Bg_Sprite/btn_draw>OnDrawClick", "Panel_more/Bg_Sprite/bnStopOne>OnSkipRound", "Panel/renjiLeave>renjiLeave",
                     "Panel_more/Bg_Sprite/bnRegret>OnRetract", "Panel/bnTrend>OnTrend", "CombatResult/FuPanButton>fuPanBtnClick",
-                    "Panel/chat>OnChatButtonClick", "Panel/ChatPannel!", "plBg/top/share/SharePlatform!",
-                    "CombatResult/CombatTypeLabel/moneyInfo/Label=UILabel",
+                    "Panel/chat>OnChatButtonClick", "Panel/ChatPannel/InputChat<OnChatSendClick",
+                    "Panel/ChatPannel/ChatButton/icon=UISprite", "Panel/ChatPannel/FaceButton/icon=UISprite", "Panel/ChatPannel!", "plBg/top/share/SharePlatform!",
+                    "CombatResult/CombatTypeLabel/moneyInfo/Label=UILabel", "CombatResult/CombatResultWinAnimation/Ani1=UISpriteAnimationMultiAtlas",
+                    "CombatResult/CombatResultWinAnimation/Ani2=UISpriteAnimationMultiAtlas", "CombatResult/CombatResultWinAnimation=CombatResultAnimationController",
                     "plBg/black_player/Panel/Chat/Label=UILabel", "plBg/black_player/Panel/Chat/Face=UISprite",
                     "plBg/white_player/Panel/Chat/Label=UILabel", "plBg/white_player/Panel/Chat/Face=UISprite" }).ToArray(),
             new[] { "ScenePrefab/LiveScene", "LiveRoot", "LiveView", "plBg/Top/back>Back", "plBg/Bottom/BottomBarTry/share>ShareToChat", "plBg/ShareH5!" },
@@ -179,6 +182,16 @@ namespace Host
                 Make("GameObjectCachePool", new[] { "", "GameObjectCachePool" }, 1);
             }
 
+            // The scene manager is the NGUI root, which carries DontDestroy (the root's scale is the
+            // one it keeps): a later level keeps it, with the popups it holds, and has it show the
+            // level's scene.
+            GameObject kept = EngineHost.Find("SceneManager");
+            if (kept != null)
+            {
+                Add(Make("GlobalRoot", new[] { "", "GlobalRoot" }, 1).transform.Find("GlobalView").gameObject, "GlobalView");
+                Find("SceneManager").GetMethod("CreatScene").Invoke(kept.GetComponent(Find("SceneManager")), new object[] { "ScenePrefab/" + scene });
+                return;
+            }
             GameObject manager = new GameObject("SceneManager");
             manager.SetActive(false);
             Transform nowScene = manager.transform.Find("ChildScene/NowScene");
@@ -196,6 +209,7 @@ namespace Host
             Add(manager.transform.Find("UI").gameObject, "NotificationManager");
             // The NGUI root that panels look up.
             manager.AddComponent<UIRoot>();
+            Add(manager, "DontDestroy");
             // NGUI's event camera (UICamera.mainCamera), which the photo screen frames its shot with.
             manager.transform.Find("UICamera").gameObject.AddComponent<UICamera>();
             manager.SetActive(true);
@@ -213,7 +227,7 @@ namespace Host
             GameObject go = new GameObject(name);
             for (int i = first; i < components.Length; i++)
             {
-                string[] part = components[i].Split('=', '>', '#', '|', '!');
+                string[] part = components[i].Split('=', '>', '#', '|', '!', '<');
                 if (part.Length == 1)
                 {
                     Add(go, part[0]);
@@ -245,7 +259,7 @@ namespace Host
                     {
                         if (view.GetType().GetMethod(part[1]) != null)
                         {
-                            EventDelegate.Add(child.GetComponent<UIButton>().onClick, new EventDelegate(view, part[1]));
+                            EventDelegate.Add(kind == '<' ? child.GetComponent<UIInput>().onSubmit : child.GetComponent<UIButton>().onClick, new EventDelegate(view, part[1]));
                         }
                     }
                 }

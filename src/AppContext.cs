@@ -41,6 +41,10 @@ public class AppContext : MVCSContext
 		// Once removes the binding after the first START, so the services are created a single
 		// time.
 		commandBinder.Bind(ContextEvent.START).To<StartAppCommand>().Once();
+
+		// The settings panel opens under the UI root, outside the scenes' contexts: its friend switch.
+		mediationBinder.Bind<SettingView>().To<SettingMediator>();
+		commandBinder.Bind(SettingViewEvent.FriendOperateSwitchReq).To<FriendOperateSwitchCommand>();
 		
 		//Cross context TSDK event bridge
 		this.crossContextBridge.Bind(TSDKMessageEvnet.OnTSDKLoginSuccess);

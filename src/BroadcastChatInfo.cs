@@ -106,6 +106,7 @@ public class BroadcastChatInfo
             SetPlayer(info, branch.req_uid, branch.local_name, branch.foreign_name, branch.user_grade, branch.country, branch.client_type);
             info.iType = ChatInfo.Type.RefBranch;
             info.set_piece_branch = branch.set_piece_branch;
+            info.branch_num = branch.branch_num ?? 0;
             info.msg_content = info.m_chatPlayerInfo.szNick;
             roomid = branch.roomid;
         }

@@ -21,9 +21,10 @@ public class FileManager
         return GetFolder("Chess");
     }
 
+    /// <summary>The share pictures: the folder Record_Share captures to (its s_SNSSharePath).</summary>
     public static string GetSNSShareFilePath()
     {
-        return GetFolder("Share");
+        return GetFolder("SNSShare");
     }
 
     public static string GetSettingFilePath()

@@ -79,6 +79,7 @@ public class HallMediator : EventMediator
        dispatcher.UpdateListener(value, HallCommandEvent.EnterRoomFailedRsp, OnEnterRoomFailedRsp);
 
        dispatcher.UpdateListener(value, HallCommandEvent.SelectDanRspCmd, OnSelectDanRspCmd);
+       dispatcher.UpdateListener(value, HallCommandEvent.OnGetPersonInfo, OnGetPersonInfo);
        dispatcher.UpdateListener(value, HallCommandEvent.MarqueeRspCmd, OnMarqueeRspCmd);
        dispatcher.UpdateListener(value, HallCommandEvent.JoinLiveRoomViewCmd, JoinLiveRoom);
 
@@ -348,6 +349,11 @@ public class HallMediator : EventMediator
     void OnSelectDanRspCmd(IEvent evt)
     {
         view.OnSelectDanRspCmd(evt);
+    }
+
+    void OnGetPersonInfo(IEvent evt)
+    {
+        view.OnGetPlayerInfo();
     }
 
     void OnMarqueeRspCmd(IEvent evt)

@@ -421,6 +421,8 @@ public class NCombatMatchingView : NotificationBase
 
     void OnEnable()
     {
+        // Shown again from the notification cache (continue after a game), it is the last opened.
+        Instance = this;
         // Rebuilt each time this view is enabled. Names are MaskName plus a two-digit index; with
         // the default name, index 5 loads "ink_CT_TD_00005" and index 60 loads "ink_CT_TD_00060".
         // A missing resource leaves that slot null.

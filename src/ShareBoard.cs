@@ -98,6 +98,9 @@ public class ShareBoard : MonoBehaviour
 		m_ban.AddComponent<UISprite>().spriteName = "jinshou";
 		m_littleHand.AddComponent<UISprite>().spriteName = "xiaoshou";
 		m_littleHandConfirm.AddComponent<UISprite>().spriteName = "queren";
+		// The confirm sign is a button: a tap on it plays the stone it stands by (the put-stone
+		// view on the scene camera confirms as its room does).
+		UIEventListener.Get(m_littleHandConfirm).onClick = go => SceneManager.Instance.SceneCamera.GetComponent<BoardCheck>().ConfirmClick();
 		m_lastPieceMark.AddComponent<UISprite>().spriteName = "zuihouyishou";
 		HideMarks();
 		m_lastRoundLabel.gameObject.SetActive(false);

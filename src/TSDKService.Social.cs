@@ -3,7 +3,8 @@ using System.IO;
 using RenviNor;
 
 /// <summary>
-/// The guide progress answer clears the player's guide flag. The friends' answers: the relation
+/// The guide progress answer clears the player's guide flag; the friend switch's answer goes on as
+/// the FriendOperateSwitchRsp that the settings panel reads. The friends' answers: the relation
 /// chain (the SDK's protobuf answer, a frame of 2-byte big-endian length and
 /// FetchRelationChainResponse in the common answer's data) goes to the friend list's data.
 /// </summary>
@@ -11,6 +12,14 @@ public partial class TSDKService
 {
     static partial void OnSocialAnswer(int id, object value, ref bool handled)
     {
+        if (id == (int)TSDKMessageEvnet.OnTSDKFriendOperateSwitch)
+        {
+            // The friend switch's answer, as the settings panel reads it.
+            T2UMsgFriendOperateSwitch answer = (T2UMsgFriendOperateSwitch)value;
+            dispatcher.Dispatch(TSDKMessageEvnet.OnTSDKFriendOperateSwitch, new FriendOperateSwitchRsp(answer.iResultID, answer.dwBeAddedONOFF));
+            handled = true;
+            return;
+        }
         if (id == (int)TSDKToUnity.RspCGI && ((T2UMsgCGIRsp)value).nCmd == (int)UnityToTSDK.PushGuideLearnProgress)
         {
             // The guide is done: the player's self info no longer asks for it.

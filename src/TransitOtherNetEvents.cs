@@ -25,10 +25,11 @@ public class TransitOtherNetEvents
 
         }
         // Every ID, handled here or not, is forwarded to EventManager under its name. When a
-        // listener is registered for it, as NetRRManager does, the open box is destroyed first.
+        // listener is registered for it, as NetRRManager does, its waiting ring is closed first;
+        // another box that is open (a server notice) stays.
         if (SingletonBase<EventManager>.instance.EventContainKey(msgType.ToString()))
         {
-            BaseBox.Destroy();
+            MessageBox.DestroyRing();
             RalmevelLog.ShowLog("message come =" + msgType.ToString());
         }
         SingletonBase<EventManager>.instance.Send(msgType.ToString(), msgBytes);

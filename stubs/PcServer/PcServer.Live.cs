@@ -1,6 +1,8 @@
 // Stand-in for the transit server's betting service on live games (see PcServer.cs, which takes
 // the bets): a stage's odds, its backers on each side and the asker's bets in the rooms, all from
 // the bets it has taken; when a live game ends (the TSDK stand-in's clock) its bets are settled.
+// Also the numbers of the reference branches shared in a live room's chat (PcServer.cs passes
+// them on): the n-th branch shared in a room from one move is branch n of that move.
 using System.Collections.Generic;
 using System.IO;
 using proto;
@@ -14,6 +16,20 @@ public static partial class PcServer
     // 1 white won, 2 draw) and what it won (less the stake; a lost bet its stake, negative).
     static readonly Dictionary<MobileBetRequest, Stream> betClients = new Dictionary<MobileBetRequest, Stream>();
     static readonly Dictionary<MobileBetRequest, long[]> betResults = new Dictionary<MobileBetRequest, long[]>();
+
+    // The branches shared so far in each room from each move ("room/start round").
+    static readonly Dictionary<string, int> sharedBranches = new Dictionary<string, int>();
+
+    static int BranchNumber(int room, proto.SetPieceBranch branch)
+    {
+        string key = room + "/" + (branch.start_round ?? 0);
+        lock (sharedBranches)
+        {
+            int shared;
+            sharedBranches.TryGetValue(key, out shared);
+            return sharedBranches[key] = shared + 1;
+        }
+    }
 
     static NetMessage Bets(LogicalMessageWrap message)
     {

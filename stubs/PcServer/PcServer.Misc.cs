@@ -2,8 +2,7 @@
 // counts (with their expiry times), tasks and inviter, kept while the server runs. A first query
 // gives 5 points; an exchange turns RATE points into one review valid for DAYS days; naming an
 // inviter (another player) gives both players 2 points, once. The task config (MTID_CS_TASKCONFIG, the rate that the
-// panel shows) stays unanswered: any transit answer closes the open box (TransitOtherNetEvents), and
-// this one, asked at each hall start, would close the hall's new-player guide box.
+// panel shows) stays unanswered.
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -2,7 +2,7 @@
 // sent is paid with the sender's beans (the game server's box) and posted to every client in the
 // sender's chat room; a grab takes a share, the last grab the rest, and the water bill lists the
 // grabs. Following a packet's sender (MTID_CS_ADD_FRIEND) makes the two friends in the game
-// server's friend store.
+// server's friend store. The hall asks for the service's rules (the beans and shares of a packet).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -19,6 +19,12 @@ public static partial class PcServer
     }
     static readonly Dictionary<long, RedPacket> redPackets = new Dictionary<long, RedPacket>();
     static readonly Random luck = new Random();
+    // The service's rules: the beans of a packet, and its shares by its beans (a packet outside them is refused).
+    static readonly RedPackageRangePara[] shareBands =
+    {
+        new RedPackageRangePara { min_money = 200, max_money = 10000, min_count = 2, max_count = 5, is_min_money_contain = true, is_max_money_contain = true },
+        new RedPackageRangePara { min_money = 10000, max_money = 1000000, min_count = 2, max_count = 20, is_min_money_contain = false, is_max_money_contain = true },
+    };
 
     static NetMessage RedPackets(Stream client, LogicalMessageWrap message)
     {
@@ -29,7 +35,8 @@ public static partial class PcServer
             {
                 case MsgTypeID.MTID_CS_MOBILE_SEND_RED_PACKET_REQUEST:
                     var send = ProtoBuf.Serializer.Deserialize<MobileSendRedPacketRequest>(body);
-                    int paid = send.count <= 0 ? 1 : Tsdk.TsdkServer.Bet((uint)send.uid, (int)send.amount);
+                    bool kept = Array.Exists(shareBands, b => send.amount >= b.min_money && send.amount <= b.max_money && send.count >= b.min_count && send.count <= b.max_count);
+                    int paid = !kept ? 1 : Tsdk.TsdkServer.Bet((uint)send.uid, (int)send.amount);
                     var post = new PostRedPacketResponse { errcode = paid, id = redPackets.Count + 1, uid = send.uid, tips = send.tips, room_no = send.room_no ?? 0, total_money = send.amount,
                         total_count = send.count, type = send.type, birth_time = now, sender_info = new RedPacketUserInfo { uid = send.uid, user_name = send.username, nick_name = send.nickname,
                         system_avatar_id = send.avatarid ?? 0, custom_avatar_md5 = send.avatarmd5, grade = send.grade ?? 0, occupation = send.occupation ?? 0 } };
@@ -69,6 +76,11 @@ public static partial class PcServer
                     var bill = new RTL_RedPacketWaterBillInfo { red_uid = asked.red_uid, red_id = asked.red_id, current_page_index = 0, total_page_count = 1 };
                     if (redPackets.TryGetValue(asked.red_id, out packet)) bill.redpacket_packet.AddRange(packet.grabs);
                     return Wrap(MsgTypeID.MTID_SC_RESPONSE_RED_PACKET_WATER_BILL, bill);
+                case MsgTypeID.MTID_CS_REQ_REDPACKET_HUBI_SEG_CONFIG:
+                    // The rules that a packet sent must keep (above), which the hall asks for at its start.
+                    var config = new RedPackageFuncPara { total_money_min = shareBands[0].min_money, total_money_max = shareBands[shareBands.Length - 1].max_money };
+                    config.range_para_ary.AddRange(shareBands);
+                    return Wrap(MsgTypeID.MTID_SC_REQ_REDPACKET_HUBI_SEG_CONFIG, config);
                 case MsgTypeID.MTID_CS_ADD_FRIEND:
                     // 0: followed, -1: followed already (the game server's codes for the box).
                     var follow = ProtoBuf.Serializer.Deserialize<AddFriendRequest>(body);

@@ -135,7 +135,7 @@ public static partial class PcServer
                 {
                     req_uid = shared.req_uid, serverid = shared.serverid, roomid = shared.roomid, client_type = shared.client_type, country = shared.country,
                     local_name = shared.local_name, foreign_name = shared.foreign_name, user_grade = shared.user_grade, set_piece_branch = shared.set_piece_branch,
-                    branch_type = shared.branch_type, branch_num = shared.branch_num, t_buffer = shared.t_buffer,
+                    branch_type = shared.branch_type, branch_num = BranchNumber(shared.roomid, shared.set_piece_branch), t_buffer = shared.t_buffer,
                 };
                 branch.ref_points.AddRange(shared.ref_points);
                 ToRoom(shared.roomid, Reply(MsgTypeID.MTID_SC_BROADCAST_REF_BRANCH, branch));
@@ -166,9 +166,10 @@ public static partial class PcServer
                 MobileLoginBeforeBetRequest request = ProtoBuf.Serializer.Deserialize<MobileLoginBeforeBetRequest>(new MemoryStream(packet.main_buffer.protocol));
                 return Wrap(MsgTypeID.MTID_SC_LOGIN_BEFORE_BET, new MobileLoginBeforeBetResponse { uid = request.muid, result = 0 });
             case MsgTypeID.MTID_CS_MOBILE_BET:
-                // The bet is paid with the bettor's beans, which the game server keeps.
+                // The bet is paid with the bettor's beans, which the game server keeps; a game that
+                // is over takes no more.
                 MobileBetRequest bet = ProtoBuf.Serializer.Deserialize<MobileBetRequest>(new MemoryStream(packet.main_buffer.protocol));
-                int paid = Tsdk.TsdkServer.Bet((uint)bet.uid, bet.amount);
+                int paid = Tsdk.TsdkServer.IsOver(bet.room_no) ? (int)SC_MOBILE_BET_ErrorCode.NEC_SC_BET_GAME_OVER : Tsdk.TsdkServer.Bet((uint)bet.uid, bet.amount);
                 if (paid == 0) lock (bets) { bets.Add(bet); betTimes[bet] = DateTimeOffset.UtcNow.ToUnixTimeSeconds(); betClients[bet] = client; }
                 return Wrap(MsgTypeID.MTID_SC_MOBILE_BET, new BetResponse { error_code = paid, uid = bet.uid, room_no = bet.room_no });
             case MsgTypeID.MTID_CS_BET_SUMMARY2:

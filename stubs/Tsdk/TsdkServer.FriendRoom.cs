@@ -1,12 +1,14 @@
 // Stand-in for the game server behind the native TSDK (see TsdkServer.cs): the friend rooms (the
-// room list, creating and entering a room, the seats, the rule the two players make, readiness
-// and the game's start), the friends' combat record (friend-room wins), the
-// invitations that players pass to each other, and the nickname service of the register popup.
+// room list, creating and entering a room, the seats, the rule the two players make, readiness,
+// the game's start and the game between the two players), the friends' combat record (friend-room
+// wins), the invitations that players pass to each other, and the nickname service of the
+// register popup.
 // What other players did is kept in the file tsdk-friendrooms.txt of the data folder, one a line:
 // "room<TAB>id<TAB>description<TAB>player,player", "wins<TAB>name<TAB>count",
 // "invite<TAB>from<TAB>to<TAB>room id" (not yet delivered), "sent<TAB>from<TAB>to<TAB>message",
 // and each room's events in order, "event<TAB>room id<TAB>kind<TAB>..." (enter, rule, start, ready,
-// leave), which every player's host reads to tell its client what the others did.
+// leave, and a player's move or request in the game, "game<TAB>seat<TAB>request type<TAB>a<TAB>b"),
+// which every player's host reads to tell its client what the others did.
 // Accounts that have no game name yet are listed in tsdk-unregistered.txt; the names registered
 // are kept in tsdk-nicknames.txt, "account<TAB>nickname".
 using System;
@@ -72,14 +74,18 @@ namespace Tsdk
                 case UnityToTSDK.SendGameMessage:
                     // In a friend room the rule is made between the players: a proposal goes to
                     // the other seat, an agreed rule starts the game, a refused one goes back.
+                    // The game's moves and requests go to both players' hosts.
                     U2TMsgGameMessage message = Read<U2TMsgGameMessage>(request);
                     ReqMsgTV req = new ReqMsgTV();
                     int used = 0;
                     byte[] body = message.messageBody;
-                    if (s_room == null || req.unpack(ref body, message.msgBodyLen, ref used, 0) != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR
-                        || req.iType != ZalnoMexMacros.CMD_REQUEST_MAKECURRULE)
+                    if (s_room == null || req.unpack(ref body, message.msgBodyLen, ref used, 0) != tsf4g_tdr_csharp.TdrError.ErrorType.TDR_NO_ERROR)
                     {
                         return false;
+                    }
+                    if (req.iType != ZalnoMexMacros.CMD_REQUEST_MAKECURRULE)
+                    {
+                        return FriendGameRequest(req);
                     }
                     TCMD_REQUEST_MAKECURRULE made = req.stValue.stREQUEST_MAKECURRULE;
                     string rule = string.Join(",", made.stRule.nBoardSize, made.stRule.nBasicSecond, made.stRule.nByoyomiSecond,
@@ -374,8 +380,18 @@ namespace Tsdk
                         makeRule.iPlayType = 1;
                         makeRule.stRule.nAllowDraw = 1;
                         makeRule.stRule.nAllowTakeBack = 3;
+                        // Both hosts set up the game's board on the rule: its lines, black's seat.
+                        NewGame(15369, new string[0]);
+                        s_board.Init((sellalia.BoardSize)makeRule.stRule.nBoardSize);
+                        s_board.SetCurrStone(sellalia.StoneColor.SC_BLACK);
+                        s_blackSeat = makeRule.iBlackSeatID;
+                        s_gameSeats = players.ToArray();
+                        s_countAgreed = -1;
                         GameMessage(start);
                         TsdkNative.Queue((int)TSDKMessageEvnet.OnTSDKStartGame, new byte[0]);
+                        break;
+                    case "game":
+                        FriendGameAct(int.Parse(e[3]), int.Parse(e[4]), int.Parse(e[5]), int.Parse(e[6]));
                         break;
                     case "ready":
                         TsdkNative.Queue((int)TSDKMessageEvnet.OnTSDKUserReady, new byte[0]);
@@ -387,6 +403,133 @@ namespace Tsdk
                         }
                         break;
                 }
+            }
+        }
+
+        // The players of the room's game in play by seat, and the seat that agreed to the count's
+        // result (-1 none yet).
+        static string[] s_gameSeats;
+        static int s_countAgreed;
+
+        // A move or request of the player in the room's game becomes the room's event, which both
+        // players' hosts play (FriendGameAct); the game's status and the game master are served as
+        // in any room (TsdkServer.Game.cs).
+        static bool FriendGameRequest(ReqMsgTV req)
+        {
+            int a = 0, b = 0;
+            switch (req.iType)
+            {
+                case ZalnoMexMacros.CMD_REQUEST_PLAYING:
+                    a = req.stValue.stREQUEST_PLAYING.stStone.stPos.X;
+                    b = req.stValue.stREQUEST_PLAYING.stStone.stPos.Y;
+                    break;
+                case ZalnoMexMacros.CMD_REQUEST_TAKEBACK:
+                    a = req.stValue.stREQUEST_TAKEBACK.nMsgType;
+                    break;
+                case ZalnoMexMacros.CMD_REQUEST_DRAW:
+                    a = req.stValue.stREQUEST_DRAW.nMsgType;
+                    break;
+                case ZalnoMexMacros.CMD_REQUEST_COUNTING:
+                    a = req.stValue.stREQUEST_COUNTING.nMsgType;
+                    b = req.stValue.stREQUEST_COUNTING.nMsgSubType;
+                    break;
+                case ZalnoMexMacros.CMD_REQUEST_SKIPONEROUND:
+                case ZalnoMexMacros.CMD_REQUEST_RESIGN:
+                    break;
+                default:
+                    return false;
+            }
+            RoomLines().Add(new[] { "event", s_room, "game", Seat(s_session.name).ToString(), req.iType.ToString(), a.ToString(), b.ToString() });
+            SaveRooms();
+            return true;
+        }
+
+        // A player's move or request in the room's game, played on this host's board and told to
+        // the client with the notices of the server's own games, from the seat of the player: a
+        // stone or pass in turn, a resignation, a take-back, draw or count asked (type 1) and the
+        // other seat's answer (2 agreed, 3 refused).
+        static void FriendGameAct(int seat, int type, int a, int b)
+        {
+            if (s_board == null || s_over)
+            {
+                return;
+            }
+            bool turn = (seat == s_blackSeat) == (s_board.GetCurrStone() == sellalia.StoneColor.SC_BLACK);
+            switch (type)
+            {
+                case ZalnoMexMacros.CMD_REQUEST_PLAYING:
+                    // Out of turn or refused by the board: the player's client gets the error.
+                    if (!(turn && Play(a, b, seat)) && seat == Array.IndexOf(s_gameSeats, s_session.name))
+                    {
+                        Refuse();
+                    }
+                    break;
+                case ZalnoMexMacros.CMD_REQUEST_SKIPONEROUND:
+                    if (turn)
+                    {
+                        Pass(seat);
+                    }
+                    break;
+                case ZalnoMexMacros.CMD_REQUEST_RESIGN:
+                    Resign(seat);
+                    break;
+                case ZalnoMexMacros.CMD_REQUEST_TAKEBACK:
+                    // Agreed, the board goes back to before the asker's last move.
+                    if (a == 2)
+                    {
+                        GoBack(1 - seat);
+                    }
+                    TakeBack((short)a, a == 1 ? seat : 1 - seat);
+                    break;
+                case ZalnoMexMacros.CMD_REQUEST_DRAW:
+                    Draw((short)a, a == 1 ? seat : 1 - seat);
+                    if (a == 2)
+                    {
+                        Settle(-1, (short)sellalia.StoneColor.SC_NONE, 0, 0f);
+                    }
+                    break;
+                case ZalnoMexMacros.CMD_REQUEST_COUNTING:
+                    // Asked (1, 1), agreed (1, 2: the server sends the count, 2, 1) or refused
+                    // (1, 3); the count agreed (2, 2) by both seats or forced (3, 1) ends the game
+                    // by points, refused (2, 3) it goes on.
+                    if (a == 2 && b == 2 && s_countAgreed != 1 - seat)
+                    {
+                        s_countAgreed = seat;
+                        break;
+                    }
+                    float margin = Counting((short)a, (short)b, seat);
+                    if (a == 1 && b == 2)
+                    {
+                        s_countAgreed = -1;
+                        Counting(2, 1, seat);
+                    }
+                    else if (a == 3 || a == 2 && b == 2)
+                    {
+                        SettleCount(margin);
+                    }
+                    break;
+            }
+        }
+
+        // The finished game of the room is kept once, by its black player's host: in the records
+        // store, and the winner's win in the friends' combat record.
+        static void KeepFriendGame(short winColor)
+        {
+            string black = s_gameSeats[s_blackSeat], white = s_gameSeats[1 - s_blackSeat];
+            if (s_session.name != black)
+            {
+                return;
+            }
+            int winner = winColor == (short)sellalia.StoneColor.SC_BLACK ? 1 : winColor == (short)sellalia.StoneColor.SC_WHITE ? 2 : 0;
+            TsdkRecords.KeepRecord(UnityEngine.Application.persistentDataPath, new TsdkRecords.Record
+            {
+                blackUid = Find(black, null).uin, black = black, whiteUid = Find(white, null).uin, white = white, winner = winner,
+                date = DateTime.UtcNow.ToString("yyyy-MM-dd"), moves = string.Join(" ", s_moves),
+            });
+            if (winner != 0)
+            {
+                RoomLines().Add(new[] { "wins", winner == 1 ? black : white, "1" });
+                SaveRooms();
             }
         }
 

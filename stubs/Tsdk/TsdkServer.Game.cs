@@ -1,10 +1,12 @@
 // Stand-in for the game server behind the native TSDK (see TsdkServer.cs): the requests of
-// online and AI games: quick match (the server seats its own opponent), moves on the board the
+// online and AI games: quick match (the server seats its own opponent; the player ready again after
+// a game starts the next), moves on the board the
 // server keeps (the opponent and the AI play the first legal point), pass, resign, draw, counting
 // (asked or forced) and its settlement, take-back (the opponent agrees), room chat, the situation judge
-// (web service), the game master's calls, leaving. A finished game goes to the records store. An
-// unfinished one is kept in the data folder and locks the player's room: the hall's lock query is
-// told so, and the room entered again gets the game's status (moves) synced. The boards are the
+// (web service), the game master's calls, leaving. A friend room's game is played between its two
+// players' hosts on the same notices (TsdkServer.FriendRoom.cs). A finished game goes to the
+// records store. An unfinished one is kept in the data folder and locks the player's room: the
+// hall's lock query is told so, and the room entered again gets the game's status (moves) synced. The boards are the
 // program's own sellalia.BoardData, so the server's rules are the client's.
 using System.Collections.Generic;
 using RenviNor;
@@ -28,6 +30,8 @@ namespace Tsdk
         // The scene the game is played in and the player whose game it is.
         static int s_sceneId;
         static uint s_gameUin;
+        // The seat that has black: 0 in the server's games, the rule's in a friend room's.
+        static int s_blackSeat;
 
         // True when the request is one of this part's.
         static bool ServeGame(int cmdId, byte[] request)
@@ -112,6 +116,15 @@ namespace Tsdk
                     KeepGame();
                     Answer((int)TSDKMessageEvnet.OnTSDKLeaveRoom, new T2UMsgLeaveRoom());
                     return true;
+                case (int)UnityToTSDK.ReqReady:
+                    // Ready for another game after a quick match's (a friend room's is served in
+                    // TsdkServer.FriendRoom.cs): the server's opponent stays and the next game
+                    // starts in the same scene, as the match's first did.
+                    if (s_board != null && s_over)
+                    {
+                        OnQuickEnterGame(new U2TMsgQuickEnterGame { sceneId = s_sceneId });
+                    }
+                    return true;
                 case (int)HallMessageCmdType.U2T_MSG_UNLOCK_TO_RELOGIN_MAINSERVER:
                     // The player takes up the locked game again: the server has the client's room
                     // sync the game's status.
@@ -183,6 +196,7 @@ namespace Tsdk
             s_moves.Clear();
             s_sceneId = sceneId;
             s_gameUin = s_session.uin;
+            s_blackSeat = 0;
             foreach (string point in moves)
             {
                 Replay(point);
@@ -197,12 +211,13 @@ namespace Tsdk
             return System.IO.Path.Combine(UnityEngine.Application.persistentDataPath, "tsdk-unfinished-games.txt");
         }
 
-        // Keeps the player's game in play in the games file while it is unfinished, else drops it.
+        // Keeps the player's game in play in the games file while it is unfinished, else drops it;
+        // a friend room's game is not kept (its room is).
         static void KeepGame()
         {
             List<string> lines = new List<string>(System.IO.File.Exists(GamesFile()) ? System.IO.File.ReadAllLines(GamesFile()) : new string[0]);
             lines.RemoveAll(line => line.StartsWith(s_session.uin + "\t"));
-            if (s_board != null && !s_over)
+            if (s_board != null && !s_over && s_room == null)
             {
                 lines.Add(s_session.uin + "\t" + s_sceneId + "\t" + string.Join(" ", s_moves));
             }
@@ -276,21 +291,21 @@ namespace Tsdk
             Rule(sync.stRule);
             GOChessStatus status = sync.stStatus;
             status.iPlayerNum = 2;
-            status.iBlackSeatID = 0;
-            status.iWhosTurn = s_board.GetCurrStone() == StoneColor.SC_BLACK ? 0 : 1;
+            status.iBlackSeatID = s_blackSeat;
+            status.iWhosTurn = s_board.GetCurrStone() == StoneColor.SC_BLACK ? s_blackSeat : 1 - s_blackSeat;
             status.iPlayType = s_sceneId == 15369 ? 1 : 2;
             status.nRoundNum = (short)s_moves.Count;
             status.nCurSeqID = (short)s_seq;
             status.nNeedRebuildGame = 1;
             status.nEndSeqID = (short)s_seq;
-            // From byte 1, each move: its action (1 a stone, 2 a pass) and seat (black 0 moves
+            // From byte 1, each move: its action (1 a stone, 2 a pass) and seat (black moves
             // first), and for a stone two bytes, low first: colour in bits 0-1, x in 2-6, y in 8-12.
             int at = 1;
             for (int i = 0; i < s_moves.Count; i++)
             {
                 bool pass = s_moves[i] == "tt";
                 status.szInfluenceBoardSeq[at++] = (byte)(pass ? StoneAction.ST_SKIPROUND : StoneAction.ST_SETPIECE);
-                status.szInfluenceBoardSeq[at++] = (byte)(i % 2);
+                status.szInfluenceBoardSeq[at++] = (byte)((i + s_blackSeat) % 2);
                 if (!pass)
                 {
                     int point = (i % 2 == 0 ? (int)StoneColor.SC_BLACK : (int)StoneColor.SC_WHITE) | (s_moves[i][0] - 'a') << 2 | (s_moves[i][1] - 'a') << 8;
@@ -393,10 +408,7 @@ namespace Tsdk
                     // A move the board refuses is answered with the server's error for it.
                     if (!Play(playing.stStone.stPos.X, playing.stStone.stPos.Y, 0))
                     {
-                        SoNotifyMsgTV refused = Notice(WQ_MSG_NOTIFY_TYPE.CMD_NOTIFY_PLAYING);
-                        refused.iEno = -1;
-                        refused.stValue.stNOTIFY_PLAYING.stCheckSyn.iSynSeqID = s_seq;
-                        GameMessage(refused);
+                        Refuse();
                         return;
                     }
                     OpponentMove();
@@ -430,15 +442,13 @@ namespace Tsdk
                     // and the game ends by points (reason 1) with the count's margin.
                     else if (req.stValue.stREQUEST_COUNTING.nMsgType == 2 && req.stValue.stREQUEST_COUNTING.nMsgSubType == 2)
                     {
-                        float margin = Counting(2, 2);
-                        Settle(margin > 0 ? 0 : 1, (short)(margin > 0 ? StoneColor.SC_BLACK : StoneColor.SC_WHITE), 1, System.Math.Abs(margin));
+                        SettleCount(Counting(2, 2));
                     }
                     // A forced count (type 3, subtype 1): no answer is asked of the opponent; the
                     // server counts and the game ends by points with the board's margin.
                     else if (req.stValue.stREQUEST_COUNTING.nMsgType == 3)
                     {
-                        float margin = Counting(3, 1);
-                        Settle(margin > 0 ? 0 : 1, (short)(margin > 0 ? StoneColor.SC_BLACK : StoneColor.SC_WHITE), 1, System.Math.Abs(margin));
+                        SettleCount(Counting(3, 1));
                     }
                     break;
                 case ZalnoMexMacros.CMD_REQUEST_TAKEBACK:
@@ -447,15 +457,7 @@ namespace Tsdk
                     if (req.stValue.stREQUEST_TAKEBACK.nMsgType == 1 && s_moves.Count > 0)
                     {
                         TakeBack(1);
-                        int keep = s_moves.Count - (s_board.GetCurrStone() == StoneColor.SC_BLACK ? 2 : 1);
-                        List<string> moves = s_moves.GetRange(0, System.Math.Max(keep, 0));
-                        s_board.Init(BoardSize.BS_19);
-                        s_board.SetCurrStone(StoneColor.SC_BLACK);
-                        s_moves.Clear();
-                        foreach (string point in moves)
-                        {
-                            Replay(point);
-                        }
+                        GoBack(0);
                         TakeBack(2);
                     }
                     break;
@@ -467,15 +469,50 @@ namespace Tsdk
                     SyncStatus(req.stValue.stREQUEST_SYNGAMESTATUS.iSynType);
                     break;
                 case ZalnoMexMacros.CMD_REQUEST_RESIGN:
-                    SoNotifyMsgTV resign = Notice(WQ_MSG_NOTIFY_TYPE.CMD_NOTIFY_RESIGN);
-                    resign.stValue.stNOTIFY_RESIGN.iSeatID = 0;
-                    resign.stValue.stNOTIFY_RESIGN.stCheckSyn.iSynSeqID = s_seq;
-                    GameMessage(resign);
-                    // Reason 3: won by resignation; the opponent (white) wins.
-                    Settle(1, (short)StoneColor.SC_WHITE, 3, 0f);
+                    Resign(0);
                     break;
             }
             KeepGame();
+        }
+
+        // A move the board refuses is answered with the server's error for it.
+        static void Refuse()
+        {
+            SoNotifyMsgTV refused = Notice(WQ_MSG_NOTIFY_TYPE.CMD_NOTIFY_PLAYING);
+            refused.iEno = -1;
+            refused.stValue.stNOTIFY_PLAYING.stCheckSyn.iSynSeqID = s_seq;
+            GameMessage(refused);
+        }
+
+        // The seat resigns: reason 3, won by resignation; the other seat wins.
+        static void Resign(int seat)
+        {
+            SoNotifyMsgTV resign = Notice(WQ_MSG_NOTIFY_TYPE.CMD_NOTIFY_RESIGN);
+            resign.stValue.stNOTIFY_RESIGN.iSeatID = seat;
+            resign.stValue.stNOTIFY_RESIGN.stCheckSyn.iSynSeqID = s_seq;
+            GameMessage(resign);
+            Settle(1 - seat, (short)(1 - seat == s_blackSeat ? StoneColor.SC_BLACK : StoneColor.SC_WHITE), 3, 0f);
+        }
+
+        // The game ends by points (reason 1) with the count's margin (black's lead).
+        static void SettleCount(float margin)
+        {
+            Settle(margin > 0 ? s_blackSeat : 1 - s_blackSeat, (short)(margin > 0 ? StoneColor.SC_BLACK : StoneColor.SC_WHITE), 1, System.Math.Abs(margin));
+        }
+
+        // The board goes back to before the seat's last move (with the other seat's reply to it).
+        static void GoBack(int seat)
+        {
+            StoneColor color = seat == s_blackSeat ? StoneColor.SC_BLACK : StoneColor.SC_WHITE;
+            int keep = s_moves.Count - (s_board.GetCurrStone() == color ? 2 : 1);
+            List<string> moves = s_moves.GetRange(0, System.Math.Max(keep, 0));
+            s_board.Init(s_board.size());
+            s_board.SetCurrStone(StoneColor.SC_BLACK);
+            s_moves.Clear();
+            foreach (string point in moves)
+            {
+                Replay(point);
+            }
         }
 
         // The seat passes: the other side is to move.
@@ -500,14 +537,14 @@ namespace Tsdk
             }));
         }
 
-        // A take-back notice about the player's request (seat 0), answered by the opponent (seat 1).
-        static void TakeBack(short type)
+        // A take-back notice about the request of the seat (the player's, 0), answered by the other.
+        static void TakeBack(short type, int seat = 0)
         {
             s_seq++;
             SoNotifyMsgTV notice = Notice(WQ_MSG_NOTIFY_TYPE.CMD_NOTIFY_TAKEBACK);
             notice.stValue.stNOTIFY_TAKEBACK.nMsgType = type;
-            notice.stValue.stNOTIFY_TAKEBACK.iReqPlayerSeatID = 0;
-            notice.stValue.stNOTIFY_TAKEBACK.iRspSeatID = 1;
+            notice.stValue.stNOTIFY_TAKEBACK.iReqPlayerSeatID = seat;
+            notice.stValue.stNOTIFY_TAKEBACK.iRspSeatID = 1 - seat;
             notice.stValue.stNOTIFY_TAKEBACK.iCurRoundNum = s_moves.Count;
             notice.stValue.stNOTIFY_TAKEBACK.iWaitTimeOut = 15;
             notice.stValue.stNOTIFY_TAKEBACK.stCheckSyn.iSynSeqID = s_seq;
@@ -527,13 +564,13 @@ namespace Tsdk
             s_moves.Add(point);
         }
 
-        // A draw notice about the player's offer.
-        static void Draw(short type)
+        // A draw notice about the offer of the seat (the player's, 0).
+        static void Draw(short type, int seat = 0)
         {
             SoNotifyMsgTV notice = Notice(WQ_MSG_NOTIFY_TYPE.CMD_NOTIFY_DRAW);
             notice.stValue.stNOTIFY_DRAW.nMsgType = type;
-            notice.stValue.stNOTIFY_DRAW.iReqPlayerSeatID = 0;
-            notice.stValue.stNOTIFY_DRAW.iRspSeatID = 1;
+            notice.stValue.stNOTIFY_DRAW.iReqPlayerSeatID = seat;
+            notice.stValue.stNOTIFY_DRAW.iRspSeatID = 1 - seat;
             notice.stValue.stNOTIFY_DRAW.iWaitTimeOut = 15;
             notice.stValue.stNOTIFY_DRAW.stCheckSyn.iSynSeqID = s_seq;
             GameMessage(notice);
@@ -605,17 +642,17 @@ namespace Tsdk
             return area;
         }
 
-        // A counting notice of the player's seat with the board's area count (stones and the empty
-        // regions that touch one colour only); komi 3.75 stones goes from black to white. Returns
+        // A counting notice of the seat (the player's, 0) with the board's area count (stones and the
+        // empty regions that touch one colour only); komi 3.75 stones goes from black to white. Returns
         // black's lead in points (stones count two points each side of the half).
-        static float Counting(short type, short subType)
+        static float Counting(short type, short subType, int seat = 0)
         {
             int[] area = Area(null);
             SoNotifyMsgTV notice = Notice(WQ_MSG_NOTIFY_TYPE.CMD_NOTIFY_COUNTING);
             TCMD_NOTIFY_COUNTING counting = notice.stValue.stNOTIFY_COUNTING;
             counting.nMsgType = type;
             counting.nMsgSubType = subType;
-            counting.iSeatID = 0;
+            counting.iSeatID = seat;
             counting.iWaitTimeOut = 15;
             counting.fKomi = 3.75f;
             counting.fBlackPoints = area[1] - 3.75f;
@@ -639,7 +676,13 @@ namespace Tsdk
             settlement.fWinCount = count;
             settlement.stCheckSyn.iSynSeqID = s_seq;
             GameMessage(end);
-            // The records store keeps the finished game (the player has black, seat 0).
+            // The records store keeps the finished game (the player has black, seat 0); a friend
+            // room's game is kept by one of its players' hosts (TsdkServer.FriendRoom.cs).
+            if (s_room != null)
+            {
+                KeepFriendGame(winColor);
+                return;
+            }
             TsdkRecords.KeepRecord(UnityEngine.Application.persistentDataPath, new TsdkRecords.Record
             {
                 blackUid = s_session.uin, black = s_session.name, whiteUid = Uin(OpponentName), white = OpponentName,

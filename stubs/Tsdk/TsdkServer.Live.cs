@@ -5,16 +5,18 @@
 // and each SGF file in <data folder>/tsdk-shows (a broadcast: show type 1, ids 1001... in the
 // files' name order; a file <name>.commentary beside one marks the show as having voice
 // commentary). A show begins when the stand-in first lists it and is played out on the
-// stand-in's clock, a move every MoveSeconds of real time, with the record's players, komi and
-// result; a beat after its last move the result is played and its bets are settled (the transit
-// server stand-in, PcServer.Live.cs). The list (252), search by show id (290) and the game's
-// frames (253, PC-server NetMessage frames: the game's start, its moves and its result) come
-// from that state; the watcher is sent each new frame as a notification when it comes. A bet on
-// a live game (from the transit server stand-in) is paid with the bettor's beans (the mail
-// part's box). The live room's web services: the situation judge (an area count of the board it
-// is sent, with the komi of the show being watched), the two players' records (from the kept
-// games, see TsdkServer.Records.cs), the bettor's first-time gift (once an account, kept in
-// tsdk-bet-gifts.txt) and the bettor's settled bets (kept in tsdk-bets.txt).
+// stand-in's clock, a move every MoveSeconds of real time, with the record's players, komi, setup
+// stones (an SGF's AB and AW, sent at the start), the colour of each move and result; a beat after
+// its last move the result is played, its commentary ends and its bets are settled (the transit
+// server stand-in, PcServer.Live.cs), after which it takes no more bets. The list (252), search by
+// show id (290) and the game's frames (253, PC-server NetMessage frames: the game's start, its
+// setup stones, its moves and its result) come from that state; the watcher is sent each new
+// frame as a notification when it comes. A bet on a live game (from the transit server stand-in)
+// is paid with the bettor's beans (the mail part's box). The live room's web services: the
+// situation judge (an area count of the board it is sent, with the komi of the show being
+// watched), the two players' records (from the kept games, see TsdkServer.Records.cs), the
+// bettor's first-time gift (once an account, kept in tsdk-bet-gifts.txt) and the bettor's settled
+// bets (kept in tsdk-bets.txt).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -37,6 +39,8 @@ namespace Tsdk
             // The whole game's moves; the komi in points; the result (0 draw, 1 black, 2 white) and
             // its margin in hundredths of a point (-1: won by resignation).
             public readonly List<int> moves = new List<int>();
+            // The stones set on the board before the first move (an SGF's AB and AW: handicap).
+            public readonly List<int> setup = new List<int>();
             public double komi;
             public int winner, points = -1;
             // The show has voice commentary.
@@ -88,8 +92,17 @@ namespace Tsdk
                     show.winner = !result.Success ? 0 : result.Groups[1].Value == "B" ? 1 : 2;
                     show.points = result.Groups[2].Success ? (int)(100 * double.Parse(result.Groups[2].Value, CultureInfo.InvariantCulture)) : -1;
                     show.hasCommentary = File.Exists(Path.ChangeExtension(files[i], ".commentary"));
-                    // The moves in order; a pass (B[] or B[tt]) plays no stone.
-                    AddMoves(show, Regex.Matches(sgf, @"(?<![A-Za-z])[BW]\[([a-z]*)\]").Cast<Match>().Select(m => m.Groups[1].Value).ToArray());
+                    // The setup stones (AB[dd][pp], AW[..]), then the moves in order, each in its own
+                    // colour (white first after a handicap); a pass (B[] or B[tt]) plays no stone.
+                    foreach (Match set in Regex.Matches(sgf, @"(?<![A-Za-z])A([BW])((\s*\[[a-s]{2}\])+)"))
+                    {
+                        foreach (Match point in Regex.Matches(set.Groups[2].Value, @"\[([a-s]{2})\]"))
+                        {
+                            show.setup.Add(ChessUtil.GetServerSetPiece(point.Groups[1].Value[0] - 'a', point.Groups[1].Value[1] - 'a', set.Groups[1].Value == "B" ? StoneColor.SC_BLACK : StoneColor.SC_WHITE));
+                        }
+                    }
+                    Match[] moves = Regex.Matches(sgf, @"(?<![A-Za-z])([BW])\[([a-z]*)\]").Cast<Match>().ToArray();
+                    AddMoves(show, moves.Select(m => m.Groups[2].Value).ToArray(), moves.Select(m => m.Groups[1].Value == "B").ToArray());
                 }
             }
             if (s_clock == null)
@@ -111,14 +124,15 @@ namespace Tsdk
             return show;
         }
 
-        // Black and white in turn, from SGF points ("pd"); an empty point is a pass.
-        static void AddMoves(LiveShow show, string[] points)
+        // From SGF points ("pd"), each black where black says so, else black and white in turn;
+        // an empty point is a pass.
+        static void AddMoves(LiveShow show, string[] points, bool[] black = null)
         {
             for (int n = 0; n < points.Length; n++)
             {
                 if (points[n].Length == 2 && points[n] != "tt")
                 {
-                    show.moves.Add(ChessUtil.GetServerSetPiece(points[n][0] - 'a', points[n][1] - 'a', n % 2 == 0 ? StoneColor.SC_BLACK : StoneColor.SC_WHITE));
+                    show.moves.Add(ChessUtil.GetServerSetPiece(points[n][0] - 'a', points[n][1] - 'a', (black == null ? n % 2 == 0 : black[n]) ? StoneColor.SC_BLACK : StoneColor.SC_WHITE));
                 }
             }
         }
@@ -165,6 +179,10 @@ namespace Tsdk
                     {
                         show.settled = true;
                         over.Add(show);
+                        if (show == s_watched && show.hasCommentary)
+                        {
+                            VoiceRoomChanged(show);
+                        }
                     }
                 }
                 List<byte[]> frames = s_watched == null ? new List<byte[]>() : Frames(s_watched);
@@ -440,6 +458,17 @@ namespace Tsdk
             }
         }
 
+        // True when no live game of that room goes on (it is over and its bets are settled, or
+        // there is none): a bet on it is refused.
+        internal static bool IsOver(int roomNo)
+        {
+            lock (s_lock)
+            {
+                LiveShow show = Shows().Find(x => x.roomId == roomNo);
+                return show == null || Over(show);
+            }
+        }
+
         // True when uid plays black in the live game of that room.
         internal static bool IsBlack(int roomNo, long uid)
         {
@@ -525,6 +554,12 @@ namespace Tsdk
             start.white_player = new proto.PlayerInfo { username = show.white, nickname = show.white, grade = 27, country = 0 };
             start.game_rule = new proto.GameRule { boardsize = show.size, handicap = 0, komi = (int)Math.Round(show.komi * 100), player_assign = 0, game_type = 0 };
             frames.Add(Frame(MsgTypeID.MTID_LR_CREATE_RELAYGAME, start));
+            if (show.setup.Count > 0)
+            {
+                proto.SetSequencePieceResponse setup = new proto.SetSequencePieceResponse { error_code = 0, uid = show.blackUin };
+                setup.sequence_piece.AddRange(show.setup);
+                frames.Add(Frame(MsgTypeID.MTID_SC_SET_SEQUENCEPIECE_OTHER, setup));
+            }
             for (int i = 0; i < Played(show); i++)
             {
                 int x = 0, y = 0;

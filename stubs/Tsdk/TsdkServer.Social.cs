@@ -17,8 +17,6 @@ namespace Tsdk
     static partial class TsdkServer
     {
         static List<string[]> s_links;
-        // The accounts that went through the new-player guide (their guide progress came in).
-        static readonly HashSet<string> s_guided = new HashSet<string>();
         static readonly List<string> s_feedback = new List<string>();
         // Study progress (section, node, step) per account.
         static readonly Dictionary<string, int[]> s_study = new Dictionary<string, int[]>();
@@ -37,10 +35,14 @@ namespace Tsdk
                 case UnityToTSDK.OnlineListExt:
                     OnOnlineList(Read<U2TMsgOnlineListExt>(request));
                     return true;
+                case UnityToTSDK.FriendOperateSwitch:
+                    OnFriendSwitch(Read<U2TMsgFriendOperateSwitch>(request));
+                    return true;
                 case UnityToTSDK.PushGuideLearnProgress:
                     if (s_session != null)
                     {
-                        s_guided.Add(s_session.name);
+                        // The accounts that went through the new-player guide, one a line.
+                        File.AppendAllText(Path.Combine(UnityEngine.Application.persistentDataPath, "tsdk-guided.txt"), s_session.name + "\n");
                     }
                     SocialAnswer(cmdId, new Dictionary<string, object> { { "result", s_session == null ? -1 : 0 }, { "newbie", 0 } });
                     return true;
@@ -62,7 +64,11 @@ namespace Tsdk
                     SocialAnswer(cmdId, new Dictionary<string, object> { { "ret", s_session == null ? -1 : 0 }, { "msg", "" } });
                     return true;
                 case UnityToTSDK.CGIReportingData:
-                    // A click count for the statistics: nothing in the client reads an answer.
+                    // A click count for the statistics, kept in tsdk-reports.txt ("account<TAB>type<TAB>
+                    // subtype<TAB>count"): nothing in the client reads an answer.
+                    JsonElement report = CgiBody(request);
+                    File.AppendAllText(Path.Combine(UnityEngine.Application.persistentDataPath, "tsdk-reports.txt"), (s_session == null ? "" : s_session.name)
+                        + "\t" + report.GetProperty("snstype") + "\t" + report.GetProperty("snssubtype") + "\t" + report.GetProperty("count") + "\n");
                     return true;
                 case UnityToTSDK.SendFeedBack:
                     // Kept with the account it came from; the server sends nothing back.
@@ -72,6 +78,24 @@ namespace Tsdk
                     return true;
             }
             return false;
+        }
+
+        // The signed-in account's switch "others may add me as a friend", set (type 2) or asked (1):
+        // kept in tsdk-friend-switch.txt ("account<TAB>1|0", the last line counts), on until set off.
+        static void OnFriendSwitch(U2TMsgFriendOperateSwitch request)
+        {
+            string name = s_session == null ? "" : s_session.name;
+            if (request.iOperateSwitchType == 2 && s_session != null)
+            {
+                File.AppendAllText(Path.Combine(UnityEngine.Application.persistentDataPath, "tsdk-friend-switch.txt"), name + "\t" + request.dwBeAddedONOFF + "\n");
+            }
+            string[] kept = DataLines("tsdk-friend-switch.txt").LastOrDefault(l => l[0] == name && l.Length > 1);
+            T2UMsgFriendOperateSwitch answer = new T2UMsgFriendOperateSwitch();
+            answer.szTransparentBuffer = new byte[16];
+            answer.iResultID = s_session == null ? -1 : 0;
+            answer.iOperateSwitchType = request.iOperateSwitchType;
+            answer.dwBeAddedONOFF = kept == null ? 1u : uint.Parse(kept[1]);
+            Answer((int)TSDKMessageEvnet.OnTSDKFriendOperateSwitch, answer);
         }
 
         // The protobuf requests: the relation chain (friend list), a page of the session's friends.
@@ -136,7 +160,7 @@ namespace Tsdk
                 {
                     { "result", 0 }, { "uid", account.uin }, { "gameuin", account.uin }, { "username", RegisteredName(account) },
                     { "registertime", account.registerTime },
-                    { "dan", TsdkPlayers.Of(account.name).dan }, { "selected", TsdkPlayers.Of(account.name).chosen ? 1 : 0 }, { "money", Box(account.uin).beans }, { "newbie", s_guided.Contains(account.name) ? 0 : 1 },
+                    { "dan", TsdkPlayers.Of(account.name).dan }, { "selected", TsdkPlayers.Of(account.name).chosen ? 1 : 0 }, { "money", Box(account.uin).beans }, { "newbie", DataLines("tsdk-guided.txt").Any(l => l[0] == account.name) ? 0 : 1 },
                     { "friendtype", s_session != null && Links("friend", s_session).Contains(account) ? 1 : 0 },
                 };
             }

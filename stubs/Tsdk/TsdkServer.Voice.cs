@@ -1,8 +1,10 @@
 // Stand-in for the game server behind the native TSDK (see TsdkServer.cs): the voice rooms of the
 // live shows. A show whose data says it has commentary has a voice room, named after the show,
-// whose commentator is speaking; the stand-in plays no sound (the voice engine stand-in plays
-// nothing). As a watcher enters such a show its voice room sends its open state; the room's data
-// (cmd 2100) is its open state and its speaker's state, PC-server frames as the live frames are.
+// whose commentator is speaking until the show is over; the stand-in plays no sound (the voice
+// engine stand-in plays nothing). As a watcher enters such a show its voice room sends its open
+// state; the room's data (cmd 2100) is its open state and its speaker's state, PC-server frames as
+// the live frames are. When the show being watched ends, its voice room says that its status
+// changed (the watcher then asks for its data again, now closed).
 using System;
 using System.Collections.Generic;
 using RenviNor;
@@ -28,7 +30,7 @@ namespace Tsdk
             List<byte[]> frames = new List<byte[]>();
             if (show != null)
             {
-                bool open = show.hasCommentary;
+                bool open = show.hasCommentary && !Over(show);
                 frames.Add(Frame(MsgTypeID.MTID_SC_REALVOICEMODE_NOTIFY_OPENSTATE, new proto.RVModeNotifyOpenStateResponse { uid = 0, room_no = show.roomId, is_opened = open }));
                 if (open)
                 {
@@ -44,7 +46,7 @@ namespace Tsdk
         // voice room send its open state.
         static void EnterVoiceRoom(LiveShow show, TShowKey key)
         {
-            if (show == null || !show.hasCommentary)
+            if (show == null || !show.hasCommentary || Over(show))
             {
                 return;
             }
@@ -53,6 +55,16 @@ namespace Tsdk
             List<byte[]> frames = new List<byte[]> { Frame(MsgTypeID.MTID_SC_REALVOICEMODE_NOTIFY_OPENSTATE, new proto.RVModeNotifyOpenStateResponse { uid = 0, room_no = show.roomId, is_opened = true }) };
             notify.szCode = Code(frames, out notify.iCodeLen);
             Answer((int)TSDKToUnity.NotifyVoiceRoomData, notify);
+        }
+
+        // The show's commentary ended with it: the watcher is told that its voice room changed.
+        static void VoiceRoomChanged(LiveShow show)
+        {
+            T2UMsgNotifyVoiceRoomStatus notify = new T2UMsgNotifyVoiceRoomStatus();
+            notify.stShowKey.iGameID = GameDefine.GameId;
+            notify.stShowKey.iShowType = show.showType;
+            notify.stShowKey.iShowID = show.showId;
+            Answer((int)TSDKToUnity.NotifyVoiceRoomStatus, notify);
         }
 
         // The frames back to back in the 30720 bytes of a code stream; length is the part used.

@@ -139,7 +139,8 @@ namespace UnityEngine
 
         // Fields that the editor wired and the absent scene lacks: the object below named after the
         // field, else a new child of that name,
-        // with the component added. Only the project's own classes are filled.
+        // with the component added; a field of a project class's type gets the component the scene
+        // table put on the object named after it. Only the project's own classes are filled.
         internal static void FillUnsetFields(Component c)
         {
             for (Type t = c.GetType(); t != null && t != typeof(MonoBehaviour) && t != typeof(Component); t = t.BaseType)
@@ -150,6 +151,8 @@ namespace UnityEngine
                     if (!(f.IsPublic || f.IsDefined(typeof(SerializeField), false)) || f.IsInitOnly || f.IsDefined(typeof(HideInInspector), false)
                         || f.IsDefined(typeof(NonSerializedAttribute), false) || f.GetValue(c) != null) continue;
                     Type ft = f.FieldType;
+                    Transform held = typeof(Component).IsAssignableFrom(ft) && !GameObject.IsStandIn(ft) ? Named(c.transform, f.Name) : null;
+                    if (held != null && held.GetComponent(ft) != null) f.SetValue(c, held.GetComponent(ft));
                     if (ft != typeof(GameObject) && ft != typeof(Transform) && !GameObject.IsStandIn(ft)) continue;
                     Transform child = Named(c.transform, f.Name) ?? c.transform.Find(f.Name);
                     f.SetValue(c, ft == typeof(GameObject) ? child.gameObject : ft == typeof(Transform) ? (object)child : child.gameObject.GetComponent(ft));

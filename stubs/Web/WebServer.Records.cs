@@ -1,7 +1,9 @@
 // Stand-in for the game's web services (see WebServer.cs): the record services, answered from the
 // games that the game server stand-in kept (Tsdk.TsdkRecords): the record lists (a player's own,
-// a named player's, those matching a search key), the account's favourites and adding or
-// cancelling one, and the search for players and records by name.
+// a named player's, those matching a search key), the categories of the records collection (one
+// a player of the kept games, listing the games with that name; the AI collection is empty: no AI
+// game is kept), the account's favourites and adding or cancelling one, and the search for players
+// and records by name.
 using System.Collections.Generic;
 using System.Linq;
 using Tsdk;
@@ -37,6 +39,12 @@ namespace Web
                         list = list.Where(r => r.id < lastCode);
                     }
                     answer = RecordList(list.Take(int.TryParse(Field(fields, "fetchnum"), out count) ? count : 100), favorites);
+                    break;
+                case "VELSATIAFetchChessCfg":
+                    // Each category: the list type to fetch, its key kind (2 a search key), the key and its title.
+                    List<object> categories = Field(fields, "type") != "1" ? new List<object>() : records.SelectMany(r => new[] { r.black, r.white }).Distinct()
+                        .Select(name => (object)new Dictionary<string, object> { { "fetchtype", "1" }, { "keytype", "2" }, { "key", name }, { "title", name } }).ToList();
+                    answer = MiniJSON.Json.Serialize(new Dictionary<string, object> { { "result", 0 }, { "cfglist", categories } });
                     break;
                 case "VELSATIAFavoriteChess":
                     answer = RecordList(records.Where(r => favorites.Contains(r.id)), favorites);

@@ -19,6 +19,8 @@ namespace Game.Tests
         const string List = Scene + "FriendRoomListScene/BG/";
         const string Box = "SceneManager/UI/Windows/High/UIMessageBox/Bg/Double_Btn/";
         const string Rule = "SceneManager/UI/Windows/High/nCombatMatching/PlayTogether/Rule/";
+        const string Room = Scene + "RoomScene/";
+        const string Point = "ShareBoard/Board/Colliders/";
         static readonly string[] Open = { "click " + Scene + "MainScene/Bg/Main/FnPanel/friendRoom/FriendRoom_Btn", "frames 100" };
 
         // Guest login, the hall's friend room button, the private rooms' tab.
@@ -40,7 +42,9 @@ namespace Game.Tests
 
         // Alice creates a room and is in its game room with the rule panel; her friend Bob sees it
         // (not the room of dave, no friend), enters it, alice offers the rule, bob agrees, the game
-        // starts on both. The two hosts take turns on one data folder.
+        // starts on both; alice (black) plays, bob sees the stone and answers, alice sees it; bob
+        // resigns and both see the result; both continue and the next game starts. The two hosts
+        // take turns on one data folder.
         [Fact]
         public void FriendEntersTheRoomThePlayerCreatedAndAgreedRuleStartsTheGame()
         {
@@ -56,8 +60,14 @@ namespace Game.Tests
                     "click " + List + "PrivateRoomList/Content/0/IntoRoom", "frames 100" }).ToArray());
                 Send(alice, dir, "rule\t0\t1", "frames 200", "click " + Rule + "CommonBtn");
                 Send(bob, dir, "start", "frames 200", "click " + Rule + "SureBtn");
+                string again = "click " + Room + "CombatResult/ContineBtn/ContineButton";
+                Send(alice, dir, "game\t0\t2\t3\t3", "frames 300", "show", "click " + Point + "3-3Colloder", "frames 10", "click " + Point + "3-3Colloder");
+                Send(bob, dir, "game\t1\t2\t0\t0", "frames 300", "show", "click " + Point + "0-0Colloder", "frames 10", "click " + Point + "0-0Colloder");
+                Send(bob, dir, "game\t1\t6", "frames 100", "click " + Room + "Panel/btn_giveUp_bg/btn_giveup", "frames 10", "click " + Box + "Confirm_Btn");
+                Send(alice, dir, "ready\talice", "frames 200", "click SceneManager/UI/Windows/High/UIMessageBox/Bg/Confirm_Btn", "frames 60", "show", again);
+                Send(bob, dir, "ready\tbob", "frames 100", "show", again);
                 Send(alice, dir, "", "frames 300", "show", "quit");
-                Send(bob, dir, "", "frames 300", "show", "quit");
+                Send(bob, dir, "", "frames 300", "quit");
                 alice.WaitForExit(60000);
                 bob.WaitForExit(60000);
                 string[] a = aliceScreens.ToString().Split("AppRoot"), b = bobScreens.ToString().Split("AppRoot");
@@ -70,6 +80,13 @@ namespace Game.Tests
                 Assert.Contains("lbName_white [bob]", a[2]);
                 Assert.Contains("Title [好友对局]", b[2]);
                 Assert.Contains("lbName_white [alice]", b[2]);
+                Assert.Contains("Piece3-3 [black]", b[2]);
+                Assert.Contains("Piece0-0 [white]", a[3]);
+                Assert.Contains("BandWLabel [[b]黑 中 盘 胜[-]]", a[3]);
+                Assert.Contains("BandWLabel [[b]黑 中 盘 胜[-]]", b[3]);
+                // Both continue with the same opponent: the next game starts on an empty board.
+                Assert.Contains("Title [好友对局]", a[4]);
+                Assert.DoesNotContain("Piece3-3", a[4]);
             }
         }
 

@@ -85,6 +85,20 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ContinueAfterTheGameStartsTheNextWithTheSameOpponent()
+        {
+            string screen = HostRun.Run(QuickMatch(FirstMove.Concat(new[]
+            {
+                "click " + Room + "Panel/btn_giveUp_bg/btn_giveup", "frames 10", "click " + Confirm, "frames 200",
+                "click " + Room + "CombatResult/ContineBtn/ContineButton", "frames 300",
+            }).Concat(Moves("5-5")).Concat(new[] { "show" }).ToArray()));
+
+            Assert.Contains("Piece5-5 [black]", screen);
+            Assert.Contains("Piece0-0 [white]", screen);
+            Assert.DoesNotContain("Piece3-3", screen);
+        }
+
+        [Fact]
         public void DrawOfferIsRefusedEarlyInTheGame()
         {
             // The answer is a tip that closes by itself: the screen is read right after the click.
@@ -153,16 +167,19 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void ChatPhraseIsShownInThePlayersBubble()
+        public void ChatPhraseAndTypedLineAreShownInThePlayersBubble()
         {
-            // The chat button opens the panel; a phrase closes it; the button opens it again.
-            string screen = HostRun.Run(QuickMatch(FirstMove.Concat(new[]
+            // The chat button opens the panel; a phrase closes it; the button opens it again, and
+            // a line typed there is sent with the return key.
+            string[] screens = HostRun.Run(QuickMatch(FirstMove.Concat(new[]
             {
                 "click " + Room + "Panel/chat", "click " + Room + "Panel/ChatPannel/chatScroll/chatGrid/2", "frames 30", "click " + Room + "Panel/chat", "show",
-            }).ToArray()));
+                "type " + Room + "Panel/ChatPannel/InputChat 下得好", "submit " + Room + "Panel/ChatPannel/InputChat", "show",
+            }).ToArray())).Split("SceneManager\n");
 
-            Assert.Contains("Label [不好意思，刚才走神了。]", screen);
-            Assert.Contains("ChatPannel\n", screen);
+            Assert.Contains("Label [不好意思，刚才走神了。]", screens[1]);
+            Assert.Contains("ChatPannel\n", screens[1]);
+            Assert.Contains("Label [下得好]", screens[2]);
         }
 
         [Fact]

@@ -22,6 +22,8 @@ namespace Game.Tests
             Assert.Contains("lbl_username [100000001]", screen);
             Assert.Matches(@"lbl_usermoney \[[1-9]", screen);
             Assert.Matches(@"lbl_userdiamond \[[1-9]", screen);
+            // The profile that came after the hall's start: a player without a dan has the grade button.
+            Assert.Contains("MoreChangeGrade\n", screen);
             // The new account's welcome mail: the dot on the mail button of the More panel.
             Assert.Matches(@"MoreMail\n\s+RedPoint", screen);
             // This client is the one player online.

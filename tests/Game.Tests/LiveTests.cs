@@ -22,13 +22,14 @@ namespace Game.Tests
         const string ChatInput = Scene + "LiveScene/plBg/Bottom/ChatBG/ChatWindow/bg/Input";
         const string Point = "ShareBoard/Board/Colliders/0-0Colloder";
         // A data folder with a broadcast of that many moves (DemoBlack against DemoWhite, komi 6.5,
-        // black wins by resignation), the points spread over the board.
-        public static string Shows(int moves = 60)
+        // black wins by resignation), the points spread over the board; after setup stones (a
+        // handicap, AB[..]) white moves first.
+        public static string Shows(int moves = 60, string setup = "")
         {
             string dir = HostRun.NewDataDir();
             Directory.CreateDirectory(Path.Combine(dir, "tsdk-shows"));
-            File.WriteAllText(Path.Combine(dir, "tsdk-shows", "demo.sgf"), "(;GM[1]SZ[19]KM[6.5]PB[DemoBlack]PW[DemoWhite]RE[B+R]GN[Demo]"
-                + string.Concat(Enumerable.Range(0, moves).Select(i => (i % 2 == 0 ? ";B[" : ";W[") + (char)('a' + (i * 37 + 60) % 361 % 19) + (char)('a' + (i * 37 + 60) % 361 / 19) + "]")) + ")");
+            File.WriteAllText(Path.Combine(dir, "tsdk-shows", "demo.sgf"), "(;GM[1]SZ[19]KM[6.5]PB[DemoBlack]PW[DemoWhite]RE[B+R]GN[Demo]" + setup
+                + string.Concat(Enumerable.Range(0, moves).Select(i => ((i % 2 == 0) == (setup == "") ? ";B[" : ";W[") + (char)('a' + (i * 37 + 60) % 361 % 19) + (char)('a' + (i * 37 + 60) % 361 / 19) + "]")) + ")");
             return dir;
         }
 
@@ -102,26 +103,36 @@ namespace Game.Tests
         [Fact]
         public void ABranchSharedFromATryComesBackInTheRoomsChat()
         {
-            // A signed-in account (a guest may not share): a double tap on the board starts a try,
-            // whose share sends the branch to the room's chat server, which sends it to the room.
-            const string Form = "SceneManager/ChildScene/NowScene/LoginScene/Editor_Login/";
-            const string Point = "click ShareBoard/Board/Colliders/3-3Colloder";
-            string screen = HostRun.RunIn(Shows(), "type " + Form + "Username/Input 123456", "type " + Form + "Password/Input pw", "click " + Form + "Login", "frames 150",
-                OpenList, "frames 60", FirstRow, "frames 60", Point, Point, "click " + Scene + "LiveScene/plBg/Bottom/BottomBarTry/share", "frames 120", "show");
+            // A signed-in account (a guest may not share) that confirms a try stone at the stone
+            // (settings): a double tap on the board starts a try with its stone, the sign beside it
+            // plays it, and the share sends the branch to the room's chat server, which sends it to
+            // the room as the move's first branch; its badge opens the branch on the board.
+            const string Form = Scene + "LoginScene/Editor_Login/";
+            const string Set = "click SceneManager/UI/Windows/Normal/SystemSeting/BackGround/";
+            string[] screens = HostRun.RunIn(Shows(), "type " + Form + "Username/Input 123456", "type " + Form + "Password/Input pw", "click " + Form + "Login", "frames 150",
+                "click " + Scene + "MainScene/Bg/Main/FnPanel/Set", Set + "Global/PutStonePotion/bg/followStone", Set + "BG/changeBtnBg/WatchSprite",
+                Set + "Watch/PutStoneConfirmTry/SoundOffetButton", Set + "CloseButton", OpenList, "frames 60", FirstRow, "frames 60",
+                "click " + Point, "click " + Point, "click ShareBoard/Board/LittleHandConfirm", "click " + Scene + "LiveScene/plBg/Bottom/BottomBarTry/share", "frames 120", "show",
+                "click " + Scene + "LiveScene/plBg/Bottom/ChatBG/ChatWindow/bg/Scroll View/Table/000000/Sprite", "show").Split("AppRoot\n");
 
-            Assert.Contains("Label [[变化图0-0]>>]", screen);
+            Assert.Matches(@"Label \[\[变化图\d+-1\]>>\]", screens[1]);
+            Assert.DoesNotContain("Piece0-0", screens[1]);
+            Assert.Matches(@"Piece0-0 \[(black|white)\]", screens[2]);
         }
 
         [Fact]
         public void AShowWithCommentaryShowsTheVoiceSwitch()
         {
-            // The show's voice room asks for its data (cmd 2100), whose open state shows the switch.
-            string dir = Shows();
+            // The show's voice room asks for its data (cmd 2100), whose open state shows the switch;
+            // the commentary ends with the show (three moves, over in eight seconds): the switch goes.
+            string dir = Shows(3);
             File.WriteAllText(Path.Combine(dir, "tsdk-shows", "demo.commentary"), "");
-            string screen = HostRun.RunIn(dir, Login, "frames 120", OpenList, "frames 60", FirstRow, "frames 90", "show");
+            string[] screens = HostRun.RunIn(dir, Login, "frames 120", OpenList, "frames 60", FirstRow, "frames 90", "show", "frames 3500", "show").Split("AppRoot\n");
 
-            Assert.Contains("lbName_black [DemoBlack]", screen);
-            Assert.Contains("RealTimeVoiceSwitchRoot", screen);
+            Assert.Contains("lbName_black [DemoBlack]", screens[1]);
+            Assert.Contains("RealTimeVoiceSwitchRoot", screens[1]);
+            Assert.Contains("lbName_black [DemoBlack]", screens[2]);
+            Assert.DoesNotContain("RealTimeVoiceSwitchRoot", screens[2]);
         }
 
         [Fact]
@@ -157,11 +168,15 @@ namespace Game.Tests
         [Fact]
         public void AHallLiveEntryOpensThatGame()
         {
-            string screen = HostRun.RunIn(Shows(), Login, "frames 120", "click " + Scene + "MainScene/Bg/Main/room_truth/room_Sprite/LiveList/List/Grid/0", "frames 90", "show");
+            // A handicap game: two black stones set, then white plays the first move (on 3-3).
+            string screen = HostRun.RunIn(Shows(setup: "AB[pd][dp]"), Login, "frames 120", "click " + Scene + "MainScene/Bg/Main/room_truth/room_Sprite/LiveList/List/Grid/0", "frames 1500", "show");
 
             Assert.Contains("      LiveScene", screen);
             Assert.DoesNotContain("      MainScene", screen);
             Assert.Contains("lbName_black [DemoBlack]", screen);
+            Assert.Contains("Piece3-15 [black]", screen);
+            Assert.Contains("Piece15-3 [black]", screen);
+            Assert.Contains("Piece3-3 [white]", screen);
         }
 
         [Fact]

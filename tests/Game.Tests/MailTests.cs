@@ -85,13 +85,17 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void ShopRefusesGoodsBeyondTheDiamondsLeft()
+        public void ShopRefusesGoodsBeyondTheDiamondsLeftAndDiamondsAreNotPaid()
         {
             string buy = "click " + Shop + "money_grid/item(Clone)";
-            string screen = Run("Bn_guest", "click " + Hall + "Shop", "frames 60",
-                buy, "frames 10", Confirm, "frames 60", buy, "frames 10", Confirm, "frames 60", buy, "frames 10", Confirm, "frames 2", "show");
+            string[] screens = Run("Bn_guest", "click " + Hall + "Shop", "frames 60",
+                buy, "frames 10", Confirm, "frames 60", buy, "frames 10", Confirm, "frames 60", buy, "frames 10", Confirm, "frames 2", "show",
+                "click " + Shop + "ShopAndDiamond/diamond_Sprite", "click " + Shop + "ShopAndDiamond/Diamond/Scroll View/AndridDiamond", "frames 60", "show").Split("AppRoot\n");
 
-            Assert.Contains("Info_Text [您的钻石不足，充点钻石再来吧？]", screen);
+            Assert.Contains("Info_Text [您的钻石不足，充点钻石再来吧？]", screens[1]);
+            // The diamond balance opens the diamonds to buy; the pay stand-in answers unpaid.
+            Assert.Contains("AndridDiamond", screens[2]);
+            Assert.Contains("lbl_userdiamond [0]", screens[2]);
         }
 
         [Fact]

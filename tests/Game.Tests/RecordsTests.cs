@@ -20,7 +20,11 @@ namespace Game.Tests
 
         static string Run(params string[] commands)
         {
-            string dir = HostRun.NewDataDir();
+            return RunIn(HostRun.NewDataDir(), commands);
+        }
+
+        static string RunIn(string dir, params string[] commands)
+        {
             TsdkRecords.KeepRecord(dir, new TsdkRecords.Record { blackUid = Guest, black = "guest", whiteUid = 42, white = "bob", winner = 1, date = "2026-12-01", moves = "pd dd pp dp" });
             TsdkRecords.KeepRecord(dir, new TsdkRecords.Record { blackUid = 7, black = "carol", whiteUid = 8, white = "dave", winner = 2, date = "2026-12-02", moves = "qq" });
             string[] all = new string[commands.Length + 4];
@@ -75,6 +79,28 @@ namespace Game.Tests
             Assert.Contains("Label [最近棋谱]", steps[3]);
             Assert.Contains("Name [bob]", steps[3]);
             Assert.DoesNotContain("Piece3-15", steps[3]);
+        }
+
+        [Fact]
+        public void RecordSharedToQQReachesTheQQApp()
+        {
+            string dir = HostRun.NewDataDir();
+            RunIn(dir, "click " + List + "BG/Btn/btnbg/myzhannei", "frames 120", "click " + Row, "frames 120",
+                "click " + Replay + "BottomBarNormal/share", "click " + Scene + "RecordScene/RecordShare/ShareH5/Bg/shareQQ", "frames 200");
+
+            Assert.Equal("QQ QSession\n", System.IO.File.ReadAllText(System.IO.Path.Combine(dir, "apollo-shares.txt")));
+        }
+
+        [Fact]
+        public void CollectionListsThePlayersAndAPlayersGames()
+        {
+            string[] steps = Run("click " + List + "BG/Btn/btnbg/all", "frames 60", "show",
+                "click " + List + "BG/ChessBookList/daquanscroll/Grid/0", "frames 60", "show").Split("AppRoot\n");
+
+            Assert.Contains("Label [棋谱大全]", steps[1]);
+            Assert.Contains("Label [carol]", steps[1]);
+            Assert.Contains("Name [dave]", steps[2]);
+            Assert.DoesNotContain("Name [bob]", steps[2]);
         }
 
         [Fact]

@@ -27,7 +27,7 @@ namespace Game.Tests
                 "type " + Panel + "Send/AllNum 2", "click " + Panel + "Send/SendMoney", "frames 30",
                 "click SceneManager/UI/Windows/High/UIMessageBox/Bg/Double_Btn/Confirm_Btn", "frames 90",
                 "click " + Normal + "ChatPanel/ChatContent/lobby/Scroll View/Table/00000000000000000000/redPacket", "frames 60",
-                "click " + Panel + "Received/state0/ReceiveBtn", "frames 60", "show " + Normal);
+                "click " + Panel + "Received/state0/ReceiveBtn", "frames 60", "show");
 
             // An even packet of 300 beans in 2 shares: the user's share and the bill of 1 of 2 taken.
             Assert.Contains("Messagel [恭喜发财，大吉大利]", screen);
@@ -61,6 +61,7 @@ namespace Game.Tests
 
                 Assert.Contains("sendnamel [100001]", grabbed);
                 Assert.Contains("getMoney [150]", grabbed);
+                Assert.Contains("waterdes [已领取1/2个]", grabbed);
                 Assert.Contains("Info_Text [添加好友成功]", grabbed);
                 Assert.Contains("Name [100001]", friends);
             }
@@ -126,8 +127,8 @@ namespace Game.Tests
             string[] screens = HostRun.Run("click " + Scene + "LoginScene/sprBG/bottomBG/bn_ios/Bn_guest", "frames 120",
                 "click " + Scene + "MainScene/Bg/Main/room_truth/room_Sprite/worldChat/TelWord(Clone)/boxcollider", "frames 30",
                 "click " + Normal + "ChatPanel/ChatInput/redpacket", "frames 30", "type " + Panel + "Send/AllMoney 5000", "type " + Panel + "Send/AllNum 2",
-                "click " + Panel + "Send/SendMoney", "frames 30", "show SceneManager/UI/Windows/High",
-                "type " + Panel + "Send/AllMoney 100", "click " + Panel + "Send/SendMoney", "frames 30", "show SceneManager/UI/Windows/High").Split("      High\n");
+                "click " + Panel + "Send/SendMoney", "frames 30", "show",
+                "type " + Panel + "Send/AllMoney 100", "click " + Panel + "Send/SendMoney", "frames 30", "show").Split("      High\n");
 
             // The guest has 1000 beans; the least packet is 200.
             Assert.Contains("Info_Text [狐币不足]", screens[1]);

@@ -88,7 +88,9 @@ namespace Game.Tests
         public void NewPlayerIsOfferedTheGuideUntilHeHasBeenThroughIt()
         {
             // The hall asks on its start, once the player's profile (a new player's) is there.
-            string screen = HostRun.Run(Guest, "frames 120", "click " + Hall + "Friend", "click " + Scene + "FriendScene/BG/back", "frames 60", "show",
+            string dir = HostRun.NewDataDir();
+            string friend = "click " + Hall + "Friend", back = "click " + Scene + "FriendScene/BG/back";
+            string screen = HostRun.RunIn(dir, Guest, "frames 120", friend, back, "frames 60", "show",
                 "click SceneManager/UI/Windows/High/UIMessageBox/Bg/Double_Btn/Confirm_Btn", "show",
                 "click " + Scene + "GuideScene/Bg/Skip", "frames 60", "show");
             string[] shows = screen.Split("AppRoot");
@@ -97,18 +99,27 @@ namespace Game.Tests
             Assert.Contains("      GuideScene", shows[2]);
             Assert.Contains("      MainScene", shows[3]);
             Assert.DoesNotContain("UIMessageBox", shows[3]);
+            // The server keeps that he has been through it: the next start asks no more.
+            Assert.DoesNotContain("围棋规则学习", HostRun.RunIn(dir, Guest, "frames 120", friend, back, "frames 60", "show"));
         }
 
         [Fact]
         public void SettingsToggleMusicAndChangeAccountGoesBackToLogin()
         {
-            string screen = HostRun.Run(Guest, "frames 120", "click " + Hall + "Set", "show",
-                "click " + Settings + "MuicSprite/MuicButton", "show",
+            string dir = HostRun.NewDataDir();
+            string screen = HostRun.RunIn(dir, Guest, "frames 120", "click " + Hall + "Set", "show",
+                "click " + Settings + "MuicSprite/MuicButton", "click " + Settings + "FriendSet/FriendButton", "show",
                 "click " + Settings + "ChangeUserWXButton", "click SceneManager/UI/Windows/High/UserExitPanel/Bg/ConfirmButton", "frames 60", "show");
             string[] shows = screen.Split("AppRoot");
 
             Assert.Contains("MuicButton [guan]", shows[1]);
             Assert.Contains("MuicButton [kai]", shows[2]);
+            // The server's friend switch (others may add the player) was on; the player turns it off.
+            Assert.Contains("FriendButton [kai]", shows[1]);
+            Assert.Contains("FriendButton [guan]", shows[2]);
+            Assert.Equal("100000001\t0\n", File.ReadAllText(Path.Combine(dir, "tsdk-friend-switch.txt")));
+            // J10: the sound switch is reported to the statistics service (21 = EPORTED_SETTING_SOUND).
+            Assert.Contains("100000001\t21\t", File.ReadAllText(Path.Combine(dir, "tsdk-reports.txt")));
             Assert.Contains("      LoginScene", shows[3]);
             Assert.DoesNotContain("MainScene", shows[3]);
         }
