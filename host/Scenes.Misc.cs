@@ -16,6 +16,9 @@ namespace Host
                 "Label1=UILabel", "Label2=UILabel", "Back=UISprite", "wen=UISprite", "details=UISprite", "record=UISprite", "start=UISprite",
                 "tasks=UIScrollView", "tasks/Grid=FriendWrapContent", "tasks/Grid/0=TaskItem",
                 "JueyiPanel" },
+            // The rules' help that the panel's "wen" opens: a section's title holds its first line,
+            // which it copies for the others.
+            new[] { "UIPrefabs/ExplainTipPanel", "titlelable=UILabel", "Close=UISprite", "Item/title=UILabel", "Item/title/0=UILabel", "ExplainTipPanel" },
         };
     }
 }

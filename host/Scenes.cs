@@ -46,6 +46,7 @@ namespace Host
                 .Concat(new[] { "GameView", "Panel/bnMore>OnMoreButtonClick", "Panel/btn_giveUp_bg/btn_giveup>OnGiveUp", "Panel/btn_requestCounter_bg/RequestCounter>OnCounter",
                     "Panel_more/Bg_Sprite/btn_draw>OnDrawClick", "Panel_more/Bg_Sprite/bnStopOne>OnSkipRound", "Panel/renjiLeave>renjiLeave",
                     "Panel_more/Bg_Sprite/bnRegret>OnRetract", "Panel/bnTrend>OnTrend", "CombatResult/FuPanButton>fuPanBtnClick",
+                    "plBg/Set>settingClick", "plBg/black_player/pic_mask/pic_black>viewSelfInfoDlg", "plBg/white_player/pic_mask/pic_white>viewOtherInfoDlg",
                     "Panel/chat>OnChatButtonClick", "Panel/ChatPannel/InputChat<OnChatSendClick",
                     "Panel/ChatPannel/ChatButton/icon=UISprite", "Panel/ChatPannel/FaceButton/icon=UISprite", "Panel/ChatPannel!", "plBg/top/share/SharePlatform!",
                     "CombatResult/CombatTypeLabel/moneyInfo/Label=UILabel", "CombatResult/CombatResultWinAnimation/Ani1=UISpriteAnimationMultiAtlas",

@@ -1,8 +1,9 @@
 // Stand-in for the transit server's Jueyi (AI review) task service: each player's points, review
 // counts (with their expiry times), tasks and inviter, kept while the server runs. A first query
 // gives 5 points; an exchange turns RATE points into one review valid for DAYS days; naming an
-// inviter (another player) gives both players 2 points, once. The task config (MTID_CS_TASKCONFIG, the rate that the
-// panel shows) stays unanswered.
+// inviter (another player) gives both players 2 points, once. The task config (MTID_CS_TASKCONFIG)
+// is these rules: the rate and the days, and the rules' text that the panel's help shows. The
+// records screen's list of reviewed games (MTID_CS_MENUMOBILE) is empty: no game is kept reviewed.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -64,6 +65,12 @@ public static partial class PcServer
                     var history = new QueryCurveRecordResp { errcode = 0, uid = record.uid };
                     if (record.type == 0) history.timestamp.AddRange(Points(record.uid).owned);
                     return Wrap(MsgTypeID.MTID_SC_CURVERECORD, history);
+                case MsgTypeID.MTID_CS_TASKCONFIG:
+                    // The rules' text: each list is a title, then its lines; the hall's red dot is on.
+                    var config = new TaskConfigResp { errcode = 0, useredpoint = 1, validdays = Days, exchange_rate = Rate };
+                    config.jifen.AddRange(new[] { "积分规则", "首次进入得5积分", "每完成一项任务得2积分", "填写邀请人，双方各得2积分" });
+                    config.zige.AddRange(new[] { "复盘资格", Rate + "积分兑换1次绝艺复盘", "复盘资格" + Days + "天内有效" });
+                    return Wrap(MsgTypeID.MTID_SC_TASKCONFIG, config);
                 case MsgTypeID.MTID_CS_FULLINVITERREQ:
                     FullInviterReq invite = Read<FullInviterReq>(message);
                     JueyiPoints invited = Points(invite.uid);
@@ -75,6 +82,11 @@ public static partial class PcServer
                     invited.score += 2;
                     Points(invite.invitedUid).score += 2;
                     return Wrap(MsgTypeID.MTID_SC_FULLINVITERREQ, new FullInviterResp { errcode = 0 });
+                case MsgTypeID.MTID_CS_MENUMOBILE:
+                    // The player's records that Jueyi reviewed (the records screen's Jueyi tab):
+                    // this server keeps reviews, not reviewed games, so the list is empty.
+                    ChessBookReqMobile menu = Read<ChessBookReqMobile>(message);
+                    return Wrap(MsgTypeID.MTID_SC_MENUMOBILE, new ChessBookResp { errcode = 0, curPage = menu.page, totalpage = 0 });
             }
         return null;
     }

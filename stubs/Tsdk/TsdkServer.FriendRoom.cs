@@ -120,10 +120,12 @@ namespace Tsdk
                     Answer((int)TSDKMessageEvnet.OnTSDKUserEnter, UserEnter(s_session.uin, s_session.name, (short)Seat(s_session.name)));
                     return true;
                 case (UnityToTSDK)U2T_TSDKCmdId.CMD_U2T_REQ_LEAVE_ROOM:
-                    // The player's seat in the friend room is freed; the leave itself is answered
-                    // as for any room (TsdkServer.Game.cs).
+                    // The room's events not yet played (the player's resignation just before) are
+                    // played first; the player's seat in the friend room is freed; the leave itself
+                    // is answered as for any room (TsdkServer.Game.cs).
                     if (s_room != null)
                     {
+                        RoomEvents();
                         string[] left = RoomLines().First(l => l[0] == "room" && l[1] == s_room);
                         left[3] = string.Join(",", RoomPlayers(s_room).Where(p => p != s_session.name));
                         RoomLines().Add(new[] { "event", s_room, "leave", s_session.name });
@@ -376,14 +378,16 @@ namespace Tsdk
                         TCMD_NOTIFY_MAKERULE makeRule = start.stValue.stNOTIFY_MAKERULE;
                         makeRule.iBlackSeatID = Math.Max(0, ReadRule(e[3], makeRule.stRule));
                         makeRule.iSeatID = players.IndexOf(s_session.name);
-                        makeRule.iWhosTurn = makeRule.iBlackSeatID;
+                        // After two or more handicap stones white moves first.
+                        makeRule.iWhosTurn = makeRule.stRule.nHandicapNum >= 2 ? 1 - makeRule.iBlackSeatID : makeRule.iBlackSeatID;
                         makeRule.iPlayType = 1;
                         makeRule.stRule.nAllowDraw = 1;
                         makeRule.stRule.nAllowTakeBack = 3;
-                        // Both hosts set up the game's board on the rule: its lines, black's seat.
+                        // Both hosts set up the game's board on the rule: its lines, its handicap stones
+                        // (where the client's own board places them), komi and black's seat.
                         NewGame(15369, new string[0]);
-                        s_board.Init((sellalia.BoardSize)makeRule.stRule.nBoardSize);
-                        s_board.SetCurrStone(sellalia.StoneColor.SC_BLACK);
+                        s_board.Init((sellalia.BoardSize)makeRule.stRule.nBoardSize, makeRule.stRule.nHandicapNum);
+                        s_komi = makeRule.stRule.fKomi;
                         s_blackSeat = makeRule.iBlackSeatID;
                         s_gameSeats = players.ToArray();
                         s_countAgreed = -1;
@@ -524,7 +528,7 @@ namespace Tsdk
             TsdkRecords.KeepRecord(UnityEngine.Application.persistentDataPath, new TsdkRecords.Record
             {
                 blackUid = Find(black, null).uin, black = black, whiteUid = Find(white, null).uin, white = white, winner = winner,
-                date = DateTime.UtcNow.ToString("yyyy-MM-dd"), moves = string.Join(" ", s_moves),
+                date = DateTime.UtcNow.ToString("yyyy-MM-dd"), moves = string.Join(" ", s_moves), komi = s_komi,
             });
             if (winner != 0)
             {

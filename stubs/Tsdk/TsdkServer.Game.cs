@@ -3,7 +3,8 @@
 // a game starts the next), moves on the board the
 // server keeps (the opponent and the AI play the first legal point), pass, resign, draw, counting
 // (asked or forced) and its settlement, take-back (the opponent agrees), room chat, the situation judge
-// (web service), the game master's calls, leaving. A friend room's game is played between its two
+// (web service), the game master's calls, sitting down, an AI game's end, leaving. A friend
+// room's game is played between its two
 // players' hosts on the same notices (TsdkServer.FriendRoom.cs). A finished game goes to the
 // records store. An unfinished one is kept in the data folder and locks the player's room: the
 // hall's lock query is told so, and the room entered again gets the game's status (moves) synced. The boards are the
@@ -32,6 +33,8 @@ namespace Tsdk
         static uint s_gameUin;
         // The seat that has black: 0 in the server's games, the rule's in a friend room's.
         static int s_blackSeat;
+        // White's komi in points: 7.5 (3.75 stones) in the server's games, the rule's in a friend room's.
+        static float s_komi;
 
         // True when the request is one of this part's.
         static bool ServeGame(int cmdId, byte[] request)
@@ -65,6 +68,20 @@ namespace Tsdk
                     U2TMsgReqAIMoveReq ask = Read<U2TMsgReqAIMoveReq>(request);
                     AIMove(ask.dwUin, ask.iGameTag, ask.iRound + 1, ask.iSeq);
                     return true;
+                case (int)UnityToTSDK.AILeaveGame:
+                    // The AI game is over (the client sends its result and shows it itself): the
+                    // engine's game of that tag ends; nothing is answered.
+                    if (s_ai != null && s_ai.tag == Read<U2TMsgAILeaveGameReq>(request).iGameTag)
+                    {
+                        s_ai = null;
+                    }
+                    return true;
+                case (int)ECmdIDU2T.U2T_SIT_DOWN:
+                    // The player sits down in the room (after an AI game, to wait for the next):
+                    // at seat 0, the player's seat in the server's rooms (a friend room's seat is
+                    // served in TsdkServer.FriendRoom.cs).
+                    Answer((int)TSDKMessageEvnet.OnTSDKUserEnter, UserEnter(s_session.uin, s_session.name, 0));
+                    return true;
                 case (int)TSDK_ENGINE_CMD.U2T_MSG_AISET_GAMEINFO_REQ:
                     U2TMsgSetGameInfoReq info = Read<U2TMsgSetGameInfoReq>(request);
                     T2UMsgAISetGameInfo set = new T2UMsgAISetGameInfo();
@@ -93,12 +110,12 @@ namespace Tsdk
                         int n = (int)s_board.size();
                         char[] owner = new string('0', n * n).ToCharArray();
                         int[] area = Area(owner);
-                        float lead = area[1] - area[2] - 7.5f;
+                        float lead = area[1] - area[2] - s_komi;
                         CgiAnswer(cmdId, 200, MiniJSON.Json.Serialize(new Dictionary<string, object>
                         {
                             { "blackpoints", area[1] }, { "whitepoints", area[2] }, { "blackcapture", s_board.blackTaken() },
                             { "whitecapture", s_board.whiteTaken() }, { "winner", lead > 0 ? 1 : 2 }, { "winnerpoint", System.Math.Abs(lead) },
-                            { "komi", 7.5 }, { "boardsize", n }, { "result", new string(owner) }
+                            { "komi", s_komi }, { "boardsize", n }, { "result", new string(owner) }
                         }));
                     }
                     // Without a game in play the board is a live or record one: TsdkServer.Live.cs judges it.
@@ -154,7 +171,8 @@ namespace Tsdk
             }
             TsdkNative.Queue((int)TSDKMessageEvnet.OnTSDKRoomSuccess, new byte[0]);
             Answer((int)TSDKMessageEvnet.OnTSDKUserEnter, UserEnter(s_session.uin, s_session.name, 0));
-            Answer((int)TSDKMessageEvnet.OnTSDKUserEnter, UserEnter(Uin(OpponentName), OpponentName, 1));
+            // The seated opponent is a player this server knows (its profile opens).
+            Answer((int)TSDKMessageEvnet.OnTSDKUserEnter, UserEnter(Find(OpponentName, null).uin, OpponentName, 1));
             if (held)
             {
                 ForceSync();
@@ -197,6 +215,7 @@ namespace Tsdk
             s_sceneId = sceneId;
             s_gameUin = s_session.uin;
             s_blackSeat = 0;
+            s_komi = 7.5f;
             foreach (string point in moves)
             {
                 Replay(point);
@@ -506,8 +525,7 @@ namespace Tsdk
             StoneColor color = seat == s_blackSeat ? StoneColor.SC_BLACK : StoneColor.SC_WHITE;
             int keep = s_moves.Count - (s_board.GetCurrStone() == color ? 2 : 1);
             List<string> moves = s_moves.GetRange(0, System.Math.Max(keep, 0));
-            s_board.Init(s_board.size());
-            s_board.SetCurrStone(StoneColor.SC_BLACK);
+            s_board.Init(s_board.size(), s_board.handicap());
             s_moves.Clear();
             foreach (string point in moves)
             {
@@ -643,8 +661,8 @@ namespace Tsdk
         }
 
         // A counting notice of the seat (the player's, 0) with the board's area count (stones and the
-        // empty regions that touch one colour only); komi 3.75 stones goes from black to white. Returns
-        // black's lead in points (stones count two points each side of the half).
+        // empty regions that touch one colour only); half the game's komi in points (3.75 stones in the
+        // server's games) goes from black to white. Returns black's lead in points.
         static float Counting(short type, short subType, int seat = 0)
         {
             int[] area = Area(null);
@@ -654,9 +672,9 @@ namespace Tsdk
             counting.nMsgSubType = subType;
             counting.iSeatID = seat;
             counting.iWaitTimeOut = 15;
-            counting.fKomi = 3.75f;
-            counting.fBlackPoints = area[1] - 3.75f;
-            counting.fWhitePoints = area[2] + 3.75f;
+            counting.fKomi = s_komi / 2;
+            counting.fBlackPoints = area[1] - s_komi / 2;
+            counting.fWhitePoints = area[2] + s_komi / 2;
             counting.nBlackCaptureNum = (short)s_board.blackTaken();
             counting.nWhiteCaptureNum = (short)s_board.whiteTaken();
             counting.stCheckSyn.iSynSeqID = s_seq;

@@ -4,19 +4,20 @@
 // (TsdkRecords, a players' game: show type 2, id 2000 + the record's id, which the search finds)
 // and each SGF file in <data folder>/tsdk-shows (a broadcast: show type 1, ids 1001... in the
 // files' name order; a file <name>.commentary beside one marks the show as having voice
-// commentary). A show begins when the stand-in first lists it and is played out on the
-// stand-in's clock, a move every MoveSeconds of real time, with the record's players, komi, setup
-// stones (an SGF's AB and AW, sent at the start), the colour of each move and result; a beat after
-// its last move the result is played, its commentary ends and its bets are settled (the transit
-// server stand-in, PcServer.Live.cs), after which it takes no more bets. The list (252), search by
-// show id (290) and the game's frames (253, PC-server NetMessage frames: the game's start, its
-// setup stones, its moves and its result) come from that state; the watcher is sent each new
-// frame as a notification when it comes. A bet on a live game (from the transit server stand-in)
-// is paid with the bettor's beans (the mail part's box). The live room's web services: the
-// situation judge (an area count of the board it is sent, with the komi of the show being
-// watched), the two players' records (from the kept games, see TsdkServer.Records.cs), the
-// bettor's first-time gift (once an account, kept in tsdk-bet-gifts.txt) and the bettor's settled
-// bets (kept in tsdk-bets.txt).
+// commentary). A show begins when a stand-in first lists it (its start is kept in
+// tsdk-show-starts.txt, so a restart and a second host on the data folder see it at the same move,
+// as one server would) and is played out on that clock, a move every MoveSeconds of real time, with
+// the record's players, komi, setup stones (an SGF's AB and AW, sent at the start), the colour of
+// each move and result; a beat after its last move the result is played, its commentary ends and
+// its bets are settled (the transit server stand-in, PcServer.Live.cs), after which it takes no
+// more bets. The list (252), search by show id (290) and the game's frames (253, PC-server
+// NetMessage frames: the game's start, its setup stones, its moves and its result) come from that
+// state; the watcher is sent each new frame as a notification when it comes. A bet on a live game
+// (from the transit server stand-in) is paid with the bettor's beans (the mail part's box). The
+// live room's web services: the situation judge (an area count of the board it is sent, with the
+// komi of the show being watched), the two players' records (from the kept games, see
+// TsdkServer.Records.cs), the bettor's first-time gift (once an account, kept in
+// tsdk-bet-gifts.txt) and the bettor's settled bets (kept in tsdk-bets.txt).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -58,7 +59,8 @@ namespace Tsdk
         static LiveShow s_watched;
         static int s_sent;
 
-        // The shows of the data folder; a record or file not seen before begins now.
+        // The shows of the data folder; a record or file not listed before begins at its kept start,
+        // else now.
         static List<LiveShow> Shows()
         {
             foreach (TsdkRecords.Record r in TsdkRecords.Records())
@@ -119,9 +121,24 @@ namespace Tsdk
             {
                 return null;
             }
-            LiveShow show = new LiveShow { showId = showId, showType = showType, roomId = showId, title = title, black = black, white = white, start = DateTime.UtcNow };
+            LiveShow show = new LiveShow { showId = showId, showType = showType, roomId = showId, title = title, black = black, white = white, start = StartOf(showId) };
             s_shows.Add(show);
             return show;
+        }
+
+        // When the show began: the time kept for it in tsdk-show-starts.txt ("id<TAB>ticks", the
+        // first line of an id counts), else now, which is kept there.
+        static DateTime StartOf(int showId)
+        {
+            string file = Path.Combine(UnityEngine.Application.persistentDataPath, "tsdk-show-starts.txt");
+            string kept = (File.Exists(file) ? File.ReadAllLines(file) : new string[0]).FirstOrDefault(l => l.StartsWith(showId + "\t"));
+            if (kept != null)
+            {
+                return new DateTime(long.Parse(kept.Split('\t')[1]), DateTimeKind.Utc);
+            }
+            DateTime now = DateTime.UtcNow;
+            File.AppendAllText(file, showId + "\t" + now.Ticks + "\n");
+            return now;
         }
 
         // From SGF points ("pd"), each black where black says so, else black and white in turn;

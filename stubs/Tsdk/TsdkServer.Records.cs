@@ -2,15 +2,17 @@
 // records it has are the games it kept, one line each in <data folder>/tsdk-records.txt: a game
 // finished on this stand-in is kept with KeepRecord, and a test whose run has played no game fills
 // the store with the same call on the run's data folder before it starts the program there. The
-// accounts' favourites are kept in tsdk-favorites.txt. Served here through the TSDK: a record's
-// download (as SGF text), its rich comment (these records have none: no answer) and a record
-// player's information; the record lists, favourites and search are the web services of the same
+// accounts' favourites are kept in tsdk-favorites.txt; the live shows' files (tsdk-shows/*.sgf)
+// are records too, of tournament games. Served here through the TSDK: a record's download (as
+// SGF text), its rich comment (these records have none: no answer) and a record player's
+// information; the record lists, favourites and search are the web services of the same
 // store (stubs/Web/WebServer.Records.cs).
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using RenviNor;
 
 namespace Tsdk
@@ -36,9 +38,17 @@ namespace Tsdk
             public string moves;
             // In points; this stand-in's games give white 3.75 stones (a line without it is one of them).
             public double komi = 7.5;
+            // Its kind: a players' game of this server (YYS), a live show's tournament game (BS).
+            public PCChessBookType type = PCChessBookType.YYS;
+            // The record as a file has it (a live show's), else null: it is made from the moves.
+            public string file;
 
             public string Sgf()
             {
+                if (file != null)
+                {
+                    return file;
+                }
                 StringBuilder sgf = new StringBuilder("(;GM[1]FF[4]AP[sellalia]SZ[19]KM[" + komi.ToString(System.Globalization.CultureInfo.InvariantCulture) + "]");
                 sgf.Append("PB[" + black + "]PW[" + white + "]RE[" + (winner == 0 ? "draw" : (winner == 1 ? "B" : "W") + "+R") + "]");
                 sgf.Append("GN[" + black + " - " + white + "]DT[" + date + "]");
@@ -110,7 +120,7 @@ namespace Tsdk
                 case UnityToTSDK.CGIDownloadPCChessManual:
                     U2TMsgCGIReq download = Read<U2TMsgCGIReq>(request);
                     string chessId = CgiField(download, "chessid");
-                    TsdkRecords.Record record = TsdkRecords.Records().FirstOrDefault(r => r.id.ToString() == chessId);
+                    TsdkRecords.Record record = TsdkRecords.Records().Concat(ShowRecords()).FirstOrDefault(r => r.id.ToString() == chessId);
                     CgiAnswer(cmdId, record == null ? 404 : 200, record == null ? string.Empty : record.Sgf());
                     return true;
                 case UnityToTSDK.CGIDownloadPCChessRichCommentManual:
@@ -119,7 +129,7 @@ namespace Tsdk
                     U2TMsgCGIReq query = Read<U2TMsgCGIReq>(request);
                     string uid = CgiField(query, "uid");
                     string name = string.Empty;
-                    foreach (TsdkRecords.Record r in TsdkRecords.Records())
+                    foreach (TsdkRecords.Record r in TsdkRecords.Records().Concat(ShowRecords()))
                     {
                         name = r.blackUid.ToString() == uid ? r.black : r.whiteUid.ToString() == uid ? r.white : name;
                     }
@@ -132,6 +142,29 @@ namespace Tsdk
                     return true;
             }
             return false;
+        }
+
+        // The games of the live shows (tsdk-shows/*.sgf, ids 1001... in the files' name order, as
+        // TsdkServer.Live.cs numbers them), the last first: tournament games, whose record is the file.
+        internal static List<TsdkRecords.Record> ShowRecords()
+        {
+            string folder = Path.Combine(UnityEngine.Application.persistentDataPath, "tsdk-shows");
+            string[] files = Directory.Exists(folder) ? Directory.GetFiles(folder, "*.sgf") : new string[0];
+            Array.Sort(files, StringComparer.Ordinal);
+            List<TsdkRecords.Record> shows = new List<TsdkRecords.Record>();
+            for (int i = files.Length - 1; i >= 0; i--)
+            {
+                string sgf = File.ReadAllText(files[i]);
+                string black = SgfProperty(sgf, "PB", "Black"), white = SgfProperty(sgf, "PW", "White"), result = SgfProperty(sgf, "RE", "0");
+                shows.Add(new TsdkRecords.Record
+                {
+                    id = 1001 + i, blackUid = Uin(black), black = black, whiteUid = Uin(white), white = white,
+                    winner = result.StartsWith("B") ? 1 : result.StartsWith("W") ? 2 : 0, date = SgfProperty(sgf, "DT", string.Empty),
+                    moves = string.Join(" ", Regex.Matches(sgf, @"(?<![A-Za-z])[BW]\[([a-z]*)\]").Cast<Match>().Select(m => m.Groups[1].Value)),
+                    type = PCChessBookType.BS, file = sgf,
+                });
+            }
+            return shows;
         }
 
         // A field of a CGI request's JSON body, as text.

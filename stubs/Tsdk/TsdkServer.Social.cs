@@ -200,6 +200,12 @@ namespace Tsdk
             {
                 answer.iResultID = 1;
             }
+            else if (request.iOperateType == 1 && DataLines("tsdk-friend-switch.txt").LastOrDefault(l => l[0] == recipient.name && l.Length > 1)?[1] == "0")
+            {
+                // The recipient turned "others may add me as a friend" off (OnFriendSwitch): 46,
+                // the client's "only wants to play" refusal.
+                answer.iResultID = 46;
+            }
             else
             {
                 LoadLinks();

@@ -1,9 +1,10 @@
 // Stand-in for the game's web services (see WebServer.cs): the record services, answered from the
 // games that the game server stand-in kept (Tsdk.TsdkRecords): the record lists (a player's own,
-// a named player's, those matching a search key), the categories of the records collection (one
-// a player of the kept games, listing the games with that name; the AI collection is empty: no AI
-// game is kept), the account's favourites and adding or cancelling one, and the search for players
-// and records by name.
+// a named player's, those matching a search key; the live tournaments' are the live shows' games,
+// and the professional and commented lists are empty: none is kept), the categories of the records
+// collection (one a player of the kept games, listing the games with that name; the AI collection
+// is empty: no AI game is kept), the account's favourites and adding or cancelling one, and the
+// search for players and records by name.
 using System.Collections.Generic;
 using System.Linq;
 using Tsdk;
@@ -15,6 +16,9 @@ namespace Web
         const string RecordsPath = "/cgi-bin/CommonMobileCGI/";
         // ClickType.myzhannei: the asking player's own games.
         const string OwnGames = "10";
+        // ClickType.zhiye, zhibo and jieshuo: professional games, live tournaments' games (the
+        // live shows'), commented games.
+        const string ProfessionalGames = "7", LiveGames = "8", CommentedGames = "9";
         const int MaxFavorites = 50;
 
         static partial void ServeRecords(string path, Dictionary<string, string> fields, ref string answer)
@@ -30,10 +34,14 @@ namespace Web
             switch (path.Substring(RecordsPath.Length))
             {
                 case "VELSATIAFetchChessList":
-                    string key = Field(fields, "type") == OwnGames ? Field(fields, "dstuid") : Field(fields, "username") + Field(fields, "searchkey");
+                    string type = Field(fields, "type");
+                    string key = type == OwnGames ? Field(fields, "dstuid") : Field(fields, "username") + Field(fields, "searchkey");
                     long lastCode;
                     int count;
-                    IEnumerable<TsdkRecords.Record> list = records.Where(r => Plays(r, key));
+                    // Each list type from the games of its kind: the stand-ins keep no professional
+                    // nor commented ones; the other types are the kept players' games.
+                    IEnumerable<TsdkRecords.Record> list = type == LiveGames ? TsdkServer.ShowRecords()
+                        : type == ProfessionalGames || type == CommentedGames ? new List<TsdkRecords.Record>() : records.Where(r => Plays(r, key));
                     if (long.TryParse(Field(fields, "lastCode"), out lastCode))
                     {
                         list = list.Where(r => r.id < lastCode);
@@ -47,11 +55,11 @@ namespace Web
                     answer = MiniJSON.Json.Serialize(new Dictionary<string, object> { { "result", 0 }, { "cfglist", categories } });
                     break;
                 case "VELSATIAFavoriteChess":
-                    answer = RecordList(records.Where(r => favorites.Contains(r.id)), favorites);
+                    answer = RecordList(records.Concat(TsdkServer.ShowRecords()).Where(r => favorites.Contains(r.id)), favorites);
                     break;
                 case "TXWQFavoriteChess":
                     long id;
-                    int result = long.TryParse(Field(fields, "chessid"), out id) && records.Any(r => r.id == id) ? 0 : -1;
+                    int result = long.TryParse(Field(fields, "chessid"), out id) && records.Concat(TsdkServer.ShowRecords()).Any(r => r.id == id) ? 0 : -1;
                     if (result == 0 && Field(fields, "opttype") == "2")
                     {
                         favorites.Add(id);
@@ -95,7 +103,7 @@ namespace Web
             {
                 { "chessid", r.id }, { "blackuid", r.blackUid }, { "blacknick", r.black }, { "blackcountry", 86 },
                 { "whiteuid", r.whiteUid }, { "whitenick", r.white }, { "whitecountry", 86 }, { "winner", r.winner },
-                { "gametype", (int)PCChessBookType.YYS }, { "movenum", r.moves.Split(' ').Length }, { "endtime", r.date },
+                { "gametype", (int)r.type }, { "movenum", r.moves.Split(' ').Length }, { "endtime", r.date },
                 { "title", r.black + " - " + r.white }, { "favorite", favorites.Contains(r.id) ? 1 : 0 },
             }).ToList();
             return MiniJSON.Json.Serialize(new Dictionary<string, object> { { "result", 0 }, { "chesslist", list } });

@@ -17,11 +17,13 @@ namespace Game.Tests
         public void AiGameFromTheHallAnswersEachMoveAndTakesTheResignation()
         {
             // The hall's AI tab, easy level: 19 lines, the player black with 9 handicap stones, so
-            // the AI (white) opens; the player's stone (second tap confirms) is answered.
+            // the AI (white) opens; the player's stone (second tap confirms) is answered; after the
+            // result the player leaves.
             string[] screens = HostRun.Run(Guest, "frames 120", "click " + Scene + "MainScene/Bg/select/QuickAndSlowrenji/Bg/1", "frames 200",
                 "click " + Point + "10-10Colloder", "frames 10", "click " + Point + "10-10Colloder", "frames 150", "show",
                 "click " + Scene + "RoomScene/Panel/btn_giveUp_bg/btn_giveup", "frames 10",
-                "click SceneManager/UI/Windows/High/UIMessageBox/Bg/Double_Btn/Confirm_Btn", "frames 200", "show").Split("AppRoot\n");
+                "click SceneManager/UI/Windows/High/UIMessageBox/Bg/Double_Btn/Confirm_Btn", "frames 200", "show",
+                "click " + Scene + "RoomScene/CombatResult/LeaveButton", "frames 60", "show").Split("AppRoot\n");
             string screen = screens[1];
 
             Assert.Contains("Title [人机对弈]", screen);
@@ -30,6 +32,9 @@ namespace Game.Tests
             Assert.Contains("Piece10-10 [black]", screen);
             Assert.Equal(2, Regex.Matches(screen, @"Piece\d+-\d+ \[white\]").Count);
             Assert.Contains("BandWLabel [[b]白 中 盘 胜[-]]", screens[2]);
+            // Leaving sits the player down again to wait on the matching panel, the board put away.
+            Assert.Contains("nCombatMatching", screens[3]);
+            Assert.DoesNotContain("Piece10-10", screens[3]);
         }
 
         [Fact]

@@ -42,8 +42,9 @@ namespace Game.Tests
 
         // Alice creates a room and is in its game room with the rule panel; her friend Bob sees it
         // (not the room of dave, no friend), enters it, alice offers the rule, bob agrees, the game
-        // starts on both; alice (black) plays, bob sees the stone and answers, alice sees it; bob
-        // resigns and both see the result; both continue and the next game starts. The two hosts
+        // starts on both; alice (black) plays, bob sees the stone and answers, alice sees it; alice
+        // asks for the count, bob agrees, both agree to its result (with the rule's komi); both
+        // continue and the next game starts; alice resigns it and leaves at once. The two hosts
         // take turns on one data folder.
         [Fact]
         public void FriendEntersTheRoomThePlayerCreatedAndAgreedRuleStartsTheGame()
@@ -63,11 +64,14 @@ namespace Game.Tests
                 string again = "click " + Room + "CombatResult/ContineBtn/ContineButton";
                 Send(alice, dir, "game\t0\t2\t3\t3", "frames 300", "show", "click " + Point + "3-3Colloder", "frames 10", "click " + Point + "3-3Colloder");
                 Send(bob, dir, "game\t1\t2\t0\t0", "frames 300", "show", "click " + Point + "0-0Colloder", "frames 10", "click " + Point + "0-0Colloder");
-                Send(bob, dir, "game\t1\t6", "frames 100", "click " + Room + "Panel/btn_giveUp_bg/btn_giveup", "frames 10", "click " + Box + "Confirm_Btn");
-                Send(alice, dir, "ready\talice", "frames 200", "click SceneManager/UI/Windows/High/UIMessageBox/Bg/Confirm_Btn", "frames 60", "show", again);
+                Send(alice, dir, "game\t0\t8\t1\t1", "frames 100", "click " + Room + "Panel/btn_requestCounter_bg/RequestCounter");
+                Send(bob, dir, "game\t1\t8\t1\t2", "frames 100", "click " + Box + "Confirm_Btn");
+                Send(bob, dir, "game\t1\t8\t2\t2", "frames 100", "show", "click " + Room + "UICounterBox/Bg/AgainBtn");
+                Send(alice, dir, "game\t0\t8\t2\t2", "frames 100", "click " + Room + "UICounterBox/Bg/AgainBtn");
+                Send(alice, dir, "ready\talice", "frames 200", "show", again);
                 Send(bob, dir, "ready\tbob", "frames 100", "show", again);
-                Send(alice, dir, "", "frames 300", "show", "quit");
-                Send(bob, dir, "", "frames 300", "quit");
+                Send(alice, dir, "leave\talice", "frames 300", "show", "click " + Room + "Panel/renjiLeave", "click " + Box + "Confirm_Btn", "click " + Room + "CombatResult/LeaveButton", "show", "quit");
+                Send(bob, dir, "", "frames 300", "show", "quit");
                 alice.WaitForExit(60000);
                 bob.WaitForExit(60000);
                 string[] a = aliceScreens.ToString().Split("AppRoot"), b = bobScreens.ToString().Split("AppRoot");
@@ -82,11 +86,18 @@ namespace Game.Tests
                 Assert.Contains("lbName_white [alice]", b[2]);
                 Assert.Contains("Piece3-3 [black]", b[2]);
                 Assert.Contains("Piece0-0 [white]", a[3]);
-                Assert.Contains("BandWLabel [[b]黑 中 盘 胜[-]]", a[3]);
-                Assert.Contains("BandWLabel [[b]黑 中 盘 胜[-]]", b[3]);
+                // One stone each, no territory: white wins by the rule's komi of 6.5 points.
+                Assert.Contains("Info_Text [点目结果：白胜 6.5目]", b[3]);
+                Assert.Contains("BandWLabel [[b]白 胜  6.5 目[-]]", a[3]);
+                Assert.Contains("BandWLabel [[b]白 胜  6.5 目[-]]", b[4]);
                 // Both continue with the same opponent: the next game starts on an empty board.
                 Assert.Contains("Title [好友对局]", a[4]);
                 Assert.DoesNotContain("Piece3-3", a[4]);
+                // alice's resignation reaches bob; her host (black's) keeps both games with the komi.
+                Assert.Contains("      FriendRoomListScene", a[5]);
+                Assert.Contains("Info_Text [[3b5851]对方投子认输]", b[5]);
+                Assert.Matches("^1\t\\d+\talice\t\\d+\tbob\t2\t[-\\d]+\tdd aa\t6.5\n2\t\\d+\talice\t\\d+\tbob\t2\t[-\\d]+\t\t6.5\n$",
+                    File.ReadAllText(Path.Combine(dir, "tsdk-records.txt")));
             }
         }
 

@@ -40,22 +40,30 @@ namespace Game.Tests
         [Fact]
         public void QuickMatchSeatsTheOpponentAndStarts()
         {
-            string screen = HostRun.Run(QuickMatch("show"));
+            // J45: each player's avatar opens that player's profile.
+            string[] screens = HostRun.Run(QuickMatch("show", "click " + Room + "plBg/black_player/pic_mask/pic_black", "frames 60", "show",
+                "click " + Room + "plBg/white_player/pic_mask/pic_white", "frames 60", "show")).Split("SceneManager\n");
+            string screen = screens[1];
 
             Assert.Contains("      RoomScene", screen);
             Assert.Contains("lbName_black [100000001]", screen);
             Assert.Contains("lbName_white [对手]", screen);
             Assert.Contains("0-0Colloder", screen);
             Assert.Contains("Title [升降级]", screen);
+            Assert.Contains("GameId [100000001]", screens[2]);
+            Assert.Contains("Name [对手]", screens[3]);
         }
 
         [Fact]
         public void PutStoneIsAnsweredByTheOpponent()
         {
-            string screen = HostRun.Run(QuickMatch(FirstMove.Concat(new[] { "show" }).ToArray()));
+            // J47: the settings opened from the room take back a stone not yet confirmed.
+            string screen = HostRun.Run(QuickMatch(FirstMove.Concat(new[] { "click " + Point + "5-5Colloder", "frames 10", "click " + Room + "plBg/Set", "show" }).ToArray()));
 
             Assert.Contains("Piece3-3 [black]", screen);
             Assert.Contains("Piece0-0 [white]", screen);
+            Assert.Contains("SystemSeting", screen);
+            Assert.DoesNotContain("Piece5-5", screen);
         }
 
         [Fact]

@@ -70,18 +70,20 @@ namespace Game.Tests
         public void BuyingGoodsWithDiamondsChangesTheBalance()
         {
             string dir = HostRun.NewDataDir();
-            string screen = RunIn(dir, "Bn_guest", "click " + Hall + "Shop", "frames 60",
-                "click " + Shop + "money_grid/item(Clone)", "frames 10", "show", Confirm, "frames 2", "show", "frames 600", "show");
+            // The welcome mail's diamonds pay for the second goods row.
+            string screen = RunIn(dir, "Bn_guest", "click " + Hall + "Mail", "frames 60", "click " + Scene + "MailScene/SystemEmail/1", "frames 60",
+                "click " + Scene + "MailScene/BackBtn", "frames 120", "click " + Hall + "Shop", "frames 60",
+                "click " + Shop + "money_grid/item(Clone)#2", "frames 10", "show", Confirm, "frames 2", "show", "frames 600", "show");
 
-            Assert.Contains("Info_Text [确认花费10钻石购买1000金币吗？]", screen);
+            Assert.Contains("Info_Text [确认花费50钻石购买6000金币吗？]", screen);
             Assert.Contains("Info_Text [购买成功]", screen);
-            Assert.Contains("lbl_usermoney [2000]", screen);
-            Assert.Contains("lbl_userdiamond [10]", screen);
+            Assert.Contains("lbl_usermoney [7000]", screen);
+            Assert.Contains("lbl_userdiamond [70]", screen);
 
             // The purchase holds at the next start.
             screen = RunIn(dir, "Bn_guest", "show");
-            Assert.Contains("lbl_usermoney [2000]", screen);
-            Assert.Contains("lbl_userdiamond [10]", screen);
+            Assert.Contains("lbl_usermoney [7000]", screen);
+            Assert.Contains("lbl_userdiamond [70]", screen);
         }
 
         [Fact]

@@ -57,14 +57,18 @@ namespace Game.Tests
             Assert.Contains("Label [复盘次数x1   " + DateTime.Now.AddDays(7).Year, screen);
         }
 
+        // The rate and the rules' help come from the transit server's task config.
         [Fact]
         public void JueyiExchangeWithTooFewPointsIsRefused()
         {
             string screen = HostRun.Run(Guest, "frames 120", "click " + Hall + "JueyiRenwu", "frames 300",
-                "click " + Jueyi + "exchange/exchange", "frames 300", "click " + Jueyi + "exchange/exchange", "frames 300", "show");
+                "click " + Jueyi + "exchange/exchange", "frames 300", "click " + Jueyi + "exchange/exchange", "frames 300", "click " + Jueyi + "wen", "frames 30", "show");
 
             Assert.Contains("Info_Text [积分不足]", screen);
             Assert.Contains("jueyinum [已有绝艺复盘次数：1次]", screen);
+            Assert.Contains("exchangeScore [5积分]", screen);
+            Assert.Contains("titlelable [规则说明]", screen);
+            Assert.Contains("[2、复盘资格7天内有效]", screen);
         }
 
         // J49: the server's notices from what its data folder holds: a punished account, an

@@ -37,13 +37,26 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void OwnRecordsListTheGuestsGamesOnly()
+        public void EachListHasTheGamesOfItsKind()
         {
-            string screen = Run("click " + List + "BG/Btn/btnbg/myzhannei", "frames 120", "show");
+            // Own games are the guest's; a live show's game is a live tournament's, which opens
+            // for replay; no professional or Jueyi-reviewed game is kept.
+            string dir = HostRun.NewDataDir();
+            System.IO.Directory.CreateDirectory(System.IO.Path.Combine(dir, "tsdk-shows"));
+            System.IO.File.WriteAllText(System.IO.Path.Combine(dir, "tsdk-shows", "final.sgf"), "(;SZ[19]KM[6.5]GN[Cup final]PB[Ke]PW[Shin]RE[B+R];B[pd];W[dd])");
+            string[] steps = RunIn(dir, "click " + List + "BG/Btn/btnbg/myzhannei", "frames 120", "show", "click " + List + "Top/back",
+                "click " + List + "BG/Btn/btnbg/zhiye", "frames 120", "show", "click " + List + "Top/back",
+                "click " + List + "BG/Btn/btnbg/jueyi", "frames 120", "show", "click " + List + "Top/back",
+                "click " + List + "BG/Btn/btnbg/zhibo", "frames 120", "show", "click " + Row, "frames 120", "show").Split("AppRoot\n");
 
-            Assert.Contains("Label [我的站内]", screen);
-            Assert.Contains("Name [bob]", screen);
-            Assert.DoesNotContain("Name [carol]", screen);
+            Assert.Contains("Label [我的站内]", steps[1]);
+            Assert.Contains("Name [bob]", steps[1]);
+            Assert.DoesNotContain("Name [carol]", steps[1]);
+            Assert.Contains("Info_Text [还没有棋谱哦！]", steps[2]);
+            Assert.Contains("Info_Text [还没有棋谱哦！]", steps[3]);
+            Assert.Contains("Name [Shin]", steps[4]);
+            Assert.DoesNotContain("Name [bob]", steps[4]);
+            Assert.Contains("Title [Cup final]", steps[5]);
         }
 
         [Fact]

@@ -124,7 +124,7 @@ namespace Game.Tests
         [Fact]
         public void APacketPastTheBeansOrUnderTheLeastIsRefused()
         {
-            string[] screens = HostRun.Run("click " + Scene + "LoginScene/sprBG/bottomBG/bn_ios/Bn_guest", "frames 120",
+            string[] screens = HostRun.Run("click " + Scene + "LoginScene/sprBG/bottomBG/bn_ios/Bn_guest", "frames 300",
                 "click " + Scene + "MainScene/Bg/Main/room_truth/room_Sprite/worldChat/TelWord(Clone)/boxcollider", "frames 30",
                 "click " + Normal + "ChatPanel/ChatInput/redpacket", "frames 30", "type " + Panel + "Send/AllMoney 5000", "type " + Panel + "Send/AllNum 2",
                 "click " + Panel + "Send/SendMoney", "frames 30", "show",
