@@ -42,6 +42,7 @@ public partial class TSDKService
                 if (rsp.nCmd == (int)UnityToTSDK.CGIJudgeSituation)
                 {
                     dispatcher.Dispatch(TSDKMessageEvnet.OnTSDKCGIJudgeSituation, CGIMaker.ParseJudgeSituation(System.Text.Encoding.UTF8.GetString(rsp.bData, 0, rsp.nDataLen)));
+                    handled = true;
                 }
                 // The game master's answers (the event's value is the request's cmdId).
                 else if (rsp.nCmd == (int)UnityToTSDK.REQ_CGI_CallGM || rsp.nCmd == (int)UnityToTSDK.REQ_CGI_CallGMUncivilizedLanguage)
@@ -55,6 +56,7 @@ public partial class TSDKService
                     gm.resultid = (uint)CGIMaker.GetJsonInt(json, "resultid");
                     gm.errormsg = CGIMaker.GetJsonString(json, "errormsg") ?? string.Empty;
                     dispatcher.Dispatch((TSDKMessageEvnet)rsp.nCmd, gm);
+                    handled = true;
                 }
                 break;
         }

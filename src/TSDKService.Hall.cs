@@ -26,7 +26,7 @@ public partial class TSDKService
                 break;
             case (int)TSDKToUnity.RspCGI:
                 T2UMsgCGIRsp rsp = (T2UMsgCGIRsp)value;
-                OnHallCGIAnswer((UnityToTSDK)rsp.nCmd, System.Text.Encoding.UTF8.GetString(rsp.bData, 0, rsp.nDataLen));
+                OnHallCGIAnswer((UnityToTSDK)rsp.nCmd, System.Text.Encoding.UTF8.GetString(rsp.bData, 0, rsp.nDataLen), ref handled);
                 break;
         }
     }
@@ -34,7 +34,7 @@ public partial class TSDKService
     /// <summary>
     /// Each answer holds "result" (0 done) and the values named below.
     /// </summary>
-    static void OnHallCGIAnswer(UnityToTSDK cmd, string text)
+    static void OnHallCGIAnswer(UnityToTSDK cmd, string text, ref bool handled)
     {
         Dictionary<string, object> json = MiniJSON.Json.Deserialize(text) as Dictionary<string, object>;
         int result = json == null ? -1 : CGIMaker.GetJsonInt(json, "result");
@@ -87,6 +87,9 @@ public partial class TSDKService
                 }
                 dispatcher.Dispatch(TSDKMessageEvnet.OnTSDKCGIMsgBox, box);
                 break;
+            default:
+                return;
         }
+        handled = true;
     }
 }

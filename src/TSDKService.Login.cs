@@ -34,7 +34,8 @@ public partial class TSDKService
                 GlobalView.Instance.SetRecvUpdateInfo(true);
                 break;
             case (int)TSDKToUnity.RspCGI:
-                OnCGIAnswer((T2UMsgCGIRsp)value);
+                if (!handled)
+                    OnCGIAnswer((T2UMsgCGIRsp)value);
                 handled = true;
                 break;
         }

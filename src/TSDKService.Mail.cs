@@ -22,6 +22,7 @@ public partial class TSDKService
                     MsgCGIBuyItemByDiamond buy = new MsgCGIBuyItemByDiamond();
                     buy.ret = json == null ? -1 : CGIMaker.GetJsonInt(json, "result");
                     dispatcher.Dispatch(TSDKMessageEvnet.OnTSDKCGIBuyItemByDiamond, buy);
+                    handled = true;
                 }
                 break;
         }

@@ -44,7 +44,10 @@ public partial class TSDKService
                 pushed.msg = CGIMaker.GetJsonString(push, "msg");
                 dispatcher.Dispatch(TSDKMessageEvnet.OnTSDKIPushStudyProgress, pushed);
                 break;
+            default:
+                return;
         }
+        handled = true;
     }
 
     /// <summary>

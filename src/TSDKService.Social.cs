@@ -29,6 +29,7 @@ public partial class TSDKService
             {
                 PlayerDataMgr.GetInstance().GetPlayerByViewSeatEx(0).nGuide = (byte)CGIMaker.GetJsonInt(json, "newbie");
             }
+            handled = true;
         }
         if (id != (int)TSDKMessageEvnet.OnTSDKFetchRelationChain)
         {

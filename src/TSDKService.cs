@@ -154,15 +154,16 @@ public partial class TSDKService : MonoBehaviour
         }
 
         // An entry point that takes the whole answer sets handled; the others let it go on to the
-        // event as well.
+        // event as well. A part that reads a CGI answer sets handled; the login part goes last and
+        // says when none did.
         bool handled = false;
-        OnLoginAnswer(id, value, ref handled);
         OnGameAnswer(id, value, ref handled);
         OnHallAnswer(id, value, ref handled);
         OnRecordsAnswer(id, value, ref handled);
         OnSocialAnswer(id, value, ref handled);
         OnMailAnswer(id, value, ref handled);
         OnVoiceAnswer(id, value, ref handled);
+        OnLoginAnswer(id, value, ref handled);
         if (handled)
         {
             return;

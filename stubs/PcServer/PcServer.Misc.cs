@@ -2,7 +2,9 @@
 // counts (with their expiry times), tasks and inviter, kept while the server runs. A first query
 // gives 5 points; an exchange turns RATE points into one review valid for DAYS days; naming an
 // inviter (another player) gives both players 2 points, once. The task config (MTID_CS_TASKCONFIG)
-// is these rules: the rate and the days, and the rules' text that the panel's help shows. The
+// is these rules: the rate and the days, and the rules' text that the panel's help shows; the
+// review config (MTID_CS_GETCONFIG) their explanation, and the hall's red-dot check
+// (MTID_CS_CHECK_JUEYI_REDPOINTS) says whether a task is to do or an exchange open. The
 // records screen's list of reviewed games (MTID_CS_MENUMOBILE) is empty: no game is kept reviewed.
 using System;
 using System.Collections.Generic;
@@ -71,6 +73,17 @@ public static partial class PcServer
                     config.jifen.AddRange(new[] { "积分规则", "首次进入得5积分", "每完成一项任务得2积分", "填写邀请人，双方各得2积分" });
                     config.zige.AddRange(new[] { "复盘资格", Rate + "积分兑换1次绝艺复盘", "复盘资格" + Days + "天内有效" });
                     return Wrap(MsgTypeID.MTID_SC_TASKCONFIG, config);
+                case MsgTypeID.MTID_CS_GETCONFIG:
+                    // The review's config: a recommendation at every move, and its explanation.
+                    var review = new ConfigResp { errcode = 0, recommend_freq = 1 };
+                    review.explains.AddRange(new[] { "绝艺复盘", Rate + "积分兑换1次复盘", "复盘资格" + Days + "天内有效" });
+                    return Wrap(MsgTypeID.MTID_SC_GETCONFIG, review);
+                case MsgTypeID.MTID_CS_CHECK_JUEYI_REDPOINTS:
+                    // The hall's red dot: tasks are never done here, so one is always to do and none
+                    // has points to fetch; an exchange is open while the player has the points for it.
+                    CheckRedpointsReq check = Read<CheckRedpointsReq>(message);
+                    return Wrap(MsgTypeID.MTID_SC_CHECK_JUEYI_REDPOINTS, new CheckRedpointsResp { errcode = 0, uid = check.uid, isTask = 1, isFetchScore = 0,
+                        isExchange = Points(check.uid).score >= Rate ? 1 : 0 });
                 case MsgTypeID.MTID_CS_FULLINVITERREQ:
                     FullInviterReq invite = Read<FullInviterReq>(message);
                     JueyiPoints invited = Points(invite.uid);

@@ -120,7 +120,7 @@ namespace Tsdk
                     Answer((int)TSDKMessageEvnet.OnTSDKUserEnter, UserEnter(s_session.uin, s_session.name, (short)Seat(s_session.name)));
                     return true;
                 case (UnityToTSDK)U2T_TSDKCmdId.CMD_U2T_REQ_LEAVE_ROOM:
-                    // The room's events not yet played (the player's resignation just before) are
+                    // The room's events not yet played (the other player's) are
                     // played first; the player's seat in the friend room is freed; the leave itself
                     // is answered as for any room (TsdkServer.Game.cs).
                     if (s_room != null)
@@ -445,6 +445,8 @@ namespace Tsdk
             }
             RoomLines().Add(new[] { "event", s_room, "game", Seat(s_session.name).ToString(), req.iType.ToString(), a.ToString(), b.ToString() });
             SaveRooms();
+            // The player's own host answers it at once, not on the room's next look.
+            RoomEvents();
             return true;
         }
 

@@ -38,6 +38,16 @@ namespace Tsdk
                 case UnityToTSDK.FriendOperateSwitch:
                     OnFriendSwitch(Read<U2TMsgFriendOperateSwitch>(request));
                     return true;
+                case UnityToTSDK.QuerySingleMirror:
+                    // The mirrors of the asked users (no element of one is read): as many as asked.
+                    T2UMsgQuerySingleMirror mirror = new T2UMsgQuerySingleMirror();
+                    mirror.szTransparent = new byte[256];
+                    mirror.ElementFieldID = new int[16];
+                    mirror.astSingleMirrorAllElementInfo = new TSingleMirrorAllElementInfo[1000];
+                    mirror.iResultID = s_session == null ? -1 : 0;
+                    mirror.iQueryUinNum = Read<U2TMsgQuerySingleMirror>(request).iQueryUinNum;
+                    Answer((int)TSDKMessageEvnet.OnTSDKQuerySingleMirror, mirror);
+                    return true;
                 case UnityToTSDK.PushGuideLearnProgress:
                     if (s_session != null)
                     {

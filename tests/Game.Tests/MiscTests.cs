@@ -48,8 +48,13 @@ namespace Game.Tests
         public void JueyiPanelExchangesPointsAndListsTheReviewBought()
         {
             string screen = HostRun.Run(Guest, "frames 120", "click " + Hall + "JueyiRenwu", "frames 300",
-                "click " + Jueyi + "exchange/exchange", "frames 300", "click " + Jueyi + "details", "frames 300", "show");
+                "click " + Jueyi + "exchange/exchange", "frames 300", "click " + Jueyi + "details", "frames 300", "show", "click " + Jueyi + "Back", "frames 60", "show");
 
+            // The hall's dot is lit (a task to do, points for a review); back from the panel,
+            // opened today, with the points spent, it is off.
+            string[] screens = screen.Split("AppRoot\n");
+            Assert.Contains("JueyiRenwu\n                red\n", screens[1]);
+            Assert.DoesNotContain("JueyiRenwu\n                red\n", screens[2]);
             // The first visit's 5 points buy one review; the history lists it with its expiry.
             Assert.Contains("成为邀请人", screen);
             Assert.Contains("jueyinum [已有绝艺复盘次数：1次]", screen);
