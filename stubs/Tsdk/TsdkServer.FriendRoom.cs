@@ -390,6 +390,7 @@ namespace Tsdk
                         s_komi = makeRule.stRule.fKomi;
                         s_blackSeat = makeRule.iBlackSeatID;
                         s_gameSeats = players.ToArray();
+                        s_gameRule = e[3];
                         s_countAgreed = -1;
                         GameMessage(start);
                         TsdkNative.Queue((int)TSDKMessageEvnet.OnTSDKStartGame, new byte[0]);
@@ -414,6 +415,8 @@ namespace Tsdk
         // result (-1 none yet).
         static string[] s_gameSeats;
         static int s_countAgreed;
+        // The rule of the room's game in play, as the room's start event keeps it (ReadRule).
+        static string s_gameRule;
 
         // A move or request of the player in the room's game becomes the room's event, which both
         // players' hosts play (FriendGameAct); the game's status and the game master are served as
@@ -527,10 +530,29 @@ namespace Tsdk
                 return;
             }
             int winner = winColor == (short)sellalia.StoneColor.SC_BLACK ? 1 : winColor == (short)sellalia.StoneColor.SC_WHITE ? 2 : 0;
+            // The handicap stones as the game's board was set up with them.
+            sellalia.BoardData setup = new sellalia.BoardData();
+            setup.Init(s_board.size(), s_board.handicap());
+            sellalia.BoardSize size = s_board.size();
+            sellalia.BoardCell[,] cells = null;
+            sellalia.StoneColor next = sellalia.StoneColor.SC_NONE;
+            setup.GetData(ref size, ref cells, ref next);
+            List<string> stones = new List<string>();
+            for (int y = 0; y < (int)size; y++)
+            {
+                for (int x = 0; x < (int)size; x++)
+                {
+                    if (cells[y, x].stone == sellalia.StoneColor.SC_BLACK)
+                    {
+                        stones.Add("" + (char)('a' + x) + (char)('a' + y));
+                    }
+                }
+            }
             TsdkRecords.KeepRecord(UnityEngine.Application.persistentDataPath, new TsdkRecords.Record
             {
                 blackUid = Find(black, null).uin, black = black, whiteUid = Find(white, null).uin, white = white, winner = winner,
                 date = DateTime.UtcNow.ToString("yyyy-MM-dd"), moves = string.Join(" ", s_moves), komi = s_komi,
+                size = (int)size, setup = string.Join(" ", stones),
             });
             if (winner != 0)
             {

@@ -308,6 +308,11 @@ namespace Tsdk
                 sync.stStatus.astPlayerInfo[seat].nLeftDrawTimes = 1;
             }
             Rule(sync.stRule);
+            // A friend room's game has the room's rule.
+            if (s_room != null && s_gameRule != null)
+            {
+                ReadRule(s_gameRule, sync.stRule);
+            }
             GOChessStatus status = sync.stStatus;
             status.iPlayerNum = 2;
             status.iBlackSeatID = s_blackSeat;
@@ -318,16 +323,17 @@ namespace Tsdk
             status.nNeedRebuildGame = 1;
             status.nEndSeqID = (short)s_seq;
             // From byte 1, each move: its action (1 a stone, 2 a pass) and seat (black moves
-            // first), and for a stone two bytes, low first: colour in bits 0-1, x in 2-6, y in 8-12.
-            int at = 1;
+            // first, white after two or more handicap stones), and for a stone two bytes, low
+            // first: colour in bits 0-1, x in 2-6, y in 8-12.
+            int at = 1, first = s_board.handicap() >= 2 ? 1 : 0;
             for (int i = 0; i < s_moves.Count; i++)
             {
                 bool pass = s_moves[i] == "tt";
                 status.szInfluenceBoardSeq[at++] = (byte)(pass ? StoneAction.ST_SKIPROUND : StoneAction.ST_SETPIECE);
-                status.szInfluenceBoardSeq[at++] = (byte)((i + s_blackSeat) % 2);
+                status.szInfluenceBoardSeq[at++] = (byte)((i + first + s_blackSeat) % 2);
                 if (!pass)
                 {
-                    int point = (i % 2 == 0 ? (int)StoneColor.SC_BLACK : (int)StoneColor.SC_WHITE) | (s_moves[i][0] - 'a') << 2 | (s_moves[i][1] - 'a') << 8;
+                    int point = ((i + first) % 2 == 0 ? (int)StoneColor.SC_BLACK : (int)StoneColor.SC_WHITE) | (s_moves[i][0] - 'a') << 2 | (s_moves[i][1] - 'a') << 8;
                     status.szInfluenceBoardSeq[at++] = (byte)point;
                     status.szInfluenceBoardSeq[at++] = (byte)(point >> 8);
                 }

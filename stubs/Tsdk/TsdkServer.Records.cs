@@ -24,7 +24,7 @@ namespace Tsdk
     {
         static readonly object s_store = new object();
 
-        /// <summary>A kept game: its players, winner (0 draw, 1 black, 2 white), end date, moves and komi.</summary>
+        /// <summary>A kept game: its players, winner (0 draw, 1 black, 2 white), end date, moves, komi, board size and handicap stones.</summary>
         public class Record
         {
             public long id;
@@ -34,10 +34,14 @@ namespace Tsdk
             public string white;
             public int winner;
             public string date;
-            // The moves in SGF points ("pd dd pp"), black first.
+            // The moves in SGF points ("pd dd pp"), black first, white first after handicap stones.
             public string moves;
             // In points; this stand-in's games give white 3.75 stones (a line without it is one of them).
             public double komi = 7.5;
+            // The board's lines and the handicap stones set up before the moves ("dd pp"; a line
+            // without them is a 19-line game without setup).
+            public int size = 19;
+            public string setup = string.Empty;
             // Its kind: a players' game of this server (YYS), a live show's tournament game (BS).
             public PCChessBookType type = PCChessBookType.YYS;
             // The record as a file has it (a live show's), else null: it is made from the moves.
@@ -49,13 +53,16 @@ namespace Tsdk
                 {
                     return file;
                 }
-                StringBuilder sgf = new StringBuilder("(;GM[1]FF[4]AP[sellalia]SZ[19]KM[" + komi.ToString(System.Globalization.CultureInfo.InvariantCulture) + "]");
+                StringBuilder sgf = new StringBuilder("(;GM[1]FF[4]AP[sellalia]SZ[" + size + "]KM[" + komi.ToString(System.Globalization.CultureInfo.InvariantCulture) + "]");
                 sgf.Append("PB[" + black + "]PW[" + white + "]RE[" + (winner == 0 ? "draw" : (winner == 1 ? "B" : "W") + "+R") + "]");
                 sgf.Append("GN[" + black + " - " + white + "]DT[" + date + "]");
+                string[] stones = setup.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                // The handicap as the program's reader has it (HA; it sets the stones up itself) and the stones.
+                sgf.Append(stones.Length > 0 ? "HA[" + stones.Length + "]AB[" + string.Join("][", stones) + "]" : string.Empty);
                 string[] points = moves.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
                 for (int i = 0; i < points.Length; i++)
                 {
-                    sgf.Append(";" + (i % 2 == 0 ? "B" : "W") + "[" + points[i] + "]");
+                    sgf.Append(";" + ((i + (stones.Length > 1 ? 1 : 0)) % 2 == 0 ? "B" : "W") + "[" + points[i] + "]");
                 }
                 return sgf.Append(")").ToString();
             }
@@ -73,7 +80,8 @@ namespace Tsdk
                     record.id = 1 + (File.Exists(file) ? File.ReadAllLines(file).Length : 0);
                 }
                 File.AppendAllText(file, string.Join("\t", record.id, record.blackUid, record.black, record.whiteUid, record.white,
-                    record.winner, record.date, record.moves, record.komi.ToString(System.Globalization.CultureInfo.InvariantCulture)) + "\n");
+                    record.winner, record.date, record.moves, record.komi.ToString(System.Globalization.CultureInfo.InvariantCulture))
+                    + (record.size != 19 || record.setup.Length > 0 ? "\t" + record.size + "\t" + record.setup : string.Empty) + "\n");
                 return record.id;
             }
         }
@@ -88,7 +96,8 @@ namespace Tsdk
                 string[] f = line.Split('\t');
                 records.Add(new Record { id = long.Parse(f[0]), blackUid = uint.Parse(f[1]), black = f[2], whiteUid = uint.Parse(f[3]),
                     white = f[4], winner = int.Parse(f[5]), date = f[6], moves = f[7],
-                    komi = f.Length > 8 ? double.Parse(f[8], System.Globalization.CultureInfo.InvariantCulture) : 7.5 });
+                    komi = f.Length > 8 ? double.Parse(f[8], System.Globalization.CultureInfo.InvariantCulture) : 7.5,
+                    size = f.Length > 9 ? int.Parse(f[9]) : 19, setup = f.Length > 10 ? f[10] : string.Empty });
             }
             return records.OrderByDescending(r => r.id).ToList();
         }

@@ -93,10 +93,11 @@ namespace Game.Tests
                 // Both continue with the same opponent: the next game starts on an empty board.
                 Assert.Contains("Title [好友对局]", a[4]);
                 Assert.DoesNotContain("Piece3-3", a[4]);
-                // alice's resignation reaches bob; her host (black's) keeps both games with the komi.
+                // alice's resignation reaches bob; her host (black's) keeps both games with the komi and
+                // the board's 9 lines.
                 Assert.Contains("      FriendRoomListScene", a[5]);
                 Assert.Contains("Info_Text [[3b5851]对方投子认输]", b[5]);
-                Assert.Matches("^1\t\\d+\talice\t\\d+\tbob\t2\t[-\\d]+\tdd aa\t6.5\n2\t\\d+\talice\t\\d+\tbob\t2\t[-\\d]+\t\t6.5\n$",
+                Assert.Matches("^1\t\\d+\talice\t\\d+\tbob\t2\t[-\\d]+\tdd aa\t6.5\t9\t\n2\t\\d+\talice\t\\d+\tbob\t2\t[-\\d]+\t\t6.5\t9\t\n$",
                     File.ReadAllText(Path.Combine(dir, "tsdk-records.txt")));
             }
         }
