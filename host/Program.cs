@@ -119,6 +119,12 @@ namespace Host
             {
                 Console.WriteLine("no object " + (words.Length > 1 ? words[1] : string.Empty));
             }
+            else if (!go.activeInHierarchy)
+            {
+                // The engine delivers a touch only to what is shown.
+                Console.WriteLine("hidden object " + words[1]);
+                return null;
+            }
             return go;
         }
     }

@@ -22,7 +22,8 @@ namespace Host
         // below that has it); "A/B#key" is an input field whose text is kept in PlayerPrefs under
         // key; "A/B|Vertical" is a scroll view that moves that way (the editor's Movement); "A/B!"
         // is a child that starts hidden; "A/B<Method" is an input whose submit (the return key)
-        // runs the view's Method (the input's On Submit set in the editor).
+        // runs the view's Method (the input's On Submit set in the editor); "A/B>Method(Field)" is
+        // a click whose method takes the editor's parameter: the value of the view's field Field.
         static readonly string[][] Prefabs =
         {
             new[] { "ScenePrefab/LoginScene", "LoginRoot", "Editor_Login/Username/Input#uin", "Editor_Login/Password/Input#pwd", "LoginView",
@@ -39,7 +40,10 @@ namespace Host
                 "Bg/Main/room_truth/room_Sprite/RankList/Top/back>OnClickUpArrow",
                 "Bg/Main/room_truth/room_Sprite/RankList/GoldRankTabBtn/Forground/Label=UILabel",
                 "Bg/select/QuickAndSlowrenji/Bg/0=UIButton", "Bg/select/QuickAndSlowrenji/Bg/1=UIButton", "Bg/select/QuickAndSlowrenji/Bg/2=UIButton",
-                "Bg/select/QuickAndSlowrenji/Bg/3=UIButton", "Bg=HallUIControl", "Bg/wqxy>wqxyClick" },
+                "Bg/select/QuickAndSlowrenji/Bg/3=UIButton", "Bg=HallUIControl",
+                "Bg/Main/room_truth/select_Sprite/QuickAndSlow19/Bg/quickRule/quickBtn>quickSlowClick19", "Bg/Main/room_truth/select_Sprite/QuickAndSlow19/Bg/slowRule/slowBtn>quickSlowClick19",
+                "Bg/Main/room_truth/select_Sprite/QuickAndSlow13/Bg/quickRule/quickBtn>quickSlowClick13", "Bg/Main/room_truth/select_Sprite/QuickAndSlow13/Bg/slowRule/slowBtn>quickSlowClick13",
+                "Bg/Main/room_truth/select_Sprite/QuickAndSlow9/Bg/quickRule/quickBtn>quickSlowClick9", "Bg/Main/room_truth/select_Sprite/QuickAndSlow9/Bg/slowRule/slowBtn>quickSlowClick9", "Bg/wqxy>wqxyClick" },
             new[] { "ScenePrefab/RoomScene", "GameRoot", "plBg/black_player/pic_mask/pic_black=UITexture", "plBg/black_player/lbName_black=UILabel", "Panel/powerTip/icon=UISprite" }
                 .Concat(Enumerable.Range(0, 11).Select(i => "Panel/ChatPannel/chatScroll/chatGrid/" + i + "/0=UILabel"))
                 .Concat(Enumerable.Range(0, 105).Select(i => "Panel/ChatPannel/faceScroll/faceGrid/" + i + "/0=UISprite"))
@@ -53,7 +57,8 @@ namespace Host
                     "CombatResult/CombatResultWinAnimation/Ani2=UISpriteAnimationMultiAtlas", "CombatResult/CombatResultWinAnimation=CombatResultAnimationController",
                     "plBg/black_player/Panel/Chat/Label=UILabel", "plBg/black_player/Panel/Chat/Face=UISprite",
                     "plBg/white_player/Panel/Chat/Label=UILabel", "plBg/white_player/Panel/Chat/Face=UISprite" }).ToArray(),
-            new[] { "ScenePrefab/LiveScene", "LiveRoot", "LiveView", "plBg/Top/back>Back", "plBg/Bottom/BottomBarTry/share>ShareToChat", "plBg/ShareH5!" },
+            new[] { "ScenePrefab/LiveScene", "LiveRoot", "LiveView", "plBg/Top/back>Back", "plBg/Bottom/BottomBarTry/share>ShareToChat", "plBg/ShareH5!",
+                "LiveShare!", "plBg/Bottom/BottomBarNormal/chat>Discuss", "plBg/Top/collect>Collect" },
             new[] { "ScenePrefab/LiveListScene", "BoradcastRoot", "BG/BroadcastList/Grid=FriendWrapContent", "BG/WatchChesstList/Grid=FriendWrapContent",
                 "BroadcastView", "BG/BroadcastTabBtn>OnBroadcastListShow", "BG/WatchChessTabBtn>OnWatchChessListShow", "seach/SeachBtn>SeachRoomIdBtnClick" },
             new[] { "ScenePrefab/ChessBookListScene", "ChessBookListRoot", "BG/ChessBookList/qipuScroll/Grid=FriendWrapContent",
@@ -61,7 +66,7 @@ namespace Host
                 "SearchPanel/SearchBtn>OnSubmitSearchChessBook", "SearchPanel/Cancel>CancelSearchPanel" },
             new[] { "ScenePrefab/RecordScene", "Record_Root", "Record_GameView" },
             new[] { "ScenePrefab/MailScene", "MailRoot", "SystemBtn/Icon=UISprite", "FriendBtn/Icon=UISprite", "MailView" },
-            new[] { "ScenePrefab/GuideScene", "GuideRoot", "GuideView" },
+            new[] { "ScenePrefab/GuideScene", "GuideRoot", "Bg/Pages/1!", "Bg/Pages/2!", "Bg/Pages/3!", "GuideView" },
             new[] { "ScenePrefab/DanRemouldScene", "DanRemouldRoot", "DanRemouldView" },
             new[] { "ScenePrefab/FriendRoomListScene", "FriendRoomListRoot", "FriendRoomListView" },
             new[] { "ScenePrefab/PhotoRecognitionScene", "PhotoRecognitionRoot", "Bg/PopupList=BoardPopupList", "PhotoRecognitionView" },
@@ -254,13 +259,17 @@ namespace Host
                 }
                 else
                 {
+                    // "Method(Field)": the method and the view's field that is its parameter.
+                    string[] call = part[1].TrimEnd(')').Split('(');
                     MonoBehaviour[] views = go.GetComponents<MonoBehaviour>();
-                    views = views.Any(v => v.GetType().GetMethod(part[1]) != null) ? views : go.GetComponentsInChildren<MonoBehaviour>(true);
+                    views = views.Any(v => v.GetType().GetMethod(call[0]) != null) ? views : go.GetComponentsInChildren<MonoBehaviour>(true);
                     foreach (MonoBehaviour view in views)
                     {
-                        if (view.GetType().GetMethod(part[1]) != null)
+                        MethodInfo method = view.GetType().GetMethod(call[0]);
+                        if (method != null)
                         {
-                            EventDelegate.Add(kind == '<' ? child.GetComponent<UIInput>().onSubmit : child.GetComponent<UIButton>().onClick, new EventDelegate(view, part[1]));
+                            EventDelegate.Add(kind == '<' ? child.GetComponent<UIInput>().onSubmit : child.GetComponent<UIButton>().onClick, call.Length == 1 ? new EventDelegate(view, call[0])
+                                : new EventDelegate(() => method.Invoke(view, new[] { view.GetType().GetField(call[1]).GetValue(view) })));
                         }
                     }
                 }

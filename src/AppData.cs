@@ -57,7 +57,6 @@ public class AppData : SingletonBase<AppData>
     public string matchliveurl = string.Empty;
 
     private int m_RoomType;
-    private int m_BoardSize = 19;
     private int m_BWType = 1;
     private int m_SceneType = 1;
     private int m_ReconnectState = 2;
@@ -135,8 +134,9 @@ public class AppData : SingletonBase<AppData>
     public int GetRoomType() { return m_RoomType; }
     public void SetRoomType(int roomType) { m_RoomType = roomType; }
 
-    public int GetBoardSize() { return m_BoardSize; }
-    public void SetBoardSize(int boardSize) { m_BoardSize = boardSize; }
+    // The board size of the game chosen (m_SelectBoardSize, which the room's board is drawn at).
+    public int GetBoardSize() { return m_SelectBoardSize; }
+    public void SetBoardSize(int boardSize) { m_SelectBoardSize = boardSize; }
 
     // Black/white list type of the live list: 1 or 2.
     public int GetBWType() { return m_BWType; }

@@ -16,6 +16,7 @@ public enum GlobalCommandEvent {
 	UploadLogToSvrCmd,
 	ReportingReqCmd,
 	LeaveGameRoomCmd,
+	SendFeedBackCmd,
 	QueryFreeLimitRspCmd,
 	EnterRoomFail,
 	FetchIntoSingleRoomRsp,

@@ -39,6 +39,8 @@ public class GlobalContext : MVCSContext
         commandBinder.Bind(GlobalCommandEvent.UploadLogToSvrCmd).To<UpLoadLogToSvrCommond>();
         commandBinder.Bind(GlobalCommandEvent.ReportingReqCmd).To<ReportingDataReqCommand>();
         commandBinder.Bind(GlobalCommandEvent.LeaveGameRoomCmd).To<LeaveGameRoomCommand>();
+        // The feedback panel's text; its answer, OnTSDSendFeedBack, goes to GlobalMeditor.
+        commandBinder.Bind(GlobalCommandEvent.SendFeedBackCmd).To<SendFeedBackCommand>();
 
         commandBinder.Bind(TSDKMessageEvnet.OnTSDkCGIDownloadPCChessManual).To<DownPlayerChessBookRspCommand>();
         commandBinder.Bind(TSDKMessageEvnet.OnTSDKOperateFriend).To<OperateFriendRspCommand>();

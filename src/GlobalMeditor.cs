@@ -53,6 +53,8 @@ public class GlobalMeditor : EventMediator
 		view.dispatcher.UpdateListener (value, GlobalViewEvent.ReportingReq, OnReportingReq);
 		view.dispatcher.UpdateListener (value, GlobalViewEvent.IOSReviewInfo, OnIOSReviewInfo);
 		view.dispatcher.UpdateListener (value, GlobalViewEvent.LeaveGameRoomReq, OnLeaveGameRoomReq);
+		view.dispatcher.UpdateListener (value, GlobalViewEvent.SendFeedBackReq, OnSendFeedBackReq);
+		dispatcher.UpdateListener (value, TSDKMessageEvnet.OnTSDSendFeedBack, OnSendFeedBackRsp);
 		dispatcher.UpdateListener (value, GlobalCommandEvent.RoomLockedRsp, OnRoomLockedRsp);
 		dispatcher.UpdateListener (value, GlobalCommandEvent.OperateFriendRsp, OnOperateFriendRsp);
 		dispatcher.UpdateListener (value, GlobalCommandEvent.NotifyFriendMsgRsp, OnNotifyFriendMsgRsp);
@@ -225,6 +227,18 @@ public class GlobalMeditor : EventMediator
 		private void OnLeaveGameRoomReq (IEvent evt)
 		{
 				dispatcher.Dispatch (GlobalCommandEvent.LeaveGameRoomCmd, evt);
+		}
+
+		private void OnSendFeedBackReq (IEvent evt)
+		{
+				dispatcher.Dispatch (GlobalCommandEvent.SendFeedBackCmd, evt.data);
+		}
+
+		// The answer to a feedback (the panel's or the error log's) says whether the server took it.
+		void OnSendFeedBackRsp (IEvent evt)
+		{
+			string result = ((RenviNor.T2UMsgSendFeedBack)evt.data).Result ? "反馈成功，感谢您的宝贵意见！" : "反馈失败，请稍后再试";
+			MessageBox.ShowBox (view.gameObject, "提示", result, null, BaseBox.EnumBoxType.OK, 0, BaseBox.OnLabelChooseState.TextLabel, 0, false);
 		}
     
 		private void OnOperateFriendRsp (IEvent evt)

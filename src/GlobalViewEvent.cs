@@ -14,4 +14,5 @@ public enum GlobalViewEvent {
 	ReportingReq,
 	IOSReviewInfo,
 	LeaveGameRoomReq,
+	SendFeedBackReq,
 }

@@ -2624,6 +2624,11 @@ public class LiveView : EventViewSceneBase
 	/// </summary>
 	public void Collect()
 	{
+		MenuBtnClickClose();
+		U2TMsgAddFavoriteChessReq req = new U2TMsgAddFavoriteChessReq();
+		req.ullChessID = ulong.Parse(LiveInfo.ChessID);
+		req.iChessTime = LiveInfo.CreateTime;
+		dispatcher.Dispatch(LiveViewEvent.AddFavoriteChessReqViewEvent, req);
 	}
 
 	bool OnRing(BaseBox.EnumButtonClick result)

@@ -89,6 +89,7 @@ public partial class TSDKService : MonoBehaviour
         { (int)TSDKMessageEvnet.OnTSDKNotifyTransToClientMsg, typeof(T2UMsgNotifyTransToClientMsg) },
         { (int)TSDKMessageEvnet.OnTSDKOperateFriend, typeof(T2UMsgOperateFriend) },
         { (int)TSDKMessageEvnet.OnTSDKFriendOperateSwitch, typeof(T2UMsgFriendOperateSwitch) },
+        { (int)TSDKMessageEvnet.OnTSDSendFeedBack, typeof(T2UMsgSendFeedBack) },
         { (int)TSDKMessageEvnet.OnTSDKNotifyFriendMsg, typeof(T2UMsgNotifyFriendMsg) },
         { (int)TSDKToUnity.RspFetchVoiceRoomData, typeof(T2UMsgRspFetchVoiceRoomDataPara) },
         { (int)TSDKToUnity.NotifyVoiceRoomData, typeof(T2UMsgNotifyVoiceRoomData) },

@@ -33,7 +33,15 @@ public class UpLoadLogToSvrCommond : EventCommand
         else {
             strContent = "Error" + strContent;
         }
+        SendFeedBack(strContent);
+    }
 
+    /// <summary>
+    /// Sends the text as feedback (command 310, feedback id 1153) with the version; the error log
+    /// and the feedback panel (SendFeedBackCommand) both send this way.
+    /// </summary>
+    public static void SendFeedBack(string strContent)
+    {
         RenviNor.U2TMsgSendFeedBackReq msg = new RenviNor.U2TMsgSendFeedBackReq();
         msg.cmdId = 310;
         msg.nFid = 1153;

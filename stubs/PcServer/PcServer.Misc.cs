@@ -1,5 +1,7 @@
 // Stand-in for the transit server's Jueyi (AI review) task service: each player's points, review
-// counts (with their expiry times), tasks and inviter, kept while the server runs. A first query
+// counts (with their expiry times), tasks and inviter, kept in transit-jueyi.json of the data folder
+// (read again when another program on the folder has written it, written after each change), so
+// they hold from one start to the next. A first query
 // gives 5 points; an exchange turns RATE points into one review valid for DAYS days; naming an
 // inviter (another player) gives both players 2 points, once. The task config (MTID_CS_TASKCONFIG)
 // is these rules: the rate and the days, and the rules' text that the panel's help shows; the
@@ -9,6 +11,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Text.Json;
 using proto;
 using sellalia;
 
@@ -21,10 +24,12 @@ public static partial class PcServer
         public int score = 5;
         public bool seen;
         public long inviter;
-        public readonly List<long> owned = new List<long>();
+        public List<long> owned = new List<long>();
     }
 
     static readonly Dictionary<long, JueyiPoints> jueyi = new Dictionary<long, JueyiPoints>();
+    static string jueyiText = string.Empty;
+    static readonly JsonSerializerOptions jueyiJson = new JsonSerializerOptions { IncludeFields = true };
 
     static JueyiPoints Points(long uid)
     {
@@ -38,7 +43,26 @@ public static partial class PcServer
         return ProtoBuf.Serializer.Deserialize<T>(new MemoryStream(message.protocol ?? new byte[0]));
     }
 
+    // Answers a Jueyi request on the points as the data folder holds them, and keeps them there.
     static NetMessage Jueyi(LogicalMessageWrap message)
+    {
+        lock (jueyi)
+        {
+            string file = Path.Combine(UnityEngine.Application.persistentDataPath, "transit-jueyi.json");
+            string text = File.Exists(file) ? File.ReadAllText(file) : string.Empty;
+            if (text.Length > 0 && text != jueyiText)
+            {
+                jueyi.Clear();
+                foreach (var kept in JsonSerializer.Deserialize<Dictionary<long, JueyiPoints>>(text, jueyiJson)) jueyi[kept.Key] = kept.Value;
+            }
+            NetMessage answer = JueyiAnswer(message);
+            jueyiText = JsonSerializer.Serialize(jueyi, jueyiJson);
+            if (jueyiText != text && jueyi.Count > 0) File.WriteAllText(file, jueyiText);
+            return answer;
+        }
+    }
+
+    static NetMessage JueyiAnswer(LogicalMessageWrap message)
     {
         lock (jueyi)
             switch ((MsgTypeID)message.msgid)

@@ -5,7 +5,8 @@
 // register popup.
 // What other players did is kept in the file tsdk-friendrooms.txt of the data folder, one a line:
 // "room<TAB>id<TAB>description<TAB>player,player", "wins<TAB>name<TAB>count",
-// "invite<TAB>from<TAB>to<TAB>room id" (not yet delivered), "sent<TAB>from<TAB>to<TAB>message",
+// "invite<TAB>from<TAB>to<TAB>room id" (not yet delivered), "sent<TAB>from<TAB>to<TAB>message" (passed
+// on to the receiver's host while the receiver is signed in),
 // and each room's events in order, "event<TAB>room id<TAB>kind<TAB>..." (enter, rule, start, ready,
 // leave, and a player's move or request in the game, "game<TAB>seat<TAB>request type<TAB>a<TAB>b"),
 // which every player's host reads to tell its client what the others did.
@@ -91,11 +92,13 @@ namespace Tsdk
                     string rule = string.Join(",", made.stRule.nBoardSize, made.stRule.nBasicSecond, made.stRule.nByoyomiSecond,
                         made.stRule.nAllowOverTimes, made.stRule.nHandicapNum, made.stRule.fKomi.ToString(System.Globalization.CultureInfo.InvariantCulture), made.iBlackSeatID);
                     int seat = Seat(s_session.name);
-                    RoomLines().Add(made.nMsgType == 2 ? new[] { "event", s_room, "start", rule }
+                    // An agreed offer starts on the rule that was offered.
+                    string[] offered = RoomLines().LastOrDefault(l => l[0] == "event" && l[1] == s_room && l[2] == "rule");
+                    RoomLines().Add(made.nMsgType == 2 ? new[] { "event", s_room, "start", offered == null ? rule : offered[5] }
                         : new[] { "event", s_room, "rule", made.nMsgType == 1 ? seat.ToString() : "-1", (1 - seat).ToString(), rule });
                     SaveRooms();
                     return true;
-                case (UnityToTSDK)101:
+                case UnityToTSDK.ReqReady:
                     // Ready for the next game with the same opponent: once every player of the
                     // room is ready since the last game started, the next starts with its rule.
                     if (s_room == null)
@@ -142,17 +145,20 @@ namespace Tsdk
                     OnCombatGains(rank);
                     return true;
                 case UnityToTSDK.TransToClientMsg:
-                    // Passed on to the receiver; kept here, as no other player is online.
+                    // Kept, and passed on to the receiver's running host (PassSent).
                     U2TMsgTransToClientMsg trans = Read<U2TMsgTransToClientMsg>(request);
                     Account to = Known(trans.dwRecvUin);
                     RoomLines().Add(new[] { "sent", s_session == null ? "" : s_session.name, to == null ? trans.dwRecvUin.ToString() : to.name, Encoding.UTF8.GetString(trans.szMsg, 0, trans.nMsgLen) });
                     SaveRooms();
                     return true;
                 case UnityToTSDK.CS_TSDK_Upload_Register_UserName:
-                    // The player is online: the invitations that wait for the player are delivered.
+                    // The player is online: the invitations that wait for the player are delivered, and
+                    // what others pass to the player from now on.
                     if (s_session != null)
                     {
                         DeliverInvites();
+                        s_sentSeen = RoomLines().Count(l => l[0] == "sent" && l[2] == s_session.name);
+                        Watch();
                     }
                     return true;
                 case UnityToTSDK.CGICheckRegisterName:
@@ -276,18 +282,42 @@ namespace Tsdk
                 RoomLines().Remove(invite);
                 string[] room = RoomLines().FirstOrDefault(l => l[0] == "room" && l[1] == invite[3]);
                 byte[] id = Encoding.UTF8.GetBytes(invite[3]);
-                string text = CGIMaker.GetInviteCgiMake(19, id.Length, 10, invite[1], room == null ? invite[1] : room[2], id);
-                byte[] message = Encoding.UTF8.GetBytes(text);
-                T2UMsgNotifyTransToClientMsg notice = new T2UMsgNotifyTransToClientMsg();
-                notice.szTransparent = new byte[256];
-                notice.dwSrcUin = Find(invite[1], null).uin;
-                notice.iGameID = HallGameId;
-                notice.nMsgLen = (short)message.Length;
-                notice.szMsg = new byte[20480];
-                Buffer.BlockCopy(message, 0, notice.szMsg, 0, message.Length);
-                Answer((int)TSDKMessageEvnet.OnTSDKNotifyTransToClientMsg, notice);
+                Pass(invite[1], CGIMaker.GetInviteCgiMake(19, id.Length, 10, invite[1], room == null ? invite[1] : room[2], id));
             }
             SaveRooms();
+        }
+
+        // How many of the messages passed to the signed-in player the client has been told.
+        static int s_sentSeen;
+
+        // The messages that other players passed to the signed-in player since the player's
+        // sign-in (their hosts keep them as "sent" lines), each told to the client once.
+        static void PassSent()
+        {
+            if (s_session == null)
+            {
+                return;
+            }
+            s_rooms = null;
+            foreach (string[] sent in RoomLines().Where(l => l[0] == "sent" && l[2] == s_session.name).Skip(s_sentSeen).ToList())
+            {
+                s_sentSeen++;
+                Pass(sent[1], sent[3]);
+            }
+        }
+
+        // A message from the account named, as the SDK passes it.
+        static void Pass(string from, string text)
+        {
+            byte[] message = Encoding.UTF8.GetBytes(text);
+            T2UMsgNotifyTransToClientMsg notice = new T2UMsgNotifyTransToClientMsg();
+            notice.szTransparent = new byte[256];
+            notice.dwSrcUin = Find(from, null).uin;
+            notice.iGameID = HallGameId;
+            notice.nMsgLen = (short)message.Length;
+            notice.szMsg = new byte[20480];
+            Buffer.BlockCopy(message, 0, notice.szMsg, 0, message.Length);
+            Answer((int)TSDKMessageEvnet.OnTSDKNotifyTransToClientMsg, notice);
         }
 
         // The friend room the player is in (null when none), and how many of its events the
@@ -308,9 +338,16 @@ namespace Tsdk
             s_roomSeen = RoomLines().Count(l => l[0] == "event" && l[1] == id);
             RoomLines().Add(new[] { "event", id, "enter", s_session.name });
             SaveRooms();
+            Watch();
+        }
+
+        // From the player's sign-in or first room on, what the other players' hosts write is read
+        // every 100 ms: the room's events and the messages passed to the player.
+        static void Watch()
+        {
             if (s_roomTimer == null)
             {
-                s_roomTimer = new System.Threading.Timer(_ => { lock (s_lock) { RoomEvents(); } }, null, 100, 100);
+                s_roomTimer = new System.Threading.Timer(_ => { lock (s_lock) { RoomEvents(); PassSent(); } }, null, 100, 100);
             }
         }
 

@@ -155,7 +155,7 @@ namespace Tsdk
         }
 
         // Quick match: the room is entered, the player sits at seat 0 with black, the server seats
-        // its opponent at seat 1, sets the rule of the scene (19 lines) and starts the game.
+        // its opponent at seat 1, sets the rule of the scene (its board's lines) and starts the game.
         static void OnQuickEnterGame(U2TMsgQuickEnterGame request)
         {
             if (s_session == null)
@@ -191,11 +191,11 @@ namespace Tsdk
             TsdkNative.Queue((int)TSDKMessageEvnet.OnTSDKStartGame, new byte[0]);
         }
 
-        // The rule of the server's games: 19 lines, komi 3.75 stones, 20 minutes and three 30 s
+        // The rule of the server's games: the scene's lines, komi 3.75 stones, 20 minutes and three 30 s
         // byo-yomi periods, one draw offer and three take-backs.
         static void Rule(GORULE rule)
         {
-            rule.nBoardSize = 19;
+            rule.nBoardSize = (short)SceneLines(s_sceneId);
             rule.fKomi = 3.75f;
             rule.nBasicSecond = 1200;
             rule.nByoyomiSecond = 30;
@@ -208,7 +208,7 @@ namespace Tsdk
         static void NewGame(int sceneId, string[] moves)
         {
             s_board = new BoardData();
-            s_board.Init(BoardSize.BS_19);
+            s_board.Init((BoardSize)SceneLines(sceneId));
             s_board.SetCurrStone(StoneColor.SC_BLACK);
             s_over = false;
             s_moves.Clear();
@@ -221,6 +221,22 @@ namespace Tsdk
                 Replay(point);
             }
             s_seq = s_moves.Count;
+        }
+
+        // The board's lines of a game scene, as the client's scene ids name them (sceneId); the
+        // other scenes are played on 19 lines.
+        static int SceneLines(int scene)
+        {
+            switch ((sceneId)scene)
+            {
+                case sceneId.Xiuxian9: case sceneId.SlowXiuxian9: case sceneId.Duanwei9: case sceneId.SlowDuanwei9:
+                case sceneId.DuanWei_9_Quick: case sceneId.XiuXian_9_Quick: case sceneId.DuanWei_9_Slow: case sceneId.XiuXian_9_Slow:
+                    return 9;
+                case sceneId.Xiuxian13: case sceneId.SlowXiuxian13: case sceneId.Duanwei13: case sceneId.SlowDuanwei13:
+                case sceneId.DuanWei_13_Quick: case sceneId.XiuXian_13_Quick: case sceneId.DuanWei_13_Slow: case sceneId.XiuXian_13_Slow:
+                    return 13;
+            }
+            return 19;
         }
 
         // The unfinished games that the server holds, one a line: the player's uin, the scene and
@@ -711,7 +727,7 @@ namespace Tsdk
             {
                 blackUid = s_session.uin, black = s_session.name, whiteUid = Uin(OpponentName), white = OpponentName,
                 winner = winColor == (short)StoneColor.SC_BLACK ? 1 : winColor == (short)StoneColor.SC_WHITE ? 2 : 0,
-                date = System.DateTime.UtcNow.ToString("yyyy-MM-dd"), moves = string.Join(" ", s_moves),
+                date = System.DateTime.UtcNow.ToString("yyyy-MM-dd"), moves = string.Join(" ", s_moves), size = (int)s_board.size(),
             });
         }
 

@@ -15,9 +15,11 @@
 // state; the watcher is sent each new frame as a notification when it comes. A bet on a live game
 // (from the transit server stand-in) is paid with the bettor's beans (the mail part's box). The
 // live room's web services: the situation judge (an area count of the board it is sent, with the
-// komi of the show being watched), the two players' records (from the kept games, see
-// TsdkServer.Records.cs), the bettor's first-time gift (once an account, kept in
-// tsdk-bet-gifts.txt) and the bettor's settled bets (kept in tsdk-bets.txt).
+// komi of the show being watched or of the record replayed), the two players' records (from the
+// kept games, see TsdkServer.Records.cs), the bettor's first-time gift (once an account, kept in
+// tsdk-bet-gifts.txt), the bettor's settled bets (kept in tsdk-bets.txt) and the room's collect
+// (the show's record into the account's favourites). The players' dan is the one kept for them
+// (TsdkPlayers).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -58,6 +60,8 @@ namespace Tsdk
         // The show the watcher is in (none after it leaves) and the next frame it is to be sent.
         static LiveShow s_watched;
         static int s_sent;
+        // The id of the record last opened for replay.
+        static string s_replayed;
 
         // The shows of the data folder; a record or file not listed before begins at its kept start,
         // else now.
@@ -274,6 +278,27 @@ namespace Tsdk
                         .Skip(30 * (page - 1)).Take(30).Select(l => MiniJSON.Json.Deserialize(l[1])).ToList();
                     HallAnswerCGI(cmdId, new Dictionary<string, object> { { "result", 0 }, { "betlist", history } });
                     return true;
+                case UnityToTSDK.AddFavoriteChess:
+                    // The live room collects the show's record into the account's favourites (the
+                    // records screen's favourites tab, TsdkRecords); 0 done, 1 no such record.
+                    U2TMsgAddFavoriteChess add = Read<U2TMsgAddFavoriteChess>(request);
+                    bool known = s_session != null && TsdkRecords.Records().Concat(ShowRecords()).Any(r => r.id == (long)add.ullChessID);
+                    if (known)
+                    {
+                        HashSet<long> favorites = TsdkRecords.Favorites(s_session.name);
+                        favorites.Add((long)add.ullChessID);
+                        TsdkRecords.SetFavorites(s_session.name, favorites);
+                    }
+                    T2UMsgAddFavoriteChess added = new T2UMsgAddFavoriteChess();
+                    added.iResultID = known ? 0 : 1;
+                    added.szDesc = new byte[128];
+                    Answer((int)TSDKMessageEvnet.OnTSDKAddFavoriteChess, added);
+                    return true;
+                case UnityToTSDK.CGIDownloadPCChessManual:
+                    // A record opened for replay: the judge counts with its komi while no show is
+                    // watched. Its download is the records part's (TsdkServer.Records.cs).
+                    s_replayed = CgiField(Read<U2TMsgCGIReq>(request), "chessid");
+                    return false;
                 case UnityToTSDK.LeaveBroadcast:
                     // The watcher leaves: nothing is sent to it any more, nothing to answer.
                     s_watched = null;
@@ -320,7 +345,8 @@ namespace Tsdk
 
         // The board's area count: a stone is its colour's point, an empty region is the point of the
         // one colour that it touches (of none when it touches both); white has the komi of the show
-        // being watched, else the 7.5 of this stand-in's own games.
+        // being watched, else of the record opened for replay, else the 7.5 of this stand-in's own
+        // games.
         static Dictionary<string, object> Judge(Dictionary<string, object> body)
         {
             int size = Convert.ToInt32(body["boardsize"]);
@@ -344,7 +370,10 @@ namespace Tsdk
                 foreach (int p in region) owner[p] = touches == 1 || touches == 2 ? (char)('0' + touches) : '0';
             }
             int blackPoints = Array.FindAll(owner, c => c == '1').Length, whitePoints = Array.FindAll(owner, c => c == '2').Length;
-            double komi = s_watched == null ? 7.5 : s_watched.komi, lead = blackPoints - whitePoints - komi;
+            TsdkRecords.Record replayed = TsdkRecords.Records().Concat(ShowRecords()).FirstOrDefault(r => r.id.ToString() == s_replayed);
+            double komi = s_watched != null ? s_watched.komi : replayed == null ? 7.5
+                : replayed.file == null ? replayed.komi : double.Parse(SgfProperty(replayed.file, "KM", "0"), CultureInfo.InvariantCulture);
+            double lead = blackPoints - whitePoints - komi;
             return new Dictionary<string, object> { { "result", new string(owner) }, { "boardsize", size }, { "blackpoints", blackPoints },
                 { "whitepoints", whitePoints }, { "blackcapture", 0 }, { "whitecapture", 0 }, { "komi", komi },
                 { "winner", lead > 0 ? 1 : 2 }, { "winnerpoint", Math.Abs(lead) } };
@@ -534,7 +563,7 @@ namespace Tsdk
                 player.szAlbum = new byte[256];
                 player.szExtInfo = new byte[32];
                 player.iReserve1 = i == 1 ? 1 : 2;
-                player.iReserve2 = 27;
+                player.iReserve2 = nick.Length == 0 ? 0 : TsdkPlayers.Of(nick).dan;
                 player.dwUin = show == null || i > 1 ? 0 : i == 0 ? show.blackUin : show.whiteUin;
                 info.stShowConfig.astPlayerInfo[i] = player;
             }
@@ -551,6 +580,10 @@ namespace Tsdk
             info.stShowConfig.nTitleLen = (short)show.title.Length;
             info.stShowConfig.nPlayerNum = 2;
             info.stShowConfig.iReserve2 = show.size;
+            // The ext info starts with the id of the show's record (a players' game's kept record,
+            // a broadcast's file), which the room collects.
+            BitConverter.GetBytes((long)(show.showType == 2 ? show.showId - 2000 : show.showId)).CopyTo(info.stShowConfig.szExtInfo, 0);
+            info.stShowConfig.nExtInfoLen = 8;
             info.iCurSeq = Played(show);
             info.iSvrID = 1;
             info.iStatus = Over(show) ? 3 : 1;
@@ -567,8 +600,8 @@ namespace Tsdk
             start.black_id = show.blackUin;
             start.white_id = show.whiteUin;
             start.game_no = show.showId;
-            start.black_player = new proto.PlayerInfo { username = show.black, nickname = show.black, grade = 27, country = 0 };
-            start.white_player = new proto.PlayerInfo { username = show.white, nickname = show.white, grade = 27, country = 0 };
+            start.black_player = new proto.PlayerInfo { username = show.black, nickname = show.black, grade = TsdkPlayers.Of(show.black).dan, country = 0 };
+            start.white_player = new proto.PlayerInfo { username = show.white, nickname = show.white, grade = TsdkPlayers.Of(show.white).dan, country = 0 };
             start.game_rule = new proto.GameRule { boardsize = show.size, handicap = 0, komi = (int)Math.Round(show.komi * 100), player_assign = 0, game_type = 0 };
             frames.Add(Frame(MsgTypeID.MTID_LR_CREATE_RELAYGAME, start));
             if (show.setup.Count > 0)

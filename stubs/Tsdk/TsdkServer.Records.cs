@@ -3,7 +3,8 @@
 // finished on this stand-in is kept with KeepRecord, and a test whose run has played no game fills
 // the store with the same call on the run's data folder before it starts the program there. The
 // accounts' favourites are kept in tsdk-favorites.txt; the live shows' files (tsdk-shows/*.sgf)
-// are records too, of tournament games. Served here through the TSDK: a record's download (as
+// are records too, of tournament games, and so are the professional and commented games' files
+// (web-records/, stubs/Web/WebServer.Records.cs). Served here through the TSDK: a record's download (as
 // SGF text), its rich comment (these records have none: no answer) and a record player's
 // information; the record lists, favourites and search are the web services of the same
 // store (stubs/Web/WebServer.Records.cs).
@@ -129,7 +130,7 @@ namespace Tsdk
                 case UnityToTSDK.CGIDownloadPCChessManual:
                     U2TMsgCGIReq download = Read<U2TMsgCGIReq>(request);
                     string chessId = CgiField(download, "chessid");
-                    TsdkRecords.Record record = TsdkRecords.Records().Concat(ShowRecords()).FirstOrDefault(r => r.id.ToString() == chessId);
+                    TsdkRecords.Record record = TsdkRecords.Records().Concat(Web.WebServer.FileRecords()).FirstOrDefault(r => r.id.ToString() == chessId);
                     CgiAnswer(cmdId, record == null ? 404 : 200, record == null ? string.Empty : record.Sgf());
                     return true;
                 case UnityToTSDK.CGIDownloadPCChessRichCommentManual:
@@ -138,7 +139,7 @@ namespace Tsdk
                     U2TMsgCGIReq query = Read<U2TMsgCGIReq>(request);
                     string uid = CgiField(query, "uid");
                     string name = string.Empty;
-                    foreach (TsdkRecords.Record r in TsdkRecords.Records().Concat(ShowRecords()))
+                    foreach (TsdkRecords.Record r in TsdkRecords.Records().Concat(Web.WebServer.FileRecords()))
                     {
                         name = r.blackUid.ToString() == uid ? r.black : r.whiteUid.ToString() == uid ? r.white : name;
                     }
@@ -154,10 +155,11 @@ namespace Tsdk
         }
 
         // The games of the live shows (tsdk-shows/*.sgf, ids 1001... in the files' name order, as
-        // TsdkServer.Live.cs numbers them), the last first: tournament games, whose record is the file.
-        internal static List<TsdkRecords.Record> ShowRecords()
+        // TsdkServer.Live.cs numbers them), the last first: tournament games, whose record is the file;
+        // or the games of another folder of SGF files, numbered from firstId, of that kind.
+        internal static List<TsdkRecords.Record> ShowRecords(string name = "tsdk-shows", int firstId = 1001, PCChessBookType kind = PCChessBookType.BS)
         {
-            string folder = Path.Combine(UnityEngine.Application.persistentDataPath, "tsdk-shows");
+            string folder = Path.Combine(UnityEngine.Application.persistentDataPath, name);
             string[] files = Directory.Exists(folder) ? Directory.GetFiles(folder, "*.sgf") : new string[0];
             Array.Sort(files, StringComparer.Ordinal);
             List<TsdkRecords.Record> shows = new List<TsdkRecords.Record>();
@@ -167,10 +169,10 @@ namespace Tsdk
                 string black = SgfProperty(sgf, "PB", "Black"), white = SgfProperty(sgf, "PW", "White"), result = SgfProperty(sgf, "RE", "0");
                 shows.Add(new TsdkRecords.Record
                 {
-                    id = 1001 + i, blackUid = Uin(black), black = black, whiteUid = Uin(white), white = white,
+                    id = firstId + i, blackUid = Uin(black), black = black, whiteUid = Uin(white), white = white,
                     winner = result.StartsWith("B") ? 1 : result.StartsWith("W") ? 2 : 0, date = SgfProperty(sgf, "DT", string.Empty),
                     moves = string.Join(" ", Regex.Matches(sgf, @"(?<![A-Za-z])[BW]\[([a-z]*)\]").Cast<Match>().Select(m => m.Groups[1].Value)),
-                    type = PCChessBookType.BS, file = sgf,
+                    type = kind, file = sgf,
                 });
             }
             return shows;

@@ -17,7 +17,6 @@ namespace Tsdk
     static partial class TsdkServer
     {
         static List<string[]> s_links;
-        static readonly List<string> s_feedback = new List<string>();
         // Study progress (section, node, step) per account.
         static readonly Dictionary<string, int[]> s_study = new Dictionary<string, int[]>();
 
@@ -81,10 +80,15 @@ namespace Tsdk
                         + "\t" + report.GetProperty("snstype") + "\t" + report.GetProperty("snssubtype") + "\t" + report.GetProperty("count") + "\n");
                     return true;
                 case UnityToTSDK.SendFeedBack:
-                    // Kept with the account it came from; the server sends nothing back.
+                    // Kept in tsdk-feedback.txt with the account it came from ("account<TAB>text", line
+                    // breaks as spaces); the result says whether it was kept (not without a session).
                     U2TMsgSendFeedBackReq feedback = Read<U2TMsgSendFeedBackReq>(request);
-                    s_feedback.Add((s_session == null ? "" : s_session.name) + ": " + Text(feedback.szContent));
-                    UnityEngine.Debug.Log("TSDK stand-in: feedback " + s_feedback[s_feedback.Count - 1]);
+                    if (s_session != null)
+                    {
+                        File.AppendAllText(Path.Combine(UnityEngine.Application.persistentDataPath, "tsdk-feedback.txt"),
+                            s_session.name + "\t" + Text(feedback.szContent).Replace('\r', ' ').Replace('\n', ' ') + "\n");
+                    }
+                    Answer((int)TSDKMessageEvnet.OnTSDSendFeedBack, new T2UMsgSendFeedBack { Result = s_session != null });
                     return true;
             }
             return false;
@@ -209,12 +213,6 @@ namespace Tsdk
             if (requester == null || recipient == null || requester == recipient)
             {
                 answer.iResultID = 1;
-            }
-            else if (request.iOperateType == 1 && DataLines("tsdk-friend-switch.txt").LastOrDefault(l => l[0] == recipient.name && l.Length > 1)?[1] == "0")
-            {
-                // The recipient turned "others may add me as a friend" off (OnFriendSwitch): 46,
-                // the client's "only wants to play" refusal.
-                answer.iResultID = 46;
             }
             else
             {

@@ -1,7 +1,10 @@
 // Stand-in for the game's web services (see WebServer.cs): the record services, answered from the
 // games that the game server stand-in kept (Tsdk.TsdkRecords): the record lists (a player's own,
 // a named player's, those matching a search key; the live tournaments' are the live shows' games,
-// and the professional and commented lists are empty: none is kept), the categories of the records
+// the professional and commented ones the SGF files of web-records/professional and
+// web-records/commented in the data folder, read as the live shows' are, ids 3001... and 4001...
+// in the files' name order; a commented file's C[] comments are its moves' comments in the
+// replay, which downloads the file as it is), the categories of the records
 // collection (one a player of the kept games, listing the games with that name; the AI collection
 // is empty: no AI game is kept), the account's favourites and adding or cancelling one, and the
 // search for players and records by name.
@@ -21,6 +24,15 @@ namespace Web
         const string ProfessionalGames = "7", LiveGames = "8", CommentedGames = "9";
         const int MaxFavorites = 50;
 
+        /// <summary>The records kept as SGF files: the live shows', the professional and the commented games.</summary>
+        public static List<TsdkRecords.Record> FileRecords(string type = null)
+        {
+            List<TsdkRecords.Record> professional = TsdkServer.ShowRecords(System.IO.Path.Combine("web-records", "professional"), 3001, PCChessBookType.DS);
+            List<TsdkRecords.Record> commented = TsdkServer.ShowRecords(System.IO.Path.Combine("web-records", "commented"), 4001, PCChessBookType.JJ);
+            return type == ProfessionalGames ? professional : type == CommentedGames ? commented : type == LiveGames ? TsdkServer.ShowRecords()
+                : TsdkServer.ShowRecords().Concat(professional).Concat(commented).ToList();
+        }
+
         static partial void ServeRecords(string path, Dictionary<string, string> fields, ref string answer)
         {
             if (!path.StartsWith(RecordsPath))
@@ -38,10 +50,10 @@ namespace Web
                     string key = type == OwnGames ? Field(fields, "dstuid") : Field(fields, "username") + Field(fields, "searchkey");
                     long lastCode;
                     int count;
-                    // Each list type from the games of its kind: the stand-ins keep no professional
-                    // nor commented ones; the other types are the kept players' games.
-                    IEnumerable<TsdkRecords.Record> list = type == LiveGames ? TsdkServer.ShowRecords()
-                        : type == ProfessionalGames || type == CommentedGames ? new List<TsdkRecords.Record>() : records.Where(r => Plays(r, key));
+                    // Each list type from the games of its kind: the live, professional and commented
+                    // ones are files; the other types are the kept players' games.
+                    IEnumerable<TsdkRecords.Record> list = type == LiveGames || type == ProfessionalGames || type == CommentedGames ? FileRecords(type)
+                        : records.Where(r => Plays(r, key));
                     if (long.TryParse(Field(fields, "lastCode"), out lastCode))
                     {
                         list = list.Where(r => r.id < lastCode);
@@ -55,11 +67,11 @@ namespace Web
                     answer = MiniJSON.Json.Serialize(new Dictionary<string, object> { { "result", 0 }, { "cfglist", categories } });
                     break;
                 case "VELSATIAFavoriteChess":
-                    answer = RecordList(records.Concat(TsdkServer.ShowRecords()).Where(r => favorites.Contains(r.id)), favorites);
+                    answer = RecordList(records.Concat(FileRecords()).Where(r => favorites.Contains(r.id)), favorites);
                     break;
                 case "TXWQFavoriteChess":
                     long id;
-                    int result = long.TryParse(Field(fields, "chessid"), out id) && records.Concat(TsdkServer.ShowRecords()).Any(r => r.id == id) ? 0 : -1;
+                    int result = long.TryParse(Field(fields, "chessid"), out id) && records.Concat(FileRecords()).Any(r => r.id == id) ? 0 : -1;
                     if (result == 0 && Field(fields, "opttype") == "2")
                     {
                         favorites.Add(id);

@@ -40,26 +40,37 @@ namespace Game.Tests
             return HostRun.RunIn(dir, login.Concat(then).ToArray()) + "AppRoot\n" + File.ReadAllText(Path.Combine(dir, "tsdk-friendrooms.txt"));
         }
 
-        // Alice creates a room and is in its game room with the rule panel; her friend Bob sees it
-        // (not the room of dave, no friend), enters it, alice offers the rule, bob agrees, the game
-        // starts on both; alice (black) plays, bob sees the stone and answers, alice sees it; alice
-        // asks for the count, bob agrees, both agree to its result (with the rule's komi); both
-        // continue and the next game starts; alice resigns it and leaves at once. The two hosts
-        // take turns on one data folder.
+        // Alice is in her room (r2) with its game room; her friend Bob, signed in, sees it in his
+        // list (not the room of dave, no friend); she invites him from the online friends' box, the
+        // invitation shows on his screen and his accept seats him; alice steps the rule to 13 lines
+        // (up twice, down once) and two handicap stones with its arrows and offers it with bob
+        // playing black, bob agrees, the game starts on both on that rule; alice (white, first
+        // after the handicap) plays, bob sees the stone and answers, alice sees it; alice asks for
+        // the count, bob agrees, both agree to its result; both continue and the next game starts;
+        // alice resigns it and leaves at once. The two hosts take turns on one data folder.
         [Fact]
         public void FriendEntersTheRoomThePlayerCreatedAndAgreedRuleStartsTheGame()
         {
             string dir = HostRun.NewDataDir();
             Directory.CreateDirectory(dir);
             File.WriteAllText(Path.Combine(dir, "tsdk-friends.txt"), "friend\talice\tbob\n");
-            File.WriteAllText(Path.Combine(dir, "tsdk-friendrooms.txt"), "room\tr1\tdave\tdave\n");
+            File.WriteAllText(Path.Combine(dir, "tsdk-friendrooms.txt"), "room\tr1\tdave\tdave\nroom\tr2\talice\talice\n");
             using (Process alice = HostRun.Start(dir), bob = HostRun.Start(dir))
             {
                 StringBuilder aliceScreens = Screens(alice), bobScreens = Screens(bob);
-                Send(alice, dir, "enter\talice", Login("alice").Concat(Open).Concat(new[] { "click " + List + "InRoomBtn", "frames 100", "show" }).ToArray());
-                Send(bob, dir, "rule\t-1\t0", Login("bob").Concat(Open).Concat(new[] { "click " + List + "PrivateRoomBtn", "frames 60", "show",
-                    "click " + List + "PrivateRoomList/Content/0/IntoRoom", "frames 100" }).ToArray());
-                Send(alice, dir, "rule\t0\t1", "frames 200", "click " + Rule + "CommonBtn");
+                string[] list = { "click " + List + "PrivateRoomBtn", "frames 60" };
+                Send(alice, dir, "enter\talice", Login("alice").Concat(Open).Concat(list).Concat(new[] { "click " + List + "PrivateRoomList/Content/0/IntoRoom", "frames 100", "show" }).ToArray());
+                Send(bob, dir, "", Login("bob").Concat(Open).Concat(list).Concat(new[] { "show" }).ToArray());
+                // Bob is signed in, on his list, when alice invites him.
+                for (int i = 0; i < 600 && !Shown(bobScreens).Contains("AppRoot"); i++)
+                {
+                    Thread.Sleep(100);
+                }
+                Send(alice, dir, "sent\talice\tbob", "click SceneManager/UI/Windows/High/nCombatMatching/PlayTogether/Invite/InviteFriend", "frames 60",
+                    "click SceneManager/UI/Windows/High/OnlineFriendsBox/Bg/Grid/Item0/Invite_Btn");
+                Send(bob, dir, "rule\t-1\t0", "frames 150", "show", "click " + Box + "Confirm_Btn", "frames 100");
+                Send(alice, dir, "rule\t0\t1", "frames 200", "click " + Rule + "Line/right", "click " + Rule + "Line/right", "click " + Rule + "Line/left", "click " + Rule + "myColor/duihei", "click " + Rule + "handicap/right",
+                    "click " + Rule + "handicap/right", "click " + Rule + "CommonBtn");
                 Send(bob, dir, "start", "frames 200", "click " + Rule + "SureBtn");
                 string again = "click " + Room + "CombatResult/ContineBtn/ContineButton";
                 Send(alice, dir, "game\t0\t2\t3\t3", "frames 300", "show", "click " + Point + "3-3Colloder", "frames 10", "click " + Point + "3-3Colloder");
@@ -80,24 +91,32 @@ namespace Game.Tests
                 Assert.Matches("Rule\\s+Line[\\s\\S]*CountTime[\\s\\S]*Label \\[10分钟\\]", a[1]);
                 Assert.Contains("Label [alice房间]", b[1]);
                 Assert.DoesNotContain("dave", b[1]);
+                Assert.Contains("Info_Text [[3b5851]alice向你发出对局邀请]", b[2]);
+                // Both boards have the offered 13 lines, with bob's two handicap stones (black).
                 Assert.Contains("Title [好友对局]", a[2]);
                 Assert.Contains("lbName_white [bob]", a[2]);
-                Assert.Contains("Title [好友对局]", b[2]);
-                Assert.Contains("lbName_white [alice]", b[2]);
-                Assert.Contains("Piece3-3 [black]", b[2]);
-                Assert.Contains("Piece0-0 [white]", a[3]);
-                // One stone each, no territory: white wins by the rule's komi of 6.5 points.
-                Assert.Contains("Info_Text [点目结果：白胜 6.5目]", b[3]);
-                Assert.Contains("BandWLabel [[b]白 胜  6.5 目[-]]", a[3]);
-                Assert.Contains("BandWLabel [[b]白 胜  6.5 目[-]]", b[4]);
-                // Both continue with the same opponent: the next game starts on an empty board.
+                Assert.Contains("Board [wood13]", a[2]);
+                Assert.Contains("Piece3-9 [black]", a[2]);
+                Assert.Contains("Piece9-3 [black]", a[2]);
+                Assert.Contains("Title [好友对局]", b[3]);
+                Assert.Contains("lbName_white [alice]", b[3]);
+                Assert.Contains("Board [wood13]", b[3]);
+                Assert.Contains("Piece3-3 [white]", b[3]);
+                Assert.Contains("Piece0-0 [black]", a[3]);
+                // Three black stones to one, no territory, no komi with the handicap: black wins by 2.
+                Assert.Contains("Info_Text [点目结果：黑胜 2目]", b[4]);
+                Assert.Contains("BandWLabel [[b]黑 胜  2 目[-]]", a[3]);
+                Assert.Contains("BandWLabel [[b]黑 胜  2 目[-]]", b[5]);
+                // Both continue with the same opponent: the next game starts on the same rule, with
+                // only the handicap stones.
                 Assert.Contains("Title [好友对局]", a[4]);
+                Assert.Contains("Piece3-9 [black]", a[4]);
                 Assert.DoesNotContain("Piece3-3", a[4]);
-                // alice's resignation reaches bob; her host (black's) keeps both games with the komi and
-                // the board's 9 lines.
+                // alice's resignation reaches bob; his host (black's) keeps both games with the komi,
+                // the board's 13 lines and the handicap stones.
                 Assert.Contains("      FriendRoomListScene", a[5]);
-                Assert.Contains("Info_Text [[3b5851]对方投子认输]", b[5]);
-                Assert.Matches("^1\t\\d+\talice\t\\d+\tbob\t2\t[-\\d]+\tdd aa\t6.5\t9\t\n2\t\\d+\talice\t\\d+\tbob\t2\t[-\\d]+\t\t6.5\t9\t\n$",
+                Assert.Contains("Info_Text [[3b5851]对方投子认输]", b[6]);
+                Assert.Matches("^1\t\\d+\tbob\t\\d+\talice\t1\t[-\\d]+\tdd aa\t0\t13\tjd dj\n2\t\\d+\tbob\t\\d+\talice\t1\t[-\\d]+\t\t0\t13\tjd dj\n$",
                     File.ReadAllText(Path.Combine(dir, "tsdk-records.txt")));
             }
         }
@@ -106,6 +125,14 @@ namespace Game.Tests
         {
             return new[] { "type " + Scene + "LoginScene/Editor_Login/Username/Input " + account, "type " + Scene + "LoginScene/Editor_Login/Password/Input pw",
                 "click " + Scene + "LoginScene/Editor_Login/Login", "frames 120" };
+        }
+
+        static string Shown(StringBuilder screens)
+        {
+            lock (screens)
+            {
+                return screens.ToString();
+            }
         }
 
         static StringBuilder Screens(Process host)

@@ -40,7 +40,7 @@ namespace Game.Tests
         [Fact]
         public void QuickMatchSeatsTheOpponentAndStarts()
         {
-            // J45: each player's avatar opens that player's profile.
+            // Each player's avatar opens that player's profile.
             string[] screens = HostRun.Run(QuickMatch("show", "click " + Room + "plBg/black_player/pic_mask/pic_black", "frames 60", "show",
                 "click " + Room + "plBg/white_player/pic_mask/pic_white", "frames 60", "show")).Split("SceneManager\n");
             string screen = screens[1];
@@ -52,12 +52,34 @@ namespace Game.Tests
             Assert.Contains("Title [升降级]", screen);
             Assert.Contains("GameId [100000001]", screens[2]);
             Assert.Contains("Name [对手]", screens[3]);
+            Assert.Contains("18-18Colloder", screen);
+
+            // The hall's 9- and 13-line dan buttons (the guest has chosen a dan): the game is played
+            // and counted on that board, and kept with its lines.
+            string dir = HostRun.NewDataDir();
+            System.IO.Directory.CreateDirectory(dir);
+            System.IO.File.WriteAllText(System.IO.Path.Combine(dir, "tsdk-players.txt"), "100000001 10 1\n");
+            foreach (int lines in new[] { 9, 13 })
+            {
+                screen = HostRun.RunIn(dir, new[] { "click " + Scene + "LoginScene/sprBG/bottomBG/bn_ios/Bn_guest", "frames 120",
+                    "click " + Scene + "MainScene/Bg/Main/room_truth/select_Sprite/LockSP/Sp" + lines, "frames 200" }.Concat(FirstMove).Concat(new[]
+                {
+                    "click " + Room + "Panel/btn_requestCounter_bg/RequestCounter", "frames 60", "click " + Room + "UICounterBox/Bg/AgainBtn", "frames 200", "show",
+                }).ToArray());
+
+                Assert.Contains("Board [wood" + lines + "]", screen);
+                Assert.Contains((lines - 1) + "-" + (lines - 1) + "Colloder", screen);
+                Assert.DoesNotContain(lines + "-0Colloder", screen);
+                Assert.Contains("Piece3-3 [black]", screen);
+                Assert.Contains("BandWLabel [[b]白 胜  7.5 目[-]]", screen);
+            }
+            Assert.Matches("\tdd aa\t7.5\t9\t\n.*\tdd aa\t7.5\t13\t\n$", System.IO.File.ReadAllText(System.IO.Path.Combine(dir, "tsdk-records.txt")));
         }
 
         [Fact]
         public void PutStoneIsAnsweredByTheOpponent()
         {
-            // J47: the settings opened from the room take back a stone not yet confirmed.
+            // The settings opened from the room take back a stone not yet confirmed.
             string screen = HostRun.Run(QuickMatch(FirstMove.Concat(new[] { "click " + Point + "5-5Colloder", "frames 10", "click " + Room + "plBg/Set", "show" }).ToArray()));
 
             Assert.Contains("Piece3-3 [black]", screen);
@@ -222,7 +244,7 @@ namespace Game.Tests
         public void GuestCannotShareTheGame()
         {
             string dir = HostRun.NewDataDir();
-            string screen = HostRun.RunIn(dir, QuickMatch("click " + Room + "plBg/top/share/h5Share", "click " + Room + "plBg/top/share/SharePlatform/Bg/shareQQ", "show"));
+            string screen = HostRun.RunIn(dir, QuickMatch("click " + Room + "plBg/top/share/h5Share", "show"));
 
             Assert.Contains("h5Share", screen);
             Assert.DoesNotContain("SharePlatform", screen);

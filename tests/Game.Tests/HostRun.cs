@@ -37,10 +37,12 @@ namespace Game.Tests
         }
 
         /// <summary>
-        /// Starts the program on the data folder dir with its own server ports; it waits for its
-        /// commands on standard input, so two of them can take turns on one folder.
+        /// Starts the program on the data folder dir with its own server ports, or with the given
+        /// ones (chat, transit, web: a second user's program then uses the servers of the first on
+        /// those ports); it waits for its commands on standard input, so two of them can take turns
+        /// on one folder.
         /// </summary>
-        public static Process Start(string dir)
+        public static Process Start(string dir, string[] ports = null)
         {
             var start = new ProcessStartInfo("dotnet", Path.Combine(System.AppContext.BaseDirectory, "Host.dll"))
             {
@@ -49,9 +51,9 @@ namespace Game.Tests
                 RedirectStandardError = true,
             };
             start.Environment["GAME_DATA_DIR"] = dir;
-            start.Environment["GAME_PCSERVER_PORT"] = TestStart.FreePort();
-            start.Environment["GAME_TRANSIT_PORT"] = TestStart.FreePort();
-            start.Environment["GAME_WEB_PORT"] = TestStart.FreePort();
+            start.Environment["GAME_PCSERVER_PORT"] = ports == null ? TestStart.FreePort() : ports[0];
+            start.Environment["GAME_TRANSIT_PORT"] = ports == null ? TestStart.FreePort() : ports[1];
+            start.Environment["GAME_WEB_PORT"] = ports == null ? TestStart.FreePort() : ports[2];
             Process host = Process.Start(start);
             host.ErrorDataReceived += (s, e) => { };
             host.BeginErrorReadLine();

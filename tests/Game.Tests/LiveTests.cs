@@ -92,10 +92,10 @@ namespace Game.Tests
         [Fact]
         public void WhatTheWatcherSaysComesBackThroughTheChatServer()
         {
-            // The return key sends the line to the game's chat room; the server sends it to the
-            // room's members, the speaker too.
+            // The chat button opens the input; the return key sends the line to the game's chat
+            // room; the server sends it to the room's members, the speaker too.
             string screen = HostRun.RunIn(Shows(), Login, "frames 120", OpenList, "frames 60", FirstRow, "frames 60",
-                "type " + ChatInput + " nice move", "submit " + ChatInput, "frames 60", "show");
+                "click " + Scene + "LiveScene/plBg/Bottom/BottomBarNormal/chat", "type " + ChatInput + " nice move", "submit " + ChatInput, "frames 60", "show");
 
             Assert.Contains(":[FFFFFF]nice move]", screen);
         }
@@ -159,10 +159,27 @@ namespace Game.Tests
         [Fact]
         public void APlayersAvatarOpensTheirProfile()
         {
-            string screen = HostRun.RunIn(Shows(), Login, "frames 120", OpenList, "frames 60", FirstRow, "frames 60",
-                "click " + Scene + "LiveScene/plBg/Top/black_player/bg/pic_mask/pic_box", "frames 60", "show SceneManager/UI/Windows/Normal/UserInfo");
+            // The room shows the dan the server keeps for the player (20: 3段), as the profile does.
+            string dir = Shows();
+            File.WriteAllText(Path.Combine(dir, "tsdk-players.txt"), "DemoBlack 20 1\n");
+            string[] screens = HostRun.RunIn(dir, Login, "frames 120", OpenList, "frames 60", FirstRow, "frames 60", "show",
+                "click " + Scene + "LiveScene/plBg/Top/black_player/bg/pic_mask/pic_box", "frames 60", "show SceneManager/UI/Windows/Normal/UserInfo").Split("AppRoot\n");
 
-            Assert.Contains("Name [DemoBlack]", screen);
+            Assert.Matches(@"lbName_black \[DemoBlack\]\n\s+lbGrade \[3段\]", screens[1].Replace("\r", ""));
+            Assert.Contains("Name [DemoBlack]", screens[2]);
+            Assert.Contains("Grade [3段]", screens[2]);
+        }
+
+        [Fact]
+        public void ACollectedGameIsListedInTheFavourites()
+        {
+            string screen = HostRun.RunIn(Shows(), Login, "frames 120", OpenList, "frames 60", FirstRow, "frames 60",
+                "click " + Scene + "LiveScene/plBg/Top/collect", "click " + Scene + "LiveScene/plBg/Top/back", "frames 60",
+                "click " + Scene + "LiveListScene/Panel/back", "frames 60", "click " + Scene + "MainScene/Bg/Main/FnPanel/Chess", "frames 60",
+                "click " + Scene + "ChessBookListScene/BG/Btn/btnbg/shouchang", "frames 120", "show");
+
+            Assert.Contains("Label [我的收藏]", screen);
+            Assert.Contains("Name [DemoWhite]", screen);
         }
 
         [Fact]

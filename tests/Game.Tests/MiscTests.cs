@@ -15,7 +15,7 @@ namespace Game.Tests
         const string Hall = "SceneManager/ChildScene/NowScene/MainScene/Bg/Main/FnPanel/";
         const string Jueyi = "SceneManager/UI/Windows/Normal/JueyiRenwuPanel/";
 
-        // J22: a QQ player in a 19-line game opens the share chooser and shares to QQ: the chooser
+        // A QQ player in a 19-line game opens the share chooser and shares to QQ: the chooser
         // closes and the QQ app (stand-in) is handed the share.
         [Fact]
         public void GameShareToQQReachesTheQQApp()
@@ -47,8 +47,10 @@ namespace Game.Tests
         [Fact]
         public void JueyiPanelExchangesPointsAndListsTheReviewBought()
         {
-            string screen = HostRun.Run(Guest, "frames 120", "click " + Hall + "JueyiRenwu", "frames 300",
+            string dir = HostRun.NewDataDir();
+            string screen = HostRun.RunIn(dir, Guest, "frames 120", "click " + Hall + "JueyiRenwu", "frames 300",
                 "click " + Jueyi + "exchange/exchange", "frames 300", "click " + Jueyi + "details", "frames 300", "show", "click " + Jueyi + "Back", "frames 60", "show");
+            string again = HostRun.RunIn(dir, Guest, "frames 120", "click " + Hall + "JueyiRenwu", "frames 300", "show");
 
             // The hall's dot is lit (a task to do, points for a review); back from the panel,
             // opened today, with the points spent, it is off.
@@ -60,6 +62,9 @@ namespace Game.Tests
             Assert.Contains("jueyinum [已有绝艺复盘次数：1次]", screen);
             Assert.Contains("fupanNum [已拥有复盘次数：1次]", screen);
             Assert.Contains("Label [复盘次数x1   " + DateTime.Now.AddDays(7).Year, screen);
+            // The server keeps them: a restart gives no first points again.
+            Assert.Contains("jueyinum [已有绝艺复盘次数：1次]", again);
+            Assert.Contains("integral\n            num [0]\n", again);
         }
 
         // The rate and the rules' help come from the transit server's task config.
@@ -76,7 +81,7 @@ namespace Game.Tests
             Assert.Contains("[2、复盘资格7天内有效]", screen);
         }
 
-        // J49: the server's notices from what its data folder holds: a punished account, an
+        // The server's notices from what its data folder holds: a punished account, an
         // exception account, a newer client than this one.
         [Theory]
         [InlineData("tsdk-punished.txt", "100000001\t2030-01-02 03:04", "由于违规操作，账号被封停。解封时间：2030年01月02日03点04分")]
@@ -91,7 +96,7 @@ namespace Game.Tests
             Assert.Contains(message, HostRun.RunIn(dir, Guest, "frames 200", "show"));
         }
 
-        // J49: the same account signs in from a second program on the same data folder (after
+        // The same account signs in from a second program on the same data folder (after
         // about 2 s of frames); the first is kicked out and goes back to the login screen.
         [Fact]
         public void SecondSignInOfAnAccountKicksTheFirstOut()

@@ -15,7 +15,7 @@ namespace Game.Tests
         const string List = Scene + "ChessBookListScene/";
         const string Row = List + "BG/ChessBookList/qipuScroll/Grid/0";
         const string Replay = Scene + "RecordScene/studyRecord/";
-        // The guest's account (uin 100000001) played bob; carol played dave.
+        // The guest's account (uin 100000001) played bob; carol played dave (komi 6.5).
         const uint Guest = 100000001;
 
         static string Run(params string[] commands)
@@ -26,7 +26,7 @@ namespace Game.Tests
         static string RunIn(string dir, params string[] commands)
         {
             TsdkRecords.KeepRecord(dir, new TsdkRecords.Record { blackUid = Guest, black = "guest", whiteUid = 42, white = "bob", winner = 1, date = "2026-12-01", moves = "pd dd pp dp" });
-            TsdkRecords.KeepRecord(dir, new TsdkRecords.Record { blackUid = 7, black = "carol", whiteUid = 8, white = "dave", winner = 2, date = "2026-12-02", moves = "qq" });
+            TsdkRecords.KeepRecord(dir, new TsdkRecords.Record { blackUid = 7, black = "carol", whiteUid = 8, white = "dave", winner = 2, date = "2026-12-02", moves = "qq", komi = 6.5 });
             string[] all = new string[commands.Length + 4];
             all[0] = "click " + Scene + "LoginScene/sprBG/bottomBG/bn_ios/Bn_guest";
             all[1] = "frames 120";
@@ -40,23 +40,34 @@ namespace Game.Tests
         public void EachListHasTheGamesOfItsKind()
         {
             // Own games are the guest's; a live show's game is a live tournament's, which opens
-            // for replay; no professional or Jueyi-reviewed game is kept.
+            // for replay; the professional and commented games are the data folder's files, a
+            // commented one opens with its comments; no Jueyi-reviewed game is kept.
             string dir = HostRun.NewDataDir();
             System.IO.Directory.CreateDirectory(System.IO.Path.Combine(dir, "tsdk-shows"));
             System.IO.File.WriteAllText(System.IO.Path.Combine(dir, "tsdk-shows", "final.sgf"), "(;SZ[19]KM[6.5]GN[Cup final]PB[Ke]PW[Shin]RE[B+R];B[pd];W[dd])");
+            System.IO.Directory.CreateDirectory(System.IO.Path.Combine(dir, "web-records", "professional"));
+            System.IO.File.WriteAllText(System.IO.Path.Combine(dir, "web-records", "professional", "a.sgf"), "(;SZ[19]KM[6.5]PB[Lee]PW[Gu]RE[W+R];B[pd];W[dd])");
+            System.IO.Directory.CreateDirectory(System.IO.Path.Combine(dir, "web-records", "commented"));
+            System.IO.File.WriteAllText(System.IO.Path.Combine(dir, "web-records", "commented", "b.sgf"), "(;SZ[19]KM[7.5]PB[Iyama]PW[Park]RE[B+R];B[pd]C[A calm opening];W[dd])");
             string[] steps = RunIn(dir, "click " + List + "BG/Btn/btnbg/myzhannei", "frames 120", "show", "click " + List + "Top/back",
                 "click " + List + "BG/Btn/btnbg/zhiye", "frames 120", "show", "click " + List + "Top/back",
                 "click " + List + "BG/Btn/btnbg/jueyi", "frames 120", "show", "click " + List + "Top/back",
-                "click " + List + "BG/Btn/btnbg/zhibo", "frames 120", "show", "click " + Row, "frames 120", "show").Split("AppRoot\n");
+                "click " + List + "BG/Btn/btnbg/zhibo", "frames 120", "show", "click " + Row, "frames 120", "show",
+                "click " + Replay + "Top/back", "frames 120", "click " + List + "Top/back", "click " + List + "BG/Btn/btnbg/jieshuo", "frames 120", "show",
+                "click " + Row, "frames 120", "click " + Replay + "BottomBarNormal/forward", "show").Split("AppRoot\n");
 
             Assert.Contains("Label [我的站内]", steps[1]);
             Assert.Contains("Name [bob]", steps[1]);
             Assert.DoesNotContain("Name [carol]", steps[1]);
-            Assert.Contains("Info_Text [还没有棋谱哦！]", steps[2]);
+            Assert.Contains("Name [Gu]", steps[2]);
+            Assert.DoesNotContain("Name [Shin]", steps[2]);
             Assert.Contains("Info_Text [还没有棋谱哦！]", steps[3]);
             Assert.Contains("Name [Shin]", steps[4]);
             Assert.DoesNotContain("Name [bob]", steps[4]);
             Assert.Contains("Title [Cup final]", steps[5]);
+            Assert.Contains("Name [Park]", steps[6]);
+            Assert.Contains("lbName_white [Park]", steps[7]);
+            Assert.Contains("01 [A calm opening]", steps[7]);
         }
 
         [Fact]
@@ -120,7 +131,8 @@ namespace Game.Tests
         public void SearchFindsARecordByPlayerAndDownloadsIt()
         {
             string screen = Run("click " + List + "BG/SearchBtn", "type " + List + "SearchPanel/Input car",
-                "click " + List + "SearchPanel/SearchBtn", "frames 60", "show", "click " + List + "SearchPanel/chess/myCollect", "frames 120", "show");
+                "click " + List + "SearchPanel/SearchBtn", "frames 60", "show", "click " + List + "SearchPanel/chess/myCollect", "frames 120", "show",
+                "click " + Replay + "BottomBarNormal/bnTrend", "frames 60", "show");
 
             string[] steps = screen.Split("AppRoot\n");
             Assert.Contains("playerlable [carol]", steps[1]);
@@ -128,6 +140,8 @@ namespace Game.Tests
             Assert.DoesNotContain("Name [bob]", steps[1]);
             Assert.Contains("Title [carol - dave]", steps[2]);
             Assert.Contains("lbName_white [dave]", steps[2]);
+            // The judge counts with the record's own komi.
+            Assert.Contains("Info3 [ 黑贴6.5目]", steps[3]);
         }
 
         [Fact]

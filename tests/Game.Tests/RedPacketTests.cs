@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Text;
+using System.Threading;
 using Xunit;
 
 namespace Game.Tests
@@ -52,12 +53,13 @@ namespace Game.Tests
                     "click " + Normal + "ChatPanel/ChatInput/redpacket", "frames 30", "click " + Panel + "Send/change", "type " + Panel + "Send/AllMoney 300",
                     "type " + Panel + "Send/AllNum 2", "click " + Panel + "Send/SendMoney", "frames 30",
                     "click SceneManager/UI/Windows/High/UIMessageBox/Bg/Double_Btn/Confirm_Btn", "frames 90");
-                string grabbed = other.Do("frames 30", "click " + Scene + "MainScene/Bg/Main/room_truth/room_Sprite/worldChat/TelWord(Clone)/boxcollider", "frames 30",
+                other.Do("frames 30", "click " + Scene + "MainScene/Bg/Main/room_truth/room_Sprite/worldChat/TelWord(Clone)/boxcollider", "frames 30",
                     "click " + Normal + "ChatPanel/ChatContent/lobby/Scroll View/Table/00000000000000000000/redPacket", "frames 60",
-                    "click " + Panel + "Received/state0/ReceiveBtn", "frames 60", "click " + Panel + "WaterList/guanzhu", "frames 60", "show");
-                string friends = other.Do("click SceneManager/UI/Windows/High/UIMessageBox/Bg/Double_Btn/Confirm_Btn", "click " + Panel + "WaterList/back2", "frames 30",
-                    "click " + Scene + "MainScene/Bg/Main/FnPanel/Friend", "frames 60", "show");
-                other.Dispose();
+                    "click " + Panel + "Received/state0/ReceiveBtn", "frames 60", "click " + Panel + "WaterList/guanzhu", "frames 60");
+                other.Do("click SceneManager/UI/Windows/High/UIMessageBox/Bg/Double_Btn/Confirm_Btn", "click " + Panel + "WaterList/back2", "frames 30",
+                    "click " + Scene + "MainScene/Bg/Main/FnPanel/Friend", "frames 60");
+                string[] screens = other.Quit();
+                string grabbed = screens[2], friends = screens[3];
 
                 Assert.Contains("sendnamel [100001]", grabbed);
                 Assert.Contains("getMoney [150]", grabbed);
@@ -74,50 +76,49 @@ namespace Game.Tests
         }
 
         /// <summary>
-        /// A host that runs while the test acts on it: Do writes commands and returns what the host
-        /// printed once it has run them (an unknown command's help line marks the end).
+        /// A host that runs while the test acts on it: Do writes commands and a show, and returns
+        /// once the host has begun that show (it runs its commands in order); Quit ends it and
+        /// returns its shows.
         /// </summary>
         sealed class Running : IDisposable
         {
             readonly Process host;
+            readonly StringBuilder printed = new StringBuilder();
+            int shows, shown;
 
             public Running(string dir, string[] ports)
             {
-                var start = new ProcessStartInfo("dotnet", Path.Combine(System.AppContext.BaseDirectory, "Host.dll"))
-                {
-                    RedirectStandardInput = true,
-                    RedirectStandardOutput = true,
-                    RedirectStandardError = true,
-                };
-                start.Environment["GAME_DATA_DIR"] = dir;
-                start.Environment["GAME_PCSERVER_PORT"] = ports[0];
-                start.Environment["GAME_TRANSIT_PORT"] = ports[1];
-                start.Environment["GAME_WEB_PORT"] = ports[2];
-                host = Process.Start(start);
-                host.ErrorDataReceived += (s, e) => { };
-                host.BeginErrorReadLine();
+                host = HostRun.Start(dir, ports);
+                host.OutputDataReceived += (s, e) => { lock (printed) { printed.AppendLine(e.Data); shown += e.Data == "AppRoot" ? 1 : 0; } };
+                host.BeginOutputReadLine();
             }
 
-            public string Do(params string[] commands)
+            public void Do(params string[] commands)
             {
                 foreach (string command in commands)
                 {
                     host.StandardInput.WriteLine(command);
                 }
-                host.StandardInput.WriteLine("sync");
-                var printed = new StringBuilder();
-                string line;
-                while ((line = host.StandardOutput.ReadLine()) != null && !line.StartsWith("commands:"))
+                host.StandardInput.WriteLine("show");
+                shows++;
+                for (int i = 0; i < 1200 && Volatile.Read(ref shown) < shows; i++)
                 {
-                    printed.AppendLine(line);
+                    Thread.Sleep(100);
                 }
-                return printed.ToString();
+            }
+
+            public string[] Quit()
+            {
+                Dispose();
+                lock (printed) return printed.ToString().Split("AppRoot\n");
             }
 
             public void Dispose()
             {
+                if (host.HasExited) return;
                 host.StandardInput.WriteLine("quit");
-                host.WaitForExit(60000);
+                // Once it has ended, the rest of what it printed is read too.
+                if (host.WaitForExit(60000)) host.WaitForExit();
             }
         }
 

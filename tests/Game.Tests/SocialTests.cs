@@ -92,23 +92,29 @@ namespace Game.Tests
             string friend = "click " + Hall + "Friend", back = "click " + Scene + "FriendScene/BG/back";
             string screen = HostRun.RunIn(dir, Guest, "frames 120", friend, back, "frames 60", "show",
                 "click SceneManager/UI/Windows/High/UIMessageBox/Bg/Double_Btn/Confirm_Btn", "show",
-                "click " + Scene + "GuideScene/Bg/Skip", "frames 60", "show");
+                "click " + Scene + "GuideScene/Bg/Next", "show", "click " + Scene + "GuideScene/Bg/Next", "click " + Scene + "GuideScene/Bg/Next", "frames 60", "show");
             string[] shows = screen.Split("AppRoot");
 
             Assert.Contains("Info_Text [您是否需要进行简单的围棋规则学习?]", shows[1]);
-            Assert.Contains("      GuideScene", shows[2]);
-            Assert.Contains("      MainScene", shows[3]);
-            Assert.DoesNotContain("UIMessageBox", shows[3]);
+            // Next steps through the pages one at a time; after the last the hall comes back.
+            Assert.Matches(@"GuideScene\n\s+Bg\n\s+Pages\n\s+1\n", shows[2].Replace("\r", ""));
+            Assert.Matches(@"Pages\n\s+2\n", shows[3].Replace("\r", ""));
+            Assert.Contains("      MainScene", shows[4]);
+            Assert.DoesNotContain("UIMessageBox", shows[4]);
             // The server keeps that he has been through it: the next start asks no more.
             Assert.DoesNotContain("围棋规则学习", HostRun.RunIn(dir, Guest, "frames 120", friend, back, "frames 60", "show"));
         }
 
         [Fact]
-        public void SettingsToggleMusicAndChangeAccountGoesBackToLogin()
+        public void SettingsToggleMusicSendFeedbackAndChangeAccountGoesBackToLogin()
         {
+            const string Feedback = "SceneManager/UI/Windows/Normal/FeedBackPanel/BackGround/";
             string dir = HostRun.NewDataDir();
             string screen = HostRun.RunIn(dir, Guest, "frames 120", "click " + Hall + "Set", "show",
                 "click " + Settings + "MuicSprite/MuicButton", "click " + Settings + "FriendSet/FriendButton", "show",
+                "click " + Settings + "FeedBcakButton", "type " + Feedback + "Input 棋盘再大一点", "click " + Feedback + "SendButton", "show",
+                "click SceneManager/UI/Windows/High/UIMessageBox/Bg/Confirm_Btn", "type " + Feedback + "Input 希望加入让子棋", "click " + Feedback + "SendButton", "show",
+                "click SceneManager/UI/Windows/High/UIMessageBox/Bg/Confirm_Btn", "click " + Feedback + "CloseButton",
                 "click " + Settings + "ChangeUserWXButton", "click SceneManager/UI/Windows/High/UserExitPanel/Bg/ConfirmButton", "frames 60", "show");
             string[] shows = screen.Split("AppRoot");
 
@@ -118,10 +124,14 @@ namespace Game.Tests
             Assert.Contains("FriendButton [kai]", shows[1]);
             Assert.Contains("FriendButton [guan]", shows[2]);
             Assert.Equal("100000001\t0\n", File.ReadAllText(Path.Combine(dir, "tsdk-friend-switch.txt")));
-            // J10: the sound switch is reported to the statistics service (21 = EPORTED_SETTING_SOUND).
+            // The sound switch is reported to the statistics service (21 = EPORTED_SETTING_SOUND).
             Assert.Contains("100000001\t21\t", File.ReadAllText(Path.Combine(dir, "tsdk-reports.txt")));
-            Assert.Contains("      LoginScene", shows[3]);
-            Assert.DoesNotContain("MainScene", shows[3]);
+            // Each feedback is answered in a box and kept by the server with the account's name.
+            Assert.Contains("Info_Text [反馈成功，感谢您的宝贵意见！]", shows[3]);
+            Assert.Contains("Info_Text [反馈成功，感谢您的宝贵意见！]", shows[4]);
+            Assert.Equal("100000001\t棋盘再大一点\n100000001\t希望加入让子棋\n", File.ReadAllText(Path.Combine(dir, "tsdk-feedback.txt")));
+            Assert.Contains("      LoginScene", shows[5]);
+            Assert.DoesNotContain("MainScene", shows[5]);
         }
     }
 }
