@@ -370,7 +370,7 @@ namespace Tsdk
                 foreach (int p in region) owner[p] = touches == 1 || touches == 2 ? (char)('0' + touches) : '0';
             }
             int blackPoints = Array.FindAll(owner, c => c == '1').Length, whitePoints = Array.FindAll(owner, c => c == '2').Length;
-            TsdkRecords.Record replayed = TsdkRecords.Records().Concat(ShowRecords()).FirstOrDefault(r => r.id.ToString() == s_replayed);
+            TsdkRecords.Record replayed = TsdkRecords.Records().Concat(Web.WebServer.FileRecords()).FirstOrDefault(r => r.id.ToString() == s_replayed);
             double komi = s_watched != null ? s_watched.komi : replayed == null ? 7.5
                 : replayed.file == null ? replayed.komi : double.Parse(SgfProperty(replayed.file, "KM", "0"), CultureInfo.InvariantCulture);
             double lead = blackPoints - whitePoints - komi;

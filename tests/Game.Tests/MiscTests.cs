@@ -50,7 +50,10 @@ namespace Game.Tests
             string dir = HostRun.NewDataDir();
             string screen = HostRun.RunIn(dir, Guest, "frames 120", "click " + Hall + "JueyiRenwu", "frames 300",
                 "click " + Jueyi + "exchange/exchange", "frames 300", "click " + Jueyi + "details", "frames 300", "show", "click " + Jueyi + "Back", "frames 60", "show");
-            string again = HostRun.RunIn(dir, Guest, "frames 120", "click " + Hall + "JueyiRenwu", "frames 300", "show");
+            // A ranked game kept: its task is done, and its points are claimed.
+            Tsdk.TsdkRecords.KeepRecord(dir, new Tsdk.TsdkRecords.Record { blackUid = 100000001, black = "guest", whiteUid = 42, white = "bob", winner = 1, date = "2026-12-01", moves = "pd" });
+            string again = HostRun.RunIn(dir, Guest, "frames 120", "click " + Hall + "JueyiRenwu", "frames 300", "show",
+                "click " + Jueyi + "tasks/Grid/1/Btn", "frames 300", "show");
 
             // The hall's dot is lit (a task to do, points for a review); back from the panel,
             // opened today, with the points spent, it is off.
@@ -65,6 +68,8 @@ namespace Game.Tests
             // The server keeps them: a restart gives no first points again.
             Assert.Contains("jueyinum [已有绝艺复盘次数：1次]", again);
             Assert.Contains("integral\n            num [0]\n", again);
+            Assert.Contains("Info_Text [恭喜获得绝艺积分x2]", again);
+            Assert.Contains("integral\n            num [2]\n", again);
         }
 
         // The rate and the rules' help come from the transit server's task config.

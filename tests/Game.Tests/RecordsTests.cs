@@ -48,13 +48,14 @@ namespace Game.Tests
             System.IO.Directory.CreateDirectory(System.IO.Path.Combine(dir, "web-records", "professional"));
             System.IO.File.WriteAllText(System.IO.Path.Combine(dir, "web-records", "professional", "a.sgf"), "(;SZ[19]KM[6.5]PB[Lee]PW[Gu]RE[W+R];B[pd];W[dd])");
             System.IO.Directory.CreateDirectory(System.IO.Path.Combine(dir, "web-records", "commented"));
-            System.IO.File.WriteAllText(System.IO.Path.Combine(dir, "web-records", "commented", "b.sgf"), "(;SZ[19]KM[7.5]PB[Iyama]PW[Park]RE[B+R];B[pd]C[A calm opening];W[dd])");
+            System.IO.File.WriteAllText(System.IO.Path.Combine(dir, "web-records", "commented", "b.sgf"), "(;SZ[19]KM[6.5]PB[Iyama]PW[Park]RE[B+R];B[pd]C[A calm opening];W[dd])");
             string[] steps = RunIn(dir, "click " + List + "BG/Btn/btnbg/myzhannei", "frames 120", "show", "click " + List + "Top/back",
                 "click " + List + "BG/Btn/btnbg/zhiye", "frames 120", "show", "click " + List + "Top/back",
                 "click " + List + "BG/Btn/btnbg/jueyi", "frames 120", "show", "click " + List + "Top/back",
                 "click " + List + "BG/Btn/btnbg/zhibo", "frames 120", "show", "click " + Row, "frames 120", "show",
                 "click " + Replay + "Top/back", "frames 120", "click " + List + "Top/back", "click " + List + "BG/Btn/btnbg/jieshuo", "frames 120", "show",
-                "click " + Row, "frames 120", "click " + Replay + "BottomBarNormal/forward", "show").Split("AppRoot\n");
+                "click " + Row, "frames 120", "click " + Replay + "BottomBarNormal/forward", "show",
+                "click " + Replay + "BottomBarNormal/bnTrend", "frames 60", "show").Split("AppRoot\n");
 
             Assert.Contains("Label [我的站内]", steps[1]);
             Assert.Contains("Name [bob]", steps[1]);
@@ -68,6 +69,7 @@ namespace Game.Tests
             Assert.Contains("Name [Park]", steps[6]);
             Assert.Contains("lbName_white [Park]", steps[7]);
             Assert.Contains("01 [A calm opening]", steps[7]);
+            Assert.Contains("Info3 [ 黑贴6.5目]", steps[8]);
         }
 
         [Fact]
