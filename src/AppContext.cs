@@ -181,6 +181,7 @@ public class AppContext : MVCSContext
 		this.crossContextBridge.Bind(TSDKMessageEvnet.OnTSDKQuerySingleMirror);
 		this.crossContextBridge.Bind(TSDKMessageEvnet.OnTSDKFetchDateList);
 		this.crossContextBridge.Bind(TSDKMessageEvnet.OnTSDKQueryDateInfo);
+		this.crossContextBridge.Bind(TSDKMessageEvnet.OnTSDKGenerateDateInfo);
 		this.crossContextBridge.Bind(TSDKMessageEvnet.OnCGIRegisterPlayerInfo);
 		this.crossContextBridge.Bind(TSDKMessageEvnet.OnCGICheckRegisterName);
 		this.crossContextBridge.Bind(TSDKMessageEvnet.OnCGICheckAutoRegisterName);

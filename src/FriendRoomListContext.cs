@@ -30,6 +30,7 @@ public class FriendRoomListContext : MVCSContext
         
         commandBinder.Bind(TSDKMessageEvnet.OnTSDKFetchDateList).To<FetchDateListRspCommand>();
         commandBinder.Bind(TSDKMessageEvnet.OnTSDKQueryDateInfo).To<FetchIntoSingleRoomRspCommand>();
+        commandBinder.Bind(TSDKMessageEvnet.OnTSDKGenerateDateInfo).To<FriendRoomListGenerateDateInfoRspCommand>();//创建房间
         commandBinder.Bind(TSDKMessageEvnet.OnTSDKRankList).To<FetchCombatGainsRspCommand>();
         commandBinder.Bind(FriendRoomListCommandEvent.FetchPrivateRoomReq).To<FetchDateListCommand>();//请求房间列表
         commandBinder.Bind(FriendRoomListCommandEvent.FetchIntoSingleRoomReq).To<FetchIntoSingleRoomCommand>();//请求查询房间

@@ -84,6 +84,7 @@ public partial class TSDKService : MonoBehaviour
         { (int)TSDKMessageEvnet.OnTSDKBroadcastTalkData, typeof(T2UMsgBroadcastTalkPara) },
         { (int)TSDKMessageEvnet.OnTSDKOnFetchShowInfo, typeof(T2UMsgFetchShowInfoPara) },
         { (int)TSDKMessageEvnet.OnTSDKQueryDateInfo, typeof(T2UMsgQueryDateInfo) },
+        { (int)TSDKMessageEvnet.OnTSDKGenerateDateInfo, typeof(T2UMsgGenerateDateInfo) },
         { (int)TSDKMessageEvnet.OnTSDKFetchDateList, typeof(T2UMsgFetchDateList) },
         { (int)TSDKMessageEvnet.OnTSDKTransToclientMsg, typeof(T2UMsgTransToClientMsg) },
         { (int)TSDKMessageEvnet.OnTSDKNotifyTransToClientMsg, typeof(T2UMsgNotifyTransToClientMsg) },

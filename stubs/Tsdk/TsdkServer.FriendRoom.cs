@@ -39,12 +39,22 @@ namespace Tsdk
                     OnFetchDateList(Read<U2TMsgFetchDateList>(request));
                     return true;
                 case UnityToTSDK.ReqEnterPrivateRoom:
-                    // A new room of the player's, who sits in it; the answer is the room's date
-                    // info, as for a room entered.
+                    // A new room of the player's, who sits in it; the answers are the new room's
+                    // id and description (its generated date info), then the room's date info, as
+                    // for a room entered.
                     if (s_session != null)
                     {
                         string created = "r" + (RoomLines().Count(l => l[0] == "room") + 1);
                         RoomLines().Add(new[] { "room", created, s_session.name, s_session.name });
+                        T2UMsgGenerateDateInfo generated = new T2UMsgGenerateDateInfo();
+                        generated.stUsrBaseInfo.dwUin = s_session.uin;
+                        generated.stUsrBaseInfo.szOpenID = new byte[46];
+                        generated.stDateInfo.nDateIDLen = (short)Encoding.UTF8.GetByteCount(created);
+                        generated.stDateInfo.szDateID = Bytes(created, 30);
+                        generated.stDateInfo.nDateStrLen = (short)Math.Min(Encoding.UTF8.GetByteCount(s_session.name), 29);
+                        generated.stDateInfo.szDateStr = Bytes(s_session.name, 30);
+                        generated.stDateSvrInfo.dwSceneID = 13369;
+                        Answer((int)TSDKMessageEvnet.OnTSDKGenerateDateInfo, generated);
                         EnterRoom(created);
                         Answer((int)TSDKMessageEvnet.OnTSDKQueryDateInfo, new T2UMsgQueryDateInfo());
                     }

@@ -260,6 +260,25 @@ namespace Tsdk
             }
         }
 
+        /// <summary>
+        /// Registers the game name for the account of uid (the web service TXWQUpdateDirtyName);
+        /// false when there is no such account or another account has taken the name.
+        /// </summary>
+        internal static bool Rename(string name, string uid)
+        {
+            lock (s_lock)
+            {
+                uint uin;
+                Account account = uint.TryParse(uid, out uin) ? Known(uin) : null;
+                if (account == null || !NameFree(name, uid))
+                {
+                    return false;
+                }
+                File.AppendAllText(NicknamesFile(), account.name + "\t" + name + "\n");
+                return true;
+            }
+        }
+
         // The page of the ranked players that the request asks for, each with its value.
         static void AnswerRank(U2TMsgRelationRankPara request, List<Account> ranked, Func<Account, int> value)
         {

@@ -40,26 +40,27 @@ namespace Game.Tests
             return HostRun.RunIn(dir, login.Concat(then).ToArray()) + "AppRoot\n" + File.ReadAllText(Path.Combine(dir, "tsdk-friendrooms.txt"));
         }
 
-        // Alice is in her room (r2) with its game room; her friend Bob, signed in, sees it in his
-        // list (not the room of dave, no friend); she invites him from the online friends' box, the
-        // invitation shows on his screen and his accept seats him; alice steps the rule to 13 lines
-        // (up twice, down once) and two handicap stones with its arrows and offers it with bob
-        // playing black, bob agrees, the game starts on both on that rule; alice (white, first
-        // after the handicap) plays, bob sees the stone and answers, alice sees it; alice asks for
-        // the count, bob agrees, both agree to its result; both continue and the next game starts;
-        // alice resigns it and leaves at once. The two hosts take turns on one data folder.
+        // Alice creates her room (r2) from her list and is in its game room; her friend Bob, signed
+        // in, sees it in his list (not the room of dave, no friend); she invites him from the online
+        // friends' box, the invitation shows on his screen and his accept seats him in her room;
+        // alice steps the rule to 13 lines (up twice, down once) and two handicap stones with its
+        // arrows and offers it with bob playing black, bob agrees, the game starts on both on that
+        // rule; alice (white, first after the handicap) plays, bob sees the stone and answers, alice
+        // sees it; alice asks for the count, bob agrees, both agree to its result; both continue and
+        // the next game starts; alice resigns it and leaves at once. The two hosts take turns on one
+        // data folder.
         [Fact]
         public void FriendEntersTheRoomThePlayerCreatedAndAgreedRuleStartsTheGame()
         {
             string dir = HostRun.NewDataDir();
             Directory.CreateDirectory(dir);
             File.WriteAllText(Path.Combine(dir, "tsdk-friends.txt"), "friend\talice\tbob\n");
-            File.WriteAllText(Path.Combine(dir, "tsdk-friendrooms.txt"), "room\tr1\tdave\tdave\nroom\tr2\talice\talice\n");
+            File.WriteAllText(Path.Combine(dir, "tsdk-friendrooms.txt"), "room\tr1\tdave\tdave\n");
             using (Process alice = HostRun.Start(dir), bob = HostRun.Start(dir))
             {
                 StringBuilder aliceScreens = Screens(alice), bobScreens = Screens(bob);
                 string[] list = { "click " + List + "PrivateRoomBtn", "frames 60" };
-                Send(alice, dir, "enter\talice", Login("alice").Concat(Open).Concat(list).Concat(new[] { "click " + List + "PrivateRoomList/Content/0/IntoRoom", "frames 100", "show" }).ToArray());
+                Send(alice, dir, "enter\talice", Login("alice").Concat(Open).Concat(list).Concat(new[] { "click " + List + "InRoomBtn", "frames 100", "show" }).ToArray());
                 Send(bob, dir, "", Login("bob").Concat(Open).Concat(list).Concat(new[] { "show" }).ToArray());
                 // Bob is signed in, on his list, when alice invites him.
                 for (int i = 0; i < 600 && !Shown(bobScreens).Contains("AppRoot"); i++)
@@ -92,6 +93,7 @@ namespace Game.Tests
                 Assert.Contains("Label [alice房间]", b[1]);
                 Assert.DoesNotContain("dave", b[1]);
                 Assert.Contains("Info_Text [[3b5851]alice向你发出对局邀请]", b[2]);
+                Assert.Contains("event\tr2\tenter\tbob\n", File.ReadAllText(Path.Combine(dir, "tsdk-friendrooms.txt")));
                 // Both boards have the offered 13 lines, with bob's two handicap stones (black).
                 Assert.Contains("Title [好友对局]", a[2]);
                 Assert.Contains("lbName_white [bob]", a[2]);

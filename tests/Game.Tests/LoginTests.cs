@@ -1,3 +1,5 @@
+using System.IO;
+using System.Linq;
 using Xunit;
 
 namespace Game.Tests
@@ -31,6 +33,26 @@ namespace Game.Tests
 
             Assert.Contains("      MainScene", screen);
             Assert.Contains("lbl_username [alice]", screen);
+        }
+
+        [Fact]
+        public void DirtyNameIsChangedAtLogin()
+        {
+            string dir = HostRun.NewDataDir();
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "web-dirty-names.txt"), "dirty1\n");
+            const string Panel = "SceneManager/UI/Windows/High/ChangeUserName/Ground/";
+            string[] rename = { "type " + Panel + "NickName/nickNameBG/LabelNickNameInput Fresh9", "click " + Panel + "ButtonConfirm", "frames 60",
+                "click SceneManager/ChildScene/NowScene/MainScene/Bg/Main/FnPanel/Panel/info/Info_Sprite/playermask/player", "show" };
+
+            string screen = HostRun.RunIn(dir, PcLogin("dirty1", "pw").Concat(rename).ToArray());
+
+            Assert.Contains("ChangeUserName", screen);
+            Assert.Contains("lbl_username [Fresh9]", screen);
+            Assert.Contains("Name [Fresh9]", screen);
+            string again = HostRun.RunIn(dir, PcLogin("dirty1", "pw"));
+            Assert.Contains("lbl_username [Fresh9]", again);
+            Assert.DoesNotContain("ChangeUserName", again);
         }
 
         [Fact]
