@@ -1,6 +1,10 @@
 // Stand-in for the transit server's betting service on live games (see PcServer.cs, which takes
 // the bets): a stage's odds, its backers on each side and the asker's bets in the rooms, all from
 // the bets it has taken; when a live game ends (the TSDK stand-in's clock) its bets are settled.
+// The service fee of a bet is read from transit-bet-fees.txt of the data folder, a band a line:
+// `min max fee fee23`, a stake above min and up to max pays fee (fee23 in a game-appreciation room,
+// the one whose players are 棋局欣赏黑 and 棋局欣赏白); a stake in no band pays none. The bands are
+// the config that the guess panel asks for (para_type 43 of MTID_SC_CLIENT_CONFIG_PARA_NOTIFICATION).
 // Also the numbers of the reference branches shared in a live room's chat (PcServer.cs passes
 // them on): the n-th branch shared in a room from one move is branch n of that move.
 using System.Collections.Generic;
@@ -31,10 +35,37 @@ public static partial class PcServer
         }
     }
 
+    static List<BetFeeRangePara> FeeBands()
+    {
+        string file = Path.Combine(UnityEngine.Application.persistentDataPath, "transit-bet-fees.txt");
+        var bands = new List<BetFeeRangePara>();
+        if (File.Exists(file))
+            foreach (string line in File.ReadAllLines(file))
+            {
+                string[] f = line.Split((char[])null, System.StringSplitOptions.RemoveEmptyEntries);
+                if (f.Length == 4)
+                    bands.Add(new BetFeeRangePara { min_value = long.Parse(f[0]), max_value = long.Parse(f[1]), room_normal_fee = long.Parse(f[2]), room_23_fee = long.Parse(f[3]) });
+            }
+        return bands;
+    }
+
+    static long Fee(int room, long stake)
+    {
+        string[] names = Tsdk.TsdkServer.Players(room);
+        BetFeeRangePara band = FeeBands().Find(b => stake > b.min_value && stake <= b.max_value);
+        return band == null ? 0 : names[0] == "棋局欣赏黑" && names[1] == "棋局欣赏白" ? band.room_23_fee : band.room_normal_fee;
+    }
+
     static NetMessage Bets(LogicalMessageWrap message)
     {
         switch ((MsgTypeID)message.msgid)
         {
+            case MsgTypeID.MIID_CS_MOBILE_BET_FEE_CONFIG:
+                var config = new ClientConfigPara { para_type = 43 };
+                config.para_betfee_array.AddRange(FeeBands());
+                var notification = new ClientConfigParaNotification { error_code = 0 };
+                notification.configpara_array.Add(config);
+                return Wrap(MsgTypeID.MTID_SC_CLIENT_CONFIG_PARA_NOTIFICATION, notification);
             case MsgTypeID.MTID_CS_BET_RATIO:
                 // Each side's stake of the stage; the side with more is the one the room backs
                 // (1 black, 2 white, 0 even).

@@ -15,8 +15,9 @@ using sellalia;
 public static partial class PcServer
 {
     static readonly List<Stream> chatClients = new List<Stream>();
-    // The message room that each chat connection is in (0: the lobby), as it last entered.
-    static readonly Dictionary<Stream, int> chatRooms = new Dictionary<Stream, int>();
+    // The message room (server, room; room 0: the lobby) that each chat connection is in, as it
+    // last entered.
+    static readonly Dictionary<Stream, (int server, int room)> chatRooms = new Dictionary<Stream, (int server, int room)>();
     // The bets taken on live games (paid), in order.
     static readonly List<MobileBetRequest> bets = new List<MobileBetRequest>();
     static bool started;
@@ -109,8 +110,21 @@ public static partial class PcServer
                 return Reply(MsgTypeID.MTID_SC_GET_ALL_PEOPLE_NUMBER, new PcAndMobileAllPeopleNum { pc_pnum = 0, mobile_pnum = online });
             case MsgTypeID.MTID_CS_ENTER_MESSAGE_ROOM:
                 EnterMessageRoomRequest enter;
-                if (message.getProto(out enter)) lock (chatClients) chatRooms[client] = enter.roomid;
+                if (message.getProto(out enter)) lock (chatClients) chatRooms[client] = (enter.serverid, enter.roomid);
                 return null;
+            case MsgTypeID.MTID_CS_GET_ROOMS_PEOPLE_NUMBER:
+                // Each asked room with the chat connections in it (every client here is a mobile one).
+                ReqGetRoomsPeopleNums rooms;
+                if (!message.getProto(out rooms)) return null;
+                var counts = new RoomsPeopleNumResult();
+                lock (chatClients)
+                    foreach (RoomIdentifier room in rooms.req_rooms)
+                    {
+                        int members = 0;
+                        foreach (var member in chatRooms) if (member.Value == (room.serverid, room.roomid)) members++;
+                        counts.respones_rooms.Add(new RoomIdentifier { serverid = room.serverid, roomid = room.roomid, pc_num = 0, mobile_num = members });
+                    }
+                return Reply(MsgTypeID.MTID_SC_GET_ROOMS_PEOPLE_NUMBER, counts);
             case MsgTypeID.MTID_CS_LEAVE_MESSAGE_ROOM:
                 lock (chatClients) chatRooms.Remove(client);
                 return null;
@@ -148,7 +162,7 @@ public static partial class PcServer
     static void ToRoom(int roomid, NetMessage message)
     {
         List<Stream> room = new List<Stream>();
-        lock (chatClients) foreach (var member in chatRooms) if (member.Value == roomid) room.Add(member.Key);
+        lock (chatClients) foreach (var member in chatRooms) if (member.Value.room == roomid) room.Add(member.Key);
         foreach (Stream member in room)
         {
             try { Send(member, message); } catch (IOException) { }
@@ -166,10 +180,10 @@ public static partial class PcServer
                 MobileLoginBeforeBetRequest request = ProtoBuf.Serializer.Deserialize<MobileLoginBeforeBetRequest>(new MemoryStream(packet.main_buffer.protocol));
                 return Wrap(MsgTypeID.MTID_SC_LOGIN_BEFORE_BET, new MobileLoginBeforeBetResponse { uid = request.muid, result = 0 });
             case MsgTypeID.MTID_CS_MOBILE_BET:
-                // The bet is paid with the bettor's beans, which the game server keeps; a game that
-                // is over takes no more.
+                // The bet and its service fee are paid with the bettor's beans, which the game server
+                // keeps; a game that is over takes no more.
                 MobileBetRequest bet = ProtoBuf.Serializer.Deserialize<MobileBetRequest>(new MemoryStream(packet.main_buffer.protocol));
-                int paid = Tsdk.TsdkServer.IsOver(bet.room_no) ? (int)SC_MOBILE_BET_ErrorCode.NEC_SC_BET_GAME_OVER : Tsdk.TsdkServer.Bet((uint)bet.uid, bet.amount);
+                int paid = Tsdk.TsdkServer.IsOver(bet.room_no) ? (int)SC_MOBILE_BET_ErrorCode.NEC_SC_BET_GAME_OVER : Tsdk.TsdkServer.Bet((uint)bet.uid, bet.amount + (int)Fee(bet.room_no, bet.amount));
                 if (paid == 0) lock (bets) { bets.Add(bet); betTimes[bet] = DateTimeOffset.UtcNow.ToUnixTimeSeconds(); betClients[bet] = client; }
                 return Wrap(MsgTypeID.MTID_SC_MOBILE_BET, new BetResponse { error_code = paid, uid = bet.uid, room_no = bet.room_no });
             case MsgTypeID.MTID_CS_BET_SUMMARY2:

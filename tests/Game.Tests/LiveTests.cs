@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
@@ -67,11 +68,27 @@ namespace Game.Tests
         [Fact]
         public void WatchingAGameShowsItsMovesUntilTheUserLeaves()
         {
-            string[] screens = HostRun.RunIn(Shows(), Login, "frames 120", OpenList, "frames 60", FirstRow, "frames 60", "show",
-                "frames 1500", "show", "click " + Point, "click " + Point, "show",
-                "click " + Scene + "LiveScene/plBg/Top/back", "click " + Scene + "LiveScene/plBg/Top/back", "frames 60", "show").Split("AppRoot\n");
+            // Another user watches the game already, on the same chat server.
+            string[] screens;
+            using (Process other = HostRun.Start(Shows()))
+            {
+                other.StandardInput.WriteLine(string.Join("\n", Login, "frames 120", OpenList, "frames 60", FirstRow, "frames 60", "show"));
+                while (other.StandardOutput.ReadLine() is string line && line != "AppRoot") { }
+                _ = other.StandardOutput.ReadToEndAsync();
+                using (Process host = HostRun.Start(Shows(), new[] { other.StartInfo.Environment["GAME_PCSERVER_PORT"], TestStart.FreePort(), TestStart.FreePort() }))
+                {
+                    host.StandardInput.WriteLine(string.Join("\n", Login, "frames 120", OpenList, "frames 60", FirstRow, "frames 60", "show",
+                        "frames 1500", "show", "click " + Point, "click " + Point, "show",
+                        "click " + Scene + "LiveScene/plBg/Top/back", "click " + Scene + "LiveScene/plBg/Top/back", "frames 200", "show", "quit"));
+                    screens = host.StandardOutput.ReadToEnd().Split("AppRoot\n");
+                }
+                other.StandardInput.WriteLine("quit");
+                other.WaitForExit(60000);
+            }
 
             Assert.Contains("      LiveScene", screens[1]);
+            // The room counts both watchers (asked every 5 s); once the user has left, the list counts the other one.
+            Assert.Matches(@"Pnum\n\s+Label \[2\]", screens[2].Replace("\r", ""));
             Assert.Contains("lbName_black [DemoBlack]", screens[1]);
             Assert.Contains("Title [Demo]", screens[1]);
             // The show plays on, a move every two seconds: moves come while the user watches.
@@ -85,6 +102,7 @@ namespace Game.Tests
             Assert.Matches(@"Piece0-0 \[(black|white)\]", screens[3]);
             // Back ends the try, then leaves: the list, without the board.
             Assert.Contains("      LiveListScene", screens[4]);
+            Assert.Matches(@"PersonNum\n\s+count \[1\]", screens[4].Replace("\r", ""));
             Assert.DoesNotContain("      LiveScene", screens[4]);
             Assert.Equal(0, Stones(screens[4]));
         }
@@ -230,17 +248,24 @@ namespace Game.Tests
         public void TheStagesBackersAndMyBetsListTheBetTaken()
         {
             const string Panel = "SceneManager/UI/Windows/Normal/GuessPanel/";
-            string[] screens = HostRun.RunIn(Shows(), Login, "frames 120", OpenList, "frames 60", FirstRow, "frames 60",
+            // The transit server's fee bands (a stake over 0 up to 1000 pays 10), which the panel asks for.
+            string dir = Shows();
+            File.WriteAllText(Path.Combine(dir, "transit-bet-fees.txt"), "0 1000 10 5\n1000 100000 100 50\n");
+            string[] screens = HostRun.RunIn(dir, Login, "frames 120", OpenList, "frames 60", FirstRow, "frames 60",
                 "click " + Scene + "LiveScene/plBg/Top/white_player/bg/GuessBtn", "frames 60", "click " + Panel + "Range/Info/SBBtn", "frames 30",
-                "click " + Panel + "Guess/chip/1000", "frames 30", "click " + Panel + "Guess/surBtn", "frames 90",
+                "click " + Panel + "Guess/chip/1000", "frames 30", "show", "click " + Panel + "Guess/surBtn", "frames 90",
                 "click " + Panel + "Range/Info/Allbtn", "frames 600", "show",
                 "click " + Panel + "myguess", "frames 600", "show").Replace("\r", "").Split("AppRoot\n");
 
+            // The panel shows the fee of the stake, paid with it: 1010 of the 201000 beans (the gift and the start's 1000).
+            Assert.Contains("jibinum [201000]", screens[1]);
+            Assert.Contains("serverMoney [服务费+10]", screens[1]);
+            Assert.Contains("\"beans\":199990", File.ReadAllText(Path.Combine(dir, "tsdk-boxes.json")));
             // The black side's backer is the guest, with the stake.
-            Assert.Matches(@"Grid\n\s+0\n\s+rname \[[^\]]+\]\n\s+type \[mobileFlag\]\n\s+money \[1000\]", screens[1]);
-            Assert.Contains("blackplayername [DemoBlack]", screens[2]);
-            Assert.Contains("bet [投入1,000]", screens[2]);
-            Assert.Contains("stage [第1区间]", screens[2]);
+            Assert.Matches(@"Grid\n\s+0\n\s+rname \[[^\]]+\]\n\s+type \[mobileFlag\]\n\s+money \[1000\]", screens[2]);
+            Assert.Contains("blackplayername [DemoBlack]", screens[3]);
+            Assert.Contains("bet [投入1,000]", screens[3]);
+            Assert.Contains("stage [第1区间]", screens[3]);
         }
     }
 }
