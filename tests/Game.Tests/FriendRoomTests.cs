@@ -70,7 +70,7 @@ namespace Game.Tests
                 Send(alice, dir, "sent\talice\tbob", "click SceneManager/UI/Windows/High/nCombatMatching/PlayTogether/Invite/InviteFriend", "frames 60",
                     "click SceneManager/UI/Windows/High/OnlineFriendsBox/Bg/Grid/Item0/Invite_Btn");
                 Send(bob, dir, "rule\t-1\t0", "frames 150", "show", "click " + Box + "Confirm_Btn", "frames 100");
-                Send(alice, dir, "rule\t0\t1", "frames 200", "click " + Rule + "Line/right", "click " + Rule + "Line/right", "click " + Rule + "Line/left", "click " + Rule + "myColor/duihei", "click " + Rule + "handicap/right",
+                Send(alice, dir, "rule\t0\t1", "frames 200", "show", "click " + Rule + "Line/right", "click " + Rule + "Line/right", "click " + Rule + "Line/left", "click " + Rule + "myColor/duihei", "click " + Rule + "handicap/right",
                     "click " + Rule + "handicap/right", "click " + Rule + "CommonBtn");
                 Send(bob, dir, "start", "frames 200", "click " + Rule + "SureBtn");
                 string again = "click " + Room + "CombatResult/ContineBtn/ContineButton";
@@ -89,34 +89,36 @@ namespace Game.Tests
                 string[] a = aliceScreens.ToString().Split("AppRoot"), b = bobScreens.ToString().Split("AppRoot");
 
                 Assert.Contains("      RoomScene", a[1]);
-                Assert.Matches("Rule\\s+Line[\\s\\S]*CountTime[\\s\\S]*Label \\[10分钟\\]", a[1]);
+                // The rule shows once the friend is in and the room offers its rule.
+                Assert.Matches("PlayTogether\\s+xieshang[\\s\\S]*Invite\\s+InviteFriend", a[1]);
+                Assert.Matches("Rule\\s+Line[\\s\\S]*CountTime[\\s\\S]*Label \\[10分钟\\]", a[2]);
                 Assert.Contains("Label [alice房间]", b[1]);
                 Assert.DoesNotContain("dave", b[1]);
                 Assert.Contains("Info_Text [[3b5851]alice向你发出对局邀请]", b[2]);
                 Assert.Contains("event\tr2\tenter\tbob\n", File.ReadAllText(Path.Combine(dir, "tsdk-friendrooms.txt")));
                 // Both boards have the offered 13 lines, with bob's two handicap stones (black).
-                Assert.Contains("Title [好友对局]", a[2]);
-                Assert.Contains("lbName_white [bob]", a[2]);
-                Assert.Contains("Board [wood13]", a[2]);
-                Assert.Contains("Piece3-9 [black]", a[2]);
-                Assert.Contains("Piece9-3 [black]", a[2]);
+                Assert.Contains("Title [好友对局]", a[3]);
+                Assert.Contains("lbName_white [bob]", a[3]);
+                Assert.Contains("Board [wood13]", a[3]);
+                Assert.Contains("Piece3-9 [black]", a[3]);
+                Assert.Contains("Piece9-3 [black]", a[3]);
                 Assert.Contains("Title [好友对局]", b[3]);
                 Assert.Contains("lbName_white [alice]", b[3]);
                 Assert.Contains("Board [wood13]", b[3]);
                 Assert.Contains("Piece3-3 [white]", b[3]);
-                Assert.Contains("Piece0-0 [black]", a[3]);
+                Assert.Contains("Piece0-0 [black]", a[4]);
                 // Three black stones to one, no territory, no komi with the handicap: black wins by 2.
                 Assert.Contains("Info_Text [点目结果：黑胜 2目]", b[4]);
-                Assert.Contains("BandWLabel [[b]黑 胜  2 目[-]]", a[3]);
+                Assert.Contains("BandWLabel [[b]黑 胜  2 目[-]]", a[4]);
                 Assert.Contains("BandWLabel [[b]黑 胜  2 目[-]]", b[5]);
                 // Both continue with the same opponent: the next game starts on the same rule, with
                 // only the handicap stones.
-                Assert.Contains("Title [好友对局]", a[4]);
-                Assert.Contains("Piece3-9 [black]", a[4]);
-                Assert.DoesNotContain("Piece3-3", a[4]);
+                Assert.Contains("Title [好友对局]", a[5]);
+                Assert.Contains("Piece3-9 [black]", a[5]);
+                Assert.DoesNotContain("Piece3-3", a[5]);
                 // alice's resignation reaches bob; his host (black's) keeps both games with the komi,
                 // the board's 13 lines and the handicap stones.
-                Assert.Contains("      FriendRoomListScene", a[5]);
+                Assert.Contains("      FriendRoomListScene", a[6]);
                 Assert.Contains("Info_Text [[3b5851]对方投子认输]", b[6]);
                 Assert.Matches("^1\t\\d+\tbob\t\\d+\talice\t1\t[-\\d]+\tdd aa\t0\t13\tjd dj\n2\t\\d+\tbob\t\\d+\talice\t1\t[-\\d]+\t\t0\t13\tjd dj\n$",
                     File.ReadAllText(Path.Combine(dir, "tsdk-records.txt")));
