@@ -11,6 +11,8 @@ namespace Host
         static readonly string[][] HallPrefabs =
         {
             new[] { "UIPrefabs/SelectGrade", "changeGrade" }.Concat(Enumerable.Range(0, 27).Select(dan => "Bg/Grades/" + dan + "=UIButton")).ToArray(),
+            // The hall's grade button loads the same picker by its prefab path.
+            new[] { "Prefabs/SelectGrade", "changeGrade" }.Concat(Enumerable.Range(0, 27).Select(dan => "Bg/Grades/" + dan + "=UIButton")).ToArray(),
             new[] { "Prefabs/MainLiveItem", "BroadCellView" },
             new[] { "Prefabs/RankCell", "MainRankCellView" },
         };

@@ -44,7 +44,7 @@ namespace Host
                 "Bg/Main/room_truth/select_Sprite/QuickAndSlow19/Bg/quickRule/quickBtn>quickSlowClick19", "Bg/Main/room_truth/select_Sprite/QuickAndSlow19/Bg/slowRule/slowBtn>quickSlowClick19",
                 "Bg/Main/room_truth/select_Sprite/QuickAndSlow13/Bg/quickRule/quickBtn>quickSlowClick13", "Bg/Main/room_truth/select_Sprite/QuickAndSlow13/Bg/slowRule/slowBtn>quickSlowClick13",
                 "Bg/Main/room_truth/select_Sprite/QuickAndSlow9/Bg/quickRule/quickBtn>quickSlowClick9", "Bg/Main/room_truth/select_Sprite/QuickAndSlow9/Bg/slowRule/slowBtn>quickSlowClick9", "Bg/wqxy>wqxyClick" },
-            new[] { "ScenePrefab/RoomScene", "GameRoot", "plBg/black_player/pic_mask/pic_black=UITexture", "plBg/black_player/lbName_black=UILabel", "Panel/powerTip/icon=UISprite" }
+            new[] { "ScenePrefab/RoomScene", "GameRoot", "plBg/black_player/pic_mask/pic_black=UITexture", "plBg/black_player/lbName_black=UILabel", "Panel/powerTip/icon=UISprite", "CombatResult=CombatResultPannel", "CombatResult/ShareBtn/ShareButtn>ShareResult" }
                 .Concat(Enumerable.Range(0, 11).Select(i => "Panel/ChatPannel/chatScroll/chatGrid/" + i + "/0=UILabel"))
                 .Concat(Enumerable.Range(0, 105).Select(i => "Panel/ChatPannel/faceScroll/faceGrid/" + i + "/0=UISprite"))
                 .Concat(new[] { "GameView", "Panel/bnMore>OnMoreButtonClick", "Panel/btn_giveUp_bg/btn_giveup>OnGiveUp", "Panel/btn_requestCounter_bg/RequestCounter>OnCounter",
@@ -102,10 +102,11 @@ namespace Host
             RegisterPanels("INotificationBase", "NotificationName", "NotificationPrefabs/");
             EngineHost.RegisterScene("RootScene", RootScene);
             // The levels that the code loads with Application.LoadLevel: the root scene's objects
-            // with the scene prefab of that name as the current scene.
-            foreach (string level in new[] { "FriendRoomListScene", "RoomScene" })
+            // with the scene prefab of that name as the current scene ("Level=Scene": of that scene).
+            foreach (string level in new[] { "FriendRoomListScene", "RoomScene", "FriendScene", "MailScence=MailScene", "ShopScence=ShopSceneRoot", "MainScene" })
             {
-                EngineHost.RegisterScene(level, () => Level(level));
+                string[] part = level.Split('=');
+                EngineHost.RegisterScene(part[0], () => Level(part[part.Length - 1]));
             }
         }
 

@@ -43,5 +43,6 @@ public class UserInfoView : UIBase
         transform.Find("BackGround/Grade").GetComponent<UILabel>().text = UIHelper.GetGradeString(user.level);
         transform.Find("BackGround/Record").GetComponent<UILabel>().text = user.totalwin + "胜" + user.totallost + "负";
         transform.Find("BackGround/FriendType").GetComponent<UILabel>().text = user.friendtypestr;
+        transform.Find("BackGround/DeleteButton").gameObject.SetActive(user.friendtype != 0);
     }
 }

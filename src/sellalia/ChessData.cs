@@ -117,12 +117,13 @@ namespace sellalia
         }
 
         /// <summary>
-        /// A move from the server. A stone placed locally and waiting is dropped first. With
-        /// cutToRound the line is cut so that the move is at that round. The board follows only
-        /// when it was showing the end of the line.
+        /// A move from the server. A stone placed locally and waiting is taken off the board
+        /// first. With cutToRound the line is cut so that the move is at that round. The board
+        /// follows only when it was showing the end of the line.
         /// </summary>
         public PutStoneResult PutStoneRemote(int x, int y, StoneColor color, ref int taken, int cutToRound = 0)
         {
+            if (HasPending()) Regenerate();
             _pendingPutStone.reset();
             bool atEnd = IsLastRound();
             if (cutToRound > 0 && cutToRound <= _setPieceData.GetLastRound())

@@ -20,7 +20,10 @@ namespace sellalia
             base.resetGameData();
         }
 
-        /// <summary>A legal stone of the side to move is kept pending; the board is unchanged.</summary>
+        /// <summary>
+        /// A legal stone of the side to move is kept pending and shown on the board (the caller's
+        /// refresh draws it at once); the server's echo replaces it (ChessData.PutStoneRemote).
+        /// </summary>
         public override PutStoneResult PutStoneLocal(long uid, ChessboardType chessboardType, int x, int y, ref StoneColor stone, ref int pTaken)
         {
             ChessData chessData = GetChessData(chessboardType);
@@ -36,6 +39,7 @@ namespace sellalia
             stone = chessData.currStone();
             pTaken = 0;
             chessData._pendingPutStone.set(x, y, stone);
+            board.PutStone(x, y, ref pTaken);
             PutStone(true);
             return PutStoneResult.PUTSTONE_SUCCESS;
         }

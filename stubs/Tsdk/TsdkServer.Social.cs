@@ -176,6 +176,9 @@ namespace Tsdk
                     { "registertime", account.registerTime },
                     { "dan", TsdkPlayers.Of(account.name).dan }, { "selected", TsdkPlayers.Of(account.name).chosen ? 1 : 0 }, { "money", Box(account.uin).beans }, { "newbie", DataLines("tsdk-guided.txt").Any(l => l[0] == account.name) ? 0 : 1 },
                     { "friendtype", s_session != null && Links("friend", s_session).Contains(account) ? 1 : 0 },
+                    // Its record: the wins, losses and draws of its kept games.
+                    { "totalwin", MatchInfo(account.uin, 0)["win"] }, { "totallost", MatchInfo(account.uin, 0)["lose"] },
+                    { "totalequal", TsdkRecords.Records().Count(r => r.winner == 0 && (r.blackUid == account.uin || r.whiteUid == account.uin)) },
                 };
             }
         }

@@ -105,12 +105,16 @@ namespace UnityEngine
             string name = s_PendingScene;
             if (name == null) return;
             s_PendingScene = null;
+            if (!s_Scenes.TryGetValue(name, out Action build))
+            {
+                Debug.LogError("Scene '" + name + "' couldn't be loaded because it has not been added to the build settings");
+                return;
+            }
             foreach (GameObject root in Roots())
                 if (!root.m_DontDestroy) root.DestroyNow();
             s_LoadedLevel = name;
             s_LevelLoadTime = s_Time;
-            if (s_Scenes.TryGetValue(name, out Action build)) build();
-            else Debug.LogError("Scene '" + name + "' couldn't be loaded because it has not been added to the build settings");
+            build();
         }
 
         // The object at "A/B/C" from the scene roots (inactive ones too); null if absent. A step

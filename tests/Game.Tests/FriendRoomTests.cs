@@ -46,9 +46,9 @@ namespace Game.Tests
         // alice steps the rule to 13 lines (up twice, down once) and two handicap stones with its
         // arrows and offers it with bob playing black, bob agrees, the game starts on both on that
         // rule; alice (white, first after the handicap) plays, bob sees the stone and answers, alice
-        // sees it; alice asks for the count, bob agrees, both agree to its result; both continue and
-        // the next game starts; alice resigns it and leaves at once. The two hosts take turns on one
-        // data folder.
+        // sees it; each plays a second stone, which shows at once on the player's own board; alice
+        // asks for the count, bob agrees, both agree to its result; both continue and the next game
+        // starts; alice resigns it and leaves at once. The two hosts take turns on one data folder.
         [Fact]
         public void FriendEntersTheRoomThePlayerCreatedAndAgreedRuleStartsTheGame()
         {
@@ -76,6 +76,8 @@ namespace Game.Tests
                 string again = "click " + Room + "CombatResult/ContineBtn/ContineButton";
                 Send(alice, dir, "game\t0\t2\t3\t3", "frames 300", "show", "click " + Point + "3-3Colloder", "frames 10", "click " + Point + "3-3Colloder");
                 Send(bob, dir, "game\t1\t2\t0\t0", "frames 300", "show", "click " + Point + "0-0Colloder", "frames 10", "click " + Point + "0-0Colloder");
+                Send(alice, dir, "game\t0\t2\t5\t5", "frames 100", "click " + Point + "5-5Colloder", "frames 10", "click " + Point + "5-5Colloder");
+                Send(bob, dir, "game\t1\t2\t1\t0", "frames 100", "click " + Point + "0-1Colloder", "frames 10", "click " + Point + "0-1Colloder");
                 Send(alice, dir, "game\t0\t8\t1\t1", "frames 100", "click " + Room + "Panel/btn_requestCounter_bg/RequestCounter");
                 Send(bob, dir, "game\t1\t8\t1\t2", "frames 100", "click " + Box + "Confirm_Btn");
                 Send(bob, dir, "game\t1\t8\t2\t2", "frames 100", "show", "click " + Room + "UICounterBox/Bg/AgainBtn");
@@ -107,7 +109,8 @@ namespace Game.Tests
                 Assert.Contains("Board [wood13]", b[3]);
                 Assert.Contains("Piece3-3 [white]", b[3]);
                 Assert.Contains("Piece0-0 [black]", a[4]);
-                // Three black stones to one, no territory, no komi with the handicap: black wins by 2.
+                // Four black stones to two, no territory, no komi with the handicap: black wins by 2.
+                Assert.Contains("Piece0-1 [black]", b[4]);
                 Assert.Contains("Info_Text [点目结果：黑胜 2目]", b[4]);
                 Assert.Contains("BandWLabel [[b]黑 胜  2 目[-]]", a[4]);
                 Assert.Contains("BandWLabel [[b]黑 胜  2 目[-]]", b[5]);
@@ -120,7 +123,7 @@ namespace Game.Tests
                 // the board's 13 lines and the handicap stones.
                 Assert.Contains("      FriendRoomListScene", a[6]);
                 Assert.Contains("Info_Text [[3b5851]对方投子认输]", b[6]);
-                Assert.Matches("^1\t\\d+\tbob\t\\d+\talice\t1\t[-\\d]+\tdd aa\t0\t13\tjd dj\n2\t\\d+\tbob\t\\d+\talice\t1\t[-\\d]+\t\t0\t13\tjd dj\n$",
+                Assert.Matches("^1\t\\d+\tbob\t\\d+\talice\t1\t[-\\d]+\tdd aa ff ba\t0\t13\tjd dj\n2\t\\d+\tbob\t\\d+\talice\t1\t[-\\d]+\t\t0\t13\tjd dj\n$",
                     File.ReadAllText(Path.Combine(dir, "tsdk-records.txt")));
             }
         }

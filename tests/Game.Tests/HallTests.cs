@@ -92,12 +92,20 @@ namespace Game.Tests
         [Fact]
         public void HallButtonOpensItsScreen()
         {
-            string screen = HostRun.Run(Guest, "frames 120", "click SceneManager/ChildScene/NowScene/MainScene/Bg/wqxy", "show",
-                "click " + Hall + "FnPanel/Guide", "frames 30", "show");
+            string now = "SceneManager/ChildScene/NowScene/";
+            string[] screens = HostRun.Run(Guest, "frames 120", "click SceneManager/ChildScene/NowScene/MainScene/Bg/wqxy", "show",
+                "click " + Hall + "FnPanel/changeGrade/changeGrade_Btn", "show", "click SceneManager/SelectGrade(Clone)/Bg/Close",
+                "click " + Hall + "FnPanel/friend/Friend_Btn", "show", "click " + now + "FriendScene/BG/back",
+                "click " + Hall + "FnPanel/email/Email_Btn", "show", "click " + now + "MailScene/BackBtn",
+                "click " + Hall + "FnPanel/Guide", "frames 30", "show").Split("AppRoot\n");
 
             // The academy is not open yet.
-            Assert.Contains("TextSprite [即将开启，敬请期待]", screen);
-            Assert.Contains("    NowScene\n      GuideScene\n", screen);
+            Assert.Contains("TextSprite [即将开启，敬请期待]", screens[1]);
+            // The grade button's picker, with its dans from 18级 (0) to 9段 (26).
+            Assert.Matches(@"SelectGrade\(Clone\)\n\s+Bg\n\s+Grades\n\s+0\n(\s+.*\n)*?\s+26\n", screens[2]);
+            Assert.Contains("    NowScene\n      FriendScene\n", screens[3]);
+            Assert.Contains("    NowScene\n      MailScene\n", screens[4]);
+            Assert.Contains("    NowScene\n      GuideScene\n", screens[5]);
         }
     }
 }

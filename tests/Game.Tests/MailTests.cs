@@ -80,10 +80,12 @@ namespace Game.Tests
             Assert.Contains("lbl_usermoney [7000]", screen);
             Assert.Contains("lbl_userdiamond [70]", screen);
 
-            // The purchase holds at the next start.
-            screen = RunIn(dir, "Bn_guest", "show");
-            Assert.Contains("lbl_usermoney [7000]", screen);
-            Assert.Contains("lbl_userdiamond [70]", screen);
+            // The purchase holds at the next start; the hall's money button opens the shop level
+            // with its goods.
+            string[] screens = RunIn(dir, "Bn_guest", "show", "click " + Scene + "MainScene/Bg/money_Sprite", "frames 60", "show").Split("AppRoot\n");
+            Assert.Contains("lbl_usermoney [7000]", screens[1]);
+            Assert.Contains("lbl_userdiamond [70]", screens[1]);
+            Assert.Matches(@"ShopSceneRoot\n(\s+.*\n)*?\s+Title \[金币x6000\](\s+.*\n)*?\s+lbl_usermoney \[7000\]", screens[2]);
         }
 
         [Fact]

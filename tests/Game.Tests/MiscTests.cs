@@ -16,20 +16,25 @@ namespace Game.Tests
         const string Jueyi = "SceneManager/UI/Windows/Normal/JueyiRenwuPanel/";
 
         // A QQ player in a 19-line game opens the share chooser and shares to QQ: the chooser
-        // closes and the QQ app (stand-in) is handed the share.
+        // closes and the QQ app (stand-in) is handed the share. After resigning, the result's share
+        // button sends a picture of the result to QQ zone, once.
         [Fact]
         public void GameShareToQQReachesTheQQApp()
         {
             const string S = "SceneManager/ChildScene/NowScene/", G = "SceneManager/UI/Windows/Normal/SelectGrade/Bg/", Share = S + "RoomScene/plBg/top/share/";
+            const string Result = "click " + S + "RoomScene/CombatResult/ShareBtn/ShareButtn", Point = "click ShareBoard/Board/Colliders/3-3Colloder";
             string dir = HostRun.NewDataDir();
             string screen = HostRun.RunIn(dir, "click " + S + "LoginScene/sprBG/bottomBG/bn_ios/Bn_QQ", "frames 120",
                 "click " + S + "MainScene/Bg/Main/room_truth/room_Sprite/DuiJv", "frames 30", "click " + G + "Grades/10", "click " + G + "Confirm", "frames 60",
                 "click " + S + "MainScene/Bg/Main/room_truth/room_Sprite/DuiJv", "frames 30", "click " + S + "DanRemouldScene/BG/Combat19_30", "frames 200",
-                "click " + Share + "h5Share", "frames 30", "click " + Share + "SharePlatform/Bg/shareQQ", "frames 60", "show");
+                "click " + Share + "h5Share", "frames 30", "click " + Share + "SharePlatform/Bg/shareQQ", "frames 60", "show",
+                Point, "frames 10", Point, "frames 100", "click " + S + "RoomScene/Panel/btn_giveUp_bg/btn_giveup", "frames 10",
+                "click SceneManager/UI/Windows/High/UIMessageBox/Bg/Double_Btn/Confirm_Btn", "frames 200", Result, "frames 30", Result, "frames 30");
 
             Assert.Contains("h5Share", screen);
             Assert.DoesNotContain("SharePlatform", screen);
-            Assert.Equal("QQ QSession\n", System.IO.File.ReadAllText(System.IO.Path.Combine(dir, "apollo-shares.txt")));
+            Assert.Equal("QQ QSession\nQQ TimeLine\n", System.IO.File.ReadAllText(System.IO.Path.Combine(dir, "apollo-shares.txt")));
+            Assert.Single(Directory.GetFiles(Path.Combine(dir, "SNSShare"), "*.png"));
         }
 
         [Fact]

@@ -75,13 +75,22 @@ namespace Game.Tests
             string dir = HostRun.NewDataDir();
             Directory.CreateDirectory(dir);
             File.WriteAllText(Path.Combine(dir, "tsdk-friends.txt"), "friend\tcarol\t100000001\n");
+            // The guest account's kept games: one won, one lost.
+            Tsdk.TsdkRecords.KeepRecord(dir, new Tsdk.TsdkRecords.Record { blackUid = 100000001, black = "guest", whiteUid = 42, white = "bob", winner = 1, date = "2026-12-01", moves = "pd" });
+            Tsdk.TsdkRecords.KeepRecord(dir, new Tsdk.TsdkRecords.Record { blackUid = 42, black = "bob", whiteUid = 100000001, white = "guest", winner = 1, date = "2026-12-02", moves = "pd" });
 
-            string screen = HostRun.RunIn(dir, Guest, "frames 120", "click " + Hall + "Friend", "frames 60",
-                "click " + Scene + "FriendScene/BG/MyFriendList/Grid/0/pic_mask", "frames 60", "show");
+            string[] shows = HostRun.RunIn(dir, Guest, "frames 120", "click " + Hall + "Friend", "frames 60",
+                "click " + Scene + "FriendScene/BG/MyFriendList/Grid/0/pic_mask", "frames 60", "show",
+                "click SceneManager/UI/Windows/Normal/UserInfo/BackGround/CloseButton", "click " + Scene + "FriendScene/BG/back", "frames 60",
+                "click " + Hall + "Panel/info/Info_Sprite/playermask/player", "frames 60", "show").Split("AppRoot");
 
-            Assert.Contains("        UserInfo", screen);
-            Assert.Contains("Name [carol]", screen);
-            Assert.Contains("FriendType [游戏好友]", screen);
+            Assert.Contains("        UserInfo", shows[1]);
+            Assert.Contains("Name [carol]", shows[1]);
+            Assert.Contains("FriendType [游戏好友]", shows[1]);
+            Assert.Contains("DeleteButton", shows[1]);
+            // One's own profile: the record of one's kept games, and no friend to delete.
+            Assert.Contains("Record [1胜1负]", shows[2]);
+            Assert.DoesNotContain("DeleteButton", shows[2]);
         }
 
         [Fact]
