@@ -1,10 +1,10 @@
 /// <summary>
-/// Where a game stood when a reconnect happened, as AppData keeps it (0 none): inside a valid
-/// turn, or in the settlement.
+/// Where a game stands, as AppData keeps it for a reconnect: 0 none, 1 reconnecting, 2 playing
+/// (the valid turn, as a new game or a move sets it), 3 the game is over (the settlement).
 /// </summary>
 public static class ReconnectState
 {
     public const int RS_NONE = 0;
-    public const int RS_VALIDTURN = 1;
-    public const int RS_SETTLEMENT = 2;
+    public const int RS_VALIDTURN = 2;
+    public const int RS_SETTLEMENT = 3;
 }

@@ -101,17 +101,19 @@ namespace Game.Tests
             Assert.Single(Regex.Matches(screen, @"Piece\d+-\d+ \[black\]"));
         }
 
+        // Leaving after a move asks first, and its OK resigns; after the game, leave needs no box.
         [Fact]
         public void ResignEndsTheGameAndLeaveReturnsToTheMatchScreen()
         {
             string[] screens = HostRun.Run(QuickMatch(FirstMove.Concat(new[]
             {
-                "click " + Room + "Panel/btn_giveUp_bg/btn_giveup", "frames 10", "click " + Confirm, "frames 200", "show",
+                "click " + Room + "Panel/renjiLeave", "frames 10", "show", "click " + Confirm, "frames 200", "show",
                 "click " + Room + "CombatResult/LeaveButton", "frames 60", "show",
             }).ToArray())).Split("SceneManager\n");
 
-            Assert.Contains("BandWLabel [[b]白 中 盘 胜[-]]", screens[1]);
-            Assert.Contains("      DanRemouldScene", screens[2]);
+            Assert.Contains("Info_Text [您正在对弈中，离开将被判负，确定离开吗？]", screens[1]);
+            Assert.Contains("BandWLabel [[b]白 中 盘 胜[-]]", screens[2]);
+            Assert.Contains("      DanRemouldScene", screens[3]);
         }
 
         [Fact]
