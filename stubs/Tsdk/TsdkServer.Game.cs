@@ -59,7 +59,12 @@ namespace Tsdk
                     return true;
                 case (int)TSDK_ENGINE_CMD.U2T_MSG_AI_MOVE_REQ:
                     U2TMsgAIPlayerMoveReq move = Read<U2TMsgAIPlayerMoveReq>(request);
-                    if (s_ai != null && s_ai.PlaceAt(move.X, move.Y, (StoneColor)move.chColor))
+                    // chFlag 1 is the player's pass (chColor the player's colour): the AI is to move.
+                    if (s_ai != null && move.chFlag == 1)
+                    {
+                        s_ai.board.SetCurrStone(move.chColor == (byte)StoneColor.SC_BLACK ? StoneColor.SC_WHITE : StoneColor.SC_BLACK);
+                    }
+                    if (s_ai != null && (move.chFlag == 1 || s_ai.PlaceAt(move.X, move.Y, (StoneColor)move.chColor)))
                     {
                         AIMove(move.dwUin, move.iGameTag, move.iRound + 1, move.iSeq);
                     }

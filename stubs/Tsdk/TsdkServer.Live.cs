@@ -325,6 +325,7 @@ namespace Tsdk
             lock (s_lock)
             {
                 Box(uin).beans += paid;
+                SaveBoxes();
                 File.AppendAllText(BetsFile(), uin + "\t" + MiniJSON.Json.Serialize(entry) + "\n");
             }
         }
@@ -500,6 +501,7 @@ namespace Tsdk
                     return (int)SC_MOBILE_BET_ErrorCode.NEC_SC_BET_MONEY_INSUFFICIENT;
                 }
                 box.beans -= amount;
+                SaveBoxes();
                 return 0;
             }
         }

@@ -145,6 +145,7 @@ namespace UnityEngine
             return sb.ToString();
         }
 
+        // A NUL (the rest of a fixed-size text field) draws nothing on screen.
         static void Describe(GameObject go, int depth, StringBuilder sb)
         {
             if (!go.activeInHierarchy) return;
@@ -152,7 +153,7 @@ namespace UnityEngine
             foreach (Component c in go.m_Components)
             {
                 string d = c.m_Destroyed ? null : c.Describe();
-                if (!string.IsNullOrEmpty(d)) sb.Append(" [").Append(d.Replace("\r", "").Replace("\n", "\\n")).Append(']');
+                if (!string.IsNullOrEmpty(d)) sb.Append(" [").Append(d.Replace("\r", "").Replace("\n", "\\n").Replace("\0", "")).Append(']');
             }
             sb.Append('\n');
             foreach (Transform child in go.transform.m_Children) Describe(child.m_GameObject, depth + 1, sb);

@@ -12,17 +12,19 @@ namespace Game.Tests
         const string Scene = "SceneManager/ChildScene/NowScene/";
         const string Guest = "click " + Scene + "LoginScene/sprBG/bottomBG/bn_ios/Bn_guest";
         const string Point = "ShareBoard/Board/Colliders/";
+        const string Confirm = "SceneManager/UI/Windows/High/UIMessageBox/Bg/Double_Btn/Confirm_Btn";
 
         [Fact]
         public void AiGameFromTheHallAnswersEachMoveAndTakesTheResignation()
         {
             // The hall's AI tab, easy level: 19 lines, the player black with 9 handicap stones, so
-            // the AI (white) opens; the player's stone (second tap confirms) is answered; after the
-            // result the player leaves.
+            // the AI (white) opens; the player's stone (second tap confirms) and pass are answered;
+            // after the result the player leaves.
             string[] screens = HostRun.Run(Guest, "frames 120", "click " + Scene + "MainScene/Bg/select/QuickAndSlowrenji/Bg/1", "frames 200",
                 "click " + Point + "10-10Colloder", "frames 10", "click " + Point + "10-10Colloder", "frames 150", "show",
-                "click " + Scene + "RoomScene/Panel/btn_giveUp_bg/btn_giveup", "frames 10",
-                "click SceneManager/UI/Windows/High/UIMessageBox/Bg/Double_Btn/Confirm_Btn", "frames 200", "show",
+                "click " + Scene + "RoomScene/Panel/bnMore", "click " + Scene + "RoomScene/Panel_more/Bg_Sprite/bnStopOne", "frames 10",
+                "click " + Confirm, "frames 150", "show",
+                "click " + Scene + "RoomScene/Panel/btn_giveUp_bg/btn_giveup", "frames 10", "click " + Confirm, "frames 200", "show",
                 "click " + Scene + "RoomScene/CombatResult/LeaveButton", "frames 60", "show").Split("AppRoot\n");
             string screen = screens[1];
 
@@ -31,10 +33,12 @@ namespace Game.Tests
             Assert.Contains("Piece15-15 [black]", screen);
             Assert.Contains("Piece10-10 [black]", screen);
             Assert.Equal(2, Regex.Matches(screen, @"Piece\d+-\d+ \[white\]").Count);
-            Assert.Contains("BandWLabel [[b]白 中 盘 胜[-]]", screens[2]);
+            // The player's pass (more, pass, confirm) is answered by the AI's next stone.
+            Assert.Equal(3, Regex.Matches(screens[2], @"Piece\d+-\d+ \[white\]").Count);
+            Assert.Contains("BandWLabel [[b]白 中 盘 胜[-]]", screens[3]);
             // Leaving sits the player down again to wait on the matching panel, the board put away.
-            Assert.Contains("nCombatMatching", screens[3]);
-            Assert.DoesNotContain("Piece10-10", screens[3]);
+            Assert.Contains("nCombatMatching", screens[4]);
+            Assert.DoesNotContain("Piece10-10", screens[4]);
         }
 
         [Fact]
