@@ -43,7 +43,9 @@ namespace Host
                 "Bg/select/QuickAndSlowrenji/Bg/3=UIButton", "Bg=HallUIControl",
                 "Bg/Main/room_truth/select_Sprite/QuickAndSlow19/Bg/quickRule/quickBtn>quickSlowClick19", "Bg/Main/room_truth/select_Sprite/QuickAndSlow19/Bg/slowRule/slowBtn>quickSlowClick19",
                 "Bg/Main/room_truth/select_Sprite/QuickAndSlow13/Bg/quickRule/quickBtn>quickSlowClick13", "Bg/Main/room_truth/select_Sprite/QuickAndSlow13/Bg/slowRule/slowBtn>quickSlowClick13",
-                "Bg/Main/room_truth/select_Sprite/QuickAndSlow9/Bg/quickRule/quickBtn>quickSlowClick9", "Bg/Main/room_truth/select_Sprite/QuickAndSlow9/Bg/slowRule/slowBtn>quickSlowClick9", "Bg/wqxy>wqxyClick" },
+                "Bg/Main/room_truth/select_Sprite/QuickAndSlow9/Bg/quickRule/quickBtn>quickSlowClick9", "Bg/Main/room_truth/select_Sprite/QuickAndSlow9/Bg/slowRule/slowBtn>quickSlowClick9", "Bg/wqxy>wqxyClick",
+                "Bg/xxdy>xxdyClick", "Bg/jcdj>jcdyClick", "Bg/Back_Btn>BackClick", "Bg/Back_Btn!",
+                "Bg/Main/room_truth/select_Sprite/wonderfulChess!", "Bg/Main/room_truth/select_Sprite/wonderfulChess/jcdjList!" },
             new[] { "ScenePrefab/RoomScene", "GameRoot", "plBg/black_player/pic_mask/pic_black=UITexture", "plBg/black_player/lbName_black=UILabel", "Panel/powerTip/icon=UISprite", "CombatResult=CombatResultPannel", "CombatResult/ShareBtn/ShareButtn>ShareResult" }
                 .Concat(Enumerable.Range(0, 11).Select(i => "Panel/ChatPannel/chatScroll/chatGrid/" + i + "/0=UILabel"))
                 .Concat(Enumerable.Range(0, 105).Select(i => "Panel/ChatPannel/faceScroll/faceGrid/" + i + "/0=UISprite"))

@@ -29,8 +29,8 @@ public partial class CGIMaker
     }
 
     /// <summary>
-    /// The judge's answer: points, captures, the leader and by how much, the komi, and the owner of
-    /// every point in the same row-by-row string as the request.
+    /// The judge's answer: points, captures, the leader and by how much, the komi, the asked type,
+    /// and the owner of every point in the same row-by-row string as the request.
     /// </summary>
     public static CGIJudgeSituation ParseJudgeSituation(string json)
     {
@@ -44,6 +44,7 @@ public partial class CGIMaker
         msg.iWinner = GetJsonInt(data, "winner");
         msg.iWinnerPoint = GetJsonFloat(data, "winnerpoint");
         msg.fKomi = GetJsonFloat(data, "komi");
+        msg.strType = GetJsonString(data, "type");
         int size = GetJsonInt(data, "boardsize");
         string board = GetJsonString(data, "result") ?? string.Empty;
         msg.result = new char[size, size];

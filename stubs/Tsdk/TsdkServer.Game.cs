@@ -109,8 +109,14 @@ namespace Tsdk
                     Answer((int)TSDKMessageEvnet.OnTSDKChatFace, line);
                     return true;
                 case (int)UnityToTSDK.CGIJudgeSituation:
-                    // The situation of the game in play: the area count of the server's board.
-                    if (s_board != null)
+                    // The situation of the game in play: the area count of the server's board, or
+                    // of the asked board in a game against the AI; the answer names the asked type.
+                    Dictionary<string, object> judged = HallCGIBody(request);
+                    if (s_board == null && s_ai != null)
+                    {
+                        HallAnswerCGI(cmdId, new Dictionary<string, object>(Judge(judged)) { { "type", judged["type"] } });
+                    }
+                    else if (s_board != null)
                     {
                         int n = (int)s_board.size();
                         char[] owner = new string('0', n * n).ToCharArray();
@@ -120,11 +126,11 @@ namespace Tsdk
                         {
                             { "blackpoints", area[1] }, { "whitepoints", area[2] }, { "blackcapture", s_board.blackTaken() },
                             { "whitecapture", s_board.whiteTaken() }, { "winner", lead > 0 ? 1 : 2 }, { "winnerpoint", System.Math.Abs(lead) },
-                            { "komi", s_komi }, { "boardsize", n }, { "result", new string(owner) }
+                            { "komi", s_komi }, { "boardsize", n }, { "result", new string(owner) }, { "type", judged["type"] }
                         }));
                     }
                     // Without a game in play the board is a live or record one: TsdkServer.Live.cs judges it.
-                    return s_board != null;
+                    return s_board != null || s_ai != null;
                 case (int)UnityToTSDK.REQ_CGI_CallGMUncivilizedLanguage:
                     // A report of the opponent's chat: accepted, kept in the log of the data folder.
                     U2TMsgCGIReq report = Read<U2TMsgCGIReq>(request);

@@ -84,7 +84,7 @@ namespace Game.Tests
                 Send(alice, dir, "game\t0\t8\t2\t2", "frames 100", "click " + Room + "UICounterBox/Bg/AgainBtn");
                 Send(alice, dir, "ready\talice", "frames 200", "show", again);
                 Send(bob, dir, "ready\tbob", "frames 100", "show", again);
-                Send(alice, dir, "leave\talice", "frames 300", "show", "click " + Room + "Panel/renjiLeave", "click " + Box + "Confirm_Btn", "click " + Room + "CombatResult/LeaveButton", "show", "quit");
+                Send(alice, dir, "leave\talice", "frames 300", "show", "click " + Room + "Panel/renjiLeave", "click " + Box + "Confirm_Btn", "frames 100", "click " + Room + "CombatResult/LeaveButton", "frames 60", "show", "quit");
                 Send(bob, dir, "", "frames 300", "show", "quit");
                 alice.WaitForExit(60000);
                 bob.WaitForExit(60000);

@@ -93,19 +93,27 @@ namespace Game.Tests
         public void HallButtonOpensItsScreen()
         {
             string now = "SceneManager/ChildScene/NowScene/";
-            string[] screens = HostRun.Run(Guest, "frames 120", "click SceneManager/ChildScene/NowScene/MainScene/Bg/wqxy", "show",
+            string[] screens = HostRun.Run(Guest, "frames 120", "click " + now + "MainScene/Bg/jcdj", "show", "click " + now + "MainScene/Bg/Back_Btn", "show",
+                "click SceneManager/ChildScene/NowScene/MainScene/Bg/wqxy", "show",
                 "click " + Hall + "FnPanel/changeGrade/changeGrade_Btn", "show", "click SceneManager/SelectGrade(Clone)/Bg/Close",
                 "click " + Hall + "FnPanel/friend/Friend_Btn", "show", "click " + now + "FriendScene/BG/back",
                 "click " + Hall + "FnPanel/email/Email_Btn", "show", "click " + now + "MailScene/BackBtn",
                 "click " + Hall + "FnPanel/Guide", "frames 30", "show").Split("AppRoot\n");
 
+            // The records page (经策典集) with its back button, in place of the hall's rank list; back
+            // brings the hall's buttons again.
+            Assert.Matches(@"wonderfulChess\n\s+jcdj\n\s+myChessManual\n", screens[1]);
+            Assert.Contains("Back_Btn\n", screens[1]);
+            Assert.DoesNotContain("rankPanel", screens[1]);
+            Assert.DoesNotContain("Back_Btn", screens[2]);
+            Assert.Contains("rankPanel", screens[2]);
             // The academy is not open yet.
-            Assert.Contains("TextSprite [即将开启，敬请期待]", screens[1]);
+            Assert.Contains("TextSprite [即将开启，敬请期待]", screens[3]);
             // The grade button's picker, with its dans from 18级 (0) to 9段 (26).
-            Assert.Matches(@"SelectGrade\(Clone\)\n\s+Bg\n\s+Grades\n\s+0\n(\s+.*\n)*?\s+26\n", screens[2]);
-            Assert.Contains("    NowScene\n      FriendScene\n", screens[3]);
-            Assert.Contains("    NowScene\n      MailScene\n", screens[4]);
-            Assert.Contains("    NowScene\n      GuideScene\n", screens[5]);
+            Assert.Matches(@"SelectGrade\(Clone\)\n\s+Bg\n\s+Grades\n\s+0\n(\s+.*\n)*?\s+26\n", screens[4]);
+            Assert.Contains("    NowScene\n      FriendScene\n", screens[5]);
+            Assert.Contains("    NowScene\n      MailScene\n", screens[6]);
+            Assert.Contains("    NowScene\n      GuideScene\n", screens[7]);
         }
     }
 }
