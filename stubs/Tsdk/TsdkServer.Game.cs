@@ -110,11 +110,15 @@ namespace Tsdk
                     return true;
                 case (int)UnityToTSDK.CGIJudgeSituation:
                     // The situation of the game in play: the area count of the server's board, or
-                    // of the asked board in a game against the AI; the answer names the asked type.
+                    // of the asked board in a game against the AI (with that game's komi); the answer
+                    // names the asked type.
                     Dictionary<string, object> judged = HallCGIBody(request);
                     if (s_board == null && s_ai != null)
                     {
-                        HallAnswerCGI(cmdId, new Dictionary<string, object>(Judge(judged)) { { "type", judged["type"] } });
+                        Dictionary<string, object> count = Judge(judged);
+                        float komi = s_ai.board.komi() / 100f, lead = (int)count["blackpoints"] - (int)count["whitepoints"] - komi;
+                        HallAnswerCGI(cmdId, new Dictionary<string, object>(count)
+                            { ["komi"] = komi, ["winner"] = lead > 0 ? 1 : 2, ["winnerpoint"] = System.Math.Abs(lead), ["type"] = judged["type"] });
                     }
                     else if (s_board != null)
                     {
@@ -398,8 +402,10 @@ namespace Tsdk
         {
             s_ai = new AIGame();
             s_ai.tag = ++s_aiTags;
-            // The handicap stones as the client lays them; with 2 or more white moves first.
-            s_ai.board.Init(request.chBoardSize == 9 ? BoardSize.BS_9 : request.chBoardSize == 13 ? BoardSize.BS_13 : BoardSize.BS_19, request.nHandicapNum);
+            // The handicap stones as the client lays them; with 2 or more white moves first. The komi is the
+            // client's rule for the game (hundredths): 6.5 in an even game, none with handicap stones.
+            s_ai.board.Init(request.chBoardSize == 9 ? BoardSize.BS_9 : request.chBoardSize == 13 ? BoardSize.BS_13 : BoardSize.BS_19,
+                request.nHandicapNum, null, request.nHandicapNum == 0 ? 650 : 0);
             s_ai.board.SetCurrStone(request.nHandicapNum >= 2 ? StoneColor.SC_WHITE : StoneColor.SC_BLACK);
             T2UMsgAIServerInit answer = new T2UMsgAIServerInit();
             answer.dwUin = request.dwUin;

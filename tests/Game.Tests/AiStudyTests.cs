@@ -44,14 +44,14 @@ namespace Game.Tests
         [Fact]
         public void AiGameCountShowsTheResultAndAgreeingEndsTheGame()
         {
-            // Ten black stones against the AI's two: black leads by 0.5 after the komi of 7.5; the
-            // count's box shows it over the judged board, and agreeing ends the game by points.
+            // Ten black stones against the AI's two: black leads by 8, as the 9-stone game has no komi;
+            // the count's box shows it over the judged board, and agreeing ends the game by points.
             string[] screens = HostRun.Run(Guest, "frames 120", "click " + Scene + "MainScene/Bg/select/QuickAndSlowrenji/Bg/1", "frames 200",
                 "click " + Point + "10-10Colloder", "frames 10", "click " + Point + "10-10Colloder", "frames 150",
                 "click " + Scene + "RoomScene/Panel/btn_requestCounter_bg/RequestCounter", "frames 60", "show",
                 "click " + Scene + "RoomScene/UICounterBox/Bg/AgainBtn", "frames 200", "show").Split("AppRoot\n");
 
-            Assert.Contains("Info_Text [点目结果：黑胜 0.5目]", screens[1]);
+            Assert.Contains("Info_Text [点目结果：黑胜 8目]", screens[1]);
             Assert.Contains("Trend10-10 [trendblack]", screens[1]);
             Assert.Contains("BandWLabel [[b]黑 胜", screens[2]);
         }

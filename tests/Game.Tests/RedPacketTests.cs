@@ -56,7 +56,7 @@ namespace Game.Tests
                 other.Do("frames 30", "click " + Scene + "MainScene/Bg/Main/room_truth/room_Sprite/worldChat/TelWord(Clone)/boxcollider", "frames 30",
                     "click " + Normal + "ChatPanel/ChatContent/lobby/Scroll View/Table/00000000000000000000/redPacket", "frames 60",
                     "click " + Panel + "Received/state0/ReceiveBtn", "frames 60", "click " + Panel + "WaterList/guanzhu", "frames 60");
-                other.Do("click SceneManager/UI/Windows/High/UIMessageBox/Bg/Double_Btn/Confirm_Btn", "click " + Panel + "WaterList/back2", "frames 30",
+                other.Do("click SceneManager/UI/Windows/High/UIMessageBox/Bg/Confirm_Btn", "click " + Panel + "WaterList/back2", "frames 30",
                     "click " + Scene + "MainScene/Bg/Main/FnPanel/Friend", "frames 60");
                 string[] screens = other.Quit();
                 string grabbed = screens[2], friends = screens[3];
