@@ -8,11 +8,14 @@ namespace Host
     /// </summary>
     public static partial class Scenes
     {
+        // The dan picker: its view and its 27 grade buttons.
+        static readonly string[] SelectGrade = new[] { "changeGrade" }.Concat(Enumerable.Range(0, 27).Select(dan => "Bg/Grades/" + dan + "=UIButton")).ToArray();
+
         static readonly string[][] HallPrefabs =
         {
-            new[] { "UIPrefabs/SelectGrade", "changeGrade" }.Concat(Enumerable.Range(0, 27).Select(dan => "Bg/Grades/" + dan + "=UIButton")).ToArray(),
+            new[] { "UIPrefabs/SelectGrade" }.Concat(SelectGrade).ToArray(),
             // The hall's grade button loads the same picker by its prefab path.
-            new[] { "Prefabs/SelectGrade", "changeGrade" }.Concat(Enumerable.Range(0, 27).Select(dan => "Bg/Grades/" + dan + "=UIButton")).ToArray(),
+            new[] { "Prefabs/SelectGrade" }.Concat(SelectGrade).ToArray(),
             new[] { "Prefabs/MainLiveItem", "BroadCellView" },
             new[] { "Prefabs/RankCell", "MainRankCellView" },
         };

@@ -52,10 +52,9 @@ public static partial class PcServer
         JueyiPoints points = Points(uid);
         long invitee = 0;
         foreach (var other in jueyi) if (other.Value.inviter == uid) invitee = other.Key;
-        string bets = Path.Combine(UnityEngine.Application.persistentDataPath, "tsdk-bets.txt");
         bool bet;
         lock (PcServer.bets) bet = PcServer.bets.Exists(b => b.uid == uid);
-        bool done = type == 0 ? bet || File.Exists(bets) && Array.Exists(File.ReadAllLines(bets), l => l.StartsWith(uid + "\t"))
+        bool done = type == 0 ? bet || Tsdk.TsdkServer.BetHistory().Exists(b => b[0] == uid.ToString())
             : type == 1 ? Tsdk.TsdkRecords.Records().Exists(r => r.blackUid == uid || r.whiteUid == uid)
             : type == 2 ? points.shared : invitee != 0;
         return new ItemStatus { type = type, status = points.fetched.Contains(type) ? 2 : done ? 1 : 0, finishtimes = done ? 1 : 0, totaltimes = 1, addedscore = 2,

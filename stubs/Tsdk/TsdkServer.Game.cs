@@ -115,10 +115,7 @@ namespace Tsdk
                     Dictionary<string, object> judged = HallCGIBody(request);
                     if (s_board == null && s_ai != null)
                     {
-                        Dictionary<string, object> count = Judge(judged);
-                        float komi = s_ai.board.komi() / 100f, lead = (int)count["blackpoints"] - (int)count["whitepoints"] - komi;
-                        HallAnswerCGI(cmdId, new Dictionary<string, object>(count)
-                            { ["komi"] = komi, ["winner"] = lead > 0 ? 1 : 2, ["winnerpoint"] = System.Math.Abs(lead), ["type"] = judged["type"] });
+                        HallAnswerCGI(cmdId, new Dictionary<string, object>(Judge(judged, s_ai.board.komi() / 100.0)) { ["type"] = judged["type"] });
                     }
                     else if (s_board != null)
                     {

@@ -313,7 +313,7 @@ namespace Tsdk
         }
 
         // The settled bets: lines "uid<TAB>the history entry (JSON)".
-        static List<string[]> BetHistory()
+        internal static List<string[]> BetHistory()
         {
             return (File.Exists(BetsFile()) ? File.ReadAllLines(BetsFile()) : new string[0]).Select(l => l.Split(new[] { '\t' }, 2)).ToList();
         }
@@ -347,8 +347,8 @@ namespace Tsdk
         // The board's area count: a stone is its colour's point, an empty region is the point of the
         // one colour that it touches (of none when it touches both); white has the komi of the show
         // being watched, else of the record opened for replay, else the 7.5 of this stand-in's own
-        // games.
-        static Dictionary<string, object> Judge(Dictionary<string, object> body)
+        // games (gameKomi: the komi of the game judged, when its caller knows it).
+        static Dictionary<string, object> Judge(Dictionary<string, object> body, double? gameKomi = null)
         {
             int size = Convert.ToInt32(body["boardsize"]);
             char[] board = ((string)body["board"]).ToCharArray(), owner = (char[])board.Clone();
@@ -371,9 +371,8 @@ namespace Tsdk
                 foreach (int p in region) owner[p] = touches == 1 || touches == 2 ? (char)('0' + touches) : '0';
             }
             int blackPoints = Array.FindAll(owner, c => c == '1').Length, whitePoints = Array.FindAll(owner, c => c == '2').Length;
-            TsdkRecords.Record replayed = TsdkRecords.Records().Concat(Web.WebServer.FileRecords()).FirstOrDefault(r => r.id.ToString() == s_replayed);
-            double komi = s_watched != null ? s_watched.komi : replayed == null ? 7.5
-                : replayed.file == null ? replayed.komi : double.Parse(SgfProperty(replayed.file, "KM", "0"), CultureInfo.InvariantCulture);
+            double komi = gameKomi ?? (s_watched != null ? s_watched.komi
+                : TsdkRecords.Records().Concat(Web.WebServer.FileRecords()).FirstOrDefault(r => r.id.ToString() == s_replayed)?.komi ?? 7.5);
             double lead = blackPoints - whitePoints - komi;
             return new Dictionary<string, object> { { "result", new string(owner) }, { "boardsize", size }, { "blackpoints", blackPoints },
                 { "whitepoints", whitePoints }, { "blackcapture", 0 }, { "whitecapture", 0 }, { "komi", komi },

@@ -172,7 +172,7 @@ namespace Tsdk
                     id = firstId + i, blackUid = Uin(black), black = black, whiteUid = Uin(white), white = white,
                     winner = result.StartsWith("B") ? 1 : result.StartsWith("W") ? 2 : 0, date = SgfProperty(sgf, "DT", string.Empty),
                     moves = string.Join(" ", Regex.Matches(sgf, @"(?<![A-Za-z])[BW]\[([a-z]*)\]").Cast<Match>().Select(m => m.Groups[1].Value)),
-                    type = kind, file = sgf,
+                    komi = double.Parse(SgfProperty(sgf, "KM", "0"), System.Globalization.CultureInfo.InvariantCulture), type = kind, file = sgf,
                 });
             }
             return shows;
