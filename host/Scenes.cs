@@ -44,9 +44,10 @@ namespace Host
                 "Bg/Main/room_truth/select_Sprite/QuickAndSlow19/Bg/quickRule/quickBtn>quickSlowClick19", "Bg/Main/room_truth/select_Sprite/QuickAndSlow19/Bg/slowRule/slowBtn>quickSlowClick19",
                 "Bg/Main/room_truth/select_Sprite/QuickAndSlow13/Bg/quickRule/quickBtn>quickSlowClick13", "Bg/Main/room_truth/select_Sprite/QuickAndSlow13/Bg/slowRule/slowBtn>quickSlowClick13",
                 "Bg/Main/room_truth/select_Sprite/QuickAndSlow9/Bg/quickRule/quickBtn>quickSlowClick9", "Bg/Main/room_truth/select_Sprite/QuickAndSlow9/Bg/slowRule/slowBtn>quickSlowClick9", "Bg/wqxy>wqxyClick",
-                "Bg/xxdy>xxdyClick", "Bg/jcdj>jcdyClick", "Bg/Back_Btn>BackClick", "Bg/Back_Btn!",
-                "Bg/Main/room_truth/select_Sprite/wonderfulChess!", "Bg/Main/room_truth/select_Sprite/wonderfulChess/jcdjList!" },
-            new[] { "ScenePrefab/RoomScene", "GameRoot", "plBg/black_player/pic_mask/pic_black=UITexture", "plBg/black_player/lbName_black=UILabel", "Panel/powerTip/icon=UISprite", "CombatResult=CombatResultPannel", "CombatResult/ShareBtn/ShareButtn>ShareResult" }
+                "Bg/xxdy>xxdyClick", "Bg/jcdj>jcdyClick", "Bg/Back_Btn>BackClick", "Bg/Back_Btn!", "Bg/select/renjiInterface!",
+                "Bg/Main/room_truth/select_Sprite/wonderfulChess!", "Bg/Main/room_truth/select_Sprite/wonderfulChess/jcdjList!",
+                "Bg/Main/room_truth/select_Sprite/LockSP/LockSp9/TipSP!", "Bg/Main/room_truth/select_Sprite/LockSP/LockSp13/TipSP!", "Bg/Main/room_truth/select_Sprite/LockSP/LockSp19/TipSP!" },
+            new[] { "ScenePrefab/RoomScene", "GameRoot", "plBg/black_player/pic_mask/pic_black=UITexture", "plBg/black_player/lbName_black=UILabel", "Panel/powerTip/icon=UISprite", "CombatResult=CombatResultPannel", "CombatResult/ShareBtn/ShareButtn>ShareResult", "CombatResult!" }
                 .Concat(Enumerable.Range(0, 11).Select(i => "Panel/ChatPannel/chatScroll/chatGrid/" + i + "/0=UILabel"))
                 .Concat(Enumerable.Range(0, 105).Select(i => "Panel/ChatPannel/faceScroll/faceGrid/" + i + "/0=UISprite"))
                 .Concat(new[] { "GameView", "Panel/bnMore>OnMoreButtonClick", "Panel/btn_giveUp_bg/btn_giveup>OnGiveUp", "Panel/btn_requestCounter_bg/RequestCounter>OnCounter",
@@ -71,7 +72,7 @@ namespace Host
             new[] { "ScenePrefab/GuideScene", "GuideRoot", "Bg/Pages/1!", "Bg/Pages/2!", "Bg/Pages/3!", "GuideView" },
             new[] { "ScenePrefab/DanRemouldScene", "DanRemouldRoot", "DanRemouldView" },
             new[] { "ScenePrefab/FriendRoomListScene", "FriendRoomListRoot", "FriendRoomListView" },
-            new[] { "ScenePrefab/PhotoRecognitionScene", "PhotoRecognitionRoot", "Bg/PopupList=BoardPopupList", "PhotoRecognitionView" },
+            new[] { "ScenePrefab/PhotoRecognitionScene", "PhotoRecognitionRoot", "Bg/PopupList=BoardPopupList", "PhotoRecognitionView", "TakePhoto!" },
             new[] { "ScenePrefab/FriendScene", "HallRoot", "FriendView" },
             new[] { "Prefabs/TelWord", "word=UIRichLabel", "ChatItem" },
             new[] { "NotificationPrefabs/UIMessageBox", "Bg/Double_Btn/Confirm_Btn=UIButton", "Bg/Double_Btn/Cancel_Btn=UIButton", "MessageBox" },
@@ -105,7 +106,7 @@ namespace Host
             EngineHost.RegisterScene("RootScene", RootScene);
             // The levels that the code loads with Application.LoadLevel: the root scene's objects
             // with the scene prefab of that name as the current scene ("Level=Scene": of that scene).
-            foreach (string level in new[] { "FriendRoomListScene", "RoomScene", "FriendScene", "MailScence=MailScene", "ShopScence=ShopSceneRoot", "MainScene" })
+            foreach (string level in new[] { "FriendRoomListScene", "RoomScene", "FriendScene", "MailScence=MailScene", "ShopScence=ShopSceneRoot" })
             {
                 string[] part = level.Split('=');
                 EngineHost.RegisterScene(part[0], () => Level(part[part.Length - 1]));

@@ -21,6 +21,7 @@ public class AIGameResultCommand : EventCommand {
         // other color is a GUEST win.
         value.iWinSeatID = data.color == (int)color ? (int)SeatID.SEATID_HOME : (int)SeatID.SEATID_GUEST;
         value.nWinReason = (short)data.reason;
+        value.fWinCount = data.points;
         TSDKGameProcess.Process (msg);
     }
 }

@@ -5,8 +5,8 @@ using UnityEngine;
 
 /// <summary>
 /// The result panel of a game (GameView's CombatResult). Its share button sends a picture of the
-/// result, with the share card of both players (SharePanel), to the space of the platform the
-/// player signed in with (QQ zone or WeChat moments), once a result: the button stays off until
+/// screen as it shows the result to the space of the platform the player's account is on (QQ zone
+/// or WeChat moments, as ApolloCommon.GetSharePlat finds), once a result: the button stays off until
 /// GameView's ShareOnce(null, true) at the next result. A guest cannot share.
 /// </summary>
 public class CombatResultPannel : MonoBehaviour

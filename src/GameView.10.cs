@@ -18,8 +18,8 @@ public partial class GameView : EventViewSceneBase
         Live,
         Artification,
         Team,
-        QiYuan,
         Replay,
+        QiYuan = Friend,//the friend room, by the name its ready panel (FriendGameReadyView) uses
     }
     #endregion
 

@@ -469,6 +469,8 @@ public class HallUIControl : MonoBehaviour
         EventDelegate.Add(LockDw9.GetComponent<UIButton>().onClick, ClickLockDw9);
         EventDelegate.Add(LockDw13.GetComponent<UIButton>().onClick, ClickLockDw13);
         EventDelegate.Add(LockDw19.GetComponent<UIButton>().onClick, ClickLockDw19);
+        SingletonBase<UserInfoData>.instance.OnSelfInfoUpdate += ShowDwLocks;
+        ShowDwLocks();
 
         HorizontalRankWrap = transform.Find("Main/room_truth/room_Sprite/RankPanel/List/Container").gameObject;
         HorizontalRankScroll = transform.Find("Main/room_truth/room_Sprite/RankPanel/List").gameObject;
@@ -1122,6 +1124,26 @@ public class HallUIControl : MonoBehaviour
     {
         SingletonBase<AppData>.instance.SetRoomType(2);
         HallView.Instance.OnEnterGames(19);
+    }
+    /// <summary>
+    /// 段位竞技棋按钮：玩家段位在规则内显示Sp，否则显示LockSp
+    /// </summary>
+    void ShowDwLocks()
+    {
+        int level = SingletonBase<UserInfoData>.instance.self.level;
+        grade9 = ShowTypeManager.GetInstance().FindGradeRuleBySize(9);
+        grade13 = ShowTypeManager.GetInstance().FindGradeRuleBySize(13);
+        grade19 = ShowTypeManager.GetInstance().FindGradeRuleBySize(19);
+        Dw9.SetActive(level >= grade9.mingrade && level <= grade9.maxgrade);
+        LockDw9.SetActive(!Dw9.activeSelf);
+        Dw13.SetActive(level >= grade13.mingrade && level <= grade13.maxgrade);
+        LockDw13.SetActive(!Dw13.activeSelf);
+        Dw19.SetActive(level >= grade19.mingrade && level <= grade19.maxgrade);
+        LockDw19.SetActive(!Dw19.activeSelf);
+    }
+    void OnDestroy()
+    {
+        SingletonBase<UserInfoData>.instance.OnSelfInfoUpdate -= ShowDwLocks;
     }
     private void ClickLockDw9()
     {

@@ -1,8 +1,9 @@
 namespace sellalia
 {
     /// <summary>
-    /// A room whose moves are decided by the server. A stone placed here only waits (pending) on
-    /// the board's record until the server's echo plays it (PutStoneRemote).
+    /// A room whose moves are decided by the server. A stone placed here is shown on the board at
+    /// once but kept pending, out of the board's record, until the server's echo plays it
+    /// (PutStoneRemote).
     /// </summary>
     public class RemoteRoom : Room
     {

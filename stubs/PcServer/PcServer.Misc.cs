@@ -5,9 +5,9 @@
 // gives 5 points; an exchange turns RATE points into one review valid for DAYS days; naming an
 // inviter (another player) gives the player 2 points, once, and the inviter 2 with its task. The
 // four tasks are done by what the servers know of the player: 0 (support a player) a bet on a live
-// game, 1 (a ranked game) a kept game, 2 (share) a share reported (MTID_CS_GOSHAREREQ), 3 (be an
-// inviter) another player naming this one; a done task's 2 points are fetched once
-// (MTID_CS_FETCHSCORE). The task config (MTID_CS_TASKCONFIG)
+// game, 1 (a ranked game) a kept game of a ranked match, 2 (share) a share reported
+// (MTID_CS_GOSHAREREQ), 3 (be an inviter) another player naming this one; a done task's 2 points
+// are fetched once (MTID_CS_FETCHSCORE). The task config (MTID_CS_TASKCONFIG)
 // is these rules: the rate and the days, and the rules' text that the panel's help shows; the
 // review config (MTID_CS_GETCONFIG) their explanation, and the hall's red-dot check
 // (MTID_CS_CHECK_JUEYI_REDPOINTS) says whether a task is to do, a task's points to fetch or an
@@ -55,7 +55,7 @@ public static partial class PcServer
         bool bet;
         lock (PcServer.bets) bet = PcServer.bets.Exists(b => b.uid == uid);
         bool done = type == 0 ? bet || Tsdk.TsdkServer.BetHistory().Exists(b => b[0] == uid.ToString())
-            : type == 1 ? Tsdk.TsdkRecords.Records().Exists(r => r.blackUid == uid || r.whiteUid == uid)
+            : type == 1 ? Tsdk.TsdkRecords.Records().Exists(r => r.type == PCChessBookType.SJJ && (r.blackUid == uid || r.whiteUid == uid))
             : type == 2 ? points.shared : invitee != 0;
         return new ItemStatus { type = type, status = points.fetched.Contains(type) ? 2 : done ? 1 : 0, finishtimes = done ? 1 : 0, totaltimes = 1, addedscore = 2,
             friendName = invitee != 0 ? Tsdk.TsdkServer.Name(invitee) : null };

@@ -42,6 +42,12 @@ namespace Tsdk
             xml.AppendLine("  </GameUrlConfig>");
             xml.AppendLine("  <PCDefaultHeaderUrl url=\"" + Escape(web + "/avatar/headimg/avatar_{0}.gif") + "\"/>");
             xml.AppendLine("  <PCCustomHeaderUrl url=\"" + Escape(web + "/avatar/{0}.jpg") + "\"/>");
+            // The dans (0 = 18级 ... 26 = 9段) that may enter the hall's 9-, 13- and 19-line games.
+            xml.AppendLine("  <GradeRules>");
+            xml.AppendLine("    <GradeRule boardsize=\"9\" min=\"0\" max=\"17\"/>");
+            xml.AppendLine("    <GradeRule boardsize=\"13\" min=\"8\" max=\"22\"/>");
+            xml.AppendLine("    <GradeRule boardsize=\"19\" min=\"17\" max=\"26\"/>");
+            xml.AppendLine("  </GradeRules>");
             xml.AppendLine("</Root>");
             File.WriteAllText(path, xml.ToString(), new UTF8Encoding(false));
             return true;

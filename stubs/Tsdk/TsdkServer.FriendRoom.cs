@@ -102,9 +102,9 @@ namespace Tsdk
                     string rule = string.Join(",", made.stRule.nBoardSize, made.stRule.nBasicSecond, made.stRule.nByoyomiSecond,
                         made.stRule.nAllowOverTimes, made.stRule.nHandicapNum, made.stRule.fKomi.ToString(System.Globalization.CultureInfo.InvariantCulture), made.iBlackSeatID);
                     int seat = Seat(s_session.name);
-                    // An agreed offer starts on the rule that was offered.
-                    string[] offered = RoomLines().LastOrDefault(l => l[0] == "event" && l[1] == s_room && l[2] == "rule");
-                    RoomLines().Add(made.nMsgType == 2 ? new[] { "event", s_room, "start", offered == null ? rule : offered[5] }
+                    // An agreed offer starts on the rule the agreement carries (the client's agree
+                    // repeats the offer).
+                    RoomLines().Add(made.nMsgType == 2 ? new[] { "event", s_room, "start", rule }
                         : new[] { "event", s_room, "rule", made.nMsgType == 1 ? seat.ToString() : "-1", (1 - seat).ToString(), rule });
                     SaveRooms();
                     return true;
@@ -308,7 +308,6 @@ namespace Tsdk
             {
                 return;
             }
-            s_rooms = null;
             foreach (string[] sent in RoomLines().Where(l => l[0] == "sent" && l[2] == s_session.name).Skip(s_sentSeen).ToList())
             {
                 s_sentSeen++;
@@ -352,12 +351,13 @@ namespace Tsdk
         }
 
         // From the player's sign-in or first room on, what the other players' hosts write is read
-        // every 100 ms: the room's events and the messages passed to the player.
+        // every 100 ms (the file once a tick): the room's events and the messages passed to the
+        // player.
         static void Watch()
         {
             if (s_roomTimer == null)
             {
-                s_roomTimer = new System.Threading.Timer(_ => { lock (s_lock) { RoomEvents(); PassSent(); } }, null, 100, 100);
+                s_roomTimer = new System.Threading.Timer(_ => { lock (s_lock) { s_rooms = null; RoomEvents(); PassSent(); } }, null, 100, 100);
             }
         }
 
@@ -381,7 +381,6 @@ namespace Tsdk
             {
                 return;
             }
-            s_rooms = null;
             foreach (string[] e in RoomLines().Where(l => l[0] == "event" && l[1] == s_room).Skip(s_roomSeen).ToList())
             {
                 s_roomSeen++;

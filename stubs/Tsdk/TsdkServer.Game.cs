@@ -742,6 +742,8 @@ namespace Tsdk
                 blackUid = s_session.uin, black = s_session.name, whiteUid = Uin(OpponentName), white = OpponentName,
                 winner = winColor == (short)StoneColor.SC_BLACK ? 1 : winColor == (short)StoneColor.SC_WHITE ? 2 : 0,
                 date = System.DateTime.UtcNow.ToString("yyyy-MM-dd"), moves = string.Join(" ", s_moves), size = (int)s_board.size(),
+                // A ranked match's game (play type 2 in its rule), else a casual one's.
+                type = s_sceneId == 15369 ? PCChessBookType.YYS : PCChessBookType.SJJ,
             });
         }
 

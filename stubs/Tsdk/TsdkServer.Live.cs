@@ -60,8 +60,8 @@ namespace Tsdk
         // The show the watcher is in (none after it leaves) and the next frame it is to be sent.
         static LiveShow s_watched;
         static int s_sent;
-        // The id of the record last opened for replay.
-        static string s_replayed;
+        // The komi of the record last opened for replay (its download, TsdkServer.Records.cs).
+        static double s_replayedKomi = 7.5;
 
         // The shows of the data folder; a record or file not listed before begins at its kept start,
         // else now.
@@ -279,26 +279,16 @@ namespace Tsdk
                     HallAnswerCGI(cmdId, new Dictionary<string, object> { { "result", 0 }, { "betlist", history } });
                     return true;
                 case UnityToTSDK.AddFavoriteChess:
-                    // The live room collects the show's record into the account's favourites (the
-                    // records screen's favourites tab, TsdkRecords); 0 done, 1 no such record.
+                    // The live room and the records screen collect a record into the account's
+                    // favourites (the records screen's favourites tab, TsdkRecords, as the web
+                    // service's add); 0 done, 1 no such record or the favourites full.
                     U2TMsgAddFavoriteChess add = Read<U2TMsgAddFavoriteChess>(request);
-                    bool known = s_session != null && TsdkRecords.Records().Concat(ShowRecords()).Any(r => r.id == (long)add.ullChessID);
-                    if (known)
-                    {
-                        HashSet<long> favorites = TsdkRecords.Favorites(s_session.name);
-                        favorites.Add((long)add.ullChessID);
-                        TsdkRecords.SetFavorites(s_session.name, favorites);
-                    }
+                    bool collected = s_session != null && TsdkRecords.AddFavorite(s_session.name, (long)add.ullChessID) == 0;
                     T2UMsgAddFavoriteChess added = new T2UMsgAddFavoriteChess();
-                    added.iResultID = known ? 0 : 1;
+                    added.iResultID = collected ? 0 : 1;
                     added.szDesc = new byte[128];
                     Answer((int)TSDKMessageEvnet.OnTSDKAddFavoriteChess, added);
                     return true;
-                case UnityToTSDK.CGIDownloadPCChessManual:
-                    // A record opened for replay: the judge counts with its komi while no show is
-                    // watched. Its download is the records part's (TsdkServer.Records.cs).
-                    s_replayed = CgiField(Read<U2TMsgCGIReq>(request), "chessid");
-                    return false;
                 case UnityToTSDK.LeaveBroadcast:
                     // The watcher leaves: nothing is sent to it any more, nothing to answer.
                     s_watched = null;
@@ -371,8 +361,7 @@ namespace Tsdk
                 foreach (int p in region) owner[p] = touches == 1 || touches == 2 ? (char)('0' + touches) : '0';
             }
             int blackPoints = Array.FindAll(owner, c => c == '1').Length, whitePoints = Array.FindAll(owner, c => c == '2').Length;
-            double komi = gameKomi ?? (s_watched != null ? s_watched.komi
-                : TsdkRecords.Records().Concat(Web.WebServer.FileRecords()).FirstOrDefault(r => r.id.ToString() == s_replayed)?.komi ?? 7.5);
+            double komi = gameKomi ?? (s_watched != null ? s_watched.komi : s_replayedKomi);
             double lead = blackPoints - whitePoints - komi;
             return new Dictionary<string, object> { { "result", new string(owner) }, { "boardsize", size }, { "blackpoints", blackPoints },
                 { "whitepoints", whitePoints }, { "blackcapture", 0 }, { "whitecapture", 0 }, { "komi", komi },

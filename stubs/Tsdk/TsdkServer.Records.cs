@@ -5,9 +5,11 @@
 // accounts' favourites are kept in tsdk-favorites.txt; the live shows' files (tsdk-shows/*.sgf)
 // are records too, of tournament games, and so are the professional and commented games' files
 // (web-records/, stubs/Web/WebServer.Records.cs). Served here through the TSDK: a record's download (as
-// SGF text), its rich comment (these records have none: no answer) and a record player's
-// information; the record lists, favourites and search are the web services of the same
-// store (stubs/Web/WebServer.Records.cs).
+// SGF text; a file is served marked as this server's own records are, AP[sellalia], which the
+// program reads column first, as the live room plays the file), its rich comment (these records
+// have none: no answer) and a record player's information; the record lists, favourites and
+// search are the web services of the same store (stubs/Web/WebServer.Records.cs), and the add of a
+// favourite is one for both (AddFavorite).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -24,6 +26,7 @@ namespace Tsdk
     public static class TsdkRecords
     {
         static readonly object s_store = new object();
+        const int MaxFavorites = 50;
 
         /// <summary>A kept game: its players, winner (0 draw, 1 black, 2 white), end date, moves, komi, board size and handicap stones.</summary>
         public class Record
@@ -43,7 +46,8 @@ namespace Tsdk
             // without them is a 19-line game without setup).
             public int size = 19;
             public string setup = string.Empty;
-            // Its kind: a players' game of this server (YYS), a live show's tournament game (BS).
+            // Its kind: a players' game of this server (YYS: a friend room's or a casual match's; SJJ: a
+            // ranked match's), a live show's tournament game (BS).
             public PCChessBookType type = PCChessBookType.YYS;
             // The record as a file has it (a live show's), else null: it is made from the moves.
             public string file;
@@ -52,7 +56,7 @@ namespace Tsdk
             {
                 if (file != null)
                 {
-                    return file;
+                    return file.Insert(file.IndexOf(';') + 1, "AP[sellalia]");
                 }
                 StringBuilder sgf = new StringBuilder("(;GM[1]FF[4]AP[sellalia]SZ[" + size + "]KM[" + komi.ToString(System.Globalization.CultureInfo.InvariantCulture) + "]");
                 sgf.Append("PB[" + black + "]PW[" + white + "]RE[" + (winner == 0 ? "draw" : (winner == 1 ? "B" : "W") + "+R") + "]");
@@ -82,7 +86,8 @@ namespace Tsdk
                 }
                 File.AppendAllText(file, string.Join("\t", record.id, record.blackUid, record.black, record.whiteUid, record.white,
                     record.winner, record.date, record.moves, record.komi.ToString(System.Globalization.CultureInfo.InvariantCulture))
-                    + (record.size != 19 || record.setup.Length > 0 ? "\t" + record.size + "\t" + record.setup : string.Empty) + "\n");
+                    + (record.size != 19 || record.setup.Length > 0 || record.type != PCChessBookType.YYS ? "\t" + record.size + "\t" + record.setup : string.Empty)
+                    + (record.type != PCChessBookType.YYS ? "\t" + record.type : string.Empty) + "\n");
                 return record.id;
             }
         }
@@ -98,9 +103,16 @@ namespace Tsdk
                 records.Add(new Record { id = long.Parse(f[0]), blackUid = uint.Parse(f[1]), black = f[2], whiteUid = uint.Parse(f[3]),
                     white = f[4], winner = int.Parse(f[5]), date = f[6], moves = f[7],
                     komi = f.Length > 8 ? double.Parse(f[8], System.Globalization.CultureInfo.InvariantCulture) : 7.5,
-                    size = f.Length > 9 ? int.Parse(f[9]) : 19, setup = f.Length > 10 ? f[10] : string.Empty });
+                    size = f.Length > 9 ? int.Parse(f[9]) : 19, setup = f.Length > 10 ? f[10] : string.Empty,
+                    type = f.Length > 11 ? (PCChessBookType)Enum.Parse(typeof(PCChessBookType), f[11]) : PCChessBookType.YYS });
             }
             return records.OrderByDescending(r => r.id).ToList();
+        }
+
+        /// <summary>The kept games, then the records kept as SGF files (Web.WebServer.FileRecords).</summary>
+        public static List<Record> AllRecords()
+        {
+            return Records().Concat(Web.WebServer.FileRecords()).ToList();
         }
 
         /// <summary>The ids of an account's favourite records.</summary>
@@ -118,6 +130,23 @@ namespace Tsdk
             lines.AddRange(ids.Select(id => account + "\t" + id));
             File.WriteAllLines(file, lines);
         }
+
+        /// <summary>Adds a record to the account's favourites: 0 done, -1 no such record, -10 the favourites are full.</summary>
+        public static int AddFavorite(string account, long id)
+        {
+            HashSet<long> favorites = Favorites(account);
+            if (!AllRecords().Any(r => r.id == id))
+            {
+                return -1;
+            }
+            favorites.Add(id);
+            if (favorites.Count > MaxFavorites)
+            {
+                return -10;
+            }
+            SetFavorites(account, favorites);
+            return 0;
+        }
     }
 
     static partial class TsdkServer
@@ -130,7 +159,9 @@ namespace Tsdk
                 case UnityToTSDK.CGIDownloadPCChessManual:
                     U2TMsgCGIReq download = Read<U2TMsgCGIReq>(request);
                     string chessId = CgiField(download, "chessid");
-                    TsdkRecords.Record record = TsdkRecords.Records().Concat(Web.WebServer.FileRecords()).FirstOrDefault(r => r.id.ToString() == chessId);
+                    TsdkRecords.Record record = TsdkRecords.AllRecords().FirstOrDefault(r => r.id.ToString() == chessId);
+                    // The judge counts with the komi of the record opened for replay (TsdkServer.Live.cs).
+                    s_replayedKomi = record == null ? 7.5 : record.komi;
                     CgiAnswer(cmdId, record == null ? 404 : 200, record == null ? string.Empty : record.Sgf());
                     return true;
                 case UnityToTSDK.CGIDownloadPCChessRichCommentManual:
@@ -139,7 +170,7 @@ namespace Tsdk
                     U2TMsgCGIReq query = Read<U2TMsgCGIReq>(request);
                     string uid = CgiField(query, "uid");
                     string name = string.Empty;
-                    foreach (TsdkRecords.Record r in TsdkRecords.Records().Concat(Web.WebServer.FileRecords()))
+                    foreach (TsdkRecords.Record r in TsdkRecords.AllRecords())
                     {
                         name = r.blackUid.ToString() == uid ? r.black : r.whiteUid.ToString() == uid ? r.white : name;
                     }

@@ -48,7 +48,7 @@ namespace Tsdk
                     Answer((int)TSDKMessageEvnet.OnTSDKQuerySingleMirror, mirror);
                     return true;
                 case UnityToTSDK.PushGuideLearnProgress:
-                    if (s_session != null)
+                    if (s_session != null && !DataLines("tsdk-guided.txt").Any(l => l[0] == s_session.name))
                     {
                         // The accounts that went through the new-player guide, one a line.
                         File.AppendAllText(Path.Combine(UnityEngine.Application.persistentDataPath, "tsdk-guided.txt"), s_session.name + "\n");

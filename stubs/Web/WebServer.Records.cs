@@ -4,10 +4,12 @@
 // the professional and commented ones the SGF files of web-records/professional and
 // web-records/commented in the data folder, read as the live shows' are, ids 3001... and 4001...
 // in the files' name order; a commented file's C[] comments are its moves' comments in the
-// replay, which downloads the file as it is), the categories of the records
-// collection (one a player of the kept games, listing the games with that name; the AI collection
-// is empty: no AI game is kept), the account's favourites and adding or cancelling one, and the
-// search for players and records by name.
+// replay, which downloads the file marked as the game server's own records, TsdkRecords.Record.Sgf),
+// the categories of the records collection (one a player of the kept games, listing the games
+// with that name; the AI collection
+// is empty: no AI game is kept), the account's favourites and adding (the game server's add,
+// TsdkRecords.AddFavorite) or cancelling one, and the search for players and records (kept and
+// files) by name. Each player's dan in the lists is the one the game server keeps (TsdkPlayers).
 using System.Collections.Generic;
 using System.Linq;
 using Tsdk;
@@ -22,7 +24,6 @@ namespace Web
         // ClickType.zhiye, zhibo and jieshuo: professional games, live tournaments' games (the
         // live shows'), commented games.
         const string ProfessionalGames = "7", LiveGames = "8", CommentedGames = "9";
-        const int MaxFavorites = 50;
 
         /// <summary>The records kept as SGF files: the live shows', the professional and the commented games.</summary>
         public static List<TsdkRecords.Record> FileRecords(string type = null)
@@ -67,29 +68,25 @@ namespace Web
                     answer = MiniJSON.Json.Serialize(new Dictionary<string, object> { { "result", 0 }, { "cfglist", categories } });
                     break;
                 case "VELSATIAFavoriteChess":
-                    answer = RecordList(records.Concat(FileRecords()).Where(r => favorites.Contains(r.id)), favorites);
+                    answer = RecordList(TsdkRecords.AllRecords().Where(r => favorites.Contains(r.id)), favorites);
                     break;
                 case "TXWQFavoriteChess":
                     long id;
-                    int result = long.TryParse(Field(fields, "chessid"), out id) && records.Concat(FileRecords()).Any(r => r.id == id) ? 0 : -1;
+                    int result = long.TryParse(Field(fields, "chessid"), out id) && TsdkRecords.AllRecords().Any(r => r.id == id) ? 0 : -1;
                     if (result == 0 && Field(fields, "opttype") == "2")
                     {
-                        favorites.Add(id);
-                        result = favorites.Count > MaxFavorites ? -10 : 0;
+                        result = TsdkRecords.AddFavorite(account, id);
                     }
                     else if (result == 0)
                     {
                         favorites.Remove(id);
-                    }
-                    if (result == 0)
-                    {
                         TsdkRecords.SetFavorites(account, favorites);
                     }
                     answer = MiniJSON.Json.Serialize(new Dictionary<string, object> { { "result", result } });
                     break;
                 case "VELSATIASearchChess":
                     string search = Field(fields, "searchkey");
-                    List<TsdkRecords.Record> found = records.Where(r => Plays(r, search)).ToList();
+                    List<TsdkRecords.Record> found = TsdkRecords.AllRecords().Where(r => Plays(r, search)).ToList();
                     List<object> players = found.SelectMany(r => new[] { new { uid = r.blackUid, name = r.black }, new { uid = r.whiteUid, name = r.white } })
                         .Where(p => p.name.Contains(search)).Distinct()
                         .Select(p => (object)new Dictionary<string, object> { { "uid", p.uid }, { "username", p.name }, { "clienttype", 0 } }).ToList();
@@ -113,8 +110,8 @@ namespace Web
         {
             List<object> list = records.Select(r => (object)new Dictionary<string, object>
             {
-                { "chessid", r.id }, { "blackuid", r.blackUid }, { "blacknick", r.black }, { "blackcountry", 86 },
-                { "whiteuid", r.whiteUid }, { "whitenick", r.white }, { "whitecountry", 86 }, { "winner", r.winner },
+                { "chessid", r.id }, { "blackuid", r.blackUid }, { "blacknick", r.black }, { "blackcountry", 86 }, { "blackdan", TsdkPlayers.Of(r.black).dan },
+                { "whiteuid", r.whiteUid }, { "whitenick", r.white }, { "whitecountry", 86 }, { "whitedan", TsdkPlayers.Of(r.white).dan }, { "winner", r.winner },
                 { "gametype", (int)r.type }, { "movenum", r.moves.Split(' ').Length }, { "endtime", r.date },
                 { "title", r.black + " - " + r.white }, { "favorite", favorites.Contains(r.id) ? 1 : 0 },
             }).ToList();

@@ -45,7 +45,7 @@ namespace Game.Tests
         public void AiGameCountShowsTheResultAndAgreeingEndsTheGame()
         {
             // Ten black stones against the AI's two: black leads by 8, as the 9-stone game has no komi;
-            // the count's box shows it over the judged board, and agreeing ends the game by points.
+            // the count's box shows it over the judged board, and agreeing ends the game by that margin.
             string[] screens = HostRun.Run(Guest, "frames 120", "click " + Scene + "MainScene/Bg/select/QuickAndSlowrenji/Bg/1", "frames 200",
                 "click " + Point + "10-10Colloder", "frames 10", "click " + Point + "10-10Colloder", "frames 150",
                 "click " + Scene + "RoomScene/Panel/btn_requestCounter_bg/RequestCounter", "frames 60", "show",
@@ -53,7 +53,7 @@ namespace Game.Tests
 
             Assert.Contains("Info_Text [点目结果：黑胜 8目]", screens[1]);
             Assert.Contains("Trend10-10 [trendblack]", screens[1]);
-            Assert.Contains("BandWLabel [[b]黑 胜", screens[2]);
+            Assert.Contains("BandWLabel [[b]黑 胜  8 目[-]]", screens[2]);
         }
 
         [Fact]

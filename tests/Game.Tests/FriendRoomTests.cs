@@ -43,12 +43,13 @@ namespace Game.Tests
         // Alice creates her room (r2) from her list and is in its game room; her friend Bob, signed
         // in, sees it in his list (not the room of dave, no friend); she invites him from the online
         // friends' box, the invitation shows on his screen and his accept seats him in her room;
-        // alice steps the rule to 13 lines (up twice, down once) and two handicap stones with its
-        // arrows and offers it with bob playing black, bob agrees, the game starts on both on that
-        // rule; alice (white, first after the handicap) plays, bob sees the stone and answers, alice
-        // sees it; each plays a second stone, which shows at once on the player's own board; alice
-        // asks for the count, bob agrees, both agree to its result; both continue and the next game
-        // starts; alice resigns it and leaves at once. The two hosts take turns on one data folder.
+        // alice steps the rule to 13 lines (up twice, down once), 15 minutes and two handicap stones
+        // with its arrows and offers it with bob playing black, bob sees the offer and agrees, the
+        // game starts on both on that rule; alice (white, first after the handicap) plays, bob sees
+        // the stone and answers, alice sees it; each plays a second stone, which shows at once on
+        // the player's own board; alice asks for the count, bob agrees, both agree to its result;
+        // both continue and the next game starts; alice resigns it and leaves at once. The two hosts
+        // take turns on one data folder.
         [Fact]
         public void FriendEntersTheRoomThePlayerCreatedAndAgreedRuleStartsTheGame()
         {
@@ -71,8 +72,8 @@ namespace Game.Tests
                     "click SceneManager/UI/Windows/High/OnlineFriendsBox/Bg/Grid/Item0/Invite_Btn");
                 Send(bob, dir, "rule\t-1\t0", "frames 150", "show", "click " + Box + "Confirm_Btn", "frames 100");
                 Send(alice, dir, "rule\t0\t1", "frames 200", "show", "click " + Rule + "Line/right", "click " + Rule + "Line/right", "click " + Rule + "Line/left", "click " + Rule + "myColor/duihei", "click " + Rule + "handicap/right",
-                    "click " + Rule + "handicap/right", "click " + Rule + "CommonBtn");
-                Send(bob, dir, "start", "frames 200", "click " + Rule + "SureBtn");
+                    "click " + Rule + "handicap/right", "click " + Rule + "CountTime/right", "click " + Rule + "CommonBtn");
+                Send(bob, dir, "start", "frames 200", "show", "click " + Rule + "SureBtn");
                 string again = "click " + Room + "CombatResult/ContineBtn/ContineButton";
                 Send(alice, dir, "game\t0\t2\t3\t3", "frames 300", "show", "click " + Point + "3-3Colloder", "frames 10", "click " + Point + "3-3Colloder");
                 Send(bob, dir, "game\t1\t2\t0\t0", "frames 300", "show", "click " + Point + "0-0Colloder", "frames 10", "click " + Point + "0-0Colloder");
@@ -93,27 +94,28 @@ namespace Game.Tests
                 Assert.Contains("      RoomScene", a[1]);
                 // The rule shows once the friend is in and the room offers its rule.
                 Assert.Matches("PlayTogether\\s+xieshang[\\s\\S]*Invite\\s+InviteFriend", a[1]);
-                Assert.Matches("Rule\\s+Line[\\s\\S]*CountTime[\\s\\S]*Label \\[10分钟\\]", a[2]);
+                Assert.Matches("Rule\\s+Line[\\s\\S]*Label \\[19路\\]\\s+CountTime[\\s\\S]*Label \\[10分钟\\]", a[2]);
                 Assert.Contains("Label [alice房间]", b[1]);
                 Assert.DoesNotContain("dave", b[1]);
                 Assert.Contains("Info_Text [[3b5851]alice向你发出对局邀请]", b[2]);
-                Assert.Contains("event\tr2\tenter\tbob\n", File.ReadAllText(Path.Combine(dir, "tsdk-friendrooms.txt")));
+                // bob sees alice's offer before he agrees.
+                Assert.Matches("Rule\\s+Line[\\s\\S]*Label \\[13路\\]\\s+CountTime[\\s\\S]*Label \\[15分钟\\][\\s\\S]*Label \\[让2子\\]", b[3]);
                 // Both boards have the offered 13 lines, with bob's two handicap stones (black).
                 Assert.Contains("Title [好友对局]", a[3]);
                 Assert.Contains("lbName_white [bob]", a[3]);
                 Assert.Contains("Board [wood13]", a[3]);
                 Assert.Contains("Piece3-9 [black]", a[3]);
                 Assert.Contains("Piece9-3 [black]", a[3]);
-                Assert.Contains("Title [好友对局]", b[3]);
-                Assert.Contains("lbName_white [alice]", b[3]);
-                Assert.Contains("Board [wood13]", b[3]);
-                Assert.Contains("Piece3-3 [white]", b[3]);
+                Assert.Contains("Title [好友对局]", b[4]);
+                Assert.Contains("lbName_white [alice]", b[4]);
+                Assert.Contains("Board [wood13]", b[4]);
+                Assert.Contains("Piece3-3 [white]", b[4]);
                 Assert.Contains("Piece0-0 [black]", a[4]);
                 // Four black stones to two, no territory, no komi with the handicap: black wins by 2.
-                Assert.Contains("Piece0-1 [black]", b[4]);
-                Assert.Contains("Info_Text [点目结果：黑胜 2目]", b[4]);
+                Assert.Contains("Piece0-1 [black]", b[5]);
+                Assert.Contains("Info_Text [点目结果：黑胜 2目]", b[5]);
                 Assert.Contains("BandWLabel [[b]黑 胜  2 目[-]]", a[4]);
-                Assert.Contains("BandWLabel [[b]黑 胜  2 目[-]]", b[5]);
+                Assert.Contains("BandWLabel [[b]黑 胜  2 目[-]]", b[6]);
                 // Both continue with the same opponent: the next game starts on the same rule, with
                 // only the handicap stones.
                 Assert.Contains("Title [好友对局]", a[5]);
@@ -122,7 +124,7 @@ namespace Game.Tests
                 // alice's resignation reaches bob; his host (black's) keeps both games with the komi,
                 // the board's 13 lines and the handicap stones.
                 Assert.Contains("      FriendRoomListScene", a[6]);
-                Assert.Contains("Info_Text [[3b5851]对方投子认输]", b[6]);
+                Assert.Contains("Info_Text [[3b5851]对方投子认输]", b[7]);
                 Assert.Matches("^1\t\\d+\tbob\t\\d+\talice\t1\t[-\\d]+\tdd aa ff ba\t0\t13\tjd dj\n2\t\\d+\tbob\t\\d+\talice\t1\t[-\\d]+\t\t0\t13\tjd dj\n$",
                     File.ReadAllText(Path.Combine(dir, "tsdk-records.txt")));
             }

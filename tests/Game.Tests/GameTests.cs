@@ -54,26 +54,37 @@ namespace Game.Tests
             Assert.Contains("Name [对手]", screens[3]);
             Assert.Contains("18-18Colloder", screen);
 
-            // The hall's 9- and 13-line dan buttons (the guest has chosen a dan): the game is played
-            // and counted on that board, and kept with its lines.
+            // The hall's 9- and 13-line dan buttons (the guest has chosen 8级; the served rules let
+            // 18级-1级 into 9 lines, 10级-5段 into 13, 1级-9段 into 19, and show the others' locks,
+            // whose tip closes by itself): the game is played and counted on that board, and kept
+            // with its lines.
+            string lockSp = Scene + "MainScene/Bg/Main/room_truth/select_Sprite/LockSP/";
             string dir = HostRun.NewDataDir();
             System.IO.Directory.CreateDirectory(dir);
             System.IO.File.WriteAllText(System.IO.Path.Combine(dir, "tsdk-players.txt"), "100000001 10 1\n");
             foreach (int lines in new[] { 9, 13 })
             {
                 screen = HostRun.RunIn(dir, new[] { "click " + Scene + "LoginScene/sprBG/bottomBG/bn_ios/Bn_guest", "frames 120",
-                    "click " + Scene + "MainScene/Bg/Main/room_truth/select_Sprite/LockSP/Sp" + lines, "frames 200" }.Concat(FirstMove).Concat(new[]
+                    "click " + lockSp + "LockSp19", "show", "click " + lockSp + "Sp" + lines, "frames 200" }.Concat(FirstMove).Concat(new[]
                 {
                     "click " + Room + "Panel/btn_requestCounter_bg/RequestCounter", "frames 60", "click " + Room + "UICounterBox/Bg/AgainBtn", "frames 200", "show",
                 }).ToArray());
 
+                Assert.Matches(@"\n +LockSP\n +LockSp19\n +Sp9\n +Sp13\n +help\n", screen);
                 Assert.Contains("Board [wood" + lines + "]", screen);
                 Assert.Contains((lines - 1) + "-" + (lines - 1) + "Colloder", screen);
                 Assert.DoesNotContain(lines + "-0Colloder", screen);
                 Assert.Contains("Piece3-3 [black]", screen);
                 Assert.Contains("BandWLabel [[b]白 胜  7.5 目[-]]", screen);
             }
-            Assert.Matches("\tdd aa\t7.5\t9\t\n.*\tdd aa\t7.5\t13\t\n$", System.IO.File.ReadAllText(System.IO.Path.Combine(dir, "tsdk-records.txt")));
+            Assert.Matches("\tdd aa\t7.5\t9\t\tSJJ\n.*\tdd aa\t7.5\t13\t\tSJJ\n$", System.IO.File.ReadAllText(System.IO.Path.Combine(dir, "tsdk-records.txt")));
+
+            // A 6段 player sees the 9- and 13-line locks and enters a 19-line game.
+            System.IO.File.WriteAllText(System.IO.Path.Combine(dir, "tsdk-players.txt"), "100000001 23 1\n");
+            screen = HostRun.RunIn(dir, "click " + Scene + "LoginScene/sprBG/bottomBG/bn_ios/Bn_guest", "frames 120",
+                "click " + lockSp + "LockSp9", "click " + lockSp + "LockSp13", "show", "click " + lockSp + "Sp19", "frames 200", "show");
+            Assert.Matches(@"\n +LockSP\n +LockSp9\n +LockSp13\n +Sp19\n +help\n", screen);
+            Assert.Contains("Board [wood19]", screen);
         }
 
         [Fact]
@@ -103,7 +114,7 @@ namespace Game.Tests
 
         // Leaving after a move asks first, and its OK resigns; after the game, leave needs no box.
         [Fact]
-        public void ResignEndsTheGameAndLeaveReturnsToTheMatchScreen()
+        public void LeaveInPlayAsksFirstAndResignsThenTheResultsLeaveReturnsToTheMatchScreen()
         {
             string[] screens = HostRun.Run(QuickMatch(FirstMove.Concat(new[]
             {
@@ -171,7 +182,7 @@ namespace Game.Tests
             }).ToArray()));
 
             Assert.Contains("BandWLabel [[b]白 胜  7.5 目[-]]", screen);
-            Assert.EndsWith("\t对手\t2\t" + System.DateTime.UtcNow.ToString("yyyy-MM-dd") + "\tdd aa\t7.5\n",
+            Assert.EndsWith("\t对手\t2\t" + System.DateTime.UtcNow.ToString("yyyy-MM-dd") + "\tdd aa\t7.5\t19\t\tSJJ\n",
                 System.IO.File.ReadAllText(System.IO.Path.Combine(dir, "tsdk-records.txt")));
         }
 
@@ -241,16 +252,16 @@ namespace Game.Tests
             Assert.Contains("Piece0-0 [white]", screens[2]);
         }
 
-        // A guest's share button opens no platform chooser, so nothing is shared.
+        // The guest button signs in the kept PC account (the visitor sign-in, whose share gives the
+        // guest box, is iOS's): the game's share button opens no platform chooser and no box for it.
         [Fact]
-        public void GuestCannotShareTheGame()
+        public void GuestButtonsAccountGetsNoShareChooserInTheGame()
         {
-            string dir = HostRun.NewDataDir();
-            string screen = HostRun.RunIn(dir, QuickMatch("click " + Room + "plBg/top/share/h5Share", "show"));
+            string screen = HostRun.Run(QuickMatch("click " + Room + "plBg/top/share/h5Share", "frames 30", "show"));
 
             Assert.Contains("h5Share", screen);
             Assert.DoesNotContain("SharePlatform", screen);
-            Assert.False(System.IO.File.Exists(System.IO.Path.Combine(dir, "apollo-shares.txt")));
+            Assert.DoesNotContain("UIMessageBox", screen);
         }
 
         [Fact]

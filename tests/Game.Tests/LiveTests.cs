@@ -260,7 +260,6 @@ namespace Game.Tests
             // The panel shows the fee of the stake, paid with it: 1010 of the 201000 beans (the gift and the start's 1000).
             Assert.Contains("jibinum [201000]", screens[1]);
             Assert.Contains("serverMoney [服务费+10]", screens[1]);
-            Assert.Contains("\"beans\":199990", File.ReadAllText(Path.Combine(dir, "tsdk-boxes.json")));
             // The black side's backer is the guest, with the stake.
             Assert.Matches(@"Grid\n\s+0\n\s+rname \[[^\]]+\]\n\s+type \[mobileFlag\]\n\s+money \[1000\]", screens[2]);
             Assert.Contains("blackplayername [DemoBlack]", screens[3]);

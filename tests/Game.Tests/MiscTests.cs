@@ -53,18 +53,21 @@ namespace Game.Tests
         public void JueyiPanelExchangesPointsAndListsTheReviewBought()
         {
             string dir = HostRun.NewDataDir();
-            string screen = HostRun.RunIn(dir, Guest, "frames 120", "click " + Hall + "JueyiRenwu", "frames 300",
+            // A friend room's game kept: not a ranked one, its task is still to do.
+            Tsdk.TsdkRecords.KeepRecord(dir, new Tsdk.TsdkRecords.Record { blackUid = 100000001, black = "guest", whiteUid = 42, white = "bob", winner = 1, date = "2026-12-01", moves = "pd" });
+            string screen = HostRun.RunIn(dir, Guest, "frames 120", "click " + Hall + "JueyiRenwu", "frames 300", "show",
                 "click " + Jueyi + "exchange/exchange", "frames 300", "click " + Jueyi + "details", "frames 300", "show", "click " + Jueyi + "Back", "frames 60", "show");
             // A ranked game kept: its task is done, and its points are claimed.
-            Tsdk.TsdkRecords.KeepRecord(dir, new Tsdk.TsdkRecords.Record { blackUid = 100000001, black = "guest", whiteUid = 42, white = "bob", winner = 1, date = "2026-12-01", moves = "pd" });
+            Tsdk.TsdkRecords.KeepRecord(dir, new Tsdk.TsdkRecords.Record { blackUid = 100000001, black = "guest", whiteUid = 42, white = "bob", winner = 1, date = "2026-12-02", moves = "pd", type = PCChessBookType.SJJ });
             string again = HostRun.RunIn(dir, Guest, "frames 120", "click " + Hall + "JueyiRenwu", "frames 300", "show",
                 "click " + Jueyi + "tasks/Grid/1/Btn", "frames 300", "show");
 
             // The hall's dot is lit (a task to do, points for a review); back from the panel,
             // opened today, with the points spent, it is off.
             string[] screens = screen.Split("AppRoot\n");
-            Assert.Contains("JueyiRenwu\n                red\n", screens[1]);
-            Assert.DoesNotContain("JueyiRenwu\n                red\n", screens[2]);
+            Assert.Matches(@"title \[升降级对局\]\n.*\n.*\n\s+remain \[剩余任务次数：0/1\]", screens[1]);
+            Assert.Contains("JueyiRenwu\n                red\n", screens[2]);
+            Assert.DoesNotContain("JueyiRenwu\n                red\n", screens[3]);
             // The first visit's 5 points buy one review; the history lists it with its expiry.
             Assert.Contains("成为邀请人", screen);
             Assert.Contains("jueyinum [已有绝艺复盘次数：1次]", screen);

@@ -41,8 +41,12 @@ namespace Game.Tests
         {
             // Own games are the guest's; a live show's game is a live tournament's, which opens
             // for replay; the professional and commented games are the data folder's files, a
-            // commented one opens with its comments; no Jueyi-reviewed game is kept.
+            // commented one opens with its comments and its moves where the live room plays them
+            // (pd: row 3, column 15); no Jueyi-reviewed game is kept. The lists show the dan kept
+            // for each player (24: 7段).
             string dir = HostRun.NewDataDir();
+            System.IO.Directory.CreateDirectory(dir);
+            System.IO.File.WriteAllText(System.IO.Path.Combine(dir, "tsdk-players.txt"), "Gu 24 1\n");
             System.IO.Directory.CreateDirectory(System.IO.Path.Combine(dir, "tsdk-shows"));
             System.IO.File.WriteAllText(System.IO.Path.Combine(dir, "tsdk-shows", "final.sgf"), "(;SZ[19]KM[6.5]GN[Cup final]PB[Ke]PW[Shin]RE[B+R];B[pd];W[dd])");
             System.IO.Directory.CreateDirectory(System.IO.Path.Combine(dir, "web-records", "professional"));
@@ -60,7 +64,7 @@ namespace Game.Tests
             Assert.Contains("Label [我的站内]", steps[1]);
             Assert.Contains("Name [bob]", steps[1]);
             Assert.DoesNotContain("Name [carol]", steps[1]);
-            Assert.Contains("Name [Gu]", steps[2]);
+            Assert.Matches(@"Name \[Gu\]\n\s+Grade \[7段\]", steps[2].Replace("\r", ""));
             Assert.DoesNotContain("Name [Shin]", steps[2]);
             Assert.Contains("Info_Text [还没有棋谱哦！]", steps[3]);
             Assert.Contains("Name [Shin]", steps[4]);
@@ -69,14 +73,17 @@ namespace Game.Tests
             Assert.Contains("Name [Park]", steps[6]);
             Assert.Contains("lbName_white [Park]", steps[7]);
             Assert.Contains("01 [A calm opening]", steps[7]);
+            Assert.Contains("Piece3-15 [black]", steps[7]);
             Assert.Contains("Info3 [ 黑贴6.5目]", steps[8]);
         }
 
         [Fact]
         public void FavouriteIsAddedListedAndCancelled()
         {
-            string screen = Run("click " + List + "BG/Btn/btnbg/myzhannei", "frames 120", "click " + Row + "/starBG", "frames 30",
-                "show", "click " + List + "Top/back", "click " + List + "BG/Btn/btnbg/shouchang", "frames 120", "show",
+            // An own game and a professional one (a file) are collected.
+            string screen = RunIn(Professional(), "click " + List + "BG/Btn/btnbg/myzhannei", "frames 120", "click " + Row + "/starBG", "frames 30",
+                "show", "click " + List + "Top/back", "click " + List + "BG/Btn/btnbg/zhiye", "frames 120", "click " + Row + "/starBG", "frames 30",
+                "click " + List + "Top/back", "click " + List + "BG/Btn/btnbg/shouchang", "frames 120", "show",
                 "click " + Row + "/starBG", "frames 30", "show");
 
             string[] steps = screen.Split("AppRoot\n");
@@ -84,7 +91,17 @@ namespace Game.Tests
             Assert.Contains("Label [我的收藏]", steps[2]);
             Assert.Contains("starBG [xing]", steps[2]);
             Assert.Contains("Name [bob]", steps[2]);
+            Assert.Contains("Name [Tanaka]", steps[2]);
             Assert.Contains("Info_Text [取消收藏成功]", steps[3]);
+        }
+
+        // A data folder with a professional game's file: Tanaka against Gu.
+        static string Professional()
+        {
+            string dir = HostRun.NewDataDir();
+            System.IO.Directory.CreateDirectory(System.IO.Path.Combine(dir, "web-records", "professional"));
+            System.IO.File.WriteAllText(System.IO.Path.Combine(dir, "web-records", "professional", "a.sgf"), "(;SZ[19]KM[6.5]PB[Tanaka]PW[Gu]RE[W+R];B[pd])");
+            return dir;
         }
 
         [Fact]
@@ -132,18 +149,22 @@ namespace Game.Tests
         [Fact]
         public void SearchFindsARecordByPlayerAndDownloadsIt()
         {
-            string screen = Run("click " + List + "BG/SearchBtn", "type " + List + "SearchPanel/Input car",
+            // Part of a professional player's name finds the file's game too.
+            string screen = RunIn(Professional(), "click " + List + "BG/SearchBtn", "type " + List + "SearchPanel/Input Tanak",
+                "click " + List + "SearchPanel/SearchBtn", "frames 60", "show", "type " + List + "SearchPanel/Input car",
                 "click " + List + "SearchPanel/SearchBtn", "frames 60", "show", "click " + List + "SearchPanel/chess/myCollect", "frames 120", "show",
                 "click " + Replay + "BottomBarNormal/bnTrend", "frames 60", "show");
 
             string[] steps = screen.Split("AppRoot\n");
-            Assert.Contains("playerlable [carol]", steps[1]);
-            Assert.Contains("Name [dave]", steps[1]);
-            Assert.DoesNotContain("Name [bob]", steps[1]);
-            Assert.Contains("Title [carol - dave]", steps[2]);
-            Assert.Contains("lbName_white [dave]", steps[2]);
+            Assert.Contains("playerlable [Tanaka]", steps[1]);
+            Assert.Contains("Name [Gu]", steps[1]);
+            Assert.Contains("playerlable [carol]", steps[2]);
+            Assert.Contains("Name [dave]", steps[2]);
+            Assert.DoesNotContain("Name [bob]", steps[2]);
+            Assert.Contains("Title [carol - dave]", steps[3]);
+            Assert.Contains("lbName_white [dave]", steps[3]);
             // The judge counts with the record's own komi.
-            Assert.Contains("Info3 [ 黑贴6.5目]", steps[3]);
+            Assert.Contains("Info3 [ 黑贴6.5目]", steps[4]);
         }
 
         [Fact]
