@@ -12,6 +12,8 @@ namespace Host
                 "BackGround/BG/changeBtnBg/PlayerSprite/Select=UISprite", "BackGround/BG/changeBtnBg/WatchSprite/Select=UISprite", "SettingView" },
             // The feedback panel: its buttons and the input for the text.
             new[] { "UIPrefabs/FeedBackPanel", "BackGround/CloseButton=UIButton", "BackGround/SendButton=UIButton", "BackGround/Input=UIInput", "FeedBackView" },
+            // A row of the friend screen's lists: a request row shows its FriendInvite buttons.
+            new[] { "Prefabs/FriendItem", "FriendInvite!" },
         };
     }
 }

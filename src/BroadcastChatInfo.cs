@@ -145,7 +145,9 @@ public class BroadcastChatInfo
     {
         info.m_chatPlayerInfo.dwUid = (uint)uid;
         info.m_chatPlayerInfo.szNick = nick ?? string.Empty;
-        info.m_chatPlayerInfo.GlobalName = globalName ?? string.Empty;
+        // The name a line shows: the foreign name, else the nick (a mobile client sends no foreign
+        // name: nothing sets User.englishname).
+        info.m_chatPlayerInfo.GlobalName = string.IsNullOrEmpty(globalName) ? info.m_chatPlayerInfo.szNick : globalName;
         info.m_chatPlayerInfo.grade = grade;
         info.m_chatPlayerInfo.country = country;
         info.m_chatPlayerInfo.iClientType = clientType;

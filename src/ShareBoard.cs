@@ -56,6 +56,8 @@ public class ShareBoard : MonoBehaviour
 
 	private GameObject m_board;
 
+	private GameObject m_screen;
+
 	private GameObject m_pieceRoot;
 
 	private GameObject m_colliderRoot;
@@ -163,7 +165,13 @@ public class ShareBoard : MonoBehaviour
 
 	public void SetBoardSize(int size)
 	{
-		m_boardSize = (size == 9 || size == 13) ? size : 19;
+		size = (size == 9 || size == 13) ? size : 19;
+		if (size != m_boardSize)
+		{
+			NGUITools.DestroyChildren(m_pieceRoot.transform);
+			m_pieces = new GameObject[19, 19];
+		}
+		m_boardSize = size;
 	}
 
 	public void SetBoardStyle(ShareBoardStyle style)
@@ -184,6 +192,19 @@ public class ShareBoard : MonoBehaviour
 	public void SetBoardVisable(bool visible)
 	{
 		m_board.SetActive(visible);
+		m_screen = visible ? SceneManager.Instance.NowScene.transform.GetChild(0).gameObject : null;
+	}
+
+	/// <summary>
+	/// The board is a part of the screen that shows it (as LiveScene's plBg/ShareBoardPrefab): it
+	/// goes when that screen is replaced.
+	/// </summary>
+	private void Update()
+	{
+		if (m_board.activeSelf && m_screen == null)
+		{
+			m_board.SetActive(false);
+		}
 	}
 
 	public void SetShareBoardPos(Vector3 pos)

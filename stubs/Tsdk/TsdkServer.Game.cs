@@ -447,6 +447,10 @@ namespace Tsdk
             enter.nickName = Bytes(name, 64);
             enter.headPicUrl = new byte[256];
             enter.szSoPlayerInfoBuf = new byte[1024];
+            // The game's player info that the client reads the seat's dan from: the player's kept dan.
+            int used = 0;
+            new GOPlayerInfo { nDan = (short)TsdkPlayers.Of(name).dan }.pack(ref enter.szSoPlayerInfoBuf, enter.szSoPlayerInfoBuf.Length, ref used, 0);
+            enter.shSoPlayerInfoLen = (short)used;
             return enter;
         }
 

@@ -7,10 +7,11 @@
 // commentary). A show begins when a stand-in first lists it (its start is kept in
 // tsdk-show-starts.txt, so a restart and a second host on the data folder see it at the same move,
 // as one server would) and is played out on that clock, a move every MoveSeconds of real time, with
-// the record's players, komi, setup stones (an SGF's AB and AW, sent at the start), the colour of
-// each move and result; a beat after its last move the result is played, its commentary ends and
-// its bets are settled (the transit server stand-in, PcServer.Live.cs), after which it takes no
-// more bets. The list (252), search by show id (290) and the game's frames (253, PC-server
+// the record's players, board size, komi, setup stones (an SGF's AB and AW, a kept record's handicap
+// stones: the game rule's handicap when they are the client's own handicap stones, else sent at the
+// start), the colour of each move and result; a beat after its last move the result is played, its
+// commentary ends and its bets are settled (the transit server stand-in, PcServer.Live.cs), after
+// which it takes no more bets. The list (252), search by show id (290) and the game's frames (253, PC-server
 // NetMessage frames: the game's start, its setup stones, its moves and its result) come from that
 // state; the watcher is sent each new frame as a notification when it comes. A bet on a live game
 // (from the transit server stand-in) is paid with the bettor's beans (the mail part's box). The
@@ -42,7 +43,7 @@ namespace Tsdk
             // The whole game's moves; the komi in points; the result (0 draw, 1 black, 2 white) and
             // its margin in hundredths of a point (-1: won by resignation).
             public readonly List<int> moves = new List<int>();
-            // The stones set on the board before the first move (an SGF's AB and AW: handicap).
+            // The stones set on the board before the first move (an SGF's AB and AW, a record's handicap stones).
             public readonly List<int> setup = new List<int>();
             public double komi;
             public int winner, points = -1;
@@ -76,6 +77,8 @@ namespace Tsdk
                     show.whiteUin = Player(r.white, r.whiteUid);
                     show.komi = r.komi;
                     show.winner = r.winner;
+                    show.size = r.size;
+                    show.setup.AddRange(r.setup.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Select(p => ChessUtil.GetServerSetPiece(p[0] - 'a', p[1] - 'a', StoneColor.SC_BLACK)));
                     AddMoves(show, r.moves.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries));
                 }
             }
@@ -145,15 +148,15 @@ namespace Tsdk
             return now;
         }
 
-        // From SGF points ("pd"), each black where black says so, else black and white in turn;
-        // an empty point is a pass.
+        // From SGF points ("pd"), each black where black says so, else black and white in turn
+        // (white first after two or more setup stones: a handicap); an empty point is a pass.
         static void AddMoves(LiveShow show, string[] points, bool[] black = null)
         {
             for (int n = 0; n < points.Length; n++)
             {
                 if (points[n].Length == 2 && points[n] != "tt")
                 {
-                    show.moves.Add(ChessUtil.GetServerSetPiece(points[n][0] - 'a', points[n][1] - 'a', (black == null ? n % 2 == 0 : black[n]) ? StoneColor.SC_BLACK : StoneColor.SC_WHITE));
+                    show.moves.Add(ChessUtil.GetServerSetPiece(points[n][0] - 'a', points[n][1] - 'a', (black == null ? (n + (show.setup.Count > 1 ? 1 : 0)) % 2 == 0 : black[n]) ? StoneColor.SC_BLACK : StoneColor.SC_WHITE));
                 }
             }
         }
@@ -592,9 +595,12 @@ namespace Tsdk
             start.game_no = show.showId;
             start.black_player = new proto.PlayerInfo { username = show.black, nickname = show.black, grade = TsdkPlayers.Of(show.black).dan, country = 0 };
             start.white_player = new proto.PlayerInfo { username = show.white, nickname = show.white, grade = TsdkPlayers.Of(show.white).dan, country = 0 };
-            start.game_rule = new proto.GameRule { boardsize = show.size, handicap = 0, komi = (int)Math.Round(show.komi * 100), player_assign = 0, game_type = 0 };
+            // Black setup stones on the client's own handicap points are sent as the rule's handicap,
+            // which the client sets up itself (as no move); other setup stones are sent as stones.
+            int handicap = ClientHandicap(show) ? show.setup.Count : 0;
+            start.game_rule = new proto.GameRule { boardsize = show.size, handicap = handicap, komi = (int)Math.Round(show.komi * 100), player_assign = 0, game_type = 0 };
             frames.Add(Frame(MsgTypeID.MTID_LR_CREATE_RELAYGAME, start));
-            if (show.setup.Count > 0)
+            if (show.setup.Count > 0 && handicap == 0)
             {
                 proto.SetSequencePieceResponse setup = new proto.SetSequencePieceResponse { error_code = 0, uid = show.blackUin };
                 setup.sequence_piece.AddRange(show.setup);
@@ -625,6 +631,25 @@ namespace Tsdk
                 frames.Add(Frame(MsgTypeID.MTID_SC_SET_LIVE_RESULT_OTHER, result));
             }
             return frames;
+        }
+
+        // True when the show's setup stones are the black stones the client sets up for a handicap
+        // of their count on the show's board (2 to 9 stones on the client's handicap points).
+        static bool ClientHandicap(LiveShow show)
+        {
+            BoardData board = new BoardData();
+            board.Init((BoardSize)show.size, show.setup.Count);
+            BoardSize size = BoardSize.BS_19;
+            BoardCell[,] cells = null;
+            StoneColor next = StoneColor.SC_NONE;
+            board.GetData(ref size, ref cells, ref next);
+            return show.setup.Count > 1 && show.setup.All(stone =>
+            {
+                int x = 0, y = 0;
+                StoneColor color = StoneColor.SC_NONE;
+                ChessUtil.ParseServerSetPiece(stone, ref x, ref y, ref color);
+                return color == StoneColor.SC_BLACK && cells[y, x].stone == StoneColor.SC_BLACK;
+            });
         }
 
         static byte[] Frame<T>(MsgTypeID id, T body)

@@ -4,7 +4,8 @@
 // the free-use limits and the beans paid past them. Mail: this server sends every new account one
 // welcome mail of its own (with a diamond reward that reading it pays out); friend messages are
 // what other actions send (MailFriendMessage) or what other players sent before the run
-// (tsdk-mail.txt). The shop's catalog (shop_config.xml) is this server's own, pushed at login.
+// (tsdk-mail.txt); claiming a gift pays the beans its text names. The shop's catalog
+// (shop_config.xml) is this server's own, pushed at login.
 // The boxes (mail, beans, diamonds, free uses, the day's gifts) are kept in tsdk-boxes.json of the
 // data folder: read again when another program on the folder has written it, written after each
 // request (and at exit), so they hold from one start to the next.
@@ -14,6 +15,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Text.Json;
+using System.Text.RegularExpressions;
 using RenviNor;
 
 namespace Tsdk
@@ -218,6 +220,9 @@ namespace Tsdk
                     {
                         return 1;
                     }
+                    // A gift pays the beans its text names ("送给您1000欢乐豆"); other messages pay none.
+                    Match gift = Regex.Match(box.messages[index][2], "送给您(\\d+)欢乐豆");
+                    box.beans += gift.Success ? long.Parse(gift.Groups[1].Value) : 0;
                     box.messages.RemoveAt(index);
                     break;
                 case UnityToTSDK.CGIMsgBox:

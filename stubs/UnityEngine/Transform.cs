@@ -1,6 +1,7 @@
 // Stand-in for the game engine (not the engine itself): Transform, the place of an object in the
 // hierarchy (parent, children, local and world position/rotation/scale). Find/FindChild of a
-// child path the object lacks creates the missing children: the scene content is absent here.
+// child path the object lacks creates the missing children: the scene content is absent here;
+// a spawned copy ("X(Clone)") is never scene content, so a path through one that is not there is null.
 using System.Collections;
 using System.Collections.Generic;
 
@@ -63,7 +64,8 @@ namespace UnityEngine
             return false;
         }
 
-        // The child at "A/B/C"; children that the object lacks are made (the scene content is absent).
+        // The child at "A/B/C"; children that the object lacks are made (the scene content is absent),
+        // but for a spawned copy ("X(Clone)"), never prefab content: without one, null.
         public Transform Find(string n)
         {
             Transform t = this;
@@ -73,6 +75,7 @@ namespace UnityEngine
                 Transform next = null;
                 foreach (Transform c in t.m_Children)
                     if (c.name == part) { next = c; break; }
+                if (next == null && part.EndsWith("(Clone)")) return null;
                 if (next == null)
                 {
                     next = new GameObject(part).transform;

@@ -57,6 +57,7 @@ namespace Game.Tests
             Directory.CreateDirectory(dir);
             File.WriteAllText(Path.Combine(dir, "tsdk-friends.txt"), "friend\talice\tbob\n");
             File.WriteAllText(Path.Combine(dir, "tsdk-friendrooms.txt"), "room\tr1\tdave\tdave\n");
+            File.WriteAllText(Path.Combine(dir, "tsdk-players.txt"), "alice 20 1\nbob 10 1\n");
             using (Process alice = HostRun.Start(dir), bob = HostRun.Start(dir))
             {
                 StringBuilder aliceScreens = Screens(alice), bobScreens = Screens(bob);
@@ -98,8 +99,9 @@ namespace Game.Tests
                 Assert.Contains("Label [alice房间]", b[1]);
                 Assert.DoesNotContain("dave", b[1]);
                 Assert.Contains("Info_Text [[3b5851]alice向你发出对局邀请]", b[2]);
-                // bob sees alice's offer before he agrees.
+                // bob sees alice's offer before he agrees, and her dan (3段; his is 8级).
                 Assert.Matches("Rule\\s+Line[\\s\\S]*Label \\[13路\\]\\s+CountTime[\\s\\S]*Label \\[15分钟\\][\\s\\S]*Label \\[让2子\\]", b[3]);
+                Assert.Contains("lbl_userGrade [3段]", b[3]);
                 // Both boards have the offered 13 lines, with bob's two handicap stones (black).
                 Assert.Contains("Title [好友对局]", a[3]);
                 Assert.Contains("lbName_white [bob]", a[3]);

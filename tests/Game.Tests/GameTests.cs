@@ -125,6 +125,9 @@ namespace Game.Tests
             Assert.Contains("Info_Text [您正在对弈中，离开将被判负，确定离开吗？]", screens[1]);
             Assert.Contains("BandWLabel [[b]白 中 盘 胜[-]]", screens[2]);
             Assert.Contains("      DanRemouldScene", screens[3]);
+            // The dan chosen before the match (8级) is still the player's.
+            Assert.Contains("Grade [8级]", screens[3]);
+            Assert.DoesNotContain("Board [", screens[3]);
         }
 
         [Fact]

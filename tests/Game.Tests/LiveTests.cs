@@ -43,6 +43,8 @@ namespace Game.Tests
             Assert.Contains("gameName [Demo【直播中】]", screen);
             Assert.Contains("Name_black [DemoBlack]", screen);
             Assert.Contains("Name_white [DemoWhite]", screen);
+            // No search yet: no search result.
+            Assert.DoesNotContain("searchResult", screen);
         }
 
         [Fact]
@@ -51,10 +53,12 @@ namespace Game.Tests
             const string List = Scene + "LiveListScene/";
             string dir = Shows();
             TsdkRecords.KeepRecord(dir, new TsdkRecords.Record { blackUid = 7, black = "carol", whiteUid = 8, white = "dave", winner = 2, date = "2026-12-02", moves = "qq" });
-            TsdkRecords.KeepRecord(dir, new TsdkRecords.Record { blackUid = 9, black = "erin", whiteUid = 8, white = "dave", winner = 1, date = "2026-12-03", moves = "pd" });
+            // A 9-line game with two handicap stones and no komi: white moves first.
+            TsdkRecords.KeepRecord(dir, new TsdkRecords.Record { blackUid = 9, black = "erin", whiteUid = 8, white = "dave", winner = 1, date = "2026-12-03", moves = "gg", komi = 0, size = 9, setup = "cg gc" });
             string[] screens = HostRun.RunIn(dir, Login, "frames 120", OpenList, "frames 60", "click " + List + "BG/WatchChessTabBtn", "frames 30", "show",
                 "type " + List + "seach 2002", "click " + List + "seach/SeachBtn", "frames 30", "show",
-                "type " + List + "seach 7777", "click " + List + "seach/SeachBtn", "frames 30", "show").Split("AppRoot\n");
+                "type " + List + "seach 7777", "click " + List + "seach/SeachBtn", "frames 30", "show",
+                "type " + List + "seach 2002", "click " + List + "seach/SeachBtn", "frames 30", "click " + List + "BG/WatchChesstList/Grid/0", "frames 1500", "show").Split("AppRoot\n");
 
             Assert.Contains("gameName [carol - dave【直播中】]", screens[1]);
             Assert.Contains("gameName [erin - dave【直播中】]", screens[1]);
@@ -63,6 +67,12 @@ namespace Game.Tests
             Assert.DoesNotContain("gameName", screens[3]);
             Assert.Contains("searchResult", screens[3]);
             Assert.Contains("[  输入对局ID查询]", screens[3]);
+            // Watched, the game is on its board with its handicap stones and komi.
+            Assert.Contains("Board [wood9]", screens[4]);
+            Assert.Contains("Piece2-6 [black]", screens[4]);
+            Assert.Contains("Piece6-2 [black]", screens[4]);
+            Assert.Contains("Piece6-6 [white]", screens[4]);
+            Assert.Matches(@"Rule\n\s+Label \[让2子\]\n\s+komi \[贴目:\]\n\s+Label \[0目\]", screens[4].Replace("\r", ""));
         }
 
         [Fact]
@@ -78,7 +88,7 @@ namespace Game.Tests
                 using (Process host = HostRun.Start(Shows(), new[] { other.StartInfo.Environment["GAME_PCSERVER_PORT"], TestStart.FreePort(), TestStart.FreePort() }))
                 {
                     host.StandardInput.WriteLine(string.Join("\n", Login, "frames 120", OpenList, "frames 60", FirstRow, "frames 60", "show",
-                        "frames 1500", "show", "click " + Point, "click " + Point, "show",
+                        "click " + Scene + "LiveScene/plBg/Top/share", "frames 1500", "show", "click " + Point, "click " + Point, "show",
                         "click " + Scene + "LiveScene/plBg/Top/back", "click " + Scene + "LiveScene/plBg/Top/back", "frames 200", "show", "quit"));
                     screens = host.StandardOutput.ReadToEnd().Split("AppRoot\n");
                 }
@@ -91,14 +101,19 @@ namespace Game.Tests
             Assert.Matches(@"Pnum\n\s+Label \[2\]", screens[2].Replace("\r", ""));
             Assert.Contains("lbName_black [DemoBlack]", screens[1]);
             Assert.Contains("Title [Demo]", screens[1]);
+            // Hidden until used: the result, the trend panel and its close, the try hint, the new-moves dot.
+            Assert.DoesNotMatch(@"\n\s+(Result|theTrendPanel|close|trying_hint|red)\n", screens[1].Replace("\r", ""));
             // The show plays on, a move every two seconds: moves come while the user watches.
             int Moves(string screen) => int.Parse("0" + Regex.Match(screen, @"numLable \[(\d*)\]").Groups[1].Value);
             Assert.True(Moves(screens[2]) > Moves(screens[1]), screens[2]);
+            // The share button (the guest button signs in a PC account, which may share) opens the share card.
+            Assert.Matches(@"theShare\n\s+Title\n\s+Label \[变化图\d+-0\]", screens[2].Replace("\r", ""));
             // The board shows a stone a move; a double tap on a free point starts a try with its stone.
             int Stones(string screen) => Regex.Matches(screen, @"Piece\d+-\d+ \[(black|white)\]").Count;
             Assert.Equal(Moves(screens[1]), Stones(screens[1]));
             Assert.Equal(Moves(screens[2]), Stones(screens[2]));
             Assert.Contains("BottomBarTry", screens[3]);
+            Assert.Matches(@"\n\s+trying_hint\n", screens[3].Replace("\r", ""));
             Assert.Matches(@"Piece0-0 \[(black|white)\]", screens[3]);
             // Back ends the try, then leaves: the list, without the board.
             Assert.Contains("      LiveListScene", screens[4]);
@@ -115,7 +130,8 @@ namespace Game.Tests
             string screen = HostRun.RunIn(Shows(), Login, "frames 120", OpenList, "frames 60", FirstRow, "frames 60",
                 "click " + Scene + "LiveScene/plBg/Bottom/BottomBarNormal/chat", "type " + ChatInput + " nice move", "submit " + ChatInput, "frames 60", "show");
 
-            Assert.Contains(":[FFFFFF]nice move]", screen);
+            // The line shows its speaker's name (the guest's account) and grade.
+            Assert.Contains("100000001[18级]:[FFFFFF]nice move]", screen);
         }
 
         [Fact]
@@ -212,6 +228,9 @@ namespace Game.Tests
             Assert.Contains("Piece3-15 [black]", screen);
             Assert.Contains("Piece15-3 [black]", screen);
             Assert.Contains("Piece3-3 [white]", screen);
+            // The client sets the handicap up from the rule: its stones are no moves.
+            Assert.Contains("Label [让2子]", screen);
+            Assert.Equal(Regex.Matches(screen, @"Piece\d+-\d+ \[").Count - 2, int.Parse(Regex.Match(screen, @"numLable \[(\d+)\]").Groups[1].Value));
         }
 
         [Fact]

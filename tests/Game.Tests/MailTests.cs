@@ -31,7 +31,7 @@ namespace Game.Tests
         {
             string dir = HostRun.NewDataDir();
             string screen = RunIn(dir, "Bn_guest", "click " + Hall + "Mail", "frames 60", "show",
-                "click " + Scene + "MailScene/SystemEmail/1", "frames 60", "click " + Scene + "MailScene/BackBtn", "frames 120", "show",
+                "click " + Scene + "MailScene/systemScrollView/SystemEmail/1", "frames 60", "click " + Scene + "MailScene/BackBtn", "frames 120", "show",
                 "click " + Hall + "Mail", "frames 60", "show");
 
             // Listed once: read, it is gone from the box when the mail screen opens again. The mail
@@ -54,16 +54,25 @@ namespace Game.Tests
             // What another player did before: carol sent alice a gift.
             string dir = HostRun.NewDataDir();
             Directory.CreateDirectory(dir);
-            File.WriteAllText(Path.Combine(dir, "tsdk-mail.txt"), "message\talice\tcarol\t送您一瓶香槟\n");
+            File.WriteAllText(Path.Combine(dir, "tsdk-mail.txt"), "message\talice\tcarol\t送给您1000欢乐豆\n");
             string login = Scene + "LoginScene/Editor_Login/";
 
-            string screen = HostRun.RunIn(dir, "type " + login + "Username/Input alice", "type " + login + "Password/Input pw", "click " + login + "Login",
-                "frames 120", "click " + Hall + "Mail", "frames 60", "click " + Scene + "MailScene/FriendBtn", "frames 60", "show",
-                "click " + Scene + "MailScene/FriendEmail/0", "frames 5", "show");
+            string[] screens = HostRun.RunIn(dir, "type " + login + "Username/Input alice", "type " + login + "Password/Input pw", "click " + login + "Login",
+                "frames 120", "click " + Hall + "Mail", "frames 60", "show", "click " + Scene + "MailScene/FriendBtn", "frames 60", "show",
+                "click " + Scene + "MailScene/friendScrollView/FriendEmail/0", "frames 5", "show", "frames 60", "show").Split("AppRoot\n");
 
-            Assert.Contains("list [送您一瓶香槟]", screen);
-            Assert.Contains("Info_Text [领取成功！]", screen);
-            Assert.Single(Regex.Matches(screen, "Title \\[carol\\]"));
+            // Each tab shows its own list; claim-all is on the friend tab only.
+            Assert.Contains("Title [欢迎来到围棋]", screens[1]);
+            Assert.DoesNotContain("carol", screens[1]);
+            Assert.DoesNotContain("AkeyToall", screens[1]);
+            Assert.Single(Regex.Matches(screens[2], "Title \\[carol\\]"));
+            Assert.Contains("list [送给您1000欢乐豆]", screens[2]);
+            Assert.DoesNotContain("欢迎来到围棋", screens[2]);
+            Assert.Contains("AkeyToall", screens[2]);
+            // Claimed, the gift is gone and its beans are paid.
+            Assert.Contains("Info_Text [领取成功！]", screens[3]);
+            Assert.DoesNotContain("carol", screens[4]);
+            Assert.Contains("lbl_usermoney [2000]", screens[4]);
         }
 
         [Fact]
@@ -71,7 +80,7 @@ namespace Game.Tests
         {
             string dir = HostRun.NewDataDir();
             // The welcome mail's diamonds pay for the second goods row.
-            string screen = RunIn(dir, "Bn_guest", "click " + Hall + "Mail", "frames 60", "click " + Scene + "MailScene/SystemEmail/1", "frames 60",
+            string screen = RunIn(dir, "Bn_guest", "click " + Hall + "Mail", "frames 60", "click " + Scene + "MailScene/systemScrollView/SystemEmail/1", "frames 60",
                 "click " + Scene + "MailScene/BackBtn", "frames 120", "click " + Hall + "Shop", "frames 60",
                 "click " + Shop + "money_grid/item(Clone)#2", "frames 10", "show", Confirm, "frames 2", "show", "frames 600", "show");
 

@@ -42,8 +42,8 @@ namespace Game.Tests
             // Own games are the guest's; a live show's game is a live tournament's, which opens
             // for replay; the professional and commented games are the data folder's files, a
             // commented one opens with its comments and its moves where the live room plays them
-            // (pd: row 3, column 15); no Jueyi-reviewed game is kept. The lists show the dan kept
-            // for each player (24: 7段).
+            // (jd on its 13 lines: row 3, column 9), no stone left of the 19-line game before; no
+            // Jueyi-reviewed game is kept. The lists show the dan kept for each player (24: 7段).
             string dir = HostRun.NewDataDir();
             System.IO.Directory.CreateDirectory(dir);
             System.IO.File.WriteAllText(System.IO.Path.Combine(dir, "tsdk-players.txt"), "Gu 24 1\n");
@@ -52,11 +52,11 @@ namespace Game.Tests
             System.IO.Directory.CreateDirectory(System.IO.Path.Combine(dir, "web-records", "professional"));
             System.IO.File.WriteAllText(System.IO.Path.Combine(dir, "web-records", "professional", "a.sgf"), "(;SZ[19]KM[6.5]PB[Lee]PW[Gu]RE[W+R];B[pd];W[dd])");
             System.IO.Directory.CreateDirectory(System.IO.Path.Combine(dir, "web-records", "commented"));
-            System.IO.File.WriteAllText(System.IO.Path.Combine(dir, "web-records", "commented", "b.sgf"), "(;SZ[19]KM[6.5]PB[Iyama]PW[Park]RE[B+R];B[pd]C[A calm opening];W[dd])");
+            System.IO.File.WriteAllText(System.IO.Path.Combine(dir, "web-records", "commented", "b.sgf"), "(;SZ[13]KM[6.5]PB[Iyama]PW[Park]RE[B+R];B[jd]C[A calm opening];W[dd])");
             string[] steps = RunIn(dir, "click " + List + "BG/Btn/btnbg/myzhannei", "frames 120", "show", "click " + List + "Top/back",
                 "click " + List + "BG/Btn/btnbg/zhiye", "frames 120", "show", "click " + List + "Top/back",
                 "click " + List + "BG/Btn/btnbg/jueyi", "frames 120", "show", "click " + List + "Top/back",
-                "click " + List + "BG/Btn/btnbg/zhibo", "frames 120", "show", "click " + Row, "frames 120", "show",
+                "click " + List + "BG/Btn/btnbg/zhibo", "frames 120", "show", "click " + Row, "frames 120", "click " + Replay + "BottomBarNormal/forward", "show",
                 "click " + Replay + "Top/back", "frames 120", "click " + List + "Top/back", "click " + List + "BG/Btn/btnbg/jieshuo", "frames 120", "show",
                 "click " + Row, "frames 120", "click " + Replay + "BottomBarNormal/forward", "show",
                 "click " + Replay + "BottomBarNormal/bnTrend", "frames 60", "show").Split("AppRoot\n");
@@ -73,7 +73,9 @@ namespace Game.Tests
             Assert.Contains("Name [Park]", steps[6]);
             Assert.Contains("lbName_white [Park]", steps[7]);
             Assert.Contains("01 [A calm opening]", steps[7]);
-            Assert.Contains("Piece3-15 [black]", steps[7]);
+            Assert.Contains("Piece3-15 [black]", steps[5]);
+            Assert.Contains("Piece3-9 [black]", steps[7]);
+            Assert.DoesNotContain("Piece3-15", steps[7]);
             Assert.Contains("Info3 [ 黑贴6.5目]", steps[8]);
         }
 

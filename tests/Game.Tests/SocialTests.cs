@@ -23,6 +23,7 @@ namespace Game.Tests
             string dir = HostRun.NewDataDir();
             Directory.CreateDirectory(dir);
             File.WriteAllText(Path.Combine(dir, "tsdk-friends.txt"), "friend\tcarol\t100000001\nrequest\tdave\t100000001\n");
+            File.WriteAllText(Path.Combine(dir, "tsdk-players.txt"), "carol 20 1\ndave 5 1\n");
 
             string hall = HostRun.RunIn(dir, Guest, "frames 120", "show");
             string[] shows = HostRun.RunIn(dir, Guest, "frames 120", "click " + Hall + "Friend", "frames 60", "show",
@@ -31,10 +32,12 @@ namespace Game.Tests
                 "click SceneManager/UI/Windows/Normal/UserInfo/BackGround/DeleteButton", "frames 30", "show").Split("AppRoot");
 
             Assert.Contains("              Friend\n                red\n", hall.Replace("\r", ""));
-            Assert.Contains("Name [carol]", shows[1]);
+            // Each row shows its player's dan; a friend's row has no request buttons.
+            Assert.Matches("MyFriend\\s+GiveBtn\\s+Name \\[carol\\]\\s+Grade \\[3段\\]", shows[1]);
             Assert.DoesNotContain("Name [dave]", shows[1]);
             Assert.Matches("FriendInviteList\\s+Grid\\s+0\\s+FriendInvite\\s+accept", shows[2]);
-            Assert.Contains("Name [dave]", shows[2]);
+            Assert.Matches("Name \\[dave\\]\\s+Grade \\[13级\\]", shows[2]);
+            Assert.DoesNotContain("UIPersonInfoBox", shows[2]);
             Assert.Contains("Name [carol]", shows[3]);
             Assert.Contains("Name [dave]", shows[3]);
             Assert.Contains("Name [dave]", shows[4]);
