@@ -23,7 +23,9 @@ namespace Host
         // key; "A/B|Vertical" is a scroll view that moves that way (the editor's Movement); "A/B!"
         // is a child that starts hidden; "A/B<Method" is an input whose submit (the return key)
         // runs the view's Method (the input's On Submit set in the editor); "A/B>Method(Field)" is
-        // a click whose method takes the editor's parameter: the value of the view's field Field.
+        // a click whose method takes the editor's parameter: the value of the view's field Field;
+        // "A/B>Type.Method" is a click that runs Method of the prefab's component Type (on the top
+        // object or a child).
         static readonly string[][] Prefabs =
         {
             new[] { "ScenePrefab/LoginScene", "LoginRoot", "Editor_Login/Username/Input#uin", "Editor_Login/Password/Input#pwd", "LoginView",
@@ -62,8 +64,12 @@ namespace Host
                     "plBg/white_player/Panel/Chat/Label=UILabel", "plBg/white_player/Panel/Chat/Face=UISprite" }).ToArray(),
             new[] { "ScenePrefab/LiveScene", "LiveRoot", "LiveView", "plBg/Top/back>Back", "plBg/Bottom/BottomBarTry/share>ShareToChat", "plBg/ShareH5!",
                 "LiveShare!", "plBg/Bottom/BottomBarNormal/chat>Discuss", "plBg/Top/collect>Collect", "plBg/Top/share>Share", "plBg/Bottom/refresh>Refresh",
-                "LiveShare=LiveShare", "LiveShare=Record_Share",
-                "plBg/Top/Result!", "plBg/Top/theTrendPanel!", "plBg/Bottom/BottomBarNormal/bnTrend/close!", "plBg/Bottom/trying_hint!", "plBg/Bottom/refresh/red!" },
+                "LiveShare=LiveShare", "LiveShare=Record_Share", "LiveShare/ShareH5/Bg/shareQQ>Record_Share.ShareQQ", "LiveShare/ShareH5/Bg/shareZoom>Record_Share.ShareQQZone",
+                "LiveShare/ShareH5/Bg/shareFriend>Record_Share.ShareWX", "LiveShare/ShareH5/Bg/shareWX>Record_Share.ShareWXZone", "LiveShare/ShareH5/Bg/shareCancell>Record_Share.ShareBack",
+                "plBg/Top/Result!", "plBg/Top/theTrendPanel!", "plBg/Bottom/BottomBarNormal/bnTrend/close!", "plBg/Bottom/trying_hint!", "plBg/Bottom/refresh/red!", "plBg/ParentRoot/Board!" }
+                // The room's own board that the share card copies, hidden (ShareBoard draws the stones):
+                // each point's try-number label, hidden too.
+                .Concat(Enumerable.Range(0, 361).Select(i => "plBg/ParentRoot/Board/GameObject" + i / 19 + "-" + i % 19 + "/GameObject" + i / 19 + "-" + i % 19 + "_1/Label!")).ToArray(),
             new[] { "ScenePrefab/LiveListScene", "BoradcastRoot", "BG/BroadcastList/Grid=FriendWrapContent", "BG/WatchChesstList/Grid=FriendWrapContent",
                 "BroadcastView", "BG/BroadcastTabBtn>OnBroadcastListShow", "BG/WatchChessTabBtn>OnWatchChessListShow", "seach/SeachBtn>SeachRoomIdBtnClick", "searchResult!" },
             new[] { "ScenePrefab/ChessBookListScene", "ChessBookListRoot", "BG/ChessBookList/qipuScroll/Grid=FriendWrapContent",
@@ -75,7 +81,8 @@ namespace Host
             new[] { "ScenePrefab/GuideScene", "GuideRoot", "Bg/Pages/1!", "Bg/Pages/2!", "Bg/Pages/3!", "GuideView" },
             new[] { "ScenePrefab/DanRemouldScene", "DanRemouldRoot", "DanRemouldView" },
             new[] { "ScenePrefab/FriendRoomListScene", "FriendRoomListRoot", "FriendRoomListView" },
-            new[] { "ScenePrefab/PhotoRecognitionScene", "PhotoRecognitionRoot", "Bg/PopupList=BoardPopupList", "PhotoRecognitionView", "TakePhoto!" },
+            new[] { "ScenePrefab/PhotoRecognitionScene", "PhotoRecognitionRoot", "Bg/PopupList/itemListRoot/ItemPrefab=BoardPopupItem", "Bg/PopupList=BoardPopupList",
+                "Bg/PopupList>ShowPopupList", "PhotoRecognitionView", "TakePhoto!" },
             new[] { "ScenePrefab/FriendScene", "HallRoot", "FriendView" },
             new[] { "Prefabs/TelWord", "word=UIRichLabel", "ChatItem" },
             new[] { "NotificationPrefabs/UIMessageBox", "Bg/Double_Btn/Confirm_Btn=UIButton", "Bg/Double_Btn/Cancel_Btn=UIButton", "MessageBox" },
@@ -266,10 +273,12 @@ namespace Host
                 }
                 else
                 {
-                    // "Method(Field)": the method and the view's field that is its parameter.
+                    // "Method(Field)": the method and the view's field that is its parameter; "Type.Method": the component Type's.
                     string[] call = part[1].TrimEnd(')').Split('(');
+                    string[] named = call[0].Split('.');
+                    call[0] = named[named.Length - 1];
                     MonoBehaviour[] views = go.GetComponents<MonoBehaviour>();
-                    views = views.Any(v => v.GetType().GetMethod(call[0]) != null) ? views : go.GetComponentsInChildren<MonoBehaviour>(true);
+                    views = named.Length == 1 && views.Any(v => v.GetType().GetMethod(call[0]) != null) ? views : go.GetComponentsInChildren<MonoBehaviour>(true).Where(v => named.Length == 1 || v.GetType().Name == named[0]).ToArray();
                     foreach (MonoBehaviour view in views)
                     {
                         MethodInfo method = view.GetType().GetMethod(call[0]);

@@ -2688,6 +2688,8 @@ public class LiveView : EventViewSceneBase
 		{
 
 			LiveShareObj.SetActive(true);
+			// The share card behind the picture, whose corners the capture crops to (Record_Share.ShareBack removes it again).
+			NotificationManager.Instance.Add(NotificationType.SharePicBG);
 			MessageBox.ShowRing(this.gameObject,  "TimerMum", 10);
 			
 			// The snapshot is built half a second later, in delayShare, while the loading ring

@@ -51,7 +51,9 @@ public class PhotoRecognitionView : EventViewSceneBase
     {
         if (popupList != null)
         {
+            popupList.Init(CurrentRecognitionType, "全盘棋局,局部题目");
             popupList.onBoardTypeChanged = OnBoardTypeChanged;
+            popupList.onPromptChanged = OnPromptChanged;
         }
         isTry = false;
     }
@@ -67,6 +69,11 @@ public class PhotoRecognitionView : EventViewSceneBase
     void OnBoardTypeChanged(string type)
     {
         CurrentRecognitionType = type;
+    }
+
+    void OnPromptChanged(string value)
+    {
+        XmlSetting.GetInstance().SetIsShowPopupListPrompt(value == XmlSetting.SWITCH_ON);
     }
 
     void OpenCamera()

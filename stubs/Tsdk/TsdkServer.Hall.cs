@@ -318,7 +318,10 @@ namespace Tsdk
             entry.szM_abyIdent = new byte[22];
             entry.szM_abNick = Bytes(name, 256);
             entry.nM_shNickLen = (short)Math.Min(Encoding.UTF8.GetByteCount(name), 255);
-            entry.szM_abAlbumURL = new byte[256];
+            // Every account has the default face 00 (faceid 0), at the web stand-in's address of CommonInfo.xml's PCDefaultHeaderUrl.
+            string album = player == null ? string.Empty : "http://127.0.0.1:" + PcServer.Port("GAME_WEB_PORT", 8080) + "/avatar/headimg/avatar_00.gif";
+            entry.szM_abAlbumURL = Bytes(album, 256);
+            entry.nM_shAlbumURLLen = (short)Encoding.UTF8.GetByteCount(album);
             return entry;
         }
 

@@ -59,19 +59,21 @@ namespace Game.Tests
         [Fact]
         public void PhotoFromTheGalleryOrTheCameraOpensAnEmptyBoardToSetUp()
         {
-            // The photo comes from the phone's gallery, and the board beside it is an empty 19-line
-            // board on which the player sets the position; a shot with the camera (which films a
-            // blank picture here) opens a new empty board.
+            // The photo of a part of a board (局部题目, chosen in the kind list) comes from the phone's
+            // gallery, and the board beside it is an empty 19-line board on which the player sets the
+            // position; a shot with the camera (which films a blank picture here) opens a new empty board.
             string dir = HostRun.NewDataDir();
             Directory.CreateDirectory(Path.Combine(dir, "Gallery"));
             File.WriteAllBytes(Path.Combine(dir, "Gallery", "board.jpg"), new byte[] { 0xff, 0xd8, 0xff, 0xd9 });
             string photo = Scene + "PhotoRecognitionScene/";
 
             string[] screens = HostRun.RunIn(dir, Guest, "frames 120", "click " + Scene + "MainScene/Bg/Main/FnPanel/PaizhaoShuzi", "frames 30",
+                "click " + photo + "Bg/PopupList", "click " + photo + "Bg/PopupList/itemListRoot/局部题目",
                 "click " + photo + "Bg/camera", "frames 10", "click " + photo + "TakePhoto/viewRoot/gallery", "frames 30", "show",
                 "click " + Point + "3-3Colloder", "click " + Point + "15-15Colloder", "show",
                 "click " + photo + "Bg/camera", "frames 10", "click " + photo + "TakePhoto/viewRoot/capture", "frames 30", "show").Split("AppRoot\n");
 
+            Assert.Contains("SelectedLabel [局部题目]", screens[1]);
             Assert.Contains("  Board [wood19]\n    Pieces\n    Colliders\n      0-0Colloder", screens[1]);
             Assert.Contains("18-18Colloder", screens[1]);
             Assert.Contains("Pieces\n      Piece3-3 [black]\n      Piece15-15 [white]\n    Colliders", screens[2]);

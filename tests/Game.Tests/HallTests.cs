@@ -60,6 +60,8 @@ namespace Game.Tests
             // Back on the Dan tab after the Gold tab, each row shows its own player.
             Assert.Matches(@"Mark \[No1\]\n\s+Name \[carol\]\n\s+Value \[3段\]", screens[1]);
             Assert.Matches(@"Mark \[No2\]\n\s+Name \[100000001\]\n\s+Value \[13级\]", screens[1]);
+            // Each row has its player's picture (the default face, fetched from the web site).
+            Assert.Matches(@"pic \[http://127\.0\.0\.1:\d+/avatar/headimg/avatar_00\.gif\]\n\s+pic_box\n\s+Mark \[No1\]\n\s+Name \[carol\]", screens[1]);
             // The whole server's list (the web rank service) has dave too, who is no friend.
             Assert.Matches(@"ServerDanRankList\n(\s+.*\n)*?\s+Name \[carol\]\n(\s+.*\n)*?\s+Name \[dave\]\n\s+Value \[8级\]\n(\s+.*\n)*?\s+Name \[100000001\]", screens[2]);
         }

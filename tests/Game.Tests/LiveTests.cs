@@ -22,6 +22,7 @@ namespace Game.Tests
         const string FirstRow = "click " + Scene + "LiveListScene/BG/BroadcastList/Grid/0";
         const string ChatInput = Scene + "LiveScene/plBg/Bottom/ChatBG/ChatWindow/bg/Input";
         const string Point = "ShareBoard/Board/Colliders/0-0Colloder";
+        const string Card = Scene + "LiveScene/LiveShare/ShareH5/Bg/";
         // A data folder with a broadcast of that many moves (DemoBlack against DemoWhite, komi 6.5,
         // black wins by resignation), the points spread over the board; after setup stones (a
         // handicap, AB[..]) white moves first.
@@ -80,15 +81,17 @@ namespace Game.Tests
         {
             // Another user watches the game already, on the same chat server.
             string[] screens;
+            string dir = Shows();
             using (Process other = HostRun.Start(Shows()))
             {
                 other.StandardInput.WriteLine(string.Join("\n", Login, "frames 120", OpenList, "frames 60", FirstRow, "frames 60", "show"));
                 while (other.StandardOutput.ReadLine() is string line && line != "AppRoot") { }
                 _ = other.StandardOutput.ReadToEndAsync();
-                using (Process host = HostRun.Start(Shows(), new[] { other.StartInfo.Environment["GAME_PCSERVER_PORT"], TestStart.FreePort(), TestStart.FreePort() }))
+                using (Process host = HostRun.Start(dir, new[] { other.StartInfo.Environment["GAME_PCSERVER_PORT"], TestStart.FreePort(), TestStart.FreePort() }))
                 {
                     host.StandardInput.WriteLine(string.Join("\n", Login, "frames 120", OpenList, "frames 60", FirstRow, "frames 60", "show",
-                        "click " + Scene + "LiveScene/plBg/Top/share", "frames 1500", "show", "click " + Point, "click " + Point, "show",
+                        "click " + Scene + "LiveScene/plBg/Top/share", "frames 1500", "show", "click " + Card + "shareQQ", "frames 300", "click " + Card + "shareCancell", "show",
+                        "click " + Point, "click " + Point, "click " + Scene + "LiveScene/plBg/Top/share", "frames 100", "show",
                         "click " + Scene + "LiveScene/plBg/Top/back", "click " + Scene + "LiveScene/plBg/Top/back", "frames 200", "show", "quit"));
                     screens = host.StandardOutput.ReadToEnd().Split("AppRoot\n");
                 }
@@ -108,18 +111,24 @@ namespace Game.Tests
             Assert.True(Moves(screens[2]) > Moves(screens[1]), screens[2]);
             // The share button (the guest button signs in a PC account, which may share) opens the share card.
             Assert.Matches(@"theShare\n\s+Title\n\s+Label \[变化图\d+-0\]", screens[2].Replace("\r", ""));
+            // Its QQ button shares its picture (not the room's web link) to the QQ app; its cancel hides it.
+            Assert.Equal("QQ QSession\n", File.ReadAllText(Path.Combine(dir, "apollo-shares.txt")));
+            Assert.Single(Directory.GetFiles(Path.Combine(dir, "SNSShare"), "*.png"));
+            Assert.DoesNotContain("theShare", screens[3]);
             // The board shows a stone a move; a double tap on a free point starts a try with its stone.
             int Stones(string screen) => Regex.Matches(screen, @"Piece\d+-\d+ \[(black|white)\]").Count;
             Assert.Equal(Moves(screens[1]), Stones(screens[1]));
             Assert.Equal(Moves(screens[2]), Stones(screens[2]));
-            Assert.Contains("BottomBarTry", screens[3]);
-            Assert.Matches(@"\n\s+trying_hint\n", screens[3].Replace("\r", ""));
-            Assert.Matches(@"Piece0-0 \[(black|white)\]", screens[3]);
+            Assert.Contains("BottomBarTry", screens[4]);
+            Assert.Matches(@"\n\s+trying_hint\n", screens[4].Replace("\r", ""));
+            Assert.Matches(@"Piece0-0 \[(black|white)\]", screens[4]);
+            // A share during the try shows the try's branch on the card.
+            Assert.Matches(@"Label \[变化图\d+-1\]", screens[4]);
             // Back ends the try, then leaves: the list, without the board.
-            Assert.Contains("      LiveListScene", screens[4]);
-            Assert.Matches(@"PersonNum\n\s+count \[1\]", screens[4].Replace("\r", ""));
-            Assert.DoesNotContain("      LiveScene", screens[4]);
-            Assert.Equal(0, Stones(screens[4]));
+            Assert.Contains("      LiveListScene", screens[5]);
+            Assert.Matches(@"PersonNum\n\s+count \[1\]", screens[5].Replace("\r", ""));
+            Assert.DoesNotContain("      LiveScene", screens[5]);
+            Assert.Equal(0, Stones(screens[5]));
         }
 
         [Fact]
