@@ -53,7 +53,7 @@ public class PhotoRecognitionView : EventViewSceneBase
         {
             popupList.Init(CurrentRecognitionType, "全盘棋局,局部题目");
             popupList.onBoardTypeChanged = OnBoardTypeChanged;
-            popupList.onPromptChanged = OnPromptChanged;
+            popupList.onPromptChanged = v => XmlSetting.GetInstance().SetIsShowPopupListPrompt(v == XmlSetting.SWITCH_ON);
         }
         isTry = false;
     }
@@ -69,11 +69,6 @@ public class PhotoRecognitionView : EventViewSceneBase
     void OnBoardTypeChanged(string type)
     {
         CurrentRecognitionType = type;
-    }
-
-    void OnPromptChanged(string value)
-    {
-        XmlSetting.GetInstance().SetIsShowPopupListPrompt(value == XmlSetting.SWITCH_ON);
     }
 
     void OpenCamera()

@@ -11,6 +11,12 @@ namespace Tsdk
     {
         const string Host = "127.0.0.1";
 
+        /// <summary>CommonInfo.xml's PCDefaultHeaderUrl: the web stand-in's default face {0} ("00"...).</summary>
+        internal static string DefaultHeaderUrl
+        {
+            get { return "http://" + Host + ":" + Port("GAME_WEB_PORT", 8080) + "/avatar/headimg/avatar_{0}.gif"; }
+        }
+
         // Writes the named file to path and returns true, or returns false for a file this
         // installation does not have.
         public static bool Write(string fileName, string path)
@@ -40,7 +46,7 @@ namespace Tsdk
             Setting(xml, "H5ShareGameFlag", "1");
             Setting(xml, "H5ShareGameUrl", web + "/h5sharegame?svrid={0}&roomid={1}&tableid={2}&gametag={3}&title={4}&uin={5}");
             xml.AppendLine("  </GameUrlConfig>");
-            xml.AppendLine("  <PCDefaultHeaderUrl url=\"" + Escape(web + "/avatar/headimg/avatar_{0}.gif") + "\"/>");
+            xml.AppendLine("  <PCDefaultHeaderUrl url=\"" + Escape(DefaultHeaderUrl) + "\"/>");
             xml.AppendLine("  <PCCustomHeaderUrl url=\"" + Escape(web + "/avatar/{0}.jpg") + "\"/>");
             // The dans (0 = 18级 ... 26 = 9段) that may enter the hall's 9-, 13- and 19-line games.
             xml.AppendLine("  <GradeRules>");

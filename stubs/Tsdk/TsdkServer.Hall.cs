@@ -44,6 +44,17 @@ namespace Tsdk
             }
         }
 
+        /// <summary>The kept dan of the name, 0 for a name not kept (not added, unlike Of).</summary>
+        public static int DanOf(string name)
+        {
+            lock (s_lock)
+            {
+                Load();
+                Player player;
+                return s_players.TryGetValue(name, out player) ? player.dan : 0;
+            }
+        }
+
         /// <summary>The names of the players kept.</summary>
         public static List<string> Names()
         {
@@ -319,7 +330,7 @@ namespace Tsdk
             entry.szM_abNick = Bytes(name, 256);
             entry.nM_shNickLen = (short)Math.Min(Encoding.UTF8.GetByteCount(name), 255);
             // Every account has the default face 00 (faceid 0), at the web stand-in's address of CommonInfo.xml's PCDefaultHeaderUrl.
-            string album = player == null ? string.Empty : "http://127.0.0.1:" + PcServer.Port("GAME_WEB_PORT", 8080) + "/avatar/headimg/avatar_00.gif";
+            string album = player == null ? string.Empty : string.Format(TsdkConfig.DefaultHeaderUrl, "00");
             entry.szM_abAlbumURL = Bytes(album, 256);
             entry.nM_shAlbumURLLen = (short)Encoding.UTF8.GetByteCount(album);
             return entry;

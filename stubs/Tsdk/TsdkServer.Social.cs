@@ -137,7 +137,7 @@ namespace Tsdk
                 info.gameuin = friend.uin;
                 info.user_name = friend.name;
                 info.faceid = 0;
-                info.dan = TsdkPlayers.Of(friend.name).dan;
+                info.dan = TsdkPlayers.DanOf(friend.name);
                 info.vip = 0;
                 info.friendship = 100;
                 answer.relation_chain.Add(info);
@@ -196,7 +196,7 @@ namespace Tsdk
                 {
                     answer.astRequestList[answer.iRequestNum].dwUin = from.uin;
                     answer.astRequestList[answer.iRequestNum].stDetailInfo.zName = from.name;
-                    answer.astRequestList[answer.iRequestNum].Grade = TsdkPlayers.Of(from.name).dan;
+                    answer.astRequestList[answer.iRequestNum].Grade = TsdkPlayers.DanOf(from.name);
                     answer.iRequestNum++;
                 }
             }

@@ -72,12 +72,10 @@ namespace Web
                     break;
                 case "TXWQFavoriteChess":
                     long id;
-                    int result = long.TryParse(Field(fields, "chessid"), out id) && TsdkRecords.AllRecords().Any(r => r.id == id) ? 0 : -1;
-                    if (result == 0 && Field(fields, "opttype") == "2")
-                    {
-                        result = TsdkRecords.AddFavorite(account, id);
-                    }
-                    else if (result == 0)
+                    bool add = Field(fields, "opttype") == "2";
+                    int result = !long.TryParse(Field(fields, "chessid"), out id) ? -1 : add ? TsdkRecords.AddFavorite(account, id)
+                        : TsdkRecords.AllRecords().Any(r => r.id == id) ? 0 : -1;
+                    if (result == 0 && !add)
                     {
                         favorites.Remove(id);
                         TsdkRecords.SetFavorites(account, favorites);
@@ -110,8 +108,8 @@ namespace Web
         {
             List<object> list = records.Select(r => (object)new Dictionary<string, object>
             {
-                { "chessid", r.id }, { "blackuid", r.blackUid }, { "blacknick", r.black }, { "blackcountry", 86 }, { "blackdan", TsdkPlayers.Of(r.black).dan },
-                { "whiteuid", r.whiteUid }, { "whitenick", r.white }, { "whitecountry", 86 }, { "whitedan", TsdkPlayers.Of(r.white).dan }, { "winner", r.winner },
+                { "chessid", r.id }, { "blackuid", r.blackUid }, { "blacknick", r.black }, { "blackcountry", 86 }, { "blackdan", TsdkPlayers.DanOf(r.black) },
+                { "whiteuid", r.whiteUid }, { "whitenick", r.white }, { "whitecountry", 86 }, { "whitedan", TsdkPlayers.DanOf(r.white) }, { "winner", r.winner },
                 { "gametype", (int)r.type }, { "movenum", r.moves.Split(' ').Length }, { "endtime", r.date },
                 { "title", r.black + " - " + r.white }, { "favorite", favorites.Contains(r.id) ? 1 : 0 },
             }).ToList();

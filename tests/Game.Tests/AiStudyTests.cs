@@ -80,6 +80,10 @@ namespace Game.Tests
             Assert.Contains("  Board [wood19]\n    Pieces\n    Colliders\n      0-0Colloder", screens[3]);
             Assert.DoesNotContain("TakePhoto", screens[3]);
             Assert.True(File.Exists(Path.Combine(dir, "photo_recognition.jpg")));
+            // The kind list's prompt, closed by opening the list, does not show on reopening.
+            string again = HostRun.RunIn(dir, Guest, "frames 120", "click " + Scene + "MainScene/Bg/Main/FnPanel/PaizhaoShuzi", "frames 30", "show");
+            Assert.Contains("PopupList", again);
+            Assert.DoesNotContain("popupPrompt", again);
         }
     }
 }

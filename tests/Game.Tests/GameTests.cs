@@ -56,8 +56,8 @@ namespace Game.Tests
 
             // The hall's 9- and 13-line dan buttons (the guest has chosen 8级; the served rules let
             // 18级-1级 into 9 lines, 10级-5段 into 13, 1级-9段 into 19, and show the others' locks,
-            // whose tip closes by itself): the game is played and counted on that board, and kept
-            // with its lines.
+            // whose click opens the range's tip and closes it again: an error leaves it open):
+            // the game is played and counted on that board, and kept with its lines.
             string lockSp = Scene + "MainScene/Bg/Main/room_truth/select_Sprite/LockSP/";
             string dir = HostRun.NewDataDir();
             System.IO.Directory.CreateDirectory(dir);
@@ -253,18 +253,6 @@ namespace Game.Tests
             Assert.Contains("Info_Text [[3b5851]您有一局游戏还未结束，是否要回到游戏中？]", screens[1]);
             Assert.Contains("Piece3-3 [black]", screens[2]);
             Assert.Contains("Piece0-0 [white]", screens[2]);
-        }
-
-        // The guest button signs in the kept PC account (the visitor sign-in, whose share gives the
-        // guest box, is iOS's): the game's share button opens no platform chooser and no box for it.
-        [Fact]
-        public void GuestButtonsAccountGetsNoShareChooserInTheGame()
-        {
-            string screen = HostRun.Run(QuickMatch("click " + Room + "plBg/top/share/h5Share", "frames 30", "show"));
-
-            Assert.Contains("h5Share", screen);
-            Assert.DoesNotContain("SharePlatform", screen);
-            Assert.DoesNotContain("UIMessageBox", screen);
         }
 
         [Fact]

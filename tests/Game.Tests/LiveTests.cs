@@ -55,7 +55,7 @@ namespace Game.Tests
             string dir = Shows();
             TsdkRecords.KeepRecord(dir, new TsdkRecords.Record { blackUid = 7, black = "carol", whiteUid = 8, white = "dave", winner = 2, date = "2026-12-02", moves = "qq" });
             // A 9-line game with two handicap stones and no komi: white moves first.
-            TsdkRecords.KeepRecord(dir, new TsdkRecords.Record { blackUid = 9, black = "erin", whiteUid = 8, white = "dave", winner = 1, date = "2026-12-03", moves = "gg", komi = 0, size = 9, setup = "cg gc" });
+            TsdkRecords.KeepRecord(dir, new TsdkRecords.Record { blackUid = 9, black = "erin", whiteUid = 8, white = "dave", winner = 1, date = "2026-12-03", moves = "ge", komi = 0, size = 9, setup = "cg gc" });
             string[] screens = HostRun.RunIn(dir, Login, "frames 120", OpenList, "frames 60", "click " + List + "BG/WatchChessTabBtn", "frames 30", "show",
                 "type " + List + "seach 2002", "click " + List + "seach/SeachBtn", "frames 30", "show",
                 "type " + List + "seach 7777", "click " + List + "seach/SeachBtn", "frames 30", "show",
@@ -72,7 +72,7 @@ namespace Game.Tests
             Assert.Contains("Board [wood9]", screens[4]);
             Assert.Contains("Piece2-6 [black]", screens[4]);
             Assert.Contains("Piece6-2 [black]", screens[4]);
-            Assert.Contains("Piece6-6 [white]", screens[4]);
+            Assert.Contains("Piece4-6 [white]", screens[4]);
             Assert.Matches(@"Rule\n\s+Label \[让2子\]\n\s+komi \[贴目:\]\n\s+Label \[0目\]", screens[4].Replace("\r", ""));
         }
 
