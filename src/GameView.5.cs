@@ -731,6 +731,8 @@ public partial class GameView : EventViewSceneBase {
                 RequestCounterBtn.enabled = false;
                 MessageBox.ShowBoxCopy(base.gameObject, "对方不同意点目结果，\n对局继续", BaseBox.EnumBoxType.Tip, 0, false);
                 counterPrefab.SetActive(false);
+                ResetCounterTime();
+                counterStatus = false;
 
             }
         }

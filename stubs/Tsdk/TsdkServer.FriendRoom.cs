@@ -109,8 +109,8 @@ namespace Tsdk
                     SaveRooms();
                     return true;
                 case UnityToTSDK.ReqReady:
-                    // Ready for the next game with the same opponent: once every player of the
-                    // room is ready since the last game started, the next starts with its rule.
+                    // Ready for the next game with the same opponent: once both players of the
+                    // room are ready since the last game started, the next starts with its rule.
                     if (s_room == null)
                     {
                         return false;
@@ -118,7 +118,7 @@ namespace Tsdk
                     RoomLines().Add(new[] { "event", s_room, "ready", s_session.name });
                     List<string[]> since = RoomLines().Where(l => l[0] == "event" && l[1] == s_room).Reverse().TakeWhile(l => l[2] != "start").ToList();
                     string[] last = RoomLines().LastOrDefault(l => l[0] == "event" && l[1] == s_room && l[2] == "start");
-                    if (last != null && RoomPlayers(s_room).All(p => since.Any(l => l[2] == "ready" && l[3] == p)))
+                    if (last != null && RoomPlayers(s_room).Count == 2 && RoomPlayers(s_room).All(p => since.Any(l => l[2] == "ready" && l[3] == p)))
                     {
                         RoomLines().Add(new[] { "event", s_room, "start", last[3] });
                     }

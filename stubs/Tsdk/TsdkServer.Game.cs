@@ -449,7 +449,7 @@ namespace Tsdk
             enter.szSoPlayerInfoBuf = new byte[1024];
             // The game's player info that the client reads the seat's dan from: the player's kept dan.
             int used = 0;
-            new GOPlayerInfo { nDan = (short)TsdkPlayers.Of(name).dan }.pack(ref enter.szSoPlayerInfoBuf, enter.szSoPlayerInfoBuf.Length, ref used, 0);
+            new GOPlayerInfo { nDan = (short)TsdkPlayers.DanOf(name) }.pack(ref enter.szSoPlayerInfoBuf, enter.szSoPlayerInfoBuf.Length, ref used, 0);
             enter.shSoPlayerInfoLen = (short)used;
             return enter;
         }
@@ -595,10 +595,10 @@ namespace Tsdk
             }));
         }
 
-        // A take-back notice about the request of the seat (the player's, 0), answered by the other.
+        // A take-back notice about the request of the seat (the player's, 0), answered by the other;
+        // the sync number counts moves and passes only, as the client does (an undo takes none back).
         static void TakeBack(short type, int seat = 0)
         {
-            s_seq++;
             SoNotifyMsgTV notice = Notice(WQ_MSG_NOTIFY_TYPE.CMD_NOTIFY_TAKEBACK);
             notice.stValue.stNOTIFY_TAKEBACK.nMsgType = type;
             notice.stValue.stNOTIFY_TAKEBACK.iReqPlayerSeatID = seat;

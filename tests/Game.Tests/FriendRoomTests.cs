@@ -47,9 +47,11 @@ namespace Game.Tests
         // with its arrows and offers it with bob playing black, bob sees the offer and agrees, the
         // game starts on both on that rule; alice (white, first after the handicap) plays, bob sees
         // the stone and answers, alice sees it; each plays a second stone, which shows at once on
-        // the player's own board; alice asks for the count, bob agrees, both agree to its result;
-        // both continue and the next game starts; alice resigns it and leaves at once. The two hosts
-        // take turns on one data folder.
+        // the player's own board (bob's take-back asked between them is refused, and his next
+        // stone needs no resync); alice asks for the count, bob agrees, both agree to its result;
+        // both continue and the next game starts; alice asks for the count, bob agrees and then
+        // disagrees with its result, her countdown stops with it; she resigns and leaves, and bob's
+        // continue starts no game without her. The two hosts take turns on one data folder.
         [Fact]
         public void FriendEntersTheRoomThePlayerCreatedAndAgreedRuleStartsTheGame()
         {
@@ -60,7 +62,11 @@ namespace Game.Tests
             File.WriteAllText(Path.Combine(dir, "tsdk-players.txt"), "alice 20 1\nbob 10 1\n");
             using (Process alice = HostRun.Start(dir), bob = HostRun.Start(dir))
             {
-                StringBuilder aliceScreens = Screens(alice), bobScreens = Screens(bob);
+                StringBuilder aliceScreens = Screens(alice), bobScreens = Screens(bob), log = new StringBuilder();
+                foreach (Process host in new[] { alice, bob })
+                {
+                    host.ErrorDataReceived += (s, e) => { lock (log) { log.AppendLine(e.Data); } };
+                }
                 string[] list = { "click " + List + "PrivateRoomBtn", "frames 60" };
                 Send(alice, dir, "enter\talice", Login("alice").Concat(Open).Concat(list).Concat(new[] { "click " + List + "InRoomBtn", "frames 100", "show" }).ToArray());
                 Send(bob, dir, "", Login("bob").Concat(Open).Concat(list).Concat(new[] { "show" }).ToArray());
@@ -79,6 +85,8 @@ namespace Game.Tests
                 Send(alice, dir, "game\t0\t2\t3\t3", "frames 300", "show", "click " + Point + "3-3Colloder", "frames 10", "click " + Point + "3-3Colloder");
                 Send(bob, dir, "game\t1\t2\t0\t0", "frames 300", "show", "click " + Point + "0-0Colloder", "frames 10", "click " + Point + "0-0Colloder");
                 Send(alice, dir, "game\t0\t2\t5\t5", "frames 100", "click " + Point + "5-5Colloder", "frames 10", "click " + Point + "5-5Colloder");
+                Send(bob, dir, "game\t1\t3\t1\t0", "frames 100", "click " + Room + "Panel/bnMore", "click " + Room + "Panel_more/Bg_Sprite/bnRegret");
+                Send(alice, dir, "game\t0\t3\t3\t0", "frames 100", "click " + Box + "Cancel_Btn");
                 Send(bob, dir, "game\t1\t2\t1\t0", "frames 100", "click " + Point + "0-1Colloder", "frames 10", "click " + Point + "0-1Colloder");
                 Send(alice, dir, "game\t0\t8\t1\t1", "frames 100", "click " + Room + "Panel/btn_requestCounter_bg/RequestCounter");
                 Send(bob, dir, "game\t1\t8\t1\t2", "frames 100", "click " + Box + "Confirm_Btn");
@@ -86,8 +94,12 @@ namespace Game.Tests
                 Send(alice, dir, "game\t0\t8\t2\t2", "frames 100", "click " + Room + "UICounterBox/Bg/AgainBtn");
                 Send(alice, dir, "ready\talice", "frames 200", "show", again);
                 Send(bob, dir, "ready\tbob", "frames 100", "show", again);
-                Send(alice, dir, "leave\talice", "frames 300", "show", "click " + Room + "Panel/renjiLeave", "click " + Box + "Confirm_Btn", "frames 100", "click " + Room + "CombatResult/LeaveButton", "frames 60", "show", "quit");
-                Send(bob, dir, "", "frames 300", "show", "quit");
+                string count = "start\t13,900,30,3,2,0,1\nevent\tr2\tgame\t0\t8\t1\t1";
+                Send(alice, dir, count, "frames 300", "click " + Room + "Panel/btn_requestCounter_bg/RequestCounter");
+                Send(bob, dir, count + "\nevent\tr2\tgame\t1\t8\t1\t2", "frames 100", "click " + Box + "Confirm_Btn");
+                Send(bob, dir, "game\t1\t8\t2\t3", "frames 100", "click " + Room + "UICounterBox/Bg/NoagainBtn");
+                Send(alice, dir, "leave\talice", "frames 600", "show", "click " + Room + "Panel/renjiLeave", "click " + Box + "Confirm_Btn", "frames 100", "click " + Room + "CombatResult/LeaveButton", "frames 60", "show", "quit");
+                Send(bob, dir, "", "frames 300", "show", "click SceneManager/UI/Windows/High/UIMessageBox/Bg/Confirm_Btn", "frames 100", "show", again, "frames 100", "show", "quit");
                 alice.WaitForExit(60000);
                 bob.WaitForExit(60000);
                 string[] a = aliceScreens.ToString().Split("AppRoot"), b = bobScreens.ToString().Split("AppRoot");
@@ -129,6 +141,11 @@ namespace Game.Tests
                 Assert.Contains("Info_Text [[3b5851]对方投子认输]", b[7]);
                 Assert.Matches("^1\t\\d+\tbob\t\\d+\talice\t1\t[-\\d]+\tdd aa ff ba\t0\t13\tjd dj\n2\t\\d+\tbob\t\\d+\talice\t1\t[-\\d]+\t\t0\t13\tjd dj\n$",
                     File.ReadAllText(Path.Combine(dir, "tsdk-records.txt")));
+                // Without alice bob's continue starts no game: he waits, to invite a friend.
+                Assert.Contains("prompt [waitInvite]", b[9]);
+                Assert.DoesNotContain("resolveSynFlagIsWrong", log.ToString());
+                // No agreement of alice's follows bob's disagreement: her resignation comes next.
+                Assert.Contains("game\t1\t8\t2\t3\nevent\tr2\tgame\t0\t6\t", File.ReadAllText(Path.Combine(dir, "tsdk-friendrooms.txt")));
             }
         }
 
