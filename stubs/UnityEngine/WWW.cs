@@ -81,7 +81,7 @@ namespace UnityEngine
         public void Dispose() { }
 
         // A coroutine that yields this waits, from the next frame on, until the request is done;
-        // while it is pending a frame lasts a frame's time (1/60 s), so a number of frames gives
+        // while it is pending a frame lasts a frame's time (1/30 s), so a number of frames gives
         // a loopback server the time it would have in the engine.
         bool m_Yielded;
         bool IEnumerator.MoveNext()
