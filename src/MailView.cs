@@ -451,7 +451,7 @@ public class MailView : EventViewSceneBase
 
     /// <summary>
     /// This is the reply for a system-mail claim. The reward is read from the clicked row before
-    /// the row is destroyed: sprite "1.png" is reported as RechargeCredits and "2.png" as GameCoin.
+    /// the row is destroyed: sprite "1" is reported as RechargeCredits and "2" as GameCoin.
     /// </summary>
     public void OnMailReaded(CGIMailReaded evt)
     {
@@ -463,11 +463,11 @@ public class MailView : EventViewSceneBase
             MailDataMgr.GetInstance().ReduceMailNum();
 
             string count = nameId.transform.FindChild("diamondBg/diamond/count").GetComponent<UILabel>().text;
-            if (nameId.transform.FindChild("diamondBg/diamond").GetComponent<UISprite>().spriteName == "1.png")
+            if (nameId.transform.FindChild("diamondBg/diamond").GetComponent<UISprite>().spriteName == "1")
             {
                 MessageBox.ShowBox(this.gameObject, "提示", "领取成功\n获得" + GameDefine.RechargeCredits + "x" + count, null, BaseBox.EnumBoxType.Tip);
             }
-            else if (nameId.transform.FindChild("diamondBg/diamond").GetComponent<UISprite>().spriteName == "2.png")
+            else if (nameId.transform.FindChild("diamondBg/diamond").GetComponent<UISprite>().spriteName == "2")
             {
                 MessageBox.ShowBox(this.gameObject, "提示", "领取成功\n获得" + GameDefine.GameCoin + "x" + count, null, BaseBox.EnumBoxType.Tip);
             }

@@ -57,6 +57,7 @@ public partial class TSDKService
             case UnityToTSDK.CGIMailReaded:
                 CGIMailReaded readed = new CGIMailReaded();
                 readed.Result = result;
+                PlayerDataMgr.GetInstance().SetSelfDiamondAndHappyBean(CGIMaker.GetJsonInt(json, "diamond"), CGIMaker.GetJsonLong(json, "bean"));
                 dispatcher.Dispatch(TSDKMessageEvnet.OnTSDKMessageReaded, readed);
                 break;
             case UnityToTSDK.CGIRevDonner:

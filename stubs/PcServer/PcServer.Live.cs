@@ -1,6 +1,10 @@
 // Stand-in for the transit server's betting service on live games (see PcServer.cs, which takes
 // the bets): a stage's odds, its backers on each side and the asker's bets in the rooms, all from
 // the bets it has taken; when a live game ends (the TSDK stand-in's clock) its bets are settled.
+// The open bets are kept in transit-bets.txt of the data folder, a bet a line: `time uid room stage
+// bet_uid amount` (time in unix seconds), read when the server is first used, so that a restart and
+// a second host have them; a settled bet leaves the file (a bet another host settled is not settled
+// again).
 // The service fee of a bet is read from transit-bet-fees.txt of the data folder, a band a line:
 // `min max fee fee23`, a stake above min and up to max pays fee (fee23 in a game-appreciation room,
 // the one whose players are 棋局欣赏黑 and 棋局欣赏白); a stake in no band pays none. The bands are
@@ -20,6 +24,28 @@ public static partial class PcServer
     // 1 white won, 2 draw) and what it won (less the stake; a lost bet its stake, negative).
     static readonly Dictionary<MobileBetRequest, Stream> betClients = new Dictionary<MobileBetRequest, Stream>();
     static readonly Dictionary<MobileBetRequest, long[]> betResults = new Dictionary<MobileBetRequest, long[]>();
+
+    static PcServer()
+    {
+        if (File.Exists(BetsFile()))
+            foreach (string line in File.ReadAllLines(BetsFile()))
+            {
+                long[] f = System.Array.ConvertAll(line.Split(' '), long.Parse);
+                var bet = new MobileBetRequest { uid = f[1], room_no = (int)f[2], stage = (int)f[3], bet_uid = f[4], amount = (int)f[5] };
+                bets.Add(bet);
+                betTimes[bet] = f[0];
+            }
+    }
+
+    static string BetsFile()
+    {
+        return Path.Combine(UnityEngine.Application.persistentDataPath, "transit-bets.txt");
+    }
+
+    static string BetLine(MobileBetRequest b)
+    {
+        return betTimes[b] + " " + b.uid + " " + b.room_no + " " + (b.stage ?? 0) + " " + b.bet_uid + " " + b.amount;
+    }
 
     // The branches shared so far in each room from each move ("room/start round").
     static readonly Dictionary<string, int> sharedBranches = new Dictionary<string, int>();
@@ -106,7 +132,13 @@ public static partial class PcServer
     internal static void SettleBets(int room, int winner)
     {
         List<MobileBetRequest> open;
-        lock (bets) open = bets.FindAll(b => b.room_no == room && !betResults.ContainsKey(b));
+        lock (bets)
+        {
+            List<string> kept = File.Exists(BetsFile()) ? new List<string>(File.ReadAllLines(BetsFile())) : new List<string>();
+            open = bets.FindAll(b => b.room_no == room && kept.Contains(BetLine(b)));
+            kept.RemoveAll(l => open.Exists(b => BetLine(b) == l));
+            File.WriteAllLines(BetsFile(), kept);
+        }
         string[] names = Tsdk.TsdkServer.Players(room);
         foreach (MobileBetRequest b in open)
         {

@@ -18,7 +18,8 @@ public static partial class PcServer
     // The message room (server, room; room 0: the lobby) that each chat connection is in, as it
     // last entered.
     static readonly Dictionary<Stream, (int server, int room)> chatRooms = new Dictionary<Stream, (int server, int room)>();
-    // The bets taken on live games (paid), in order.
+    // The bets taken on live games (paid), in order; the open ones are kept in transit-bets.txt too
+    // (PcServer.Live.cs).
     static readonly List<MobileBetRequest> bets = new List<MobileBetRequest>();
     static bool started;
 
@@ -184,7 +185,7 @@ public static partial class PcServer
                 // keeps; a game that is over takes no more.
                 MobileBetRequest bet = ProtoBuf.Serializer.Deserialize<MobileBetRequest>(new MemoryStream(packet.main_buffer.protocol));
                 int paid = Tsdk.TsdkServer.IsOver(bet.room_no) ? (int)SC_MOBILE_BET_ErrorCode.NEC_SC_BET_GAME_OVER : Tsdk.TsdkServer.Bet((uint)bet.uid, bet.amount + (int)Fee(bet.room_no, bet.amount));
-                if (paid == 0) lock (bets) { bets.Add(bet); betTimes[bet] = DateTimeOffset.UtcNow.ToUnixTimeSeconds(); betClients[bet] = client; }
+                if (paid == 0) lock (bets) { bets.Add(bet); betTimes[bet] = DateTimeOffset.UtcNow.ToUnixTimeSeconds(); betClients[bet] = client; File.AppendAllText(BetsFile(), BetLine(bet) + "\n"); }
                 return Wrap(MsgTypeID.MTID_SC_MOBILE_BET, new BetResponse { error_code = paid, uid = bet.uid, room_no = bet.room_no });
             case MsgTypeID.MTID_CS_BET_SUMMARY2:
                 // The stage's bets on each side, the asker's own one and the one bet a stage each

@@ -286,7 +286,7 @@ namespace Tsdk
                     // favourites (the records screen's favourites tab, TsdkRecords, as the web
                     // service's add); 0 done, 1 no such record or the favourites full.
                     U2TMsgAddFavoriteChess add = Read<U2TMsgAddFavoriteChess>(request);
-                    bool collected = s_session != null && TsdkRecords.AddFavorite(s_session.name, (long)add.ullChessID) == 0;
+                    bool collected = s_session != null && TsdkRecords.AddFavorite(s_session.uin.ToString(), (long)add.ullChessID) == 0;
                     T2UMsgAddFavoriteChess added = new T2UMsgAddFavoriteChess();
                     added.iResultID = collected ? 0 : 1;
                     added.szDesc = new byte[128];

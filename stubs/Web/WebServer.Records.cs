@@ -41,8 +41,9 @@ namespace Web
                 return;
             }
             List<TsdkRecords.Record> records = TsdkRecords.Records();
-            // Favourites are the platform account's (openid), else the uid's.
-            string account = Field(fields, "openid").Length > 0 ? Field(fields, "openid") : Field(fields, "uid");
+            // Favourites are the account's uid (its uin, as the game server's add keeps them); the
+            // lists and the search send it as srcuid.
+            string account = Field(fields, "uid").Length > 0 ? Field(fields, "uid") : Field(fields, "srcuid");
             HashSet<long> favorites = TsdkRecords.Favorites(account);
             switch (path.Substring(RecordsPath.Length))
             {

@@ -216,7 +216,10 @@ namespace Game.Tests
         [Fact]
         public void ACollectedGameIsListedInTheFavourites()
         {
-            string screen = HostRun.RunIn(Shows(), Login, "frames 120", OpenList, "frames 60", FirstRow, "frames 60",
+            // Signed in with a PC account.
+            const string Editor = Scene + "LoginScene/Editor_Login/";
+            string screen = HostRun.RunIn(Shows(), "type " + Editor + "Username/Input pa1", "type " + Editor + "Password/Input pw", "click " + Editor + "Login",
+                "frames 120", OpenList, "frames 60", FirstRow, "frames 60",
                 "click " + Scene + "LiveScene/plBg/Top/collect", "click " + Scene + "LiveScene/plBg/Top/back", "frames 60",
                 "click " + Scene + "LiveListScene/Panel/back", "frames 60", "click " + Scene + "MainScene/Bg/Main/FnPanel/Chess", "frames 60",
                 "click " + Scene + "ChessBookListScene/BG/Btn/btnbg/shouchang", "frames 120", "show");
@@ -281,18 +284,20 @@ namespace Game.Tests
             File.WriteAllText(Path.Combine(dir, "transit-bet-fees.txt"), "0 1000 10 5\n1000 100000 100 50\n");
             string[] screens = HostRun.RunIn(dir, Login, "frames 120", OpenList, "frames 60", FirstRow, "frames 60",
                 "click " + Scene + "LiveScene/plBg/Top/white_player/bg/GuessBtn", "frames 60", "click " + Panel + "Range/Info/SBBtn", "frames 30",
-                "click " + Panel + "Guess/chip/1000", "frames 30", "show", "click " + Panel + "Guess/surBtn", "frames 90",
-                "click " + Panel + "Range/Info/Allbtn", "frames 600", "show",
+                "click " + Panel + "Guess/chip/1000", "frames 30", "show", "click " + Panel + "Guess/surBtn", "frames 90").Replace("\r", "").Split("AppRoot\n");
+            // A restart while the game goes on: the bet is still there.
+            string[] again = HostRun.RunIn(dir, Login, "frames 120", OpenList, "frames 60", FirstRow, "frames 60",
+                "click " + Scene + "LiveScene/plBg/Top/white_player/bg/GuessBtn", "frames 60", "click " + Panel + "Range/Info/Allbtn", "frames 600", "show",
                 "click " + Panel + "myguess", "frames 600", "show").Replace("\r", "").Split("AppRoot\n");
 
             // The panel shows the fee of the stake, paid with it: 1010 of the 201000 beans (the gift and the start's 1000).
             Assert.Contains("jibinum [201000]", screens[1]);
             Assert.Contains("serverMoney [服务费+10]", screens[1]);
             // The black side's backer is the guest, with the stake.
-            Assert.Matches(@"Grid\n\s+0\n\s+rname \[[^\]]+\]\n\s+type \[mobileFlag\]\n\s+money \[1000\]", screens[2]);
-            Assert.Contains("blackplayername [DemoBlack]", screens[3]);
-            Assert.Contains("bet [投入1,000]", screens[3]);
-            Assert.Contains("stage [第1区间]", screens[3]);
+            Assert.Matches(@"Grid\n\s+0\n\s+rname \[[^\]]+\]\n\s+type \[mobileFlag\]\n\s+money \[1000\]", again[1]);
+            Assert.Contains("blackplayername [DemoBlack]", again[2]);
+            Assert.Contains("bet [投入1,000]", again[2]);
+            Assert.Contains("stage [第1区间]", again[2]);
         }
     }
 }

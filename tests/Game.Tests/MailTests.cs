@@ -31,7 +31,7 @@ namespace Game.Tests
         {
             string dir = HostRun.NewDataDir();
             string screen = RunIn(dir, "Bn_guest", "click " + Hall + "Mail", "frames 60", "show",
-                "click " + Scene + "MailScene/systemScrollView/SystemEmail/1", "frames 60", "click " + Scene + "MailScene/BackBtn", "frames 120", "show",
+                "click " + Scene + "MailScene/systemScrollView/SystemEmail/1", "show", "frames 60", "click " + Scene + "MailScene/BackBtn", "frames 120", "show",
                 "click " + Hall + "Mail", "frames 60", "show");
 
             // Listed once: read, it is gone from the box when the mail screen opens again. The mail
@@ -39,6 +39,10 @@ namespace Game.Tests
             Assert.Single(Regex.Matches(screen, "Title \\[欢迎来到围棋"));
             Assert.Matches(@"MailScene\n(\s+.*\n)*?\s+lbl_userdiamond \[20\]", screen);
             Assert.Contains("lbl_userdiamond [120]", screen);
+            // Claimed, the mail screen shows the diamonds paid and says what they were.
+            string claimed = screen.Split("AppRoot\n")[2];
+            Assert.Contains("lbl_userdiamond [120]", claimed);
+            Assert.Contains("Info_Text [领取成功\\n获得钻石x100]", claimed);
 
             // The next start: the mail stays read and paid; settings show the game id.
             screen = RunIn(dir, "Bn_guest", "click " + Hall + "Mail", "frames 60", "show",

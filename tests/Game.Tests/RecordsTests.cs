@@ -82,19 +82,21 @@ namespace Game.Tests
         [Fact]
         public void FavouriteIsAddedListedAndCancelled()
         {
-            // An own game and a professional one (a file) are collected.
+            // An own game and a professional one (a file) are collected; the own list shows its star.
             string screen = RunIn(Professional(), "click " + List + "BG/Btn/btnbg/myzhannei", "frames 120", "click " + Row + "/starBG", "frames 30",
                 "show", "click " + List + "Top/back", "click " + List + "BG/Btn/btnbg/zhiye", "frames 120", "click " + Row + "/starBG", "frames 30",
+                "click " + List + "Top/back", "click " + List + "BG/Btn/btnbg/myzhannei", "frames 120", "show",
                 "click " + List + "Top/back", "click " + List + "BG/Btn/btnbg/shouchang", "frames 120", "show",
                 "click " + Row + "/starBG", "frames 30", "show");
 
             string[] steps = screen.Split("AppRoot\n");
             Assert.Contains("Info_Text [收藏成功]", steps[1]);
-            Assert.Contains("Label [我的收藏]", steps[2]);
             Assert.Contains("starBG [xing]", steps[2]);
-            Assert.Contains("Name [bob]", steps[2]);
-            Assert.Contains("Name [Tanaka]", steps[2]);
-            Assert.Contains("Info_Text [取消收藏成功]", steps[3]);
+            Assert.Contains("Label [我的收藏]", steps[3]);
+            Assert.Contains("starBG [xing]", steps[3]);
+            Assert.Contains("Name [bob]", steps[3]);
+            Assert.Contains("Name [Tanaka]", steps[3]);
+            Assert.Contains("Info_Text [取消收藏成功]", steps[4]);
         }
 
         // A data folder with a professional game's file: Tanaka against Gu.
