@@ -84,6 +84,11 @@ namespace Host
                             Frames(FramesAfterInput);
                         }
                         break;
+                    case "back":
+                        // The phone's back key.
+                        Input.Back();
+                        Frames(FramesAfterInput);
+                        break;
                     case "type":
                         GameObject field = FindOrSay(words);
                         if (field != null)
@@ -93,7 +98,7 @@ namespace Host
                         }
                         break;
                     default:
-                        Console.WriteLine("commands: click <path> | type <path> <text> | submit <path> | show | frames <n> | quit");
+                        Console.WriteLine("commands: click <path> | type <path> <text> | submit <path> | back | show | frames <n> | quit");
                         break;
                 }
             }

@@ -227,6 +227,8 @@ namespace Host
                 sceneManager.GetField("DefaultScene").SetValue(component, first);
             }
             Add(manager.transform.Find("UI").gameObject, "NotificationManager");
+            // The phone's back key goes to the top layer's handler.
+            Add(manager, "InputManager");
             // The NGUI root that panels look up.
             manager.AddComponent<UIRoot>();
             Add(manager, "DontDestroy");

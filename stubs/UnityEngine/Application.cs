@@ -95,7 +95,15 @@ namespace UnityEngine
         public static bool GetMouseButton(int button) { return GetMouseButtonDown(button); }
         public static bool GetMouseButtonDown(int button) { return button == 0 && Touched != null && EngineHost.s_FrameCount == s_TapFrame; }
         public static bool GetMouseButtonUp(int button) { return button == 0 && Touched != null && EngineHost.s_FrameCount == s_TapFrame + 1; }
-        public static bool GetKeyDown(KeyCode key) { return false; }
-        public static bool GetKeyUp(KeyCode key) { return false; }
+        public static bool GetKeyDown(KeyCode key) { return key == KeyCode.Escape && EngineHost.s_FrameCount == s_BackFrame; }
+        public static bool GetKeyUp(KeyCode key) { return key == KeyCode.Escape && EngineHost.s_FrameCount == s_BackFrame + 1; }
+
+        static int s_BackFrame = -2;
+
+        // The host's press of the phone's back key (Escape): down on the next frame, up on the one after.
+        public static void Back()
+        {
+            s_BackFrame = EngineHost.s_FrameCount;
+        }
     }
 }

@@ -25,7 +25,7 @@ namespace Game.Tests
                 "click " + Scene + "RoomScene/Panel/bnMore", "click " + Scene + "RoomScene/Panel_more/Bg_Sprite/bnStopOne", "frames 10",
                 "click " + Confirm, "frames 150", "show",
                 "click " + Scene + "RoomScene/Panel/btn_giveUp_bg/btn_giveup", "frames 10", "click " + Confirm, "frames 200", "show",
-                "click " + Scene + "RoomScene/CombatResult/LeaveButton", "frames 60", "show").Split("AppRoot\n");
+                "click " + Scene + "RoomScene/CombatResult/LeaveButton", "frames 60", "show", "back", "frames 60", "show").Split("AppRoot\n");
             string screen = screens[1];
 
             Assert.Contains("Title [人机对弈]", screen);
@@ -39,6 +39,8 @@ namespace Game.Tests
             // Leaving sits the player down again to wait on the matching panel, the board put away.
             Assert.Contains("nCombatMatching", screens[4]);
             Assert.DoesNotContain("Piece10-10", screens[4]);
+            // The phone's back key leaves the matching panel for the match screen.
+            Assert.Contains("      DanRemouldScene", screens[5]);
         }
 
         [Fact]
