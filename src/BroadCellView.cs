@@ -314,6 +314,10 @@ public class BroadCellView :EventView
             watchCount.gameObject.SetActive(false);
             PersonNumIcon.gameObject.SetActive(false);
         }
+        if (info == null)
+        {
+            return;
+        }
         showInfo = new BroadcastShowInfo();
         showInfo = info;
         if (string.IsNullOrEmpty(info.showConfig.sTitle))
