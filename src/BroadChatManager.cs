@@ -272,8 +272,11 @@ public class BroadChatManager : SingletonBase<BroadChatManager>
     }
     public static string ToUnicode(string str)
     {
-        foreach (char ubt in str)
+        string src = str;
+        for (int k = 0; k < src.Length; k++)
         {
+            if (!char.IsSurrogatePair(src, k)) continue;
+            string ubt = src.Substring(k, 2);
             byte[] bts = Encoding.Unicode.GetBytes(ubt.ToString());
             Log.Info("__bts length__" + bts.Length);
             if (bts.Length != 4 && bts.Length != 5)
@@ -429,6 +432,7 @@ public class BroadChatManager : SingletonBase<BroadChatManager>
             throw new ArgumentException("错误的 EmojiCode 16进制数据长度.一般为4位或5位");
         }
         int Vint = int.Parse(EmojiCode, System.Globalization.NumberStyles.HexNumber);//16进制数字字符
+        if (Vint < 0x10000) return ((char)Vint).ToString();
         int Bint = EmojiToUTF16(Vint);//可以同步获取EMojiToHeightAndLow32位编码；
         byte[] bts = BitConverter.GetBytes(Bint);//bts[3]-bts[0]或者bts[1]-bts[0]
         return Encoding.Unicode.GetString(bts);
