@@ -139,7 +139,8 @@ public class BuyDiamondCommand : EventCommand
 
         // Every pay reply triggers a balance refresh, whatever its status, so the shown diamonds
         // update after any outcome.
-        pService.PayEvent += delegate(ApolloBufferBase info)
+        pService.PayEvent -= nt;
+        nt = delegate(ApolloBufferBase info)
         {
             ApolloPayResponseInfo infoRes = info as ApolloPayResponseInfo;
 
@@ -164,6 +165,7 @@ public class BuyDiamondCommand : EventCommand
                 }
             }
         };
+        pService.PayEvent += nt;
 
         if (!pService.Pay(payInfo))
         {
