@@ -210,8 +210,8 @@ public class ChatItem : TableItem
         Vector3 collider_min, collider_max;
         // The name hit box spans from the row origin to the printed width of the header text and
         // reaches 30 units down, so only taps on the name line open the profile.
-        collider_min = new Vector3(transform.localPosition.x, transform.localPosition.y - 30, transform.localPosition.z);//底部取30个像素
-        collider_max = new Vector3(nameSize.x + transform.localPosition.x, transform.localPosition.y, transform.localPosition.z);//右边一个名称长度，上边0
+        collider_min = new Vector3(0, -30, transform.localPosition.z);//底部取30个像素
+        collider_max = new Vector3(nameSize.x, 0, transform.localPosition.z);//右边一个名称长度，上边0
         NameCollider.SetMinMax(collider_min, collider_max); ;
     }
 
@@ -668,9 +668,8 @@ public class ChatItem : TableItem
 
         Vector3 touchWorldPos = UICamera.currentTouch.pos;
         var worldPos = UICamera.currentCamera.ScreenToWorldPoint(new Vector3(touchWorldPos.x, touchWorldPos.y, 0));
-        // The touch is converted into this row's local space, but NameCollider was built from the
-        // row's own localPosition, so both sides are compared in the same frame only as long as
-        // that offset is included the same way.
+        // The touch is converted into this row's local space, the same frame NameCollider is
+        // built in.
         var localPos = transform.InverseTransformPoint(worldPos);
         // Z is forced to the stored value because Bounds.Contains also tests depth, and a flat hit
         // box would otherwise miss most taps.
