@@ -212,7 +212,11 @@ public class ChessBookList
     {
         // bClear runs Reset, which empties records and titles as well as SGF data.
         if (bClear)
+        {
+            int sgfNum = iChessSgfNum;
             Reset();
+            iChessSgfNum = sgfNum;
+        }
 
         int count = ClampCount(iChessSgfNum, msg);
         for (int i = 0; i < count; ++i)
@@ -284,9 +288,8 @@ public class ChessBookList
             return false;
 
         m_bookList.RemoveAt(idx);
-        // The title at the same index is dropped too, so titles must sit in the same order as
-        // records for the matching one to go.
-        m_bochessTitle.RemoveAt(idx);
+        // Titles with the same ID are dropped too, whatever their order.
+        m_bochessTitle.RemoveAll(t => t.ullChessID == id);
 
         return true;
     }
