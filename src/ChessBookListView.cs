@@ -402,6 +402,7 @@ public class ChessBookListView: EventViewSceneBase {
         // means the lastCode cursor restarts from nothing.
         pcChessBookManager.getPage = -1;
         pcChessBookManager.pcChessBookList = new List<PCChessBook>();
+        lastCode = string.Empty;
 
         MessageBox.ShowRing(gameObject, "TimerMum", 8, BaseBox.EnumBoxType.Ring, OnRing);
         cantcontinue = true;
@@ -1138,8 +1139,8 @@ public class ChessBookListView: EventViewSceneBase {
 
         string openkey = info.OpenKey;
         form.AddField("openkey", openkey);
-        // lastCode is one field shared with GetChessList and GetOtherChess, so it holds the cursor
-        // of whichever of them ran last.
+        // lastCode is one field shared with GetChessList and GetOtherChess; ClickBtn clears it
+        // before this list is asked for.
         if (!String.IsNullOrEmpty(lastCode))
         {
             form.AddField("lastCode", lastCode);
@@ -1811,14 +1812,20 @@ public class ChessBookListView: EventViewSceneBase {
 
                             trans.localScale = Vector3.one;
                             trans.localPosition = new Vector3(0, -i * 80);
-                            playerlable.text = CGIMaker.GetJsonString(ItemData, "username");
-                            if (String.IsNullOrEmpty(playerlable.text))
+                            UILabel nameLabel = trans.Find("Label").GetComponent<UILabel>();
+                            nameLabel.text = CGIMaker.GetJsonString(ItemData, "username");
+                            if (String.IsNullOrEmpty(nameLabel.text))
                             {
-                                playerlable.text = CGIMaker.GetJsonString(ItemData, "englishname");
+                                nameLabel.text = CGIMaker.GetJsonString(ItemData, "englishname");
                             }
 
                         }
                     }
+                }
+
+                for (int i = 0; i < listplayer.Count; i++)
+                {
+                    listplayer[i].SetActive(i < Players.Count);
                 }
 
                 if (chesslist.Count > 0)

@@ -160,15 +160,27 @@ namespace Game.Tests
                 "click " + Replay + "BottomBarNormal/bnTrend", "frames 60", "show");
 
             string[] steps = screen.Split("AppRoot\n");
-            Assert.Contains("playerlable [Tanaka]", steps[1]);
+            Assert.Contains("Label [Tanaka]", steps[1]);
             Assert.Contains("Name [Gu]", steps[1]);
-            Assert.Contains("playerlable [carol]", steps[2]);
+            Assert.Contains("Label [carol]", steps[2]);
             Assert.Contains("Name [dave]", steps[2]);
             Assert.DoesNotContain("Name [bob]", steps[2]);
             Assert.Contains("Title [carol - dave]", steps[3]);
             Assert.Contains("lbName_white [dave]", steps[3]);
             // The judge counts with the record's own komi.
             Assert.Contains("Info3 [ 黑贴6.5目]", steps[4]);
+        }
+
+        [Fact]
+        public void EachSearchShowsOnlyItsOwnPlayers()
+        {
+            // "a" finds carol, dave and Tanaka; "Gu" finds Gu alone.
+            string[] steps = RunIn(Professional(), "click " + List + "BG/SearchBtn", "type " + List + "SearchPanel/Input a", "click " + List + "SearchPanel/SearchBtn",
+                "frames 60", "show", "type " + List + "SearchPanel/Input Gu", "click " + List + "SearchPanel/SearchBtn", "frames 60", "show").Split("AppRoot\n");
+
+            Assert.Contains("Label [dave]", steps[1]);
+            Assert.Contains("Label [Gu]", steps[2]);
+            Assert.DoesNotContain("Label [dave]", steps[2]);
         }
 
         [Fact]
