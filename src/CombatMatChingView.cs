@@ -862,6 +862,7 @@ public class CombatMatChingView : MonoBehaviour
         DwjjSlowButton.gameObject.SetActive(false);
         if (GameView.CurrentGameType == GameView.GameRoomType.Common)
         {
+            CancelInvoke("OnCurrentForm");
             startMatchingState = StartMatchingState.MatchingRivalPanel;
         }
     }
