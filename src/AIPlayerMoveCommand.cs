@@ -48,7 +48,7 @@ public class AIPlayerMoveCommand : EventCommand {
 		// as it returns, so the native side must not keep the pointer.
 		int size = System.Runtime.InteropServices.Marshal.SizeOf (aiserverinit);
 		IntPtr intPtr = System.Runtime.InteropServices.Marshal.AllocHGlobal (size);
-		System.Runtime.InteropServices.Marshal.StructureToPtr (aiserverinit, intPtr, true);
+		System.Runtime.InteropServices.Marshal.StructureToPtr (aiserverinit, intPtr, false);
 
 		int iRet = TSDKService.OnTSDKMessage (size , intPtr);
 		System.Runtime.InteropServices.Marshal.FreeHGlobal(intPtr);

@@ -28,7 +28,7 @@ public class AIReqAIMoveCommand : EventCommand {
 
         int size = Marshal.SizeOf(aiserverinit);
         IntPtr intPtr = Marshal.AllocHGlobal(size);
-        Marshal.StructureToPtr(aiserverinit, intPtr, true);
+        Marshal.StructureToPtr(aiserverinit, intPtr, false);
 
         int iRet = TSDKService.OnTSDKMessage(size, intPtr);
         Marshal.FreeHGlobal(intPtr);

@@ -64,7 +64,7 @@ public class AIServerInitCommand : EventCommand {
 
         int size = System.Runtime.InteropServices.Marshal.SizeOf(aiserverinit);
         IntPtr intPtr = System.Runtime.InteropServices.Marshal.AllocHGlobal(size);
-        System.Runtime.InteropServices.Marshal.StructureToPtr(aiserverinit, intPtr, true);
+        System.Runtime.InteropServices.Marshal.StructureToPtr(aiserverinit, intPtr, false);
 
         int iRet = TSDKService.OnTSDKMessage(size, intPtr);
         System.Runtime.InteropServices.Marshal.FreeHGlobal(intPtr);

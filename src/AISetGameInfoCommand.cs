@@ -68,7 +68,7 @@ public class AISetGameInfoCommand : EventCommand {
         // All five sequence arrays have nMoveSeqLen entries when the struct is marshaled.
         int size = Marshal.SizeOf(aiSetGameInfoReq);
         IntPtr intPtr = Marshal.AllocHGlobal(size);
-        Marshal.StructureToPtr(aiSetGameInfoReq, intPtr, true);
+        Marshal.StructureToPtr(aiSetGameInfoReq, intPtr, false);
 
         int iRet = TSDKService.OnTSDKMessage(size, intPtr);
         Marshal.FreeHGlobal(intPtr);

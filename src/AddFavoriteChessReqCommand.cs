@@ -29,7 +29,7 @@ public class AddFavoriteChessReqCommand : EventCommand
     
         var size = Marshal.SizeOf(stChess);
         var ptr = Marshal.AllocHGlobal(size);
-        Marshal.StructureToPtr(stChess, ptr, true);
+        Marshal.StructureToPtr(stChess, ptr, false);
 
         int result = TSDKService.OnTSDKMessage(size, ptr);
         Marshal.FreeHGlobal(ptr);

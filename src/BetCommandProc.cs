@@ -236,9 +236,7 @@ public class MyBetHistoryRequestCommand : EventCommand
         // SDK must not keep the pointer.
         int reqSize = Marshal.SizeOf(req);
         IntPtr reqIntPtr = Marshal.AllocHGlobal(reqSize);
-        // fDeleteOld is true, which frees any sub-structures at the fresh, uninitialised buffer
-        // before copying.
-        Marshal.StructureToPtr(req, reqIntPtr, true);
+        Marshal.StructureToPtr(req, reqIntPtr, false);
         int ret = TSDKService.OnTSDKMessage(reqSize, reqIntPtr);
         Marshal.FreeHGlobal(reqIntPtr);
         Log.Info("MyBetHistoryRequestCommand");

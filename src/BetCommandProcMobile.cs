@@ -98,7 +98,7 @@ public class Request2PlayerInfoCommand : EventCommand
         IntPtr reqIntPtr = Marshal.AllocHGlobal(reqSize);
         // Same allocate, copy, call, free sequence as the other SDK requests; the buffer lives
         // only for this call.
-        Marshal.StructureToPtr(req, reqIntPtr, true);
+        Marshal.StructureToPtr(req, reqIntPtr, false);
         int ret = TSDKService.OnTSDKMessage(reqSize, reqIntPtr);
         Marshal.FreeHGlobal(reqIntPtr);
         Log.Info("Request2PlayerInfoCommand");
@@ -135,7 +135,7 @@ public class RequestMobileBetAwardFirstTimeCommand : EventCommand
 
         int reqSize = Marshal.SizeOf(req);
         IntPtr reqIntPtr = Marshal.AllocHGlobal(reqSize);
-        Marshal.StructureToPtr(req, reqIntPtr, true);
+        Marshal.StructureToPtr(req, reqIntPtr, false);
         int ret = TSDKService.OnTSDKMessage(reqSize, reqIntPtr);
         Marshal.FreeHGlobal(reqIntPtr);
         Log.Info("RequestMobileBetAwardFirstTimeCommand");

@@ -179,7 +179,7 @@ public class BuyDiamondCommand : EventCommand
         mc.cmdId = 3;  //退出帐号
         int msgLength = Marshal.SizeOf(mc);
         IntPtr pBlock = Marshal.AllocHGlobal(msgLength);
-        Marshal.StructureToPtr(mc, pBlock, true);
+        Marshal.StructureToPtr(mc, pBlock, false);
         int iRet = TSDKService.OnTSDKMessage(msgLength, pBlock);
         Marshal.FreeHGlobal(pBlock);
     }

@@ -16,7 +16,7 @@ public class BuyGoodsCommand : EventCommand {
 
         int msgLength = Marshal.SizeOf(mc);
         IntPtr pBlock = Marshal.AllocHGlobal(msgLength);
-        Marshal.StructureToPtr(mc, pBlock, true);
+        Marshal.StructureToPtr(mc, pBlock, false);
         // The block is freed right after the native call returns.
         int iRet = TSDKService.OnTSDKMessage(msgLength, pBlock);
         Marshal.FreeHGlobal(pBlock);

@@ -26,7 +26,7 @@ public class CTLoginCommand : EventCommand
         // pointer.
         int size = Marshal.SizeOf(msg);
         IntPtr ptr = Marshal.AllocHGlobal(size);
-        Marshal.StructureToPtr(msg, ptr, true);
+        Marshal.StructureToPtr(msg, ptr, false);
         int tf = TSDKService.OnTSDKMessage(size, ptr);
         Marshal.FreeHGlobal(ptr);
     }

@@ -17,7 +17,7 @@ public class CancelFavoriteChessReqCommand : EventCommand
 
         var size = Marshal.SizeOf(req);
         var ptr = Marshal.AllocHGlobal(size);
-        Marshal.StructureToPtr(req, ptr, true);
+        Marshal.StructureToPtr(req, ptr, false);
 
         int result = TSDKService.OnTSDKMessage(size, ptr);
         Marshal.FreeHGlobal(ptr);

@@ -12,7 +12,7 @@ public class CgiMsgBoxCommand : EventCommand
         U2TMsgCGIReq req = CGIMaker.MsgBoxMake();
         int size = Marshal.SizeOf(req);
         System.IntPtr ptr = Marshal.AllocHGlobal(size);
-        Marshal.StructureToPtr(req, ptr, true);
+        Marshal.StructureToPtr(req, ptr, false);
         TSDKService.OnTSDKMessage(size, ptr);
         Marshal.FreeHGlobal(ptr);
     }

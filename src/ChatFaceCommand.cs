@@ -25,7 +25,7 @@ public class ChatFaceCommand : EventCommand {
 		Buffer.BlockCopy (buffer,0,chatMsg.messageBody,0, buffer.Length);
 		int size = System.Runtime.InteropServices.Marshal.SizeOf (chatMsg);
 		IntPtr intPtr = System.Runtime.InteropServices.Marshal.AllocHGlobal (size);    
-		System.Runtime.InteropServices.Marshal.StructureToPtr (chatMsg, intPtr, true);  
+		System.Runtime.InteropServices.Marshal.StructureToPtr (chatMsg, intPtr, false);  
 
 		int iRet = TSDKService.OnTSDKMessage(size , intPtr);
 		System.Runtime.InteropServices.Marshal.FreeHGlobal(intPtr); 

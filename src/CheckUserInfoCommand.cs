@@ -74,7 +74,7 @@ public class CheckUserInfoCommand : EventCommand
         // returns.
         int bufLen = Marshal.SizeOf(req);
         IntPtr bufPtr = Marshal.AllocHGlobal(bufLen);
-        Marshal.StructureToPtr(req, bufPtr, true);
+        Marshal.StructureToPtr(req, bufPtr, false);
         int res = TSDKService.OnTSDKMessage(bufLen, bufPtr);
         Marshal.FreeHGlobal(bufPtr);
     }

@@ -20,7 +20,7 @@ public class ConsumeGoldCommand : EventCommand
         RenviNor.U2TMsgCGIReq cgibuymsg = CGIMaker.BuyItemByBeanMake();
         int structSize = Marshal.SizeOf(cgibuymsg);
         IntPtr pStruct = Marshal.AllocHGlobal(structSize);
-        Marshal.StructureToPtr(cgibuymsg, pStruct, true);
+        Marshal.StructureToPtr(cgibuymsg, pStruct, false);
         int result = TSDKSDK.TSDKService.OnTSDKMessage(structSize, pStruct);
         Marshal.FreeHGlobal(pStruct);
     }

@@ -24,7 +24,7 @@ public class DownloadCfgIniCommand : EventCommand
         // after.
         int size = Marshal.SizeOf(msg);
         IntPtr ptr = Marshal.AllocHGlobal(size);
-        Marshal.StructureToPtr(msg, ptr, true);
+        Marshal.StructureToPtr(msg, ptr, false);
         int tf = TSDKService.OnTSDKMessage(size, ptr);
         Marshal.FreeHGlobal(ptr);
     }

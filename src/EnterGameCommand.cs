@@ -63,7 +63,7 @@ public class EnterGameCommand : EventCommand
 
         var size = Marshal.SizeOf(quickEnterGame);
         var ptr = Marshal.AllocHGlobal(size);
-        Marshal.StructureToPtr(quickEnterGame, ptr, true);
+        Marshal.StructureToPtr(quickEnterGame, ptr, false);
 
         int result = TSDKService.OnTSDKMessage(size, ptr);
         Marshal.FreeHGlobal(ptr); 

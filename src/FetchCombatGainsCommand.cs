@@ -64,7 +64,7 @@ public class FetchCombatGainsCommand : EventCommand
         int size = Marshal.SizeOf(para);
         IntPtr ptr = Marshal.AllocHGlobal(size);
         Log.Info("QueryRankListReqCommand startindex-----------:"+para.iM_iStartIndex +", stepnum:"+ para.iM_iShowNum);
-        Marshal.StructureToPtr(para, ptr, true);
+        Marshal.StructureToPtr(para, ptr, false);
         int ret = TSDKService.OnTSDKMessage(size, ptr);
         Marshal.FreeHGlobal(ptr);
     }

@@ -13,7 +13,7 @@ public class FetchFriendRequestCommand : EventCommand
         msg.cmdId = (int)UnityToTSDK.FetchFriendRequest;
         int size = Marshal.SizeOf(msg);
         System.IntPtr ptr = Marshal.AllocHGlobal(size);
-        Marshal.StructureToPtr(msg, ptr, true);
+        Marshal.StructureToPtr(msg, ptr, false);
         TSDKService.OnTSDKMessage(size, ptr);
         Marshal.FreeHGlobal(ptr);
     }

@@ -36,7 +36,7 @@ public class FetchIntoSingleRoomCommand : EventCommand
         //发消息到底层 测试成功
         int size = Marshal.SizeOf(para);
         IntPtr ptr = Marshal.AllocHGlobal(size);
-        Marshal.StructureToPtr(para, ptr, true);
+        Marshal.StructureToPtr(para, ptr, false);
         int ret = TSDKService.OnTSDKMessage(size, ptr);
         Marshal.FreeHGlobal(ptr);
     }

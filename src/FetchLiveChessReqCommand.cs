@@ -56,7 +56,7 @@ public class FetchLiveChessReqCommand : EventCommand
         int iLen = Marshal.SizeOf(msg);
 
         IntPtr ptr = Marshal.AllocHGlobal(iLen);
-        Marshal.StructureToPtr(msg, ptr, true);
+        Marshal.StructureToPtr(msg, ptr, false);
 
         int ret = TSDKService.OnTSDKMessage(iLen, ptr);
         Marshal.FreeHGlobal(ptr);

@@ -29,7 +29,7 @@ public class FetchPlayerChessReqCommand : EventCommand
 
         var size = Marshal.SizeOf(req);
         var ptr = Marshal.AllocHGlobal(size);
-        Marshal.StructureToPtr(req, ptr, true);
+        Marshal.StructureToPtr(req, ptr, false);
 
         int result = TSDKService.OnTSDKMessage(size, ptr);
         Marshal.FreeHGlobal(ptr);

@@ -12,7 +12,7 @@ public class FriendMailReadedCommand : EventCommand
         // The request is copied into unmanaged memory for the native call, and that memory is
         // released as soon as the call returns.
         var pointer = Marshal.AllocHGlobal(reqSize);
-        Marshal.StructureToPtr(req, pointer, true);
+        Marshal.StructureToPtr(req, pointer, false);
         var response = TSDKService.OnTSDKMessage(reqSize, pointer);
         Marshal.FreeHGlobal(pointer);
 

@@ -19,7 +19,7 @@ public class FriendOperateSwitchCommand : EventCommand
 
         int size = Marshal.SizeOf(msg);
         System.IntPtr ptr = Marshal.AllocHGlobal(size);
-        Marshal.StructureToPtr(msg, ptr, true);
+        Marshal.StructureToPtr(msg, ptr, false);
         TSDKService.OnTSDKMessage(size, ptr);
         Marshal.FreeHGlobal(ptr);
     }

@@ -23,7 +23,7 @@ public class FriendRoomInviteCommand : EventCommand
         reqInvite.nInvitePlat = (int)RenviNor.E_INVITE_PLAT.E_RECEIVE_INVITE_PLAT_QQ;
         int structSize = Marshal.SizeOf(reqInvite);
         IntPtr pStruct = Marshal.AllocHGlobal(structSize);
-        Marshal.StructureToPtr(reqInvite, pStruct, true);
+        Marshal.StructureToPtr(reqInvite, pStruct, false);
         int result = TSDKSDK.TSDKService.OnTSDKMessage(structSize, pStruct);
         Marshal.FreeHGlobal(pStruct);
     }

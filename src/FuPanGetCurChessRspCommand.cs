@@ -83,7 +83,7 @@ public class FuPanGetCurChessRspCommand : EventCommand
 
         int structSize = Marshal.SizeOf(req_fetchplayerchess);
         IntPtr pStruct = Marshal.AllocHGlobal(structSize);
-        Marshal.StructureToPtr(req_fetchplayerchess, pStruct, true);
+        Marshal.StructureToPtr(req_fetchplayerchess, pStruct, false);
         int result = TSDKSDK.TSDKService.OnTSDKMessage(structSize, pStruct);
         Marshal.FreeHGlobal(pStruct);
     }

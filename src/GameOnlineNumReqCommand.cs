@@ -13,7 +13,7 @@ public class GameOnlineNumReqCommand : EventCommand
         var msgSize = Marshal.SizeOf(p);
 
         var ptr = Marshal.AllocHGlobal(msgSize);
-        Marshal.StructureToPtr(p, ptr, true);
+        Marshal.StructureToPtr(p, ptr, false);
         // The first buffer is freed before the second request is built. Each result code is
         // ignored.
         int result = TSDKService.OnTSDKMessage(msgSize, ptr);
@@ -31,7 +31,7 @@ public class GameOnlineNumReqCommand : EventCommand
 
         var msgSize1 = Marshal.SizeOf(On1);
         var ptr1 = Marshal.AllocHGlobal(msgSize1);
-        Marshal.StructureToPtr(On1, ptr1, true);
+        Marshal.StructureToPtr(On1, ptr1, false);
         int result1 = TSDKService.OnTSDKMessage(msgSize1, ptr1);
 
         Marshal.FreeHGlobal(ptr1);

@@ -109,7 +109,7 @@ public class GameResultRespCommand : EventCommand
 
             int structSize = Marshal.SizeOf(leaveReq);
             IntPtr pStruct = Marshal.AllocHGlobal(structSize);
-            Marshal.StructureToPtr(leaveReq, pStruct, true);
+            Marshal.StructureToPtr(leaveReq, pStruct, false);
             int ret = TSDKSDK.TSDKService.OnTSDKMessage(structSize, pStruct);
             Marshal.FreeHGlobal(pStruct);
         }

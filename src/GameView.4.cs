@@ -136,7 +136,7 @@ public partial class GameView : EventViewSceneBase
 		int num = Marshal.SizeOf(u2TMsgCommon);
 		IntPtr intPtr = Marshal.AllocHGlobal(num);
 		Log.Info("GameView::Send user leaveRoom req !");
-		Marshal.StructureToPtr(u2TMsgCommon, intPtr, true);
+		Marshal.StructureToPtr(u2TMsgCommon, intPtr, false);
 		int result = TSDKService.OnTSDKMessage(num, intPtr);
 		Marshal.FreeHGlobal(intPtr);
 	}
@@ -409,7 +409,7 @@ public partial class GameView : EventViewSceneBase
 				U2TMsgCGIReq cmd = CGIMaker.DownPlayerChessBook(chessbook._id.ToString());
 				int nDataLen = Marshal.SizeOf(cmd);
 				IntPtr pstCmd = Marshal.AllocHGlobal(nDataLen);
-				Marshal.StructureToPtr(cmd, pstCmd, true);
+				Marshal.StructureToPtr(cmd, pstCmd, false);
 				int nResult = TSDKService.OnTSDKMessage(nDataLen, pstCmd);
 				Marshal.FreeHGlobal(pstCmd);
 				// IsFupan is set only after the download request has been sent.

@@ -424,7 +424,7 @@ public partial class GameView : EventViewSceneBase
             queryNetType.cmdId = 910;
             int size = Marshal.SizeOf(queryNetType);
             IntPtr ptr = Marshal.AllocHGlobal(size);
-            Marshal.StructureToPtr(queryNetType, ptr, true);
+            Marshal.StructureToPtr(queryNetType, ptr, false);
             TSDKService.OnTSDKMessage(size, ptr);
             Marshal.FreeHGlobal(ptr);
             // The sprite check means CloseMic is called only while the icon still shows the mic

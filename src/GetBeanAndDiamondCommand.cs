@@ -11,7 +11,7 @@ public class GetBeanAndDiamondCommand : EventCommand
         RenviNor.U2TMsgCGIReq req = CGIMaker.QueryDiamondMake();
         var size = Marshal.SizeOf(req);
         var ptr = Marshal.AllocHGlobal(size);
-        Marshal.StructureToPtr(req, ptr, true);
+        Marshal.StructureToPtr(req, ptr, false);
 
         int result = TSDKService.OnTSDKMessage(size, ptr);
         Marshal.FreeHGlobal(ptr);

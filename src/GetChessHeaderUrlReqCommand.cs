@@ -19,7 +19,7 @@ public class GetChessHeaderUrlReqCommand : EventCommand
         U2TMsgCGIReq cmd = CGIMaker.GetChessHeaderUrlMake((GetChessHeaderReq)data);
         int size = Marshal.SizeOf(cmd);
         System.IntPtr ptr = Marshal.AllocHGlobal(size);
-        Marshal.StructureToPtr(cmd, ptr, true);
+        Marshal.StructureToPtr(cmd, ptr, false);
         TSDKService.OnTSDKMessage(size, ptr);
         Marshal.FreeHGlobal(ptr);
     }

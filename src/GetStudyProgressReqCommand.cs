@@ -14,7 +14,7 @@ public class GetStudyProgressReqCommand : EventCommand
         // OnTSDKMessage returns.
         int iSize = Marshal.SizeOf(msg);
         System.IntPtr iIntPtr = Marshal.AllocHGlobal(iSize);
-        Marshal.StructureToPtr(msg, iIntPtr, true);
+        Marshal.StructureToPtr(msg, iIntPtr, false);
         int iRet = TSDKService.OnTSDKMessage(iSize, iIntPtr);
         Marshal.FreeHGlobal(iIntPtr);
     }

@@ -12,7 +12,7 @@ public class GetVersionReqCommand : EventCommand
         msg.cmdId = 20;
         int size = Marshal.SizeOf(msg);
         IntPtr ptr = Marshal.AllocHGlobal(size);
-        Marshal.StructureToPtr(msg, ptr, true);
+        Marshal.StructureToPtr(msg, ptr, false);
         int tf = TSDKService.OnTSDKMessage(size, ptr);
         Marshal.FreeHGlobal(ptr);
     }

@@ -13,7 +13,7 @@ public class GivenDonnerCGIReqCommand : EventCommand
         U2TMsgCGIReq msgPoint = CGIMaker.GivenDonnerMake(uin);
         int size = Marshal.SizeOf(msgPoint);
         System.IntPtr ptr = Marshal.AllocHGlobal(size);
-        Marshal.StructureToPtr(msgPoint, ptr, true);
+        Marshal.StructureToPtr(msgPoint, ptr, false);
         TSDKService.OnTSDKMessage(size, ptr);
         Marshal.FreeHGlobal(ptr);
     }

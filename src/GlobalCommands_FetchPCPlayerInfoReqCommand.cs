@@ -24,7 +24,7 @@ public class DownPlayerChessBookReqCommand : EventCommand
         int msgSize = Marshal.SizeOf(cmd);
 
         IntPtr pBuffer = Marshal.AllocHGlobal(msgSize);
-        Marshal.StructureToPtr(cmd, pBuffer, true);
+        Marshal.StructureToPtr(cmd, pBuffer, false);
 
         int iRet = TSDKService.OnTSDKMessage(msgSize, pBuffer);
 
@@ -70,7 +70,7 @@ public class FetchPCPlayerInfoReqCommand : EventCommand
         int msgSize = Marshal.SizeOf(cmd);
 
         IntPtr pBuffer = Marshal.AllocHGlobal(msgSize);
-        Marshal.StructureToPtr(cmd, pBuffer, true);
+        Marshal.StructureToPtr(cmd, pBuffer, false);
 
         int iRet = TSDKService.OnTSDKMessage(msgSize, pBuffer);
 
@@ -113,7 +113,7 @@ public class SearchPlayerChessBookListCommand : EventCommand
         int msgSize = Marshal.SizeOf(cmd);
 
         IntPtr pBuffer = Marshal.AllocHGlobal(msgSize);
-        Marshal.StructureToPtr(cmd, pBuffer, true);
+        Marshal.StructureToPtr(cmd, pBuffer, false);
 
         int iRet = TSDKService.OnTSDKMessage(msgSize, pBuffer);
 

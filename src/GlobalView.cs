@@ -1621,7 +1621,7 @@ public class GlobalView : strange.extensions.mediation.impl.EventView
         int nLen = Marshal.SizeOf(msg);
         IntPtr tmpPtr = Marshal.AllocHGlobal(nLen);
         Log.Info("GlobalView::OffLineReconnectFailedTip,   leaveRoom req !");
-        Marshal.StructureToPtr(msg, tmpPtr, true);
+        Marshal.StructureToPtr(msg, tmpPtr, false);
         // The unmanaged buffer is freed as soon as this call returns, so the native side must not
         // keep the pointer.
         int ret = TSDKService.OnTSDKMessage(nLen, tmpPtr);

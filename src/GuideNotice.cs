@@ -41,7 +41,7 @@ public class GuideNotice : MonoBehaviour {
 		
 		int cgiMsgLen = Marshal.SizeOf(msg);
 		IntPtr ptr = Marshal.AllocHGlobal(cgiMsgLen);
-		Marshal.StructureToPtr(msg, ptr, true);
+		Marshal.StructureToPtr(msg, ptr, false);
 		
 		int ret = TSDKService.OnTSDKMessage(cgiMsgLen, ptr);
 		

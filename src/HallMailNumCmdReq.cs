@@ -26,7 +26,7 @@ public class HallMailNumCmdReq : EventCommand
 
         var size = Marshal.SizeOf(req);
         var ptr = Marshal.AllocHGlobal(size);
-        Marshal.StructureToPtr(req, ptr, true);
+        Marshal.StructureToPtr(req, ptr, false);
 
         int result = TSDKService.OnTSDKMessage(size, ptr);
         Marshal.FreeHGlobal(ptr);
@@ -44,7 +44,7 @@ public class HallMailNumCmdReq : EventCommand
 
         var size = Marshal.SizeOf(req);
         var ptr = Marshal.AllocHGlobal(size);
-        Marshal.StructureToPtr(req, ptr, true);
+        Marshal.StructureToPtr(req, ptr, false);
 
         int result = TSDKService.OnTSDKMessage(size, ptr);
         Marshal.FreeHGlobal(ptr);

@@ -1316,7 +1316,7 @@ public class HallView : EventViewSceneBase{
             msg.cmdId = 910;
             int s = Marshal.SizeOf(msg);
             IntPtr p = Marshal.AllocHGlobal(s);
-            Marshal.StructureToPtr(msg, p, true);
+            Marshal.StructureToPtr(msg, p, false);
             int size = Marshal.SizeOf(msg);
             int ret = TSDKService.OnTSDKMessage(size, p);
             Marshal.FreeHGlobal(p);

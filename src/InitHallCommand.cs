@@ -43,7 +43,7 @@ public class InitHallCommand : EventCommand
 
             var msgSize = Marshal.SizeOf(quickEnterGame);
             var ptr = Marshal.AllocHGlobal(msgSize);
-            Marshal.StructureToPtr(quickEnterGame, ptr, true);
+            Marshal.StructureToPtr(quickEnterGame, ptr, false);
             int result = TSDKService.OnTSDKMessage(msgSize, ptr);
 
             Marshal.FreeHGlobal(ptr);

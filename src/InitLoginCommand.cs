@@ -354,7 +354,7 @@ public class InitLoginCommand : EventCommand
 		// The unmanaged buffer is freed as soon as OnTSDKMessage returns, so the native call must
 		// not keep the pointer.
 		IntPtr pU2TExitMsgBuffer = Marshal.AllocHGlobal(u2TExitMsgSize);
-		Marshal.StructureToPtr(u2TExitMsg, pU2TExitMsgBuffer, true);
+		Marshal.StructureToPtr(u2TExitMsg, pU2TExitMsgBuffer, false);
 		int U2TExitResultSize = TSDKService.OnTSDKMessage(u2TExitMsgSize, pU2TExitMsgBuffer);
 		Marshal.FreeHGlobal(pU2TExitMsgBuffer);
 	}
@@ -382,7 +382,7 @@ public class InitLoginCommand : EventCommand
 
 		int TSDKSafeMsgSize = Marshal.SizeOf(u2TMsgSafeDataSdk);
 		IntPtr pTSDKMsgBuffer = Marshal.AllocHGlobal(TSDKSafeMsgSize);
-		Marshal.StructureToPtr(u2TMsgSafeDataSdk, pTSDKMsgBuffer, true);
+		Marshal.StructureToPtr(u2TMsgSafeDataSdk, pTSDKMsgBuffer, false);
 		int TSDKResultSafeSize = TSDKService.OnTSDKMessage(TSDKSafeMsgSize, pTSDKMsgBuffer);
 		Marshal.FreeHGlobal(pTSDKMsgBuffer);
 	}

@@ -14,7 +14,7 @@ public class JudgeSituationCommand : EventCommand
         RenviNor.U2TMsgCGIReq msg = CGIMaker.JudgeSituationMake(js);
         int size = Marshal.SizeOf(msg);
         IntPtr ptr = Marshal.AllocHGlobal(size);
-        Marshal.StructureToPtr(msg, ptr, true);
+        Marshal.StructureToPtr(msg, ptr, false);
         TSDKSDK.TSDKService.OnTSDKMessage(size, ptr);
         Marshal.FreeHGlobal(ptr);
     }

@@ -46,7 +46,7 @@ public class LeaveGameRoomCommand : EventCommand
         int bufLen = Marshal.SizeOf(req);
         IntPtr bufPtr = Marshal.AllocHGlobal(bufLen);
         Log.Info("TSDKService::Send leave Game Room req !");
-        Marshal.StructureToPtr(req, bufPtr, true);
+        Marshal.StructureToPtr(req, bufPtr, false);
         int result = TSDKService.OnTSDKMessage(bufLen, bufPtr);
         Marshal.FreeHGlobal(bufPtr);
     }

@@ -153,7 +153,7 @@ public class LoginManager : SingletonBase<LoginManager>
         // returns, so the native side must not keep the pointer.
         int size = Marshal.SizeOf(u2TMsgCGIRSAReq);
         IntPtr intPtr = Marshal.AllocHGlobal(size);
-        Marshal.StructureToPtr(u2TMsgCGIRSAReq, intPtr, true);
+        Marshal.StructureToPtr(u2TMsgCGIRSAReq, intPtr, false);
         int ret = TSDKService.OnTSDKMessage(size, intPtr);
         Marshal.FreeHGlobal(intPtr);
 
@@ -226,7 +226,7 @@ public class LoginManager : SingletonBase<LoginManager>
 
         int size = Marshal.SizeOf(retCmd);
         IntPtr intPtr = Marshal.AllocHGlobal(size);
-        Marshal.StructureToPtr(retCmd, intPtr, true);
+        Marshal.StructureToPtr(retCmd, intPtr, false);
         int ret = TSDKService.OnTSDKMessage(size, intPtr);
         Marshal.FreeHGlobal(intPtr);
 

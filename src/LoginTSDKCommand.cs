@@ -109,7 +109,7 @@ public class LoginTSDKCommand : EventCommand
 		
 		int u2TLoginMsgSize = Marshal.SizeOf(u2TLoginMsg);
 		IntPtr pU2TLoginMsgBuffer = Marshal.AllocHGlobal(u2TLoginMsgSize);
-		Marshal.StructureToPtr(u2TLoginMsg, pU2TLoginMsgBuffer, true);
+		Marshal.StructureToPtr(u2TLoginMsg, pU2TLoginMsgBuffer, false);
 		int U2TLoginResultSize = TSDKService.OnTSDKMessage(u2TLoginMsgSize, pU2TLoginMsgBuffer);
 		Marshal.FreeHGlobal(pU2TLoginMsgBuffer);
 
@@ -130,7 +130,7 @@ public class LoginTSDKCommand : EventCommand
 		u2TExitMsg.cmdId = 3;
 		int u2TExitMsgSize = Marshal.SizeOf(u2TExitMsg);
 		IntPtr pU2TExitMsgBuffer = Marshal.AllocHGlobal(u2TExitMsgSize);
-		Marshal.StructureToPtr(u2TExitMsg, pU2TExitMsgBuffer, true);
+		Marshal.StructureToPtr(u2TExitMsg, pU2TExitMsgBuffer, false);
 
 		int U2TExitResultSize = TSDKService.OnTSDKMessage(u2TExitMsgSize, pU2TExitMsgBuffer);
 		Marshal.FreeHGlobal(pU2TExitMsgBuffer);

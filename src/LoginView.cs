@@ -70,7 +70,7 @@ public class LoginView : EventViewSceneBase {
         notImp.cmdId = 910;
         int size = System.Runtime.InteropServices.Marshal.SizeOf(notImp);
         IntPtr notImpPtr = System.Runtime.InteropServices.Marshal.AllocHGlobal(size);
-        System.Runtime.InteropServices.Marshal.StructureToPtr(notImp, notImpPtr, true);
+        System.Runtime.InteropServices.Marshal.StructureToPtr(notImp, notImpPtr, false);
         int errorCode = TSDKService.OnTSDKMessage(size, notImpPtr);
         Log.Info("LoginView QueryNetType");
         System.Runtime.InteropServices.Marshal.FreeHGlobal(notImpPtr);
@@ -341,7 +341,7 @@ public class LoginView : EventViewSceneBase {
         notImp.cmdId = 3;
         int size = System.Runtime.InteropServices.Marshal.SizeOf(notImp);
         IntPtr notImpPtr = System.Runtime.InteropServices.Marshal.AllocHGlobal(size);
-        System.Runtime.InteropServices.Marshal.StructureToPtr(notImp, notImpPtr, true);
+        System.Runtime.InteropServices.Marshal.StructureToPtr(notImp, notImpPtr, false);
         int errorCode = TSDKService.OnTSDKMessage(size, notImpPtr);
         System.Runtime.InteropServices.Marshal.FreeHGlobal(notImpPtr);
     }
@@ -360,7 +360,7 @@ public class LoginView : EventViewSceneBase {
         Log.Info("TSDKServer.DoSendDataToSvr length:" + 0);
         int size = System.Runtime.InteropServices.Marshal.SizeOf(notImp);
         IntPtr notImpPtr = System.Runtime.InteropServices.Marshal.AllocHGlobal(size);
-        System.Runtime.InteropServices.Marshal.StructureToPtr(notImp, notImpPtr, true);
+        System.Runtime.InteropServices.Marshal.StructureToPtr(notImp, notImpPtr, false);
         int errorCode = TSDKService.OnTSDKMessage(size, notImpPtr);
         System.Runtime.InteropServices.Marshal.FreeHGlobal(notImpPtr);
     }
@@ -666,7 +666,7 @@ public class LoginView : EventViewSceneBase {
             notImp.cmdId = 910;
             int size = System.Runtime.InteropServices.Marshal.SizeOf(notImp);
             IntPtr notImpPtr = System.Runtime.InteropServices.Marshal.AllocHGlobal(size);
-            System.Runtime.InteropServices.Marshal.StructureToPtr(notImp, notImpPtr, true);
+            System.Runtime.InteropServices.Marshal.StructureToPtr(notImp, notImpPtr, false);
             int errorCode = TSDKService.OnTSDKMessage(size, notImpPtr);
             System.Runtime.InteropServices.Marshal.FreeHGlobal(notImpPtr);
         }

@@ -15,7 +15,7 @@ public class MailChangeCommand : EventCommand
 
         var reqSize = Marshal.SizeOf(req);
         var pointer = Marshal.AllocHGlobal(reqSize);
-        Marshal.StructureToPtr(req, pointer, true);
+        Marshal.StructureToPtr(req, pointer, false);
         var response = TSDKService.OnTSDKMessage(reqSize, pointer);
         Marshal.FreeHGlobal(pointer);
 

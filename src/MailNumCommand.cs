@@ -14,7 +14,7 @@ public class MailNumCommand : EventCommand
         req.nShowType = 0;
         var reqSize = Marshal.SizeOf(req);
         var pointer = Marshal.AllocHGlobal(reqSize);
-        Marshal.StructureToPtr(req, pointer, true);
+        Marshal.StructureToPtr(req, pointer, false);
         var response = TSDKService.OnTSDKMessage(reqSize, pointer);
         Marshal.FreeHGlobal(pointer);
 

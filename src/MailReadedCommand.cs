@@ -23,7 +23,7 @@ public class MailReadedCommand : EventCommand
                 U2TMsgCGIReq req = CGIMaker.QueryMsgMailReadMake(mailInfo.cgi, mailInfo.id);
                 var reqSize = Marshal.SizeOf(req);
                 var pointer = Marshal.AllocHGlobal(reqSize);
-                Marshal.StructureToPtr(req, pointer, true);
+                Marshal.StructureToPtr(req, pointer, false);
                 var response = TSDKService.OnTSDKMessage(reqSize, pointer);
                 Marshal.FreeHGlobal(pointer);
             }
@@ -40,7 +40,7 @@ public class MailReadedCommand : EventCommand
                 System.Buffer.BlockCopy(temp, 0, req.arrMsgId, 0, temp.Length * sizeof(int));
                 var reqSize = Marshal.SizeOf(req);
                 var pointer = Marshal.AllocHGlobal(reqSize);
-                Marshal.StructureToPtr(req, pointer, true);
+                Marshal.StructureToPtr(req, pointer, false);
                 var response = TSDKService.OnTSDKMessage(reqSize, pointer);
                 Marshal.FreeHGlobal(pointer);
             }

@@ -25,7 +25,7 @@ public class MarqueeReqCommand : EventCommand
         var msgSize = Marshal.SizeOf(msg);
         var ptr = Marshal.AllocHGlobal(msgSize);
         Log.Info("MarqueeReqCommand startindex-----------:"+marqueeData.iStartIndex+", stepnum:"+marqueeData.iStepNum);
-        Marshal.StructureToPtr(msg, ptr, true);
+        Marshal.StructureToPtr(msg, ptr, false);
         int result = TSDKService.OnTSDKMessage(msgSize, ptr);
 
         Marshal.FreeHGlobal(ptr);

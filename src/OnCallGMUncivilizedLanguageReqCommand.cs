@@ -25,8 +25,7 @@ public class OnCallGMUncivilizedLanguageReqCommand : EventCommand
         
         int nLen = Marshal.SizeOf(pstCGICallGM);
         IntPtr p = Marshal.AllocHGlobal(nLen);
-        // Passing true frees fields of the fresh block, which holds no earlier struct data.
-        Marshal.StructureToPtr(pstCGICallGM, p, true);
+        Marshal.StructureToPtr(pstCGICallGM, p, false);
         int iRet = TSDKService.OnTSDKMessage(nLen, p);
         Marshal.FreeHGlobal(p);
         Log.Info("OnCallGMUncivilizedLanguageReqCommand Cmd end");

@@ -14,7 +14,7 @@ public class OnFriendRoomReconCommand : EventCommand
         readyMessage.cmdId = (int)RenviNor.UnityToTSDK.ReqReconn;
         int size = Marshal.SizeOf(readyMessage);
         IntPtr ptr = Marshal.AllocHGlobal(size);
-        Marshal.StructureToPtr(readyMessage, ptr, true);
+        Marshal.StructureToPtr(readyMessage, ptr, false);
         RenviNor.TSDKService.OnTSDKMessage(size, ptr);
         Marshal.FreeHGlobal(ptr);
     }

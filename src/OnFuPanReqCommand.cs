@@ -23,7 +23,7 @@ public class OnFuPanReqCommand : EventCommand
 
         int size = Marshal.SizeOf(msgPoint);
         IntPtr ptr = Marshal.AllocHGlobal(size);
-        Marshal.StructureToPtr(msgPoint, ptr, true);
+        Marshal.StructureToPtr(msgPoint, ptr, false);
         TSDKService.OnTSDKMessage(size, ptr);
         Marshal.FreeHGlobal(ptr);
     }

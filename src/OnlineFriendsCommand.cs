@@ -48,7 +48,7 @@ public class InviteFriendplayRequestCommand : EventCommand
 		
         int size = Marshal.SizeOf(transToClient);//获得结构体占用字节大小    
 		IntPtr ptr = Marshal.AllocHGlobal(size);//为结构体分配内存空间  
-		Marshal.StructureToPtr(transToClient, ptr, true);//将结构体拷到分配好的内存空间
+		Marshal.StructureToPtr(transToClient, ptr, false);//将结构体拷到分配好的内存空间
 
 		int ret = TSDKService.OnTSDKMessage(size, ptr);//调用tsdk
 

@@ -30,7 +30,7 @@ public class OperateFriendCommand : EventCommand
 
         int size = Marshal.SizeOf(msg);
         System.IntPtr ptr = Marshal.AllocHGlobal(size);
-        Marshal.StructureToPtr(msg, ptr, true);
+        Marshal.StructureToPtr(msg, ptr, false);
         TSDKService.OnTSDKMessage(size, ptr);
         Marshal.FreeHGlobal(ptr);
     }

@@ -16,7 +16,7 @@ public class PushGuideProgressReqCommand : strange.extensions.command.impl.Event
 		// returns.
 		int cgiMsgLen = Marshal.SizeOf(msg);
 		IntPtr ptr = Marshal.AllocHGlobal(cgiMsgLen);
-		Marshal.StructureToPtr(msg, ptr, true);
+		Marshal.StructureToPtr(msg, ptr, false);
 		
 		int ret = TSDKService.OnTSDKMessage(cgiMsgLen, ptr);
 		

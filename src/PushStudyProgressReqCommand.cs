@@ -16,7 +16,7 @@ public class PushStudyProgressReqCommand : EventCommand
         U2TMsgCGIReq msg = CGIMaker.PushStudyProgressMake(progress.studysection, progress.studynode, progress.studystep);
         int iSize = Marshal.SizeOf(msg);
         System.IntPtr iIntPtr = Marshal.AllocHGlobal(iSize);
-        Marshal.StructureToPtr(msg, iIntPtr, true);
+        Marshal.StructureToPtr(msg, iIntPtr, false);
         int iRet = TSDKService.OnTSDKMessage(iSize, iIntPtr);
         Marshal.FreeHGlobal(iIntPtr);
     }

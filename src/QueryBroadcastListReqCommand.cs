@@ -50,7 +50,7 @@ public class QueryBroadcastListReqCommand : EventCommand
         IntPtr ptr = Marshal.AllocHGlobal(iLen);
 
         Log.Info("QueryBroadcastListReqCommand startindex-----------:" + search.iStartIndex + ", stepnum:" + search.iStepNum + ", showtype:" + SingletonBase<AppData>.instance.GetBWType());
-        Marshal.StructureToPtr(msg, ptr, true);
+        Marshal.StructureToPtr(msg, ptr, false);
 
         int ret = TSDKService.OnTSDKMessage(iLen, ptr);
         Marshal.FreeHGlobal(ptr);

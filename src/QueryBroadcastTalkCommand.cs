@@ -60,7 +60,7 @@ public class QueryBroadcastTalkCommand : EventCommand
 
         int iLen = Marshal.SizeOf(msg);
         IntPtr ptr = Marshal.AllocHGlobal(iLen);
-        Marshal.StructureToPtr(msg, ptr, true);
+        Marshal.StructureToPtr(msg, ptr, false);
         TSDKService.OnTSDKMessage(iLen, ptr);
         Marshal.FreeHGlobal(ptr);
     }

@@ -20,7 +20,7 @@ public class QueryFavoriteChessReqCommand: EventCommand
         // ptr is freed as soon as OnTSDKMessage returns, so the message must be consumed within
         // that call.
         System.IntPtr ptr = Marshal.AllocHGlobal(size);
-        Marshal.StructureToPtr(msgPoint, ptr, true);
+        Marshal.StructureToPtr(msgPoint, ptr, false);
 
         int rst = TSDKService.OnTSDKMessage(size, ptr);
         //Just sending the message Syccess or Fail. The response will be handled by the TSDK lib.

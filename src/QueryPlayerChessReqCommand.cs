@@ -30,7 +30,7 @@ public class QueryPlayerChessReqCommand : EventCommand
         int size = Marshal.SizeOf(msgPoint);
         // ptr is freed once OnTSDKMessage returns; the message must be used within that call.
         IntPtr ptr = Marshal.AllocHGlobal(size);
-        Marshal.StructureToPtr(msgPoint, ptr, true);
+        Marshal.StructureToPtr(msgPoint, ptr, false);
 
         int rst = TSDKService.OnTSDKMessage(size, ptr);
         //Just sending the message Syccess or Fail. The response will be handled by the TSDK lib.

@@ -29,7 +29,7 @@ public class QueryRankGiveDonnerReqCommand : EventCommand
 
         int size = Marshal.SizeOf(msg);
         System.IntPtr ptr = Marshal.AllocHGlobal(size);
-        Marshal.StructureToPtr(msg, ptr, true);
+        Marshal.StructureToPtr(msg, ptr, false);
         TSDKService.OnTSDKMessage(size, ptr);
         Marshal.FreeHGlobal(ptr);
     }

@@ -37,7 +37,7 @@ public class QuerySeachBroadcastCommand : EventCommand
         int iLen = Marshal.SizeOf(msg);
 
         IntPtr ptr = Marshal.AllocHGlobal(iLen);
-        Marshal.StructureToPtr(msg, ptr, true);
+        Marshal.StructureToPtr(msg, ptr, false);
 
         int ret = TSDKService.OnTSDKMessage(iLen, ptr);
         Marshal.FreeHGlobal(ptr);

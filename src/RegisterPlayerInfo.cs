@@ -18,7 +18,7 @@ public class RegisterPlayerInfo : EventCommand
         U2TMsgCGIReq cmd = CGIMaker.RegisterPlayerInfoMake((string)data, UserInfoData.instance.self.gender);
         int size = Marshal.SizeOf(cmd);
         System.IntPtr ptr = Marshal.AllocHGlobal(size);
-        Marshal.StructureToPtr(cmd, ptr, true);
+        Marshal.StructureToPtr(cmd, ptr, false);
         TSDKService.OnTSDKMessage(size, ptr);
         Marshal.FreeHGlobal(ptr);
     }

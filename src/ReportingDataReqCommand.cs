@@ -20,7 +20,7 @@ public class ReportingDataReqCommand : EventCommand
         // ptr is freed right after OnTSDKMessage returns.
         int size = Marshal.SizeOf(msgPoint);
         System.IntPtr ptr = Marshal.AllocHGlobal(size);
-        Marshal.StructureToPtr(msgPoint, ptr, true);
+        Marshal.StructureToPtr(msgPoint, ptr, false);
 
         int rst = TSDKService.OnTSDKMessage(size, ptr);
         //Just sending the message Syccess or Fail. The response will be handled by the TSDK lib.

@@ -22,7 +22,7 @@ public class RequestVoiceRoomDataCommand : EventCommand {
         // The native block is sized from the marshalled layout.
         int len = Marshal.SizeOf(sendData);
         IntPtr ptr = Marshal.AllocHGlobal(len);
-        Marshal.StructureToPtr(sendData, ptr, true);
+        Marshal.StructureToPtr(sendData, ptr, false);
         // The block is freed right after this call, so the SDK must finish reading it before
         // returning.
         int nRet = TSDKService.OnTSDKMessage(len, ptr);

@@ -15,7 +15,7 @@ public class SelectDanCommand : EventCommand
         U2TMsgCGIReq msgPoint = CGIMaker.SelectDanMake(data.dan,  data.drop, data.neverlearned);
         int size = Marshal.SizeOf(msgPoint);
         System.IntPtr ptr = Marshal.AllocHGlobal(size);
-        Marshal.StructureToPtr(msgPoint, ptr, true);  
+        Marshal.StructureToPtr(msgPoint, ptr, false);  
         int rst = TSDKService.OnTSDKMessage(size, ptr);
         //Just sending the message Syccess or Fail. The response will be handled by the TSDK lib.
         Marshal.FreeHGlobal(ptr);

@@ -459,7 +459,7 @@ using strange.extensions.dispatcher.eventdispatcher.api;
          // returns, so the SDK must be done with the buffer by then.
          int size = Marshal.SizeOf(cmd);
          System.IntPtr buffer = Marshal.AllocHGlobal(size);
-         Marshal.StructureToPtr(cmd, buffer, true);
+         Marshal.StructureToPtr(cmd, buffer, false);
 
          int retPtr = TSDKService.OnTSDKMessage(size, buffer);
 

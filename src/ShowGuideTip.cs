@@ -84,7 +84,7 @@ public class ShowGuideTip : MonoBehaviour
 
         var size = Marshal.SizeOf(stGIReq);
         var ptr = Marshal.AllocHGlobal(size);
-        Marshal.StructureToPtr(stGIReq, ptr, true);
+        Marshal.StructureToPtr(stGIReq, ptr, false);
 
         int result = TSDKService.OnTSDKMessage(size, ptr);
         Marshal.FreeHGlobal(ptr);

@@ -26,7 +26,7 @@ public class SitDownCommand : EventCommand
         tSitDownMessage.cmdId = (int)ECmdIDU2T.U2T_SIT_DOWN;
         int msgLength = Marshal.SizeOf(tSitDownMessage);
         IntPtr ptr = Marshal.AllocHGlobal(msgLength);
-        Marshal.StructureToPtr(tSitDownMessage, ptr, true);
+        Marshal.StructureToPtr(tSitDownMessage, ptr, false);
         int ret = TSDKService.OnTSDKMessage(msgLength, ptr);
         Marshal.FreeHGlobal(ptr);
 

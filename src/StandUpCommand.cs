@@ -23,7 +23,7 @@ public class StandUpCommand : EventCommand
         gameMessage.cmdId = (int)ECmdIDU2T.U2T_STAND_UP;
         int msgLength = Marshal.SizeOf(gameMessage);
         IntPtr ptr = Marshal.AllocHGlobal(msgLength);
-        Marshal.StructureToPtr(gameMessage, ptr, true);
+        Marshal.StructureToPtr(gameMessage, ptr, false);
         int ret = TSDKService.OnTSDKMessage(msgLength, ptr);
         Marshal.FreeHGlobal(ptr);
 

@@ -13,7 +13,7 @@ public class StartCombatCommand : EventCommand
 		// The message is copied to unmanaged memory for TSDKService and freed as soon as the call
 		// returns.
 		global::System.IntPtr ptr = Marshal.AllocHGlobal(num);
-		Marshal.StructureToPtr((object)tSDKMessage, ptr, true);
+		Marshal.StructureToPtr((object)tSDKMessage, ptr, false);
 		int num2 = TSDKService.OnTSDKMessage(num, ptr);
 		Marshal.FreeHGlobal(ptr);
 	}

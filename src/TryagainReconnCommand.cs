@@ -38,7 +38,7 @@ public class UserReadyCommand : EventCommand
 		readyMessage.cmdId = 101;
 		int size = Marshal.SizeOf(readyMessage);
 		IntPtr ptr = Marshal.AllocHGlobal(size);
-		Marshal.StructureToPtr(readyMessage, ptr, true);
+		Marshal.StructureToPtr(readyMessage, ptr, false);
 		int nResult = RenviNor.TSDKService.OnTSDKMessage(size, ptr);
 		Marshal.FreeHGlobal(ptr);
 		Log.Debug("RoomSitDownCommand:SendReadyRequest");
@@ -80,7 +80,7 @@ public class TryagainReconnCommand : EventCommand
 		readyMessage.cmdId = 110;
 		int size = Marshal.SizeOf(readyMessage);
 		IntPtr ptr = Marshal.AllocHGlobal(size);
-		Marshal.StructureToPtr(readyMessage, ptr, true);
+		Marshal.StructureToPtr(readyMessage, ptr, false);
 		int nResult = RenviNor.TSDKService.OnTSDKMessage(size, ptr);
 		Marshal.FreeHGlobal(ptr);
 	}

@@ -59,7 +59,7 @@ public class Ttest : MonoBehaviour {
         IntPtr pReq = System.Runtime.InteropServices.Marshal.AllocHGlobal(size);
         // The unmanaged block is freed right after the synchronous service call, so the native
         // side must not keep pReq.
-        System.Runtime.InteropServices.Marshal.StructureToPtr(req, pReq, true);
+        System.Runtime.InteropServices.Marshal.StructureToPtr(req, pReq, false);
         int nRet = TSDKService.OnTSDKMessage(size, pReq);
         System.Runtime.InteropServices.Marshal.FreeHGlobal(pReq);
     }

@@ -23,7 +23,7 @@ public class UnLockToReLoginMainsvrReqCommand : EventCommand
         msg.cmdId = (int)HallMessageCmdType.U2T_MSG_UNLOCK_TO_RELOGIN_MAINSERVER;
         int size = Marshal.SizeOf(msg);
         System.IntPtr ptr = Marshal.AllocHGlobal(size);
-        Marshal.StructureToPtr(msg, ptr, true);
+        Marshal.StructureToPtr(msg, ptr, false);
 
         int rst = TSDKService.OnTSDKMessage(size, ptr);
         //Just sending the message Syccess or Fail. The response will be handled by the TSDK lib.

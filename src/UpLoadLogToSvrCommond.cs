@@ -70,7 +70,7 @@ public class UpLoadLogToSvrCommond : EventCommand
 
         int Len1 = Marshal.SizeOf(msg);
         IntPtr Ptr1 = Marshal.AllocHGlobal(Len1);
-        Marshal.StructureToPtr(msg, Ptr1, true);
+        Marshal.StructureToPtr(msg, Ptr1, false);
         int ret = TSDKService.OnTSDKMessage(Len1, Ptr1);
         Marshal.FreeHGlobal(Ptr1);
     }

@@ -87,7 +87,7 @@ public class UserExitView :EventViewNotificationBase   {
         // The block is freed as soon as OnTSDKMessage returns, so the native side must copy
         // anything it needs during the call.
         IntPtr pBlock = Marshal.AllocHGlobal(msgLength);
-        Marshal.StructureToPtr(mc, pBlock, true);
+        Marshal.StructureToPtr(mc, pBlock, false);
         int iRet = TSDKService.OnTSDKMessage(msgLength, pBlock);
         Marshal.FreeHGlobal(pBlock);
     }
@@ -106,7 +106,7 @@ public class UserExitView :EventViewNotificationBase   {
         Log.Info("TSDKServer.DoSendDataToSvr length:" + 0);
         int msgLength = Marshal.SizeOf(mc);
         IntPtr pBlock = Marshal.AllocHGlobal(msgLength);
-        Marshal.StructureToPtr(mc, pBlock, true);
+        Marshal.StructureToPtr(mc, pBlock, false);
         int iRet = TSDKService.OnTSDKMessage(msgLength, pBlock);
         Marshal.FreeHGlobal(pBlock);
     }
