@@ -133,7 +133,9 @@ public class ExplainTipPanel : UIBase
             return 0;
         }
         int n = explainItems[i - 1].transform.Find("title").childCount;
+        while (n > 1 && !explainItems[i - 1].transform.Find("title").GetChild(n - 1).gameObject.activeSelf) n--;
         float ypos = explainItems[i - 1].transform.Find("title").GetChild(n - 1).localPosition.y;
+        ypos += explainItems[i - 1].transform.localPosition.y;
         // For example, a last line at y -120 with height 30 gives a y position of -120 - (30 + 80)
         // = -230.
         ypos -= (explainItems[i - 1].transform.Find("title").GetChild(n - 1).GetComponent<UILabel>().height + (80));
@@ -178,8 +180,10 @@ public class ExplainTipPanel : UIBase
             for (int i = 0; i < dataCount; i++)
             {
                 Transform t = lable.transform.GetChild(i);
+                t.localPosition = new Vector3(-40, posy);
                 t.gameObject.SetActive(true);
                 t.GetComponent<UILabel>().text = (i + 1).ToString() + "、" + data[i + 1];
+                posy -= (t.GetComponent<UILabel>().height + 10);
 
             }
             for (int i = dataCount; i < childCount; i++)
