@@ -112,8 +112,11 @@ public class FetchPlayerChessRspCommand : EventCommand
         
         // This path must name the same file written by CreateModelFile above, so RecordScene can
         // load it.
-        SingletonBase<AppData>.instance.SetChessName(FileManager.GetChessPath() + rsp.astChessSgf[0].ullChessID.ToString() + ".sgf");
-        SceneManager.Instance.CreatScene("ScenePrefab/RecordScene");
+        if (rsp.iChessSgfNum > 0)
+        {
+            SingletonBase<AppData>.instance.SetChessName(FileManager.GetChessPath() + rsp.astChessSgf[0].ullChessID.ToString() + ".sgf");
+            SceneManager.Instance.CreatScene("ScenePrefab/RecordScene");
+        }
     }
 
     /// <summary>
