@@ -20,7 +20,7 @@ public class FriendData : SingletonBase<FriendData>
     public int lastIndex = -1;
     public bool isDelorAddFriend = true;
     List<RankInfo> infos = new List<RankInfo>();
-    public RankInfo removeinfo = new RankInfo();
+    public RankInfo removeinfo = null;
     public List<RankInfo> Infos
     {
         get { return infos; }
@@ -284,9 +284,9 @@ public class FriendData : SingletonBase<FriendData>
         {
             isDelorAddFriend = true;
         }
-        // If no entry matches, removeinfo becomes a fresh, empty RankInfo, and a later
-        // AddFriendInfo would insert that empty entry.
-        RankInfo rankinfo = new RankInfo();
+        // If no entry matches, removeinfo becomes null, and a later AddFriendInfo puts nothing
+        // back.
+        RankInfo rankinfo = null;
         for (int i = 0; i < infos.Count; i++)
         {
             // The loop goes through the whole list, so when a uid appears twice the last match is
