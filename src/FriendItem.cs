@@ -173,13 +173,13 @@ public class FriendItem : MonoBehaviour
 		// The give button shows only for donnerValue 1 on someone other than the logged-in player.
 		// It is hidden for donnerValue 0, on the two total-server ranks, and for the player's own
 		// or the PCUid entry. In any other case it keeps its current state.
-		if (Info.donnerValue == 1 && this.rankInfo.dwM_uiUin != PlayerLoginDataMgr.GetInstance().GetLoginDataUin())
-		{
-			this.MyFriend.SetActive(true);
-		}
-		else if (Info.donnerValue == 0 || SingletonBase<AppData>.instance.GetRankType() == RankTypeKey.TotalServerDanRank || SingletonBase<AppData>.instance.GetRankType() == RankTypeKey.TotalServerGoldRank || Info.dwM_uiUin == PlayerLoginDataMgr.GetInstance().GetLoginDataUin() || Info.dwM_uiUin == SingletonBase<AppData>.instance.PCUid)
+		if (Info.donnerValue == 0 || SingletonBase<AppData>.instance.GetRankType() == RankTypeKey.TotalServerDanRank || SingletonBase<AppData>.instance.GetRankType() == RankTypeKey.TotalServerGoldRank || Info.dwM_uiUin == PlayerLoginDataMgr.GetInstance().GetLoginDataUin() || Info.dwM_uiUin == SingletonBase<AppData>.instance.PCUid)
 		{
 			this.MyFriend.SetActive(false);
+		}
+		else if (Info.donnerValue == 1 && this.rankInfo.dwM_uiUin != PlayerLoginDataMgr.GetInstance().GetLoginDataUin())
+		{
+			this.MyFriend.SetActive(true);
 		}
 		EventDelegate.Add(this.MyFriend.transform.FindChild("GiveBtn").GetComponent<UIButton>().onClick, new EventDelegate.Callback(this.GiveAwayClick));
 		if (!string.IsNullOrEmpty(this.AlbumUrl) && !string.IsNullOrEmpty(Info.szM_abAlbumURL) && this.AlbumUrl.CompareTo(Info.szM_abAlbumURL) == 0)
