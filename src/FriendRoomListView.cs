@@ -279,7 +279,7 @@ public class FriendRoomListView : EventViewSceneBase
 		{
 			// Private rooms are shown in reverse: with 5 rooms, row 0 shows entry 4.
 			int count=FrlMgr.GetFetchDateList().m_List.Count-Mathf.Abs(realindex)-1;
-			if(count<FrlMgr.GetFetchDateList().m_List.Count)
+			if(count>=0&&count<FrlMgr.GetFetchDateList().m_List.Count)
 			{
 				item.OnShowPrivateRoomInfo(FrlMgr.GetFetchDateList().m_List[count]);
 			}
