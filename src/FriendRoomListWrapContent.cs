@@ -104,7 +104,7 @@ public class FriendRoomListWrapContent : UIWrapContent
             {
                 currentRank = 0;
             }
-            else if (currentRank >= mListCount - 10 && currentRank < 10)
+            else if (currentRank >= mListCount - 10 && currentRank < 10 && mListCount != 10)
             {
                 if (currentRank % (mListCount - 10) == 0)
                 {
