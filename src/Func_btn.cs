@@ -75,14 +75,16 @@ public class Func_btn : MonoBehaviour
         {
             m_Panel4.active = true;
         }
-        // A press on anything other than Bg_Sprite, its direct children or bn_func_bottom marks
-        // the menu closed.
+        // A press on anything other than Bg_Sprite, its direct children or bn_func_bottom closes
+        // the menu.
         if (bo && Input.GetMouseButtonDown(0) && null != UICamera.selectedObject && UICamera.selectedObject.name != "Bg_Sprite" && UICamera.selectedObject.name != "bn_func_bottom")
         {
             if (UICamera.selectedObject.transform.parent == null || UICamera.selectedObject.transform.parent.name != "Bg_Sprite")
             {
                 bo = false;
                 click = 2;
+                Invoke("delay", 0.35f);
+                m_Panel4.gameObject.SetActive(false);
             }
         }
     }

@@ -89,6 +89,7 @@ public class Func_btn_Main : MonoBehaviour
             {
                 bo = false;
                 click = 2;
+                Invoke("delay", 0.35f);
             }
         }
 
