@@ -20,7 +20,7 @@ public class GCloudVoiceView : MonoBehaviour
     //加入房间模式
     private GCloudVoiceRoomType mRoomType = GCloudVoiceRoomType.None;
     //定义一个路径
-    private string filePath = Application.persistentDataPath + "/Voice/voice";
+    private string filePath;
 
     private bool mIsUploadPermanentFile = false;
 
@@ -45,6 +45,7 @@ public class GCloudVoiceView : MonoBehaviour
     {
         // The most recent Awake wins. GetInstance returns null until some instance has woken.
         instance = this;
+        filePath = Application.persistentDataPath + "/Voice/voice";
     }
 
     void OnDestroy()
@@ -158,7 +159,7 @@ public class GCloudVoiceView : MonoBehaviour
             // ERROR, as after a plain mode switch, no action runs.
             case IGCloudVoice.GCloudVoiceCompleteCode.GV_ON_MESSAGE_KEY_APPLIED_SUCC:
                 {
-                    if (this.m_xWorkMode == GCVWND_WORKMODE_T.GCVWND_WORKMODE_ERROR)
+                    if (this.m_xWorkMode == GCVWND_WORKMODE_T.GCVWND_WORKMODE_BUSY_SWITCHING)
                         this.m_xWorkMode = GCVWND_WORKMODE_T.GCVWND_WORKMODE_MESSAGE;
                     // 申请完成密匙以后，开始实际操作
                     if (m_xMsgType == GCVWNDIN_VOICEMSG_TYPE_T.GCVWNDIN_VOICEMSG_TYPE_PLAYVOICEMSG)
@@ -217,7 +218,8 @@ public class GCloudVoiceView : MonoBehaviour
         Log.Info("UploadRecordedFile" + rsp);
         // A handler is added for each upload and removed when its callback arrives, so each upload
         // expects exactly one completion.
-        GCloudVoice.GetEngine().OnUploadReccordFileComplete += new IGCloudVoice.UploadReccordFileCompleteHandler(OnUploadReccordFileComplete);
+        if (rsp == 0)
+            GCloudVoice.GetEngine().OnUploadReccordFileComplete += new IGCloudVoice.UploadReccordFileCompleteHandler(OnUploadReccordFileComplete);
     }
 
     private void OnUploadReccordFileComplete(IGCloudVoice.GCloudVoiceCompleteCode code, string filepath, string fileid)
@@ -296,9 +298,19 @@ public class GCloudVoiceView : MonoBehaviour
 
     public void PlayRecordedFile(string downPath)
     {
+        GCloudVoice.GetEngine().OnPlayRecordFilComplete -= new IGCloudVoice.PlayRecordFilCompleteHandler(OnPlayRecordFilComplete);
         GCloudVoice.GetEngine().OnPlayRecordFilComplete += new IGCloudVoice.PlayRecordFilCompleteHandler(OnPlayRecordFilComplete);
         int rsp = GCloudVoice.GetEngine().PlayRecordedFile(downPath);
         Log.Info("PlayRecordedFile: " + rsp);
+        if (rsp != 0)
+        {
+            GCloudVoice.GetEngine().OnPlayRecordFilComplete -= new IGCloudVoice.PlayRecordFilCompleteHandler(OnPlayRecordFilComplete);
+            if (OnPlayRecordFileCompleteMethod != null)
+            {
+                OnPlayRecordFileCompleteMethod();
+            }
+            restoreWorkMode();
+        }
     }
 
     private void OnPlayRecordFilComplete(IGCloudVoice.GCloudVoiceCompleteCode code, string filepath)
