@@ -92,11 +92,11 @@ public partial class GameView : EventViewSceneBase
                     OffLineTip.gameObject.SetActive(false);
                 }
                 // If the offline allowance is already down to about a second, retrying is
-                // pointless. Only the state moves to 3 here; the failure box comes from the branch
-                // below.
+                // pointless. The state moves to 3 and the failure box is shown here at once.
                 if (GetOfflineTimeLeft(1) <= 1.0f)
                 {
                     StartState = 3;
+                    OnOffLinetFailure();
                 }
                 else
                 {
