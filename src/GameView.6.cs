@@ -395,7 +395,7 @@ public partial class GameView : EventViewSceneBase
             {
                 // A press inside the emoji grid lights child 0 of the selected item. A press
                 // anywhere else clears the highlight on every item.
-                if (UICamera.selectedObject.transform.IsChildOf(faceGrid.transform))
+                if (UICamera.selectedObject != null && UICamera.selectedObject.transform.IsChildOf(faceGrid.transform))
                 {
                     UICamera.selectedObject.transform.GetChild(0).active = true;
                 }
