@@ -298,7 +298,7 @@ public class GuessData : SingletonBase<GuessData>
         string Retstr = string.Empty;
         // Depends on the current culture using '.' as decimal separator; digits are cut, not
         // rounded, e.g. 3.14159 gives "3.14", 5 gives "5.00".
-        string temp = f.ToString();
+        string temp = f.ToString("0.####################");
         string[] tempArray = temp.Split('.');
         Retstr = tempArray[0] + ".";
         if (tempArray.Length > 1)
