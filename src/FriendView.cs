@@ -654,6 +654,7 @@ public class FriendView : EventViewSceneBase {
         MyFriendWrap.Start();
 
         // The my-friends list pages on drag end, and the invite list's drag handler is detached.
+        MyFriendScroll.onDragFinished -= MyFriendScrollMonitor;
         MyFriendScroll.onDragFinished += MyFriendScrollMonitor;
         FriendInviteScroll.onDragFinished -= FriendInviteScrollMonitor;
     }

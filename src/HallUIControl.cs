@@ -2420,6 +2420,7 @@ public class HallUIControl : MonoBehaviour
         // Only the list on show pages on drag. Removing a handler that is not attached does
         // nothing.
         MyChessScroll.onDragFinished -= OnMyChessBook;
+        RecentChessScroll.onDragFinished -= OnRecentChessBook;
         RecentChessScroll.onDragFinished += OnRecentChessBook;
         GameObject chessBtn = wonderfulChess.transform.Find("jcdjList/jqdjTabBtn").gameObject;
         GameObject myCollectBtn = wonderfulChess.transform.Find("jcdjList/myCollectTabBtn").gameObject;
@@ -2478,6 +2479,7 @@ public class HallUIControl : MonoBehaviour
         myCollectBtn.transform.GetChild(0).GetComponent<UISprite>().width = 146;
         myCollectBtn.transform.GetChild(0).GetComponent<UISprite>().height = 40;
         RecentChessScroll.onDragFinished -= OnRecentChessBook;
+        MyChessScroll.onDragFinished -= OnMyChessBook;
         MyChessScroll.onDragFinished += OnMyChessBook;
         wonderfulChess.transform.Find("jcdjList/jinqiduijuScroll").gameObject.SetActive(false);
         wonderfulChess.transform.Find("jcdjList/myCollectScroll").gameObject.SetActive(true);
