@@ -3096,7 +3096,7 @@ public class HallView : EventViewSceneBase{
                 }
             }
 
-            DanRankContent.RankCustommChildren(SingletonBase<RankManager>.instance.m_RankDic[(int)RankTypeKey.TotalServerDanRank].m_List, 9, RankListItem, -(SingletonBase<RankManager>.instance.m_RankDic[(int)RankTypeKey.TotalServerDanRank].m_List.Count-1), 0, "pic_mask/pic");
+            ServerDanRankContent.RankCustommChildren(SingletonBase<RankManager>.instance.m_RankDic[(int)RankTypeKey.TotalServerDanRank].m_List, 9, RankListItem, -(SingletonBase<RankManager>.instance.m_RankDic[(int)RankTypeKey.TotalServerDanRank].m_List.Count-1), 0, "pic_mask/pic");
             // After the list is rebuilt, donor and WeChat extra info are requested for the current
             // window. OnRankListRspCmd then redraws whichever mode is active.
             ReqGiveDonnerPara(null);
