@@ -142,9 +142,12 @@ namespace IIPSMobile
             }
             // Uninit runs before the callback is deleted, so the native side is done with the
             // callback pointer before it is freed. mCallback is only set by
-            // PredInitDataPreDownloader, so that call has to come first.
+            // PredInitDataPreDownloader, so it stays null when that call was skipped.
             bool res = UnInitDataPreDownloader(mPreDownloader) > 0;
-            mCallback.DeleteCppDataPredownloaderoCallBack();
+            if (mCallback != null)
+            {
+                mCallback.DeleteCppDataPredownloaderoCallBack();
+            }
             return res;
         }
         //实现接口－－下载器的开始服务
