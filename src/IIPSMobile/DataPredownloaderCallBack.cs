@@ -34,6 +34,13 @@ namespace IIPSMobile
         private IntPtr pManagedObject = IntPtr.Zero;
         public IntPtr mCallBack = IntPtr.Zero;
 
+        // Static references keep the delegates handed to native code reachable for the process lifetime.
+        private static readonly OnGetNewPreDownloadInfoFunc mOnGetNewPreDownloadInfoFunc = OnGetNewPreDownloadInfo;
+        private static readonly OnPreDownloadProgressFunc mOnPreDownloadProgressFunc = OnPreDownloadProgress;
+        private static readonly OnPreDownloadErrorFunc mOnPreDownloadErrorFunc = OnPreDownloadError;
+        private static readonly OnPreDownloadSuccessFunc mOnPreDownloadSuccessFunc = OnPreDownloadSuccess;
+        private static readonly OnPreDownloadStopSuccessFunc mOnPreDownloadStopSuccessFunc = OnPreDownloadStopSuccess;
+
         public DataPredownloaderCallBack(IIPSMobileDataPreDownloadCallBackInterface imp)
         {
             // The Normal handle keeps imp alive while only native code refers to it. Its pointer
@@ -58,11 +65,11 @@ namespace IIPSMobile
         {
             // The last argument is the GCHandle pointer from the constructor. Native code returns
             // it as the callback argument of each event below.
-            mCallBack = CreateDataPredownloaderCallBack(OnGetNewPreDownloadInfo,
-                                                           OnPreDownloadProgress,
-                                                           OnPreDownloadError,
-                                                           OnPreDownloadSuccess,
-                                                            OnPreDownloadStopSuccess,
+            mCallBack = CreateDataPredownloaderCallBack(mOnGetNewPreDownloadInfoFunc,
+                                                           mOnPreDownloadProgressFunc,
+                                                           mOnPreDownloadErrorFunc,
+                                                           mOnPreDownloadSuccessFunc,
+                                                            mOnPreDownloadStopSuccessFunc,
                                                            pManagedObject);
         }
         /// <summary>
