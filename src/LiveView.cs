@@ -242,7 +242,7 @@ public class LiveView : EventViewSceneBase
 	public override void OnEscapeKeyBack()
 	{
 		// 分享时玻璃遮罩返回
-		if(rs != null)
+		if(rs != null && rs.gameObject.activeSelf)
 		{
 			// These checks run in order and each consumes the key: share overlay, H5 share panel,
 			// open popups, guess panel back buttons. Back runs only when none applies.
