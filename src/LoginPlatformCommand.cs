@@ -99,6 +99,7 @@ public class LoginPlatformCommand : EventCommand
 	private void _OnLoginEvent(ApolloResult loginResult, ApolloAccountInfo loginfo)
 	{
 		Log.Info("MSDK Login result is:" + loginResult);
+		accountService.LoginEvent -= _OnLoginEvent;
 		if (SceneManager.Instance.CurrentSceneName != "ScenePrefab/LoginScene")
 		{
 			Log.Info("_OnLoginEvent Already in RootScene!");
@@ -310,8 +311,8 @@ public class LoginPlatformCommand : EventCommand
 		MSDKData data;
 		data.openId = openId + "\0";
 		data.accessToken = accessToken + "\0";
-		data.pf = pf;
-		data.pfKey = pfKey;
+		data.pf = pf + "\0";
+		data.pfKey = pfKey + "\0";
 
 		// Keyed on the platform rather than tLoginPlatformType, which gives the same split as the
 		// explicit login.
