@@ -74,6 +74,7 @@ public class MyGuessListDataManager : SingletonBase<MyGuessListDataManager>
     public void AddCurrentGuessData(proto.MyRoomBetInfoResponse response)
     {
 		Log.Info("response.bet_info.Count"+response.bet_info.Count );
+        currentGuessList.Clear();
         for (int i = 0, n = response.bet_info.Count; i < n; ++i)
         {
             var info = response.bet_info[i];
