@@ -34,7 +34,8 @@ public class NoticeView : MonoBehaviour
         {
             titleMsg.gameObject.SetActive(true);
             contentMsg.gameObject.SetActive(true);
-            contentUrl.gameObject.SetActive(false);
+            if (contentUrl != null)
+                contentUrl.gameObject.SetActive(false);
 
             titleMsg.text = info.DataList[0].MsgTitle;
             contentMsg.text = info.DataList[0].MsgContent;
@@ -43,7 +44,8 @@ public class NoticeView : MonoBehaviour
         {
             titleMsg.gameObject.SetActive(false);
             contentMsg.gameObject.SetActive(false);
-            contentUrl.gameObject.SetActive(true);
+            if (contentUrl != null)
+                contentUrl.gameObject.SetActive(true);
 
             if (info.DataList[0].ContentUrl != null && contentUrl != null)
             {
