@@ -114,7 +114,7 @@ public class HttpRequest : MonoBehaviour
         if (param != null && param.Count > 0)
         {
             www = new WWW(url, form.data, headers);
-            RalmevelLog.ShowLog("HttpRequest url =" + url+"?"+ Encoding.UTF8.GetString(form.data));
+            RalmevelLog.ShowLog("HttpRequest url =" + url);
         }
         else
         {

@@ -47,6 +47,8 @@ public class PCChessBookItem : MonoBehaviour
 
     private PCChessBook info;
 
+    private bool isSwapped;
+
     public string BlackPlayerHeadUrl = string.Empty; 
 
     public string WhitePlayerHeadUrl = string.Empty;
@@ -124,7 +126,7 @@ public class PCChessBookItem : MonoBehaviour
         headers["Content-Type"] = sourceStr;
         headers["referer"] ="http://www.site.example";
 
-        Log.Info("collect url=" + url+"?"+Encoding.UTF8.GetString(form.data));
+        Log.Info("collect url=" + url);
         
         // With non-null post data this is sent as a POST carrying the form body.
         WWW www = new WWW(url, form.data, headers);
@@ -347,6 +349,7 @@ public class PCChessBookItem : MonoBehaviour
         UISprite Bstone = transform.Find("Player_black/Bg/stone").GetComponent<UISprite>();
         Wstone.spriteName = "new white_stone";
         Bstone.spriteName = "new black_stone";
+        isSwapped = false;
         // In this list, sides are swapped when the current user's uid is the black player.
         if (SingletonBase<PCChessBookManager>.instance.clicktype == ClickType.myzhannei)
         {
@@ -379,6 +382,7 @@ public class PCChessBookItem : MonoBehaviour
     /// </summary>
     private void ChangeWB()
     {
+        isSwapped = true;
         countryWhite.spriteName = GlobalResManager.UICSM_GetCountryIconID((sellalia.CountryCode)info._blackCountry);
         countryBlack.spriteName = GlobalResManager.UICSM_GetCountryIconID((sellalia.CountryCode)info._whiteCountry);
 
@@ -408,26 +412,26 @@ public class PCChessBookItem : MonoBehaviour
     //非网游 头像
     public void GetHeardInfo(MsgPCChessPlayerInfo info)
     {
-        // The avatar goes to whichever slot has the matching uid, black checked first. If neither
+        // The avatar goes to whichever slot shows the matching uid, black checked first. If neither
         // uid matches, nothing changes. The default texture is set first so an old avatar is not
         // shown while the download is pending.
         if (this.info._black_uid == info.userid)
         {
             Texture2D mr = Resources.Load<Texture2D>("Avatar/mrtx");
-            BlackPlayerHead.mainTexture = mr;
+            (isSwapped ? WhitePlayerHead : BlackPlayerHead).mainTexture = mr;
             BlackPlayerHeadUrl = AvatarMd(info.avatar, info.userid.ToString(), info.avatarMd5);
             Log.Info("BlackPlayerHeadUrl:" + BlackPlayerHeadUrl);
-            AsyncImageDownload.CreateSingleton().SetAsyncImage(this.BlackPlayerHeadUrl,this.BlackPlayerHead);
+            AsyncImageDownload.CreateSingleton().SetAsyncImage(this.BlackPlayerHeadUrl, isSwapped ? this.WhitePlayerHead : this.BlackPlayerHead);
             
 
         }
         else if (this.info._white_uid == info.userid)
         {
             Texture2D mr = Resources.Load<Texture2D>("Avatar/mrtx");
-            WhitePlayerHead.mainTexture = mr;
+            (isSwapped ? BlackPlayerHead : WhitePlayerHead).mainTexture = mr;
             WhitePlayerHeadUrl = AvatarMd(info.avatar, info.userid.ToString(), info.avatarMd5);
             Log.Info("WhitePlayerHeadUrl:" + WhitePlayerHeadUrl);
-            AsyncImageDownload.CreateSingleton().SetAsyncImage(this.WhitePlayerHeadUrl,this.WhitePlayerHead);
+            AsyncImageDownload.CreateSingleton().SetAsyncImage(this.WhitePlayerHeadUrl, isSwapped ? this.BlackPlayerHead : this.WhitePlayerHead);
         }
     }
 
