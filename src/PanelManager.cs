@@ -86,9 +86,14 @@ public class PanelManager : MonoBehaviour
         DeepthInfo info = FindMaxDeepinfo(dp);   
         o.GetComponent<UIPanel>().depth = info.deepth;           
         o.name = name;                                          //当前对象的名称
-        // Insert places the new panel at the index the scan found, shifting that entry and those
-        // after it up by one.
-        m_GameObjectList.Insert(info.index, o);                 //Index集合 当时赋值
+        // Insert places the new panel just after the entry the scan found, or at the front when
+        // none was found, shifting the entries after it up by one.
+        int insertIndex = info.index;
+        if (insertIndex < m_GameObjectList.Count && GetDeepinfoByIndex(insertIndex).deepth < info.deepth)
+        {
+            insertIndex++;
+        }
+        m_GameObjectList.Insert(insertIndex, o);                 //Index集合 当时赋值
     }
     public void Remove(int deepth)
     {
