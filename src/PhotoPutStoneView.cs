@@ -630,7 +630,7 @@ public class PhotoPutStoneView : BoardCheck
 
         int row = 0;
         StoneColor currColor = RoomManage.getRefBookRoom().GetChessData(ChessboardType.CT_CHESSBOOK).GetBoardData().GetCurrStone();
-        RoomManage.getRefBookRoom().PutStoneLocal(0, ChessboardType.CT_MAIN, BoardCheck.lastCol, BoardCheck.lastRow, ref currColor, ref row);
+        RoomManage.getRefBookRoom().PutStoneLocal(0, ChessboardType.CT_CHESSBOOK, BoardCheck.lastCol, BoardCheck.lastRow, ref currColor, ref row);
         PhotoRecognitionView.Instance.CloseTrendIfOpen();
         PhotoRecognitionView.Instance.OnRefresh();
     }
