@@ -268,7 +268,8 @@ public class RedpacketPanel : UIBase
             {
                 // The finish time is worked out from the birth time of the last record in the list
                 // against the packet's own time.
-                redOverTime = Data.GetTime((long)Data.dicRedpacke[redid].RedWaters[Data.dicRedpacke[redid].RedWaters.Count - 1].birth_time, Data.dicRedpacke[redid].time);
+                if (Data.dicRedpacke[redid].RedWaters.Count > 0)
+                    redOverTime = Data.GetTime((long)Data.dicRedpacke[redid].RedWaters[Data.dicRedpacke[redid].RedWaters.Count - 1].birth_time, Data.dicRedpacke[redid].time);
                 InitSort();
                 ShowWaterList();
             }
