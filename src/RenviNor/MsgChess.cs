@@ -23,6 +23,8 @@ namespace RenviNor
         
         private MsgChessPlayer[] astPlayer;
 
+        public MsgChessPlayer[] AstPlayer { get { return astPlayer; } set { astPlayer = value; } }
+
 
         public int iPlayResult; //结果1黑胜,2白胜，3和棋
         public int iResultValue; //超时 ，超时方为 0
