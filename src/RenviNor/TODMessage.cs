@@ -343,7 +343,7 @@ namespace RenviNor
     }
 
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
-    public class MsgGoodsBuyResult
+    public struct MsgGoodsBuyResult
     {
         [MarshalAs(UnmanagedType.I4)]
         public int nPID;       //商品id
