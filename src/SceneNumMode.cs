@@ -292,8 +292,8 @@ public class SceneNumMode
         for (int i = 0; i < nodeList.Count; i++)
         {
             uint sceneId = nodeList[i].unSceneID;
-            if (sceneId != 16369 && sceneId != 17369 && sceneId != 18369
-                && sceneId != 19369 && sceneId != 25369)
+            if (sceneId == 20369 || sceneId == 21369 || sceneId == 22369
+                || sceneId == 23369 || sceneId == 24369)
             {
                 slowPlayerNumber += nodeList[i].unOnline;
             }
