@@ -78,8 +78,8 @@ public class SharePanel : UIBase
         int shareType = int.Parse(go.name);
         if (ShareData.instance.isTexture)
         {
-            // strFilName is only set by SaveTexture; if that never ran, it is empty and
-            // ShareTexture logs and returns.
+            // SaveTexture writes the picture and sets strFilName, the file that ShareTexture sends.
+            SaveTexture();
             ShareData.instance.ShareTexture(shareType, strFilName);
         }
         else
