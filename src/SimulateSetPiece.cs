@@ -99,7 +99,7 @@ public class SimulateSetPiece : MonoBehaviour {
             int nowRound = currentFinalRound ();
             // Comments are matched to the round shown on the board after this move and removed
             // once added, so each is applied once.
-            List<AddCommentResponse> tmpArr = cacheCommentList.FindAll(o => o.round.Value == nowRound);
+            List<AddCommentResponse> tmpArr = cacheCommentList.FindAll(o => o.round == nowRound);
             foreach(AddCommentResponse item in  tmpArr){
                 int branch;
                 if (item.roundSpecified) {
@@ -141,8 +141,8 @@ public class SimulateSetPiece : MonoBehaviour {
                     (currentFinalRound () == 1 && serverFinalHandRound == 2) || serverFinalHandRound > 100) {
                     //进房前的子数不用等待
                     setPiece ();
-                } else if (currentFinalRound () >= 2 && currentFinalRound () <= 30) {
-                    // Rounds 2 to 30 are paced at interval2 per move, rounds 31 to 99 at
+                } else if (currentFinalRound () >= 1 && currentFinalRound () <= 30) {
+                    // Rounds 1 to 30 are paced at interval2 per move, rounds 31 to 99 at
                     // interval3, and round 100 waits interval4.
                     yield return new WaitForSeconds (interval2);
                     setPiece ();
