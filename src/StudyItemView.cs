@@ -152,6 +152,7 @@ public class StudyItemView : MonoBehaviour
                     studyFileWrite.Close();
                     studyFileWrite.Dispose();
                 }
+                HttpDownloadHelper.DownloadFailedEvent -= OnDownFailed;
                 HttpDownloadHelper.DownloadFailedEvent += OnDownFailed;
                 HttpDownloadHelper.Instance.DownloadApkAsyn(DownFilePath, FileManager.GetStudyPath());
                 // OnReadStudy is scheduled for 0.7 s later, whatever state the download is in by
@@ -185,6 +186,10 @@ public class StudyItemView : MonoBehaviour
     void OnDownFailed(string error) 
     {
         MessageBox.ShowBox(gameObject, "提示", "连接超时，请检查您的网络。", OnExit, BaseBox.EnumBoxType.OKCancel, 0, BaseBox.OnLabelChooseState.TextLabel, 0,false);
+    }
+    void OnDestroy()
+    {
+        HttpDownloadHelper.DownloadFailedEvent -= OnDownFailed;
     }
     /// <summary>
     /// OK restarts the download with the URL from the last toMusicOver. It does not schedule
