@@ -930,7 +930,7 @@ public class StudyView : MonoBehaviour
             OnPushStudyProgress();
         }
         else if (study.Getstudysection() == study.GetCurrentProgress().studysection && study.GetStudynNode() == study.GetCurrentProgress().studynode
-            && study.GetStudynStep() >= study.GetCurrentProgress().studystep || study.GetCurrentProgress().studystep == 10000)
+            && (study.GetStudynStep() >= study.GetCurrentProgress().studystep || study.GetCurrentProgress().studystep == 10000))
         {
             OnPushStudyProgress();
         }
