@@ -429,10 +429,13 @@ public class TSDKLiveProcess
                     var res = ProtoBuf.Serializer.Deserialize<proto.RVModeGameDataExplainChessbookResponse>(stream);
                     if (res.is_opened)
                     {
-                        sellalia.RoomManage.getLiveRoom().Viewer_RVModeDoExplainingGotoRoundEvent();
-                        // When explanation is open, the not-explaining goto event runs after the
-                        // explaining one, so it acts last.
+                        // When explanation is open, the explaining goto event runs; otherwise the
+                        // not-explaining one runs.
                         if (res.is_explain_opened)
+                        {
+                            sellalia.RoomManage.getLiveRoom().Viewer_RVModeDoExplainingGotoRoundEvent();
+                        }
+                        else
                         {
                             sellalia.RoomManage.getLiveRoom().Viewer_RVModeDoNotExplainGotoRoundEvent();
                         }
@@ -652,10 +655,10 @@ public class TSDKLiveProcess
         case sellalia.MsgTypeID.MTID_SC_UNDO_SET_PIECE:
         case sellalia.MsgTypeID.MTID_SC_UNDO_SET_PIECE_OTHER:
             {
-                // This case reads the message before the isMingju check.
-                proto.UndoSetPieceResponse res = ProtoBuf.Serializer.Deserialize<proto.UndoSetPieceResponse>(stream);
+                // This case reads the message after the isMingju check.
 				if(SingletonBase<GuessData>.instance.isMingju)
 					break;
+                proto.UndoSetPieceResponse res = ProtoBuf.Serializer.Deserialize<proto.UndoSetPieceResponse>(stream);
                 sellalia.RoomManage.getLiveRoom().OnRetractConfirm(Common.Value(res.uid), true);
                 if (dispatch == true)
                 {
