@@ -92,6 +92,8 @@ public class TakePhoto : MonoBehaviour
                 webcamTexture.requestedHeight = PictureWidth/*请求的图片高*/;
                 webcamTexture.requestedFPS = 12;//请求的帧率
                 webcamTexture.Play();
+                while (!webcamTexture.didUpdateThisFrame)
+                    yield return null;
 
                 // Keeps the preview height fixed and scales width to the camera aspect, e.g.
                 // height 600 with a 1280x720 feed gives width 1067.
@@ -148,10 +150,10 @@ public class TakePhoto : MonoBehaviour
         picWidth = Mathf.Min(picWidth, Screen.width);
 
         Texture2D tex2D = new Texture2D(picWidth, picWidth);
-        // The rectangle's y is taken from the right-bottom point because local +y maps to the
-        // upper screen edge while screen y grows upward, so this is the lower edge in screen
+        // The rectangle's y is taken from the left-top point because local -y maps to the
+        // lower screen edge while screen y grows upward, so this is the lower edge in screen
         // space.
-        Rect rect = new Rect(Mathf.CeilToInt(screenLeftTop.x), Mathf.CeilToInt(screenRightBottom.y), picWidth, picWidth);
+        Rect rect = new Rect(Mathf.CeilToInt(screenLeftTop.x), Mathf.CeilToInt(screenLeftTop.y), picWidth, picWidth);
         tex2D.ReadPixels(rect, 0, 0);
         tex2D.Apply();
 

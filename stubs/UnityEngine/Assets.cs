@@ -72,6 +72,7 @@ namespace UnityEngine
         public float requestedFPS { get; set; }
         public int videoRotationAngle { get { return 0; } }
         public bool isPlaying { get; private set; }
+        public bool didUpdateThisFrame { get { return isPlaying; } }
 
         public void Play() { isPlaying = true; }
         public void Pause() { isPlaying = false; }
