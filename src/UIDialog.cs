@@ -36,6 +36,7 @@ public class UIDialog : Dialog
     public static void Ok(string message, onEventDele eventDel = null, string title = "")
     {
         instance = (UIDialog)onCreate(GameResPath.OKPrefab, eventDel, "UIDialog");
+        ClearTimer ();
         UILabel TitleLabel = instance.transform.FindChild("Dialog/title").GetComponent<UILabel>();
         UILabel MessageLabel = instance.transform.FindChild("Dialog/message").GetComponent<UILabel>();
         TitleLabel.text = title;
@@ -49,6 +50,7 @@ public class UIDialog : Dialog
      */
 	public static void OkCancel(string message, onEventDele eventDel = null, string title = ""){
 		instance = (UIDialog)onCreate(GameResPath.OKCancelDialogPrefab, eventDel, "UIDialog");
+		ClearTimer ();
 		UILabel TitleLabel = instance.transform.FindChild("Dialog/title").GetComponent<UILabel>();
 		UILabel MessageLabel = instance.transform.FindChild("Dialog/message").GetComponent<UILabel>();
 		TitleLabel.text = title;
