@@ -56,7 +56,7 @@ public class UserInfoData : SingletonBase<UserInfoData> {
 
         if (GameUrlConfigManager.GetInstance().CGI_UserInfoUrl == string.Empty)//hard code
         {
-            GameUrlConfigManager.GetInstance().CGI_UserInfoUrl = @"http://gamehall.example/cgi/fetch_personal_info";
+            GameUrlConfigManager.GetInstance().CGI_UserInfoUrl = @"https://gamehall.example/cgi/fetch_personal_info";
         }
         HttpRequest.RequestJsonInfo(GameUrlConfigManager.GetInstance().CGI_UserInfoUrl, ShowUserInfo, args);
     }
