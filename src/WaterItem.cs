@@ -48,7 +48,7 @@ public class WaterItem : MonoBehaviour
         RalmevelLog.ShowLog("water url="+headUrl+"time="+info.birth_time+"money="+info.snmoney+"name="+info.username);
         AsyncImageDownload.CreateSingleton().SetAsyncImage(headUrl, icon);
         // A negative occupation means the plain status, with no badge.
-        if(info.user_info.occupation!=null&&info.user_info.occupation<0)
+        if(info.user_info.occupation==null||info.user_info.occupation<0)
         {
             renzheng.spriteName = GetAttestationSP(AttestationStatus.AS_NOR);
         }
