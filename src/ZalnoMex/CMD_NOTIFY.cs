@@ -526,7 +526,7 @@ namespace ZalnoMex
         public static readonly uint BASEVERSION = 1;
         public static readonly uint CURRVERSION = 1;
         /// <summary>
-        /// Resets to iResultID 1, seat 0, round 0, bHasKo 0 and no TLV entries. It stops at the
+        /// Resets to iResultID 0, seat 0, round 0, bHasKo 0 and no TLV entries. It stops at the
         /// first nested construct that fails, and fields after that point keep their earlier
         /// values.
         /// </summary>
@@ -540,8 +540,8 @@ namespace ZalnoMex
                 return iRet;
             }
             
-            // The default result is 1, not 0.
-            this.iResultID = 1;
+            // The default result is 0, meaning no result yet.
+            this.iResultID = 0;
             this.iSeatID = 0;
             this.nRoundNum = 0;
                         

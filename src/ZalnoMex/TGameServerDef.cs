@@ -49,8 +49,8 @@ namespace ZalnoMex {
 				return iRet;
 			}
 
-			// iResultID starts at 1, not 0. Every other scalar starts at zero.
-			iResultID = 1;
+			// Every scalar, iResultID too, starts at zero.
+			iResultID = 0;
 			nMsgType = (Int16)0;
 			nMsgSubType = (Int16)0;
 			iSeatID = 0;
