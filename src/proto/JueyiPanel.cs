@@ -714,16 +714,17 @@ public class TaskItem:MonoBehaviour
             info.state = rsp.item;
             ShowTask(info);
             // The added score goes out as an event rather than straight to the panel. JueyiPanel's
-            // AddScoreEvt adds it to the cached total and the label. This needs addedscore to be
-            // non-null here.
-            SingletonBase<EventManager>.instance.Send(WEventType.JuyiAddScore, new object[] { rsp.item.addedscore.Value });
+            // AddScoreEvt adds it to the cached total and the label. A missing addedscore uses the
+            // same 2-point fallback that ShowTask shows.
+            var addedScore = rsp.item.addedscore ?? 2;
+            SingletonBase<EventManager>.instance.Send(WEventType.JuyiAddScore, new object[] { addedScore });
             if (info.state.type == 3)
             {
                 MessageBox.ShowBox("你的好友"+info.state.friendName + "填写你为邀请人");
             }
             else
             {
-                MessageBox.ShowBox("恭喜获得绝艺积分x" + rsp.item.addedscore.Value);
+                MessageBox.ShowBox("恭喜获得绝艺积分x" + addedScore);
             } 
         }
         else
