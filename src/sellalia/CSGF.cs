@@ -50,7 +50,7 @@ namespace sellalia
 
             //        ')(;b[aa];w[ab]...(;b[ef];w[eg]..);b[l];w[m]...)'
             String ret;
-            String gameinfo_string = BuildGameInfoString(gameinfo, (int)size, nKomi, nTimeout, bChineseRule);
+            String gameinfo_string = BuildGameInfoString(gameinfo, (int)size, nKomi, nHandicap, bChineseRule);
             String branch_string = string.Empty;
             for (int i = 0; i < mainSetPieceData.size(); i++ )
             {
@@ -313,6 +313,10 @@ namespace sellalia
             // character before a.
             int index = 2;
             index = sgfdata.IndexOf(';', index);
+            if (index < 0)
+            {
+                return;
+            }
             sgfdata = sgfdata.Substring(index, sgfdata.Length - index);
             index = 1;
             // Holds at most 100 starts. A 101st '(' after a move would index past the array and
@@ -804,7 +808,7 @@ namespace sellalia
         /// </summary>
         public void LoadSGF(String filename, ref ChessData chessdata, ref Game gameinfo)
         {
-            using (FileStream fs = new FileStream(filename, FileMode.Open))
+            using (FileStream fs = new FileStream(filename, FileMode.Open, FileAccess.Read))
             {
                 int nSize = (int)fs.Length;
                 Byte[] bytes = new Byte[nSize];

@@ -129,6 +129,19 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void RecordWithoutMovesOpensForReplay()
+        {
+            // A game resigned before its first move is kept without moves; it still opens for replay.
+            string dir = HostRun.NewDataDir();
+            TsdkRecords.KeepRecord(dir, new TsdkRecords.Record { blackUid = Guest, black = "guest", whiteUid = 43, white = "erin", winner = 2, date = "2026-12-03", moves = "" });
+            string screen = HostRun.RunIn(dir, "click " + Scene + "LoginScene/sprBG/bottomBG/bn_ios/Bn_guest", "frames 120",
+                "click " + Scene + "MainScene/Bg/Main/FnPanel/Chess", "frames 60", "click " + List + "BG/Btn/btnbg/myzhannei", "frames 120",
+                "click " + Row, "frames 120", "show");
+
+            Assert.Contains("Title [guest - erin]", screen);
+        }
+
+        [Fact]
         public void RecordSharedToQQReachesTheQQApp()
         {
             string dir = HostRun.NewDataDir();
