@@ -95,6 +95,7 @@ namespace sellalia
 			}else{
 				encoding = System.Text.Encoding.Default;
 			}
+			fs.Position = 0;
 			int length = (int)fs.Length;
 			byte[] buffer = new byte[length];
 			int count = fs.Read(buffer,0,buffer.Length);
@@ -108,7 +109,7 @@ namespace sellalia
 		{
 			try
 			{
-				FileStream fileStream = new FileStream(strFullName, FileMode.Open);
+				FileStream fileStream = new FileStream(strFullName, FileMode.Open, FileAccess.Read);
 				int length = (int)fileStream.Length;
 				byte[] buffer = new byte[length];
 				
@@ -128,7 +129,7 @@ namespace sellalia
 		public void InitEngine(string strFullName)
 		{
 			// A new path forces a reload; the same path reloads only if the previous attempt
-			// failed.
+			// failed or quick boot has run since.
 			if(m_fileName != strFullName)
 			{
 				m_bInit = false;
@@ -149,12 +150,13 @@ namespace sellalia
 		}
 
 		/// <summary>
-		/// Sets neither m_fileName nor m_bInit, and does not reset m_CurrentLAD.
+		/// Clears m_bInit so InitEngine reloads its file; sets no m_fileName and does not reset m_CurrentLAD.
 		/// </summary>
 		public void InitEngineWithQuickBoot() 
 		{				
 		    string strData = "(;SZ[9]C[[2f5446]•围棋棋子分黑白两色，[-][966232]黑先白后[-][2f5446]，轮流在棋盘[-][966232]交叉点[-][2f5446]上落子，棋子落下后不能移动。\r\n\r\n•下面为您讲解一些基础的围棋技术，请您[-][966232]在棋盘上落子[-][2f5446]，进入这深邃奥秘的黑白世界。[-]]SE[w]AB[cg]EX[cg:该处已有子, 请在其它处落子!])\r\n\r\n\r\n(;SZ[9]C[[2f5446]•棋子四周的[-][966232]空白交叉点[-][2f5446]称为这个棋子的[-][966232]“气”[-][2f5446]。当前黑色棋子的“气”如“×”所示。\r\n•[-][966232]相连[-][2f5446]的同色棋子作为整体来判断有多少“气”，同生共死。下方的三个黑子有3气。而白棋“△”二子并不相连，不共同计算气。[-]]AB[aa][dd][af][gi][fi][ei]AW[hc][gd][eh][di][dh]\r\nTR[gd][hc]MA[ba][ab][ed][dc][cd][de][ag][bf][ae][gh][hi][fh]SE[b])\r\n\r\n\r\n(;SZ[9]AQ[4]C[[2f5446]•图中黑棋三子有几“气”？\r\n\r\n•请在您点中棋盘上代表正确答案的数字。[-]\r\n\r\n]AB[dc][ec][fc]AW[gd][gc][gb][cb][cc][cd][db][fb]LB[hg:3][fg:4][dg:5][bg:6]SE[b]EX[fg:黑棋共有4气，答对了！][dg:请再试一次][bg:再试一次][hg:再试一次啦!])\r\n\r\n\r\n(;SZ[9]C[[2f5446]•如果一个棋子[-][966232]没有气[-][2f5446]，就要从棋盘上[-][966232]拿走它[-][2f5446]。\r\n•比如，黑棋只要在A位落子，就可拿走这一个白子，因为这个白子已经没有“气”了。\r\n•白棋不能在B位落子，因为白棋落子后，已经没有“气”。[-]]AB[cc][bd][dd][fd][gc][hd][ge]AW[cd]LB[ce:A][gd:B])\r\n\r\n\r\n(;SZ[9]C[[2f5446]•注意[-][966232]落子时[-][2f5446]棋子可以处于无气状态\r\n\r\n•白棋可以在A位落子，虽然暂时处于无气状态，但两颗黑子因为无气而被提掉后，形成如右图的图形，白棋2子就有气了[-]]AB[ac][ad][ae][af][bf][bc][ce][cd][gc][fc][fd][fe][ff][gf]AW[cc][dc][dd][de][df][cf][bd][hc][ic][id][ie][if][hf][gd][ge]LB[be:A])\r\n\r\n\r\n(;SZ[9]AQ[ ]C[[2f5446]•黑先\r\n\r\n•请问黑棋下在哪里即可吃掉全部的白棋？[-]\r\n\r\n\r\n]AB[bf][bg][bh][ch][dh][eh][fh][gh][hh][hg][hf][he][bd][be][de][ee][fe][ff][df][gc][gb][fb][db][cb][cc][bc][hd][hc][ea]\r\nAW[cg][dg][eg][fg][gg][ce][cf][ge][gf][cd][dd][ed][fd][gd][dc][ec][fc][eb]LB[ef: ]SE[b]EX[jj:请专心下棋哦!)\r\n\r\n\r\n(;SZ[9]C[[2f5446]•在本图中，黑下A位提掉白B，白下B位提掉黑A，循环往复。不是没完没了了吗？\r\n•这种现象在围棋中称之为[-][966232]“劫”[-][2f5446]。当黑提掉白棋一子之后，白不能立即回提，需要[-][966232]隔一回合[-][2f5446]方能回提，反之亦然。[-]]AB[cb][bc][cd][ff][eg][fh][gg]AW[db][ec][dd][gh][hg][gf][cc]\r\nLB[dc:A][fg:B][gg:A][cc:B])\r\n\r\n\r\n(;SZ[9]C[[2f5446]•几个子围成一个点，对方没有“气”，无法在这个点落子，称为[-][966232]“眼”[-][2f5446]。图中A位都是“眼”。\r\n•白棋吃不掉右下的黑棋，因为黑棋有[-][966232]2个眼[-][2f5446]，有2气。白棋则不能往眼里下子，一块棋有两个眼，就是[-][966232]活棋[-][2f5446]。[-]]AB[ba][bb][ab][da][db][eb][fb][fa][cd][dd][de][df][cf][bf][be][hf][if][hg][hi][ih][hh]\r\nAW[gi][gh][gg][gf][ge][he][ie]LB[ea:A][aa:A][ce:A][ig:A][ii:A])\r\n\r\n\r\n(;SZ[9]AQ[ ]C[[2f5446]•黑先\r\n\r\n•黑棋已经被白棋围住，请问黑棋下一步棋走在哪里，可保黑子活棋？\r\n\r\n•提示：做出两只眼就能活棋。[-]]AB[dd][ed][fd][gd][ge][ff][ef][df][cf][ce]AW[bd][be][bf][bg][cg][dg][eg][fg][gg][hf][he][hc][hd][gc][fc][ec][dc][cc][gf][cd]LB[de:A][fe:A][ee: ]SE[b]EX[ee: 黑棋成功做出两只眼，答对了！][de:黑棋还剩1口气！当黑棋在A位落子后，黑棋只剩下1只眼，成为死棋！请再试一次！][fe:黑棋还剩1口气！当黑棋在A位落子后，黑棋只剩下1只眼，成为死棋！请再试一次！])\r\n\r\n\r\n(;SZ[9]C[[2f5446]•当双方均认为棋盘上没有其它可争夺的地方时，棋局结束，点击[-][966232]“申请点目”[-][2f5446]计算胜负。\r\n\r\n•由于黑棋先行，计算胜负时要扣除一些目数作为补偿，一般为6.5目或7.5目。[-]]AB[ba][bb][cb][cc][ee][fd][gc][hc][ic][id][ie][if][ig][hg][hh][hi][dg][eg][ef][cf][cg][gi][dd][ce][fc][db]\r\nAW[aa][ab][ac][bc][bd][cd][ff][fe][hd][gd][he][hf][gg][gh][fg][eh][dh][ch][bh][bg][bf][fi][be][dc])\r\n\r\n\r\n(;SZ[9]C[[2f5446]•目数计算方式为：自己领地内空白交叉点数+提子数+对方死子数×2=总目数。本局黑22目，白14目，请试着计算（△为提子处）。\r\n\r\n•计算目数需要多次对局方能掌握，尽可能吃掉对方棋子就能赢棋！[-]]AB[ba][bb][cb][cc][dd][ce][cf][cg][dg][eg][ef][ee][fd][fc][gc][hc][ic][id][ie][if][ig][hg][hh][hi][gi][db]\r\nAW[gg][gh][fg][ff][fe][gd][hd][he][hf][fi][eh][ch][bh][dh][bg][bf][be][bd][bc][ac][ab][aa][cd][dc]\r\nTR[de][df][fh])\r\n\r\n\r\n(;SZ[9]AQ[ ]C[[2f5446]•铭记[-][966232]口诀[-][2f5446]：\n    \r\"星位天元，棋路纵横，黑先白后，地多者胜，无气提走，有气不动，相连棋子，同存共终，单子互提，即为劫争，交换一手，提回便能，一眼则死，两眼则生，做眼破眼，乐在其中，多下多练，棋力有成，围棋有趣，享受为重！\"\r\n\n•请在中央天元处落子，结束教学！[-]]AW[aa][ba][ca][da][ea][fa][ga][ha][ia][ib][hb][gb][fb][eb][db][cb][bb][ab][ac][bd][cd][dd][ed][fd][gd][id][ic][hc][gc][fc][ec][dc][cc][bc][ad][be][bf][ae][af][ag][ah][ai][bi][bh][bg][ce][cf][cg][ch][dh][di][ci][dg][df][de][ef][eg][eh][ei][fi][fh][fg][ff][fe][ge][gf][gg][gh][gi][hi][hh][hg][hf][ie][if][ig][ih][ii][he][hd]LB[ee: ]SE[b])\r\n";
 
+		   m_bInit = false;
 		   SpliteLADs(strData);
 		}
 		public void SetCurrentLADIndex(int index)
@@ -357,7 +359,7 @@ namespace sellalia
 			}
 			
 			// C is searched from where SZ was found, so a C written before SZ is not picked up.
-			index = strData.IndexOf(TAG_C , index);
+			index = strData.IndexOf(TAG_C , Math.Max(index, 0));
 			if(index >= 0)
 			{
 				list.Add(new INDEX_TAG(index,TAG_C));
