@@ -511,6 +511,7 @@ namespace sellalia
                 // Clock bookkeeping is reactivated before the timer restarts. A failed count
                 // leaves the clocks stopped.
                 gameInfo().ActiveTime();
+                gameInfo().SetCountStatus(true);
                 SetTimerActive(true);
             }
             else

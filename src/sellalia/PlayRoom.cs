@@ -1270,6 +1270,7 @@ namespace sellalia
 				//continue game
 				//最后一次走棋的时间继续走棋
 				gameInfo().ActiveTime();
+				gameInfo().SetCountStatus(true);
 				SetTimerActive(true);
 			}
 			else

@@ -59,6 +59,22 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AiGameCountRefusedPlaysOnAndCanCountAgain()
+        {
+            // Refusing the count's result plays on; after the next move the count button works again.
+            string[] screens = HostRun.Run(Guest, "frames 120", "click " + Scene + "MainScene/Bg/select/QuickAndSlowrenji/Bg/1", "frames 200",
+                "click " + Point + "10-10Colloder", "frames 10", "click " + Point + "10-10Colloder", "frames 150",
+                "click " + Scene + "RoomScene/Panel/btn_requestCounter_bg/RequestCounter", "frames 60",
+                "click " + Scene + "RoomScene/UICounterBox/Bg/NoagainBtn", "frames 100",
+                "click " + Point + "4-4Colloder", "frames 10", "click " + Point + "4-4Colloder", "frames 150", "show",
+                "click " + Scene + "RoomScene/Panel/btn_requestCounter_bg/RequestCounter", "frames 60", "show").Split("AppRoot\n");
+
+            Assert.Contains("Piece4-4 [black]", screens[1]);
+            Assert.Contains("RequestCounter [menushendian]", screens[1]);
+            Assert.Contains("Info_Text [点目结果：", screens[2]);
+        }
+
+        [Fact]
         public void PhotoFromTheGalleryOrTheCameraOpensAnEmptyBoardToSetUp()
         {
             // The photo of a part of a board (局部题目, chosen in the kind list) comes from the phone's
