@@ -132,6 +132,7 @@ namespace sellalia
             referencePoints.clear();
             for (int i = 0; i < proto.ref_point.Count; i++)
             {
+                reft = new ReferencePoint();
                 referencePoints.push_back(reft);
                 ReferencePoint back = referencePoints.back();
                 back.fromProto(proto.ref_point[i]);
