@@ -474,8 +474,12 @@ namespace RenviNor
         public byte[] strParam;
     }
 
+    /// <summary>
+    /// The TSDK login failed (TSDKMessageEvnet.OnTSDKLoginFailed): failedStage 1 at the account,
+    /// 2 at the lobby.
+    /// </summary>
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
-    public struct T2UMsgLoginGALSATORFailed
+    public struct T2UMsgLoginTSDKFailed
     {
         [MarshalAs(UnmanagedType.I4)]
         public Int32 failedStage;
