@@ -187,7 +187,7 @@ public class PutStoneView : BoardCheck
         waitAnswer = true;
         Invoke("ResetFlag", 5f);
         // PutStone takes x (column) before y (row), as ClickChessboard does.
-        PutStone putStone = new PutStone(col, row, color, (long)PlayerDataMgr.GetInstance().GetSelfPlayerUin());
+        PutStone putStone = new PutStone(col, row, color, PlayerDataMgr.GetInstance().GetSelfPlayerUin());
         GameView.Instance.dispatcher.Dispatch(GameViewEvent.ClickBoard, putStone);
     }
 }

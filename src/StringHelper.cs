@@ -99,11 +99,11 @@ public class StringHelper
 		string text;
 		if (abs >= 100000000L)
 		{
-			text = ((double)abs / 100000000.0).ToString("0.#") + "亿";
+			text = (abs / 100000000.0).ToString("0.#") + "亿";
 		}
 		else if (abs >= 10000L)
 		{
-			text = ((double)abs / 10000.0).ToString("0.#") + "万";
+			text = (abs / 10000.0).ToString("0.#") + "万";
 		}
 		else
 		{

@@ -23,7 +23,7 @@ namespace Apollo
 
         public override void WriteTo(ApolloBufferWriter writer)
         {
-            writer.Write((object)Type);
+            writer.Write(Type);
             writer.Write(Value);
         }
 

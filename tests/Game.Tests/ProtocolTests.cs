@@ -34,7 +34,7 @@ namespace Game.Tests
             Assert.Equal(used, readSize);
             TCMD_REQUEST_PLAYING move = read.stValue.stREQUEST_PLAYING;
             Assert.Equal(2, read.iType);
-            Assert.Equal(new[] { 3, 15, 1, 7 }, new[] { (int)move.stStone.stPos.X, move.stStone.stPos.Y, move.stStone.bColor, move.stCheckSyn.iSynSeqID });
+            Assert.Equal(new[] { 3, 15, 1, 7 }, new[] { move.stStone.stPos.X, move.stStone.stPos.Y, move.stStone.bColor, move.stCheckSyn.iSynSeqID });
         }
 
         static NetMessage LoginMessage(long uid)
