@@ -24,7 +24,7 @@ public class GameOnlineNumReqCommand : EventCommand
         RenviNor.U2TReqOnlineTotalNumber On1 = new RenviNor.U2TReqOnlineTotalNumber();
         On1.cmdId = (int)NECmd.NEC_CMDID_QBW2U_REQ_ONLINETOTALNUMBER;
         On1.iAccountType = -1;
-        On1.iGameID = 369;
+        On1.iGameID = GameDefine.GameId;
         // nTransLen 0 means no transparent bytes go with the total-number request.
         On1.nTransLen = 0;
 

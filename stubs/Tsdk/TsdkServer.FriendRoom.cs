@@ -322,7 +322,7 @@ namespace Tsdk
             T2UMsgNotifyTransToClientMsg notice = new T2UMsgNotifyTransToClientMsg();
             notice.szTransparent = new byte[256];
             notice.dwSrcUin = Find(from, null).uin;
-            notice.iGameID = HallGameId;
+            notice.iGameID = GameDefine.GameId;
             notice.nMsgLen = (short)message.Length;
             notice.szMsg = new byte[20480];
             Buffer.BlockCopy(message, 0, notice.szMsg, 0, message.Length);

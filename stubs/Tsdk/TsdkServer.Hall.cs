@@ -104,8 +104,7 @@ namespace Tsdk
 
     static partial class TsdkServer
     {
-        // The game the client asks for (GameDefine.GameId) and the highest dan (9段).
-        const int HallGameId = 369;
+        // The highest dan (9段).
         const int TopDan = 26;
 
         /// <summary>
@@ -151,7 +150,7 @@ namespace Tsdk
                     return true;
                 case UnityToTSDK.ReqGameOnlineNumber:
                     T2UMsgGameOnlineNum online = new T2UMsgGameOnlineNum();
-                    online.nGameID = HallGameId;
+                    online.nGameID = GameDefine.GameId;
                     online.pSceneNodes = new _SceneOnlineNodeEx[20];
                     foreach (KeyValuePair<uint, uint> scene in s_sceneOnline.Where(s => s.Value > 0).Take(20))
                     {
@@ -322,7 +321,7 @@ namespace Tsdk
             entry.iM_iRankIndex = player == null ? 0 : rank;
             entry.dwM_uiUin = player == null ? 0 : player.uin;
             entry.iM_iAccountType = player == null ? 0 : 3;
-            entry.iM_iRelationID = HallGameId;
+            entry.iM_iRelationID = GameDefine.GameId;
             entry.iM_iValue = value;
             entry.szM_abOpenID = Bytes(name, 40);
             entry.nM_shOpenIDLen = (short)Math.Min(Encoding.UTF8.GetByteCount(name), 39);
