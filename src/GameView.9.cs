@@ -14,8 +14,8 @@ public partial class GameView : EventViewSceneBase
 	public void showGameAte()
 	{
 		string blackA;
-		int ntack = (sellalia.RoomManage.getRoomInstance().GetChessData(ChessboardType.CT_MAIN).boardData().blackTaken());
-		blackA = ntack.ToString();
+		int blackTaken = (sellalia.RoomManage.getRoomInstance().GetChessData(ChessboardType.CT_MAIN).boardData().blackTaken());
+		blackA = blackTaken.ToString();
 		if (null != GetSideObjectByColor((int)StoneColor.SC_BLACK))
 			GetSideObjectByColor((int)StoneColor.SC_BLACK).transform.Find("bg_bn/lbMuBg/lbMu").GetComponent<UILabel>().text = ("提" + blackA + "子"); 
 		string WhiteA = (sellalia.RoomManage.getRoomInstance().GetChessData (ChessboardType.CT_MAIN).boardData().whiteTaken()).ToString();
