@@ -116,39 +116,39 @@ public class PCChessBookManager : SingletonBase<PCChessBookManager>
         
         // The first character and the begin and end markers are dropped. Records are then split by
         // the list marker, and fields by the detail marker.
-        var Arr1 = dataStr.Remove(0, 1).Replace("[sellalia_qp]", string.Empty).Replace("[sellalia_end]", string.Empty);
-        string[] Arr2 = Arr1.Split(new string[] { "[sellalia_game_detail_list]" }, StringSplitOptions.None);
-        for (int i = 0; i < Arr2.Length; i++)
+        var body = dataStr.Remove(0, 1).Replace("[sellalia_qp]", string.Empty).Replace("[sellalia_end]", string.Empty);
+        string[] records = body.Split(new string[] { "[sellalia_game_detail_list]" }, StringSplitOptions.None);
+        for (int i = 0; i < records.Length; i++)
         {
-            string str = Arr2[i];
-            string[] Arr3 = str.Split(new string[] { "[sellalia_game_detail]" }, StringSplitOptions.None);
+            string record = records[i];
+            string[] fields = record.Split(new string[] { "[sellalia_game_detail]" }, StringSplitOptions.None);
 
-            Log.Info("[sellalia_game_detail] length" + Arr3.Length);
+            Log.Info("[sellalia_game_detail] length" + fields.Length);
             PCChessBook chessbook = new PCChessBook();
             // This returns rather than continues, so no record after a chunk with one field or
             // fewer is read. An empty trailing chunk gives Length 1.
-            if (Arr3.Length <= 1)
+            if (fields.Length <= 1)
                 return;
             // Fields are read by position, so a chunk needs at least 22 fields. Indexes 15, 16, 18
             // and 19 are skipped. Non-numeric text in a parsed field throws FormatException.
-            chessbook._id = long.Parse(Arr3[0]);
-            chessbook._black_uid = long.Parse(Arr3[1]);
-            chessbook._blackGrade = int.Parse(Arr3[2]);
-            chessbook._blackNickname = Arr3[3];
-            chessbook._blackUsername = Arr3[4];
-            chessbook._blackCountry = int.Parse(Arr3[5]);
-            chessbook._white_uid = long.Parse(Arr3[6]);
-            chessbook._whiteGrade = int.Parse(Arr3[7]);
-            chessbook._whiteNickname = Arr3[8];
-            chessbook._whiteUsername = Arr3[9];
-            chessbook._whiteCountry = int.Parse(Arr3[10]);
-            chessbook._winner = int.Parse(Arr3[11]);
-            chessbook._points = int.Parse(Arr3[12]);
-            chessbook._gameType =(PCChessBookType)int.Parse(Arr3[13]);
-            chessbook._rounds = int.Parse(Arr3[14]);      
-            chessbook._rulefirstsel = int.Parse(Arr3[17]);  
-            chessbook._date = Arr3[20];
-            chessbook._desc = Arr3[21];
+            chessbook._id = long.Parse(fields[0]);
+            chessbook._black_uid = long.Parse(fields[1]);
+            chessbook._blackGrade = int.Parse(fields[2]);
+            chessbook._blackNickname = fields[3];
+            chessbook._blackUsername = fields[4];
+            chessbook._blackCountry = int.Parse(fields[5]);
+            chessbook._white_uid = long.Parse(fields[6]);
+            chessbook._whiteGrade = int.Parse(fields[7]);
+            chessbook._whiteNickname = fields[8];
+            chessbook._whiteUsername = fields[9];
+            chessbook._whiteCountry = int.Parse(fields[10]);
+            chessbook._winner = int.Parse(fields[11]);
+            chessbook._points = int.Parse(fields[12]);
+            chessbook._gameType =(PCChessBookType)int.Parse(fields[13]);
+            chessbook._rounds = int.Parse(fields[14]);      
+            chessbook._rulefirstsel = int.Parse(fields[17]);  
+            chessbook._date = fields[20];
+            chessbook._desc = fields[21];
             // For any country code other than 86, the username is shown in place of the nickname.
             if (chessbook._blackCountry != 86)
             {
