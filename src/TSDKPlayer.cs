@@ -671,45 +671,44 @@ public class XmlSetting : XmlBase
 		{
 			return;
 		}
-		string[] array = chesslist.Split(';');
-		string[] array2 = array;
-		foreach (string text in array2)
+		string[] records = chesslist.Split(';');
+		foreach (string record in records)
 		{
-			string[] array3 = text.Split('|');
+			string[] fields = record.Split('|');
 			PCChessBook pCChessBook = new PCChessBook();
-			pCChessBook._id = long.Parse(array3[0]);
-			pCChessBook._black_uid = long.Parse(array3[1]);
-			pCChessBook._blackGrade = int.Parse(array3[2]);
-			pCChessBook._blackNickname = array3[3];
-			pCChessBook._blackUsername = array3[4];
-			pCChessBook._blackCountry = int.Parse(array3[5]);
-			pCChessBook._white_uid = long.Parse(array3[6]);
-			pCChessBook._whiteGrade = int.Parse(array3[7]);
-			pCChessBook._whiteNickname = array3[8];
-			pCChessBook._whiteUsername = array3[9];
-			pCChessBook._whiteCountry = int.Parse(array3[10]);
-			pCChessBook._winner = int.Parse(array3[11]);
-			pCChessBook._points = int.Parse(array3[12]);
+			pCChessBook._id = long.Parse(fields[0]);
+			pCChessBook._black_uid = long.Parse(fields[1]);
+			pCChessBook._blackGrade = int.Parse(fields[2]);
+			pCChessBook._blackNickname = fields[3];
+			pCChessBook._blackUsername = fields[4];
+			pCChessBook._blackCountry = int.Parse(fields[5]);
+			pCChessBook._white_uid = long.Parse(fields[6]);
+			pCChessBook._whiteGrade = int.Parse(fields[7]);
+			pCChessBook._whiteNickname = fields[8];
+			pCChessBook._whiteUsername = fields[9];
+			pCChessBook._whiteCountry = int.Parse(fields[10]);
+			pCChessBook._winner = int.Parse(fields[11]);
+			pCChessBook._points = int.Parse(fields[12]);
 			// This parses the enum name that SaveChessBookList writes through _gameType's
 			// ToString.
-			pCChessBook._gameType = (PCChessBookType)Enum.Parse(typeof(PCChessBookType), array3[13]);
-			pCChessBook._rounds = int.Parse(array3[14]);
-			pCChessBook._rulefirstsel = int.Parse(array3[15]);
-			pCChessBook._date = array3[16];
-			pCChessBook._desc = array3[17];
-			if (array3.Length > 18)
+			pCChessBook._gameType = (PCChessBookType)Enum.Parse(typeof(PCChessBookType), fields[13]);
+			pCChessBook._rounds = int.Parse(fields[14]);
+			pCChessBook._rulefirstsel = int.Parse(fields[15]);
+			pCChessBook._date = fields[16];
+			pCChessBook._desc = fields[17];
+			if (fields.Length > 18)
 			{
 				// This compares against bool.ToString() output, so only "True" counts as a
 				// favourite.
-				pCChessBook.isFavorate = array3[18] == "True";
+				pCChessBook.isFavorate = fields[18] == "True";
 			}
 			else
 			{
 				pCChessBook.isFavorate = false;
 			}
-			if (array3.Length > 19)
+			if (fields.Length > 19)
 			{
-				pCChessBook.commenttype = int.Parse(array3[19]);
+				pCChessBook.commenttype = int.Parse(fields[19]);
 			}
 			else
 			{
@@ -753,20 +752,19 @@ public class XmlSetting : XmlBase
 			chessBookList.Insert(0, chessbook);
 		}
 		count = chessBookList.Count;
-		string text = string.Empty;
+		string listText = string.Empty;
 		for (int i = 0; i < count; i++)
 		{
-			string text2 = text;
-			text = text2 + chessBookList[i]._id + "|" + chessBookList[i]._black_uid + "|" + chessBookList[i]._blackGrade + "|" + chessBookList[i]._blackNickname + "|" + chessBookList[i]._blackUsername + "|" + chessBookList[i]._blackCountry + "|" + chessBookList[i]._white_uid + "|" + chessBookList[i]._whiteGrade + "|" + chessBookList[i]._whiteNickname + "|" + chessBookList[i]._whiteUsername + "|" + chessBookList[i]._whiteCountry + "|" + chessBookList[i]._winner + "|" + chessBookList[i]._points + "|" + chessBookList[i]._gameType + "|" + chessBookList[i]._rounds + "|" + chessBookList[i]._rulefirstsel + "|" + chessBookList[i]._date + "|" + chessBookList[i]._desc + "|" + chessBookList[i].isFavorate + "|" + chessBookList[i].commenttype;
+			listText = listText + chessBookList[i]._id + "|" + chessBookList[i]._black_uid + "|" + chessBookList[i]._blackGrade + "|" + chessBookList[i]._blackNickname + "|" + chessBookList[i]._blackUsername + "|" + chessBookList[i]._blackCountry + "|" + chessBookList[i]._white_uid + "|" + chessBookList[i]._whiteGrade + "|" + chessBookList[i]._whiteNickname + "|" + chessBookList[i]._whiteUsername + "|" + chessBookList[i]._whiteCountry + "|" + chessBookList[i]._winner + "|" + chessBookList[i]._points + "|" + chessBookList[i]._gameType + "|" + chessBookList[i]._rounds + "|" + chessBookList[i]._rulefirstsel + "|" + chessBookList[i]._date + "|" + chessBookList[i]._desc + "|" + chessBookList[i].isFavorate + "|" + chessBookList[i].commenttype;
 			// There is no trailing ';', so splitting gives exactly one string per record.
 			if (i < count - 1)
 			{
-				text += ";";
+				listText += ";";
 			}
 		}
-		string text3 = "zuijin" + Gameuin;
-		Log.Info("savezuijinkey=" + text3);
-		SetElement("/setting/" + text3, text);
+		string key = "zuijin" + Gameuin;
+		Log.Info("savezuijinkey=" + key);
+		SetElement("/setting/" + key, listText);
 		Save();
 	}
 
