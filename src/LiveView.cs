@@ -257,19 +257,19 @@ public class LiveView : EventViewSceneBase
 		}
 		
 		//用户信息框存在时，关闭用户信息框
-		GameObject go1 = GameObject.Find("UserInfo(Clone)");
+		GameObject userInfoBox = GameObject.Find("UserInfo(Clone)");
 		// Returns without leaving the scene while any of these popups exists.
-		if(go1 != null)
+		if(userInfoBox != null)
 		{
 			return;
 		}
 		
 		//房间介绍框，双人信息框存在时，关闭该框
-		GameObject go2 = GameObject.Find("UIUpDownRule(Clone)");
-		GameObject go3 = GameObject.Find("CheckUserInfo(Clone)");
-		GameObject go9 = GameObject.Find("UIPersonInfoBox(Clone)");
-		GameObject go10 = GameObject.Find("UIOtherPersonInfoBox(Clone)");
-		if(go2 != null || go3 != null || go9 != null || go10 != null)
+		GameObject ruleBox = GameObject.Find("UIUpDownRule(Clone)");
+		GameObject checkUserInfoBox = GameObject.Find("CheckUserInfo(Clone)");
+		GameObject personInfoBox = GameObject.Find("UIPersonInfoBox(Clone)");
+		GameObject otherPersonInfoBox = GameObject.Find("UIOtherPersonInfoBox(Clone)");
+		if(ruleBox != null || checkUserInfoBox != null || personInfoBox != null || otherPersonInfoBox != null)
 		{
 			return;
 		}
@@ -3006,30 +3006,30 @@ public class LiveView : EventViewSceneBase
 			GameObject.DestroyImmediate(transform.Find("LiveShare/ParentRoot(Clone)").gameObject);
 		}
 		
-		GameObject go2 = Instantiate(transform.Find ("plBg/ParentRoot").gameObject ,Vector3.zero,Quaternion.identity) as GameObject;	
+		GameObject boardCopy = Instantiate(transform.Find ("plBg/ParentRoot").gameObject ,Vector3.zero,Quaternion.identity) as GameObject;	
 		
-		go2.transform.parent = LiveShareObj.transform;
+		boardCopy.transform.parent = LiveShareObj.transform;
 
-		go2.transform.localPosition = new Vector3(0f,35f,0f);
-		go2.transform.localScale = new Vector3(0.75f,0.75f,0.85f);
+		boardCopy.transform.localPosition = new Vector3(0f,35f,0f);
+		boardCopy.transform.localScale = new Vector3(0.75f,0.75f,0.85f);
 		
-		if(go2.GetComponent<UIPanel>() != null)
+		if(boardCopy.GetComponent<UIPanel>() != null)
 		{
-			Destroy(go2.GetComponent<UIPanel>());
+			Destroy(boardCopy.GetComponent<UIPanel>());
 		}
 		
 		// The clone gets its own panel one depth above LiveShare. Each stone below gets a panel at
 		// +2 so it draws over the board.
-		UIPanel tempPanel = go2.AddComponent<UIPanel>();
+		UIPanel tempPanel = boardCopy.AddComponent<UIPanel>();
 		tempPanel.depth = LiveShareObj.GetComponent<UIPanel>().depth + 1;
 
-		if(isTry && go2 != null)
+		if(isTry && boardCopy != null)
 		{
 			// During a try, the last stone is found by its board object name "GameObject{y}-{x}"
 			// and labelled with the try move count.
-			string str4 = "GameObject" + lastStoneY + "-" + lastStoneX ;
-			GameObject gb = go2.transform.Find("Board/" + str4).gameObject;
-			GameObject gs = gb.transform.FindChild(str4 + "_1").GetChild(0).gameObject;
+			string pointName = "GameObject" + lastStoneY + "-" + lastStoneX ;
+			GameObject gb = boardCopy.transform.Find("Board/" + pointName).gameObject;
+			GameObject gs = gb.transform.FindChild(pointName + "_1").GetChild(0).gameObject;
 			
 			gs.SetActive(true);
 			gs.GetComponent<UILabel>().text = TryNum.ToString();
@@ -3081,18 +3081,18 @@ public class LiveView : EventViewSceneBase
 		livs.SetPlayersInfo("变化图" + round + "-" + index, BlackPlayerHead.mainTexture, BlackPlayerName.text, BlackPlayerGrade.text,true,
 		                    WhitePlayerHead.mainTexture,WhitePlayerName.text,WhitePlayerGrade.text,false);
 		
-		for(int i = 0; i < go2.transform.Find("Board").childCount; i++)
+		for(int i = 0; i < boardCopy.transform.Find("Board").childCount; i++)
 		{
-			if(go2.transform.Find("Board").GetChild(i).childCount > 0)
+			if(boardCopy.transform.Find("Board").GetChild(i).childCount > 0)
 			{
 				GameObject go = new GameObject();
-				go.transform.parent = go2.transform.Find("Board").GetChild(i).transform;
+				go.transform.parent = boardCopy.transform.Find("Board").GetChild(i).transform;
 				go.transform.localScale = new Vector3(1,1,1);
 				go.transform.localPosition = Vector3.zero;
 				go.AddComponent<UIPanel>();
 				
 				go.GetComponent<UIPanel>().depth = LiveShareObj.GetComponent<UIPanel>().depth+2;
-				go2.transform.Find("Board").GetChild(i).GetChild(0).transform.parent = go.transform;
+				boardCopy.transform.Find("Board").GetChild(i).GetChild(0).transform.parent = go.transform;
 			}
 		}
 		
