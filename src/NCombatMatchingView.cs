@@ -23,7 +23,7 @@ public class NCombatMatchingView : NotificationBase
     /// Board size in lines for the AI game. It stays 19 until a board button is chosen, and Init
     /// only chooses one when the saved roadNum is "9", "13" or "19".
     /// </summary>
-    private byte lubyte = 19; 
+    private byte boardSize = 19; 
 
     public GameObject MyPlayerInfo;
     private UISprite MyPlayerInfoBG;
@@ -416,7 +416,7 @@ public class NCombatMatchingView : NotificationBase
         // The board size sent to the AI is parsed from the name of the selected indicator object,
         // so those objects must stay named "9", "13" and "19". An unknown button name keeps the
         // previous indicator and size.
-        lubyte = Byte.Parse(curLushu.name);
+        boardSize = Byte.Parse(curLushu.name);
     }
 
     void OnEnable()
@@ -560,12 +560,12 @@ public class NCombatMatchingView : NotificationBase
 
         AIServerInitData aI = new AIServerInitData();
         aI.chAILevel = AILevel;
-        aI.chBoardSize = lubyte;
+        aI.chBoardSize = boardSize;
         aI.chColor = colorbyte;
         aI.chHandcap = rangzi;
 
-        AppData.instance.SetBoardSize(lubyte);
-        Log.Info("lushu==" + lubyte);
+        AppData.instance.SetBoardSize(boardSize);
+        Log.Info("lushu==" + boardSize);
         GameView.Instance.dispatcher.Dispatch(GameViewEvent.AIServerInit, aI);
         // The epoch takes DateTime.Now's Kind, and DateTime subtraction ignores Kind, so this
         // counts seconds from the epoch in local time, not UTC.
