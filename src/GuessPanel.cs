@@ -1323,8 +1323,8 @@ public class GuessPanel : UIBase
     /// <param name="go"></param>
     private void ClickChip(GameObject go)
     {
-        int num1 = int.Parse(go.name);
-        AddChip(num1);
+        int chip = int.Parse(go.name);
+        AddChip(chip);
     }
 
     /// <summary>
@@ -1334,8 +1334,8 @@ public class GuessPanel : UIBase
     private void AddChip(int num)
     {
         // With under 1000 coins no valid bet is possible, so a top-up is offered instead.
-        long num1 = long.Parse(foxMoney.text);
-        if (num1 < 1000)
+        long balance = long.Parse(foxMoney.text);
+        if (balance < 1000)
         {
             MessageBox.ShowBox(null, "提示", "狐币提示不足1000，是否充值", OnResult, BaseBox.EnumBoxType.OKCancel);
             return;
@@ -1343,7 +1343,7 @@ public class GuessPanel : UIBase
         if (XmlSetting.GetInstance().m_bSoundWatch)
         {
             ServerMoney = SingletonBase<GuessData>.instance.GetServerMoney(GuessNum);
-            if (GuessNum < num1 - ServerMoney)
+            if (GuessNum < balance - ServerMoney)
             {
                 AudioManager.PlayAudio("Audio/scroll_bar", true);
                 isPlayAudio = true;
@@ -1357,27 +1357,27 @@ public class GuessPanel : UIBase
             GuessNum = Maxmoney;
 
         }
-        long num2 = GuessNum;
-        if (num2 > num1)
+        long stake = GuessNum;
+        if (stake > balance)
         {
-            GuessNum = num1;
-            num2 = num1;
+            GuessNum = balance;
+            stake = balance;
         }
         ServerMoney = SingletonBase<GuessData>.instance.GetServerMoney(GuessNum);
 
-        if (num2 > (num1 - ServerMoney))
+        if (stake > (balance - ServerMoney))
         {
-            GuessNum = num1 - ServerMoney;
-            num2 = num1 - ServerMoney;
+            GuessNum = balance - ServerMoney;
+            stake = balance - ServerMoney;
         }
         // The slider is set from code, so isadd stops SliderChange from turning it back into an
         // amount for the next 0.5 s.
         isadd = true;
-        ChangeSlider(num2);
+        ChangeSlider(stake);
 
-        long guessget = (int)(num2 * peilv + 0.5);
+        long guessget = (int)(stake * peilv + 0.5);
 
-        GuessMoney.text = SingletonBase<GuessData>.instance.getwan(num2, 1);
+        GuessMoney.text = SingletonBase<GuessData>.instance.getwan(stake, 1);
         serverMoney.text = "服务费+" + SingletonBase<GuessData>.instance.getwan(ServerMoney, 1);
 
         guessGetnum.text = SingletonBase<GuessData>.instance.getwan(guessget, 1);
