@@ -134,22 +134,22 @@ public class ChangeUserName : NotificationBase
     /// </summary>
     private int CaculateStrLen(string str)
     {
-        int num = 0;
+        int width = 0;
         int length = str.Length;
         for (int i = 0; i < length; i++)
         {
-            int num2 = Convert.ToChar(str[i]);
-            if (num2 < 0 || num2 > 127)
+            int code = Convert.ToChar(str[i]);
+            if (code < 0 || code > 127)
             {
-                num += 2;
+                width += 2;
             }
             else
             {
-                num++;
+                width++;
             }
         }
-        this.LabelNumberTip.text = (num / 2).ToString() + "/5";
-        return num;
+        this.LabelNumberTip.text = (width / 2).ToString() + "/5";
+        return width;
     }
 
     private void ClickConfirm(GameObject go)
@@ -252,8 +252,7 @@ public class ChangeUserName : NotificationBase
             Log.Info("RegisterView: AutoRegisterName len<= 0 defaultNickName: " + text);
             if (text == string.Empty)
             {
-                int num2 = UnityEngine.Random.Range(0, 199999999);
-                text = num2.ToString();
+                text = UnityEngine.Random.Range(0, 199999999).ToString();
             }
             else if (text.Length <= 3)
             {
@@ -269,8 +268,7 @@ public class ChangeUserName : NotificationBase
             Log.Info("RegisterView: AutoRegisterName final defaultNickName: " + text);
             if (Utility.CheckSpecial(text))
             {
-                int num3 = UnityEngine.Random.Range(0, 199999999);
-                text = num3.ToString();
+                text = UnityEngine.Random.Range(0, 199999999).ToString();
                 Log.Info("AutoRegisterName use number name ");
             }
         }
@@ -287,40 +285,40 @@ public class ChangeUserName : NotificationBase
             }
             // Shorter names get longer numeric suffixes, so the result grows without passing the
             // length rule by much.
-            int num4 = StringHelper.TrueLength(text);
-            if (num4 == 1)
+            int trueLength = StringHelper.TrueLength(text);
+            if (trueLength == 1)
             {
                 text += UnityEngine.Random.Range(0, 999999);
             }
-            else if (num4 == 2)
+            else if (trueLength == 2)
             {
                 text += UnityEngine.Random.Range(0, 999999);
             }
-            else if (num4 == 3)
+            else if (trueLength == 3)
             {
                 text += UnityEngine.Random.Range(0, 9999);
             }
-            else if (num4 == 4)
+            else if (trueLength == 4)
             {
                 text += UnityEngine.Random.Range(0, 9999);
             }
-            else if (num4 == 5)
+            else if (trueLength == 5)
             {
                 text += UnityEngine.Random.Range(0, 999);
             }
-            else if (num4 == 6)
+            else if (trueLength == 6)
             {
                 text += UnityEngine.Random.Range(0, 99);
             }
-            else if (num4 == 7)
+            else if (trueLength == 7)
             {
                 text += UnityEngine.Random.Range(0, 99);
             }
-            else if (num4 == 8)
+            else if (trueLength == 8)
             {
                 text += UnityEngine.Random.Range(0, 99);
             }
-            else if (num4 > 8)
+            else if (trueLength > 8)
             {
                 // Names over 8 are cut to 4 chars plus up to 2 digits.
                 text = text.Substring(0, 4) + UnityEngine.Random.Range(0, 99);
