@@ -9,12 +9,12 @@ public class StartCombatCommand : EventCommand
 		RenviNor.U2TMsgQuickEnterGame tSDKMessage = default(RenviNor.U2TMsgQuickEnterGame);
 		tSDKMessage.cmdId = 80;
 		tSDKMessage.sceneId = 13369;
-		int num = Marshal.SizeOf(tSDKMessage);
+		int size = Marshal.SizeOf(tSDKMessage);
 		// The message is copied to unmanaged memory for TSDKService and freed as soon as the call
 		// returns.
-		global::System.IntPtr ptr = Marshal.AllocHGlobal(num);
+		global::System.IntPtr ptr = Marshal.AllocHGlobal(size);
 		Marshal.StructureToPtr((object)tSDKMessage, ptr, false);
-		int num2 = TSDKService.OnTSDKMessage(num, ptr);
+		TSDKService.OnTSDKMessage(size, ptr);
 		Marshal.FreeHGlobal(ptr);
 	}
 }
