@@ -131,27 +131,26 @@ public class StudyManager : SingletonBase<StudyManager> {
     /// </summary>
     GetStudyProgressRsp TranformProgress(GetStudyProgressRsp tempprogress)
     {
-        GetStudyProgressRsp IntbsProgress = tempprogress;
-        GetStudyProgressRsp outProgress = IntbsProgress;
+        GetStudyProgressRsp outProgress = tempprogress;
         //1. progress两边做下判断，确定大于或者如果两ge都相等，也不用转化，否则只用count;
-        if (IntbsProgress.studysection == 0 && SingletonBase<StudyManager>.instance.sectionlist.Count != 0)
+        if (tempprogress.studysection == 0 && SingletonBase<StudyManager>.instance.sectionlist.Count != 0)
         {
             // The first section must have at least one node, or the index throws.
             outProgress.studysection = SingletonBase<StudyManager>.instance.sectionlist[0].id;
             outProgress.studynode = SingletonBase<StudyManager>.instance.sectionlist[0].nodelist[0].id;
             outProgress.studystep = 0;
         }
-        else if (IntbsProgress.studystep == 10000)
+        else if (tempprogress.studystep == 10000)
         {
             //取得下一个id最小的section;
             outProgress.studystep = 0;
             // The current section must be loaded, because GetSectionById returns null for an
             // unknown id.
-            StudyNode tempnode = SingletonBase<StudyManager>.instance.GetSectionById(IntbsProgress.studysection).GetNextNode(IntbsProgress.studynode);
+            StudyNode tempnode = SingletonBase<StudyManager>.instance.GetSectionById(tempprogress.studysection).GetNextNode(tempprogress.studynode);
             if (tempnode == null)
             {
                 //这里需要完成进教室的判断；取得下一个教室，防止没有教室，已经是最后一个教室的情况;
-                StudySection section = SingletonBase<StudyManager>.instance.GetNextSection(IntbsProgress.studysection);
+                StudySection section = SingletonBase<StudyManager>.instance.GetNextSection(tempprogress.studysection);
                 if (section != null)
                 {
                     outProgress.studysection = section.id;
@@ -171,7 +170,7 @@ public class StudyManager : SingletonBase<StudyManager> {
         }
         else
         {
-            outProgress = IntbsProgress;
+            outProgress = tempprogress;
         }
         return outProgress;
     }
