@@ -90,17 +90,17 @@ public class ChangeUserName : NotificationBase
     /// </summary>
     private bool NickNameCheckPass()
     {
-        string text = this.input.value;
-        int num = this.CaculateStrLen(text);
-        if (num > 10 || num < 3)
+        string nickName = this.input.value;
+        int width = this.CaculateStrLen(nickName);
+        if (width > 10 || width < 3)
         {
             this.SetNickNameTip(false, "昵称长度在3-10字符或2-5个汉字之间");
-            Log.Info("NickNameLengthCheck  length: " + num + " text: " + text);
+            Log.Info("NickNameLengthCheck  length: " + width + " text: " + nickName);
             return false;
         }
-        if (Utility.CheckSpecial(text))
+        if (Utility.CheckSpecial(nickName))
         {
-            Log.Info("NickNameLengthCheck 含有非法字符 text: " + text);
+            Log.Info("NickNameLengthCheck 含有非法字符 text: " + nickName);
             this.SetNickNameTip(false, "昵称中含有非法字符");
             return false;
         }
@@ -230,17 +230,16 @@ public class ChangeUserName : NotificationBase
 
     private void AutoRegisterName()
     {
-        string text = this.input.value;
-        Log.Info("RegisterView: AutoRegisterName defaultNickName: " + text);
-        int length = text.Length;
+        string defaultNickName = this.input.value;
+        Log.Info("RegisterView: AutoRegisterName defaultNickName: " + defaultNickName);
+        int length = defaultNickName.Length;
         Log.Info("RegisterView: AutoRegisterName  defaultNickName  len " + length);
         // Until the server has approved some name, the suggestion is always a random number in [0,
         // 199999999).
         if (!this.isUserNamePass)
         {
-            int num = UnityEngine.Random.Range(0, 199999999);
-            text = num.ToString();
-            this.input.value = text;
+            defaultNickName = UnityEngine.Random.Range(0, 199999999).ToString();
+            this.input.value = defaultNickName;
             return;
         }
         // When the field is empty, the suggestion starts from the seat-0 player's nickname with
@@ -248,83 +247,83 @@ public class ChangeUserName : NotificationBase
         if (length <= 0)
         {
             string nickName = PlayerDataMgr.GetInstance().GetPlayerByViewSeatEx(0).nickName;
-            text = Utility.FilterSpecial(nickName);
-            Log.Info("RegisterView: AutoRegisterName len<= 0 defaultNickName: " + text);
-            if (text == string.Empty)
+            defaultNickName = Utility.FilterSpecial(nickName);
+            Log.Info("RegisterView: AutoRegisterName len<= 0 defaultNickName: " + defaultNickName);
+            if (defaultNickName == string.Empty)
             {
-                text = UnityEngine.Random.Range(0, 199999999).ToString();
+                defaultNickName = UnityEngine.Random.Range(0, 199999999).ToString();
             }
-            else if (text.Length <= 3)
+            else if (defaultNickName.Length <= 3)
             {
                 // Range(int,int) excludes the maximum, so for example "abc" becomes
                 // "abc0".."abc998".
-                text += UnityEngine.Random.Range(0, 999);
+                defaultNickName += UnityEngine.Random.Range(0, 999);
             }
-            else if (this.CaculateStrLen(text) > 10)
+            else if (this.CaculateStrLen(defaultNickName) > 10)
             {
                 // A long name keeps its first 3 chars plus up to 4 digits.
-                text = text.Substring(0, 3) + UnityEngine.Random.Range(0, 9999);
+                defaultNickName = defaultNickName.Substring(0, 3) + UnityEngine.Random.Range(0, 9999);
             }
-            Log.Info("RegisterView: AutoRegisterName final defaultNickName: " + text);
-            if (Utility.CheckSpecial(text))
+            Log.Info("RegisterView: AutoRegisterName final defaultNickName: " + defaultNickName);
+            if (Utility.CheckSpecial(defaultNickName))
             {
-                text = UnityEngine.Random.Range(0, 199999999).ToString();
+                defaultNickName = UnityEngine.Random.Range(0, 199999999).ToString();
                 Log.Info("AutoRegisterName use number name ");
             }
         }
         else
         {
-            // The random value is assigned to text, but the method returns before writing it to
-            // the input, so the field keeps its text and only the box is shown.
-            if (Utility.CheckSpecial(text))
+            // The random value is assigned to defaultNickName, but the method returns before
+            // writing it to the input, so the field keeps its text and only the box is shown.
+            if (Utility.CheckSpecial(defaultNickName))
             {
-                text = UnityEngine.Random.Range(0, 199999999).ToString();
+                defaultNickName = UnityEngine.Random.Range(0, 199999999).ToString();
                 GlobalBox.OnShowGameUI("用户名不符合规范", null, GlobalBox.EnumBoxType.Ring, "[3b5851]");
                 Log.Info("AutoRegisterName 昵称中含有非法字符 ");
                 return;
             }
             // Shorter names get longer numeric suffixes, so the result grows without passing the
             // length rule by much.
-            int trueLength = StringHelper.TrueLength(text);
+            int trueLength = StringHelper.TrueLength(defaultNickName);
             if (trueLength == 1)
             {
-                text += UnityEngine.Random.Range(0, 999999);
+                defaultNickName += UnityEngine.Random.Range(0, 999999);
             }
             else if (trueLength == 2)
             {
-                text += UnityEngine.Random.Range(0, 999999);
+                defaultNickName += UnityEngine.Random.Range(0, 999999);
             }
             else if (trueLength == 3)
             {
-                text += UnityEngine.Random.Range(0, 9999);
+                defaultNickName += UnityEngine.Random.Range(0, 9999);
             }
             else if (trueLength == 4)
             {
-                text += UnityEngine.Random.Range(0, 9999);
+                defaultNickName += UnityEngine.Random.Range(0, 9999);
             }
             else if (trueLength == 5)
             {
-                text += UnityEngine.Random.Range(0, 999);
+                defaultNickName += UnityEngine.Random.Range(0, 999);
             }
             else if (trueLength == 6)
             {
-                text += UnityEngine.Random.Range(0, 99);
+                defaultNickName += UnityEngine.Random.Range(0, 99);
             }
             else if (trueLength == 7)
             {
-                text += UnityEngine.Random.Range(0, 99);
+                defaultNickName += UnityEngine.Random.Range(0, 99);
             }
             else if (trueLength == 8)
             {
-                text += UnityEngine.Random.Range(0, 99);
+                defaultNickName += UnityEngine.Random.Range(0, 99);
             }
             else if (trueLength > 8)
             {
                 // Names over 8 are cut to 4 chars plus up to 2 digits.
-                text = text.Substring(0, 4) + UnityEngine.Random.Range(0, 99);
+                defaultNickName = defaultNickName.Substring(0, 4) + UnityEngine.Random.Range(0, 99);
             }
         }
-        this.input.value = text;
+        this.input.value = defaultNickName;
     }
 
     /// <summary>
@@ -332,16 +331,16 @@ public class ChangeUserName : NotificationBase
     /// </summary>
     private void SetMaxDepthAndSort()
     {
-        UIPanel component = base.GetComponent<UIPanel>();
-        UIPanel[] array = UnityEngine.Object.FindObjectsOfType<UIPanel>();
-        int num = 0;
-        for (int i = 0; i < array.Length; i++)
+        UIPanel panel = base.GetComponent<UIPanel>();
+        UIPanel[] panels = UnityEngine.Object.FindObjectsOfType<UIPanel>();
+        int maxDepth = 0;
+        for (int i = 0; i < panels.Length; i++)
         {
-            if (num < array[i].depth)
+            if (maxDepth < panels[i].depth)
             {
-                num = array[i].depth;
+                maxDepth = panels[i].depth;
             }
         }
-        component.depth = num + 1;
+        panel.depth = maxDepth + 1;
     }
 }
