@@ -49,22 +49,22 @@ public class ChatContentView : ChatView
     public void refreshChatContent()
     {
         this.clearChat();
-        int num = 0;
-        int num2 = 0;
+        int firstIndex = 0;
+        int shownCount = 0;
         if (this.DataList.Count < base.MaxItemCount)
         {
-            num = 0;
-            num2 = this.DataList.Count;
+            firstIndex = 0;
+            shownCount = this.DataList.Count;
         }
         else
         {
-            num = this.DataList.Count - base.MaxItemCount;
-            num2 = base.MaxItemCount;
+            firstIndex = this.DataList.Count - base.MaxItemCount;
+            shownCount = base.MaxItemCount;
         }
-        for (int i = 0; i < num2; i++)
+        for (int i = 0; i < shownCount; i++)
         {
             this.instantlyReposition = false;
-            ChatItem item = this.createChatItem(this.DataList[num + i]);
+            ChatItem item = this.createChatItem(this.DataList[firstIndex + i]);
             this.chatTable.Add(item);
         }
         this.chatTable.hideInactive = true;
@@ -105,12 +105,12 @@ public class ChatContentView : ChatView
     private void stoppedMoving()
     {
         Bounds bounds = this.chatScrollView.bounds;
-        float y = bounds.min.y;
-        float y2 = this.clipBound(this.chatClipPanel).min.y;
-        int num = 5;
+        float contentBottom = bounds.min.y;
+        float clipBottom = this.clipBound(this.chatClipPanel).min.y;
+        int tolerance = 5;
         // Counts as at the bottom when the content's lower edge is within 5 units of the clip
         // region's lower edge.
-        this.isScrolledToBottom = (y2 - y < (float)num);
+        this.isScrolledToBottom = (clipBottom - contentBottom < (float)tolerance);
         if (this.isScrolledToBottom && this.isNewChatPending)
         {
             this.isNewChatPending = false;
@@ -145,7 +145,7 @@ public class ChatContentView : ChatView
     {
         this.clearTopFrozen();
         this.TopFrozenRoot.SetActive(true);
-        List<ChatInfo> list = new List<ChatInfo>();
+        List<ChatInfo> pinned = new List<ChatInfo>();
         int i = 0;
         int count = this.DataList.Count;
         while (i < count)
@@ -153,17 +153,17 @@ public class ChatContentView : ChatView
             ChatInfo chatInfo = this.DataList[i];
             // The count limit is checked in the same condition, so a later qualifying packet is
             // skipped once two are taken.
-            if (chatInfo.iType == ChatInfo.Type.RedPacket && chatInfo.redPacketMoney >= this.TopFrozenThreshold && list.Count < this.TopFrozenCount && chatInfo.receiveTime.AddSeconds((double)this.TopFrozenTime) > DateTime.Now)
+            if (chatInfo.iType == ChatInfo.Type.RedPacket && chatInfo.redPacketMoney >= this.TopFrozenThreshold && pinned.Count < this.TopFrozenCount && chatInfo.receiveTime.AddSeconds((double)this.TopFrozenTime) > DateTime.Now)
             {
-                list.Add(chatInfo);
+                pinned.Add(chatInfo);
             }
             i++;
         }
         int j = 0;
-        int count2 = list.Count;
-        while (j < count2)
+        int pinnedCount = pinned.Count;
+        while (j < pinnedCount)
         {
-            ChatInfo info = list[j];
+            ChatInfo info = pinned[j];
             this.createTopFrozenItem(info);
             j++;
         }
@@ -188,11 +188,11 @@ public class ChatContentView : ChatView
         // Shifts the list down by the pinned block's height and shrinks the 640x960 clip region by
         // the same amount, so no message is hidden under it.
         this.chatScrollView.transform.localPosition = new Vector3(localPosition.x, localPosition.y - bounds.size.y, localPosition.z);
-        float num = 640f;
-        float num2 = 960f - bounds.size.y;
-        float num3 = 320f;
-        float num4 = num2 * 0.5f * -1f;
-        this.chatClipPanel.baseClipRegion = new Vector4(num3, num4, num, num2);
+        float width = 640f;
+        float height = 960f - bounds.size.y;
+        float centerX = 320f;
+        float centerY = height * 0.5f * -1f;
+        this.chatClipPanel.baseClipRegion = new Vector4(centerX, centerY, width, height);
     }
 
     private ChatItem createChatItem(ChatInfo info)
@@ -217,11 +217,11 @@ public class ChatContentView : ChatView
 
     protected override void RefList(ChatItem cell = null)
     {
-        int num = 5;
+        int slack = 5;
         // Once the content is taller than the viewport (with 5 units of slack), the table grows
         // upward from the bottom in reverse name order, so the newest messages stay in view.
         // Otherwise it lays out top-down.
-        if (this.chatScrollView.bounds.size.y + (float)num > this.chatScrollView.panel.finalClipRegion.w)
+        if (this.chatScrollView.bounds.size.y + (float)slack > this.chatScrollView.panel.finalClipRegion.w)
         {
             this.chatTable.direction = UITable.Direction.Up;
             this.chatTable.sorting = UITable.Sorting.Custom;
@@ -232,7 +232,7 @@ public class ChatContentView : ChatView
         {
             this.chatTable.direction = UITable.Direction.Down;
             this.chatTable.sorting = UITable.Sorting.Custom;
-            this.chatTable.transform.localPosition = new Vector3(0f, (float)(-(float)num), 0f);
+            this.chatTable.transform.localPosition = new Vector3(0f, -(float)slack, 0f);
             this.chatTable.onCustomSort = ((Transform a, Transform b) => string.Compare(a.name, b.name));
         }
         if (cell != null)
@@ -261,13 +261,13 @@ public class ChatContentView : ChatView
             this.chatClipPanel = this.chatScrollView.GetComponent<UIPanel>();
             this.chatClipPanel.clipOffset = Vector2.zero;
             this.chatClipPanel.clipSoftness = Vector2.zero;
-            float num = 640f;
-            float num2 = 960f;
-            float num3 = 320f;
-            float num4 = num2 * 0.5f * -1f;
+            float width = 640f;
+            float height = 960f;
+            float centerX = 320f;
+            float centerY = height * 0.5f * -1f;
             // 640x960 clip region whose centre is at (320, -480), so the region's top-left sits at
             // the panel origin.
-            this.chatClipPanel.baseClipRegion = new Vector4(num3, num4, num, num2);
+            this.chatClipPanel.baseClipRegion = new Vector4(centerX, centerY, width, height);
             this.TopFrozenRoot = base.transform.Find("TopFrozen").gameObject;
             this.TopFrozenTable = base.transform.Find("TopFrozen/Table").GetComponent<UITable>();
             this.TopFrozenParent = this.TopFrozenTable.transform;
