@@ -106,8 +106,7 @@ public class CommentView : MonoBehaviour
                 StringBuilder storyBuilder = new StringBuilder();
                 // Escaped quote sequences left in stored comments are turned back into literal
                 // double quotes.
-                string str = comment.TrimEnd(new char[0]).Replace("\\u0022", "\"");
-                storyBuilder.Append(str);
+                storyBuilder.Append(comment.TrimEnd(new char[0]).Replace("\\u0022", "\""));
 
                 rLabel.text = storyBuilder.ToString();
             }
@@ -118,10 +117,10 @@ public class CommentView : MonoBehaviour
         sellalia.SetPieceBranch branch = null;
 
         //获取下一手的变化图数量
-        int num = sellalia.RoomManage.getChessbookRoom().GetChessData(sellalia.ChessboardType.CT_CHESSBOOK).setPieceData().GetBranchNum(viewRound + 1, 1);
+        int branchCount = sellalia.RoomManage.getChessbookRoom().GetChessData(sellalia.ChessboardType.CT_CHESSBOOK).setPieceData().GetBranchNum(viewRound + 1, 1);
         // Branches are read at viewRound + 1, the variations that follow the shown move; null
         // entries are skipped without shifting the index passed on.
-        for (int i = 0; i < num; i++)
+        for (int i = 0; i < branchCount; i++)
         {
             branch = sellalia.RoomManage.getChessbookRoom().GetChessData(sellalia.ChessboardType.CT_CHESSBOOK).setPieceData().GetBranch(viewRound + 1, i, 1);
             if (branch != null)
