@@ -952,8 +952,8 @@ public class FriendGameReadyView : EventView
         // The key is the room type digits followed by the login uin, e.g. type 3 and uin 12345
         // give "312345". It must match the key ShowRule builds for ReadXmlRule; QiYuan always uses
         // 3.
-        string index = "" + type + PlayerLoginDataMgr.GetInstance().GetLoginDataUin();
-        xml.SetGameRule(index, settingrule, true);
+        string ruleKey = "" + type + PlayerLoginDataMgr.GetInstance().GetLoginDataUin();
+        xml.SetGameRule(ruleKey, settingrule, true);
     }
     
     #region 邀请好友
@@ -966,7 +966,7 @@ public class FriendGameReadyView : EventView
     {
         // The invite string is built before the dialog, from the stored board size and
         // curDateInfo.
-        string str = CGIMaker.GetInviteCgiMake(SingletonBase<AppData>.instance.GetBoardSize(), FriendRoomListView.curDateInfo.nDateIDLen, 10, PlayerDataMgr.GetInstance().GetPlayerByViewSeatEx(0).nickName, FriendRoomListView.curDateInfo.szDateStr, FriendRoomListView.curDateInfo.szDateID);
+        string inviteInfo = CGIMaker.GetInviteCgiMake(SingletonBase<AppData>.instance.GetBoardSize(), FriendRoomListView.curDateInfo.nDateIDLen, 10, PlayerDataMgr.GetInstance().GetPlayerByViewSeatEx(0).nickName, FriendRoomListView.curDateInfo.szDateStr, FriendRoomListView.curDateInfo.szDateID);
         IApolloSnsService service = (IApollo.Instance.GetService(ApolloServiceType.Sns) as IApolloSnsService);
         if (info.AccountType == (int)EnumLogintype.Wx)
         {
@@ -977,7 +977,7 @@ public class FriendGameReadyView : EventView
                     if (IApollo.Instance.GetAccountService().IsPlatformInstalled(ApolloPlatform.Wechat))
                     {
                         GameView.Instance.dispatcher.Dispatch(GameViewEvent.FriendRoomInviteReq);
-                        ApolloCommon.instance.Invite(str, "Hi，我在弈乐棋苑开了对局室，等你来战！");
+                        ApolloCommon.instance.Invite(inviteInfo, "Hi，我在弈乐棋苑开了对局室，等你来战！");
                         // The share result comes back through onShareEvent. The handler is removed
                         // on a failed share, or when the waiting prompt's timer ends after a
                         // successful one.
@@ -1000,7 +1000,7 @@ public class FriendGameReadyView : EventView
                     if (IApollo.Instance.GetAccountService().IsPlatformInstalled(ApolloPlatform.QQ))
                     {
                         GameView.Instance.dispatcher.Dispatch(GameViewEvent.FriendRoomInviteReq);
-                        ApolloCommon.instance.Invite(str, "Hi，我在弈乐棋苑开了对局室，等你来战！");
+                        ApolloCommon.instance.Invite(inviteInfo, "Hi，我在弈乐棋苑开了对局室，等你来战！");
                         service.onShareEvent += PlantfromBackEvent;
                     }
                     else
@@ -1016,8 +1016,8 @@ public class FriendGameReadyView : EventView
             // Accounts that are neither WeChat nor QQ get the login prompt instead of a share.
             UIRoot ui = FindObjectOfType<UIRoot>();
             GameObject prefab = Resources.Load("Prefabs/GuestPromptLogin") as GameObject;
-            GameObject obj = NGUITools.AddChild(ui.transform.gameObject, prefab);
-            obj.transform.localPosition = new Vector3(0, 0, 0);
+            GameObject loginPrompt = NGUITools.AddChild(ui.transform.gameObject, prefab);
+            loginPrompt.transform.localPosition = new Vector3(0, 0, 0);
         }
     }
 
@@ -1243,25 +1243,23 @@ public class FriendGameReadyView : EventView
 
                 if (serRule.fKomi == 6.5f && serRule.nHandicapNum == 0)
                 {
-                    string str = CommonLab.text;
-                    if (string.IsNullOrEmpty(str))
+                    string labelText = CommonLab.text;
+                    if (string.IsNullOrEmpty(labelText))
                     {
                         CommonLab.text = Handicap1;
                     }
                     else
                     {
-                        CommonLab.text = str + "   分先";
+                        CommonLab.text = labelText + "   分先";
                     }
                 }
                 else if (serRule.fKomi == 0 && serRule.nHandicapNum == 1)
                 {
-                    string str = CommonLab.text;
-                    CommonLab.text = str + "   让先";
+                    CommonLab.text = CommonLab.text + "   让先";
                 }
                 else if (serRule.nHandicapNum > 1)
                 {
-                    string str = CommonLab.text;
-                    CommonLab.text = str + "   让" + serRule.nHandicapNum + "子";
+                    CommonLab.text = CommonLab.text + "   让" + serRule.nHandicapNum + "子";
                 }
 
                 // The refuse button stays visible only when the own seat's LeftTimes entry is 0 or
@@ -1317,7 +1315,7 @@ public class FriendGameReadyView : EventView
         }
     }
 
-    void ReadXmlRule(ZalnoMex.TCMD_NOTIFY_MAKECURRULE rule, string index)
+    void ReadXmlRule(ZalnoMex.TCMD_NOTIFY_MAKECURRULE rule, string ruleKey)
     {
         if (rule.iReqSeatID == -1)
         {
@@ -1326,28 +1324,28 @@ public class FriendGameReadyView : EventView
             // Saved settings are applied only when the rule has no requesting seat. They are
             // applied only if all four saved values appear in the current option lists, because
             // Add and Less must find the current value in its list.
-            if (xml.m_gameruleList.ContainsKey(index))
+            if (xml.m_gameruleList.ContainsKey(ruleKey))
             {
-                if (Array.IndexOf(Lines, xml.m_gameruleList[index].boardsize) != -1)
+                if (Array.IndexOf(Lines, xml.m_gameruleList[ruleKey].boardsize) != -1)
                 {
-                    if (Array.IndexOf(CountTimes, xml.m_gameruleList[index].totaltime) != -1)
+                    if (Array.IndexOf(CountTimes, xml.m_gameruleList[ruleKey].totaltime) != -1)
                     {
-                        if (Array.IndexOf(ReadTimes, xml.m_gameruleList[index].counttime) != -1)
+                        if (Array.IndexOf(ReadTimes, xml.m_gameruleList[ruleKey].counttime) != -1)
                         {
-                            if (Array.IndexOf(Countdowns, xml.m_gameruleList[index].count) != -1)
+                            if (Array.IndexOf(Countdowns, xml.m_gameruleList[ruleKey].count) != -1)
                             {
-                                serRule.nBoardSize = (short)xml.m_gameruleList[index].boardsize;
-                                serRule.nBasicSecond = (short)xml.m_gameruleList[index].totaltime;
-                                serRule.nByoyomiSecond = (short)xml.m_gameruleList[index].counttime;
-                                serRule.nAllowOverTimes = (short)xml.m_gameruleList[index].count;
+                                serRule.nBoardSize = (short)xml.m_gameruleList[ruleKey].boardsize;
+                                serRule.nBasicSecond = (short)xml.m_gameruleList[ruleKey].totaltime;
+                                serRule.nByoyomiSecond = (short)xml.m_gameruleList[ruleKey].counttime;
+                                serRule.nAllowOverTimes = (short)xml.m_gameruleList[ruleKey].count;
                                 // For the key "2"+uin only board size and times are restored;
                                 // komi, black seat and handicap keep the server values. The black
                                 // seat is written back into the caller's rule object.
-                                if (index.CompareTo("2" + PlayerLoginDataMgr.GetInstance().GetLoginDataUin()) != 0)
+                                if (ruleKey.CompareTo("2" + PlayerLoginDataMgr.GetInstance().GetLoginDataUin()) != 0)
                                 {
-                                    serRule.fKomi = (float)xml.m_gameruleList[index].komi;
-                                    rule.iBlackSeatID = (short)xml.m_gameruleList[index].color;
-                                    serRule.nHandicapNum = (short)xml.m_gameruleList[index].handcap;
+                                    serRule.fKomi = (float)xml.m_gameruleList[ruleKey].komi;
+                                    rule.iBlackSeatID = (short)xml.m_gameruleList[ruleKey].color;
+                                    serRule.nHandicapNum = (short)xml.m_gameruleList[ruleKey].handcap;
                                 }
                             }
                         }
@@ -1489,21 +1487,21 @@ public class FriendGameReadyView : EventView
             talkWrap.FriendCustommChildren(chatlist.Count, 8, talkItem, -(chatlist.Count - 1));
             if (chatlist.Count >= 6)
             {
-                int k = 0;
+                int shownRows = 0;
                 if (chatlist.Count <= 8)
                 {
-                    k = chatlist.Count;
+                    shownRows = chatlist.Count;
                 }
                 else
                 {
-                    k = 8;
+                    shownRows = 8;
                 }
-                // Keeps the latest rows in view: k is the count capped at 8, and the offset is
-                // 65*(k-5). E.g. 6 gives 65, 7 gives 130, 20 gives 195. Moving the panel and its
-                // clipOffset by opposite amounts keeps the clip area over the same content.
-                int n = talkWrap.itemSize * (k - 5);
-                talkWrap.transform.parent.localPosition = new Vector3(0, n, 0);
-                talkWrap.transform.parent.GetComponent<UIPanel>().clipOffset = new Vector2(0, -n);
+                // Keeps the latest rows in view: shownRows is the count capped at 8, and the offset
+                // is 65*(shownRows-5). E.g. 6 gives 65, 7 gives 130, 20 gives 195. Moving the panel
+                // and its clipOffset by opposite amounts keeps the clip area over the same content.
+                int offset = talkWrap.itemSize * (shownRows - 5);
+                talkWrap.transform.parent.localPosition = new Vector3(0, offset, 0);
+                talkWrap.transform.parent.GetComponent<UIPanel>().clipOffset = new Vector2(0, -offset);
             }
         }
         else
@@ -1554,8 +1552,7 @@ public class FriendGameReadyView : EventView
 
         ChatReqData chatReq = new ChatReqData();
         chatReq.m_Player = PlayerDataMgr.GetInstance().GetSelfPlayerId();
-        string str = MyInput.value;
-        chatReq.messageBody = str;
+        chatReq.messageBody = MyInput.value;
         chatReq.nType = 1;
         chatReq.nTalkID = (int)TalkInfoType.PlayerTalkPropertyTypes_ChatRoom; 
         GameView.Instance.dispatcher.Dispatch(GameViewEvent.ChatFaceClick, chatReq);
