@@ -258,21 +258,21 @@ public class FriendView : EventViewSceneBase {
     void GetDonner(object[] data)
     {
         GiveDonnerPara Req = new GiveDonnerPara();
-        List<RankInfo> list = (List<RankInfo>)data[0];
+        List<RankInfo> friends = (List<RankInfo>)data[0];
 
-        int num = list.Count;
-        Req.iFriendNum = num;
+        int friendCount = friends.Count;
+        Req.iFriendNum = friendCount;
         Req.FriendUin = new uint[Req.iFriendNum];
-        for (int i = 0; i < num; i++)
+        for (int i = 0; i < friendCount; i++)
         {
             // An entry whose dwM_uiUin is 0 falls back to its uid, cast to uint.
-            if (list[i].dwM_uiUin == 0)
+            if (friends[i].dwM_uiUin == 0)
             {
-                Req.FriendUin[i] = (uint)list[i].uid;
+                Req.FriendUin[i] = (uint)friends[i].uid;
             }
             else
             {
-                Req.FriendUin[i] = list[i].dwM_uiUin;
+                Req.FriendUin[i] = friends[i].dwM_uiUin;
             }
             Log.Info("GiveDonner Uin" + Req.FriendUin[i]);
         }
@@ -291,13 +291,13 @@ public class FriendView : EventViewSceneBase {
         // Closes the waiting box opened by SetTabState. data is not read, so SetTabState can pass
         // null.
         BaseBox.Destroy();         
-        List<RankInfo> list = SingletonBase<FriendData>.instance.Infos;
-        RalmevelLog.ShowLog("+GetFriends=.Count" + list.Count);
-        NoFriendsObj.SetActive(list.Count <= 0 );
+        List<RankInfo> friends = SingletonBase<FriendData>.instance.Infos;
+        RalmevelLog.ShowLog("+GetFriends=.Count" + friends.Count);
+        NoFriendsObj.SetActive(friends.Count <= 0 );
         MyFriendWrap.onInitializeItem = this.MyFriendUpdateItemData;
         // The index range passed is -(Count-1) to 0, for example -11 to 0 for 12 friends. The item
         // handlers take Mathf.Abs(realindex) as the list position.
-        MyFriendWrap.RankCustommChildren(list, ItemNum, this.FriendItemObj,-(list.Count - 1),0,"pic_mask/pic");
+        MyFriendWrap.RankCustommChildren(friends, ItemNum, this.FriendItemObj,-(friends.Count - 1),0,"pic_mask/pic");
     }
 
     void OnDestroy()
@@ -353,16 +353,16 @@ public class FriendView : EventViewSceneBase {
         if (cmdId != 36901 || Rankm.GetListByType(RankTypeKey.FriendDanRank).data.nM_shResultID != 0)
             return;
         GiveDonnerPara Req = new GiveDonnerPara();
-        int num = Rankm.GetListByType(RankTypeKey.FriendDanRank).m_nStepNum;
+        int friendCount = Rankm.GetListByType(RankTypeKey.FriendDanRank).m_nStepNum;
         // Clamps the page to the end of the list. With start 40, step 20 and 50 entries, only 10
         // uins are sent.
-        if (Rankm.GetListByType(RankTypeKey.FriendDanRank).m_nStartIndex + num > Rankm.GetListByType(RankTypeKey.FriendDanRank).m_List.Count)
+        if (Rankm.GetListByType(RankTypeKey.FriendDanRank).m_nStartIndex + friendCount > Rankm.GetListByType(RankTypeKey.FriendDanRank).m_List.Count)
         {
-            num = Rankm.GetListByType(RankTypeKey.FriendDanRank).m_List.Count - Rankm.GetListByType(RankTypeKey.FriendDanRank).m_nStartIndex;
+            friendCount = Rankm.GetListByType(RankTypeKey.FriendDanRank).m_List.Count - Rankm.GetListByType(RankTypeKey.FriendDanRank).m_nStartIndex;
         }
-        Req.iFriendNum = num;
+        Req.iFriendNum = friendCount;
         Req.FriendUin = new uint[Req.iFriendNum];
-        for (int i = 0; i < num; i++)
+        for (int i = 0; i < friendCount; i++)
         {
             Req.FriendUin[i] = Rankm.GetListByType(RankTypeKey.FriendDanRank).m_List[i + Rankm.GetListByType(RankTypeKey.FriendDanRank).m_nStartIndex].dwM_uiUin;
             Log.Info("GiveDonner Uin" + Req.FriendUin[i]);
@@ -374,7 +374,7 @@ public class FriendView : EventViewSceneBase {
         List<RankInfo> info = new List<RankInfo>();
         // Only entries with account type 1 are queried for extended info. If there are none,
         // CreateMyFriendList runs at once instead of dispatching a query.
-        for (int i = 0; i < num; i++)
+        for (int i = 0; i < friendCount; i++)
         {
            if(Rankm.GetListByType(RankTypeKey.FriendDanRank).m_List[i + Rankm.GetListByType(RankTypeKey.FriendDanRank).m_nStartIndex].iM_iAccountType == 1)
            {
