@@ -565,10 +565,10 @@ public class GCloudVoiceView : MonoBehaviour
     /// true pauses the background music and false resumes it. Both happen only when the music
     /// setting is on, so a user who turned the music off never has it started.
     /// </summary>
-    public void SetSystemVoice(bool flag)
+    public void SetSystemVoice(bool pauseMusic)
     {
         XmlSetting xm = XmlSetting.GetInstance();
-        if (flag)
+        if (pauseMusic)
         {
             if (xm.m_bMusic)
                 ShareSounds.Instance.PauseMusic();
