@@ -16,10 +16,10 @@ public class TFetchResultDic : IBroadcastAndWatchChessDic
     /// </summary>
     public void SetIndex(int index)
     {       
-        int num = Mathf.Abs(index);
-        if (num > curIndex)
+        int absIndex = Mathf.Abs(index);
+        if (absIndex > curIndex)
         {            
-            curIndex = num;
+            curIndex = absIndex;
         }        
     }
 
