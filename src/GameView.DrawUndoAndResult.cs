@@ -42,13 +42,13 @@ public partial class GameView : EventViewSceneBase
 		}
 		else if (sitFailedResult.dwResultID == 10811)
 		{
-			BaseBox.onBoxResultDele listener2 = new BaseBox.onBoxResultDele(this.OnSitFailureSubBox);
-			MessageBox.ShowBox(base.gameObject, "提示", sitFailedResult.szResultStr, listener2, BaseBox.EnumBoxType.OK, 0, BaseBox.OnLabelChooseState.TextLabel, 0, false);
+			BaseBox.onBoxResultDele listener = new BaseBox.onBoxResultDele(this.OnSitFailureSubBox);
+			MessageBox.ShowBox(base.gameObject, "提示", sitFailedResult.szResultStr, listener, BaseBox.EnumBoxType.OK, 0, BaseBox.OnLabelChooseState.TextLabel, 0, false);
 		}
 		else if (sitFailedResult.dwResultID == 10812)
 		{
-			BaseBox.onBoxResultDele listener3 = new BaseBox.onBoxResultDele(this.OnSitFailureSubBox);
-			MessageBox.ShowBox(base.gameObject, "提示", sitFailedResult.szResultStr, listener3, BaseBox.EnumBoxType.OK, 0, BaseBox.OnLabelChooseState.TextLabel, 0, false);
+			BaseBox.onBoxResultDele listener = new BaseBox.onBoxResultDele(this.OnSitFailureSubBox);
+			MessageBox.ShowBox(base.gameObject, "提示", sitFailedResult.szResultStr, listener, BaseBox.EnumBoxType.OK, 0, BaseBox.OnLabelChooseState.TextLabel, 0, false);
 		}
 		else if (sitFailedResult.dwResultID == 12805)
 		{
@@ -131,14 +131,14 @@ public partial class GameView : EventViewSceneBase
 	/// </summary>
 	private void SendLeaveRoomRequest()
 	{
-		U2TMsgCommon u2TMsgCommon;
-		u2TMsgCommon.cmdId = 102;
-		int num = Marshal.SizeOf(u2TMsgCommon);
-		IntPtr intPtr = Marshal.AllocHGlobal(num);
+		U2TMsgCommon leaveMsg;
+		leaveMsg.cmdId = 102;
+		int msgSize = Marshal.SizeOf(leaveMsg);
+		IntPtr msgPtr = Marshal.AllocHGlobal(msgSize);
 		Log.Info("GameView::Send user leaveRoom req !");
-		Marshal.StructureToPtr(u2TMsgCommon, intPtr, false);
-		int result = TSDKService.OnTSDKMessage(num, intPtr);
-		Marshal.FreeHGlobal(intPtr);
+		Marshal.StructureToPtr(leaveMsg, msgPtr, false);
+		int result = TSDKService.OnTSDKMessage(msgSize, msgPtr);
+		Marshal.FreeHGlobal(msgPtr);
 	}
 
 	private void EnterDuan()
@@ -351,9 +351,9 @@ public partial class GameView : EventViewSceneBase
 		Dictionary<string, string> headers = new Dictionary<string, string>();
 		// The quotes WWWForm puts around the multipart boundary are stripped before the header is
 		// reused.
-		string text = form.headers["Content-Type"] as string;
-		text = text.Replace("\"", string.Empty);
-		headers["Content-Type"] = text;
+		string contentType = form.headers["Content-Type"] as string;
+		contentType = contentType.Replace("\"", string.Empty);
+		headers["Content-Type"] = contentType;
 		headers["referer"] = "http://www.vendor.example";
 		WWW chess = new WWW(url, form.data, headers);
 		Log.Info(" GameView GetChessList requestUrl : " + url + "?" + System.Text.Encoding.UTF8.GetString(form.data));
@@ -436,67 +436,67 @@ public partial class GameView : EventViewSceneBase
 	private string showAdminJudge(int type, int color, float points, int winner)
 	{
 		Log.Info("GameView GameReusult type: " + type);
-		string text = string.Empty;
+		string resultText = string.Empty;
 		switch (type)
 		{
 		case 1:
 			if (color == 1)
 			{
-				text = "黑 胜  " + points + " 目  ";
+				resultText = "黑 胜  " + points + " 目  ";
 			}
 			else
 			{
-				text = "白 胜  " + points + " 目  ";
+				resultText = "白 胜  " + points + " 目  ";
 			}
 			break;
 		case 2:
 			if (color == 1)
 			{
-				text = "白 超 时 负  ";
+				resultText = "白 超 时 负  ";
 			}
 			else
 			{
-				text = "黑 超 时 负  ";
+				resultText = "黑 超 时 负  ";
 			}
 			break;
 		case 3:
 			if (color == 1)
 			{
-				text = "黑 中 盘 胜 ";
+				resultText = "黑 中 盘 胜 ";
 			}
 			else
 			{
-				text = "白 中 盘 胜 ";
+				resultText = "白 中 盘 胜 ";
 			}
 			break;
 		case 4:
 			if (color == 1)
 			{
-				text = "和棋";
+				resultText = "和棋";
 			}
 			else
 			{
-				text = "和棋";
+				resultText = "和棋";
 			}
 			break;
 		case 6:
 			if (color == 1)
 			{
-				text = "黑 胜  " + points + " 目  ";
+				resultText = "黑 胜  " + points + " 目  ";
 			}
 			else
 			{
-				text = "白 胜  " + points + " 目  ";
+				resultText = "白 胜  " + points + " 目  ";
 			}
 			break;
 		case 7:
 			if (color == 1)
 			{
-				text = "白 掉 线 负 ";
+				resultText = "白 掉 线 负 ";
 			}
 			else
 			{
-				text = "黑 掉 线 负  ";
+				resultText = "黑 掉 线 负  ";
 			}
 			break;
 		}
@@ -504,9 +504,9 @@ public partial class GameView : EventViewSceneBase
 		// produced.
 		if (winner == 0 && type != 8)
 		{
-			text = "和棋";
+			resultText = "和棋";
 		}
-		return text;
+		return resultText;
 	}
 
 	private void MatchingAinOver()
@@ -570,8 +570,7 @@ public partial class GameView : EventViewSceneBase
 		else if (this.gameResult.adminJudge == 1 && this.gameResult.reason != 8 && this.gameResult.reason != 7 && this.gameResult.reason != 2)
 		{
 			Log.Info(" GameResult adminJudge");
-			string str = this.showAdminJudge(this.gameResult.reason, this.gameResult.color, this.gameResult.points, this.gameResult.winner);
-			this.loadGMUIRSP(str, true);
+			this.loadGMUIRSP(this.showAdminJudge(this.gameResult.reason, this.gameResult.color, this.gameResult.points, this.gameResult.winner), true);
 		}
 		else if (this.gameResult.reason == 3)
 		{
@@ -592,13 +591,13 @@ public partial class GameView : EventViewSceneBase
 		this.GCloudVoiceViewQuitRoom();
 	}
 
-	private void OnGvieUpAndDropsEvent(string content, bool flag)
+	private void OnGvieUpAndDropsEvent(string content, bool useModalBox)
 	{
 		// Only winner 1 gets the resign or disconnect notice first. A modal box delays the result
 		// by 0.5 s after it is confirmed; a tip delays it by 1.5 s to match its own display time.
 		if (this.gameResult.winner == 1)
 		{
-			if (flag)
+			if (useModalBox)
 			{
 				GlobalBox.OnShowGameUI(content, delegate(GlobalBox.EnumButtonClick a)
 				{
@@ -643,7 +642,7 @@ public partial class GameView : EventViewSceneBase
 		PutStoneView.Instance.HideLastPieceComponent();
 		this.GameResultRefreshBoard();
 		this.EraseJudgeView();
-		UISprite uisprite = base.transform.Find("CombatResult/CombatTypeLabel/qiliInfo").GetComponent<UISprite>();
+		UISprite qiliInfoSprite = base.transform.Find("CombatResult/CombatTypeLabel/qiliInfo").GetComponent<UISprite>();
 		// Common rooms of type 2 show coins; everything else shows qili plus the coin delta. A
 		// negative current value is shown as "0". A negative delta is shown as its absolute value
 		// with the down mark, and zero counts as a gain.
@@ -651,70 +650,70 @@ public partial class GameView : EventViewSceneBase
 		{
 			if (this.gameResult.playerWinLoseData[this.gameResult.index].llCurMoney >= 0L)
 			{
-				uisprite.transform.Find("Label").GetComponent<UILabel>().text = this.gameResult.playerWinLoseData[this.gameResult.index].llCurMoney.ToString();
+				qiliInfoSprite.transform.Find("Label").GetComponent<UILabel>().text = this.gameResult.playerWinLoseData[this.gameResult.index].llCurMoney.ToString();
 			}
 			else
 			{
-				uisprite.transform.Find("Label").GetComponent<UILabel>().text = "0";
+				qiliInfoSprite.transform.Find("Label").GetComponent<UILabel>().text = "0";
 			}
 			if (this.gameResult.playerWinLoseData[this.gameResult.index].llDeltaMoney >= 0L)
 			{
-				uisprite.transform.Find("Up/Label").GetComponent<UILabel>().text = this.gameResult.playerWinLoseData[this.gameResult.index].llDeltaMoney.ToString();
-				uisprite.spriteName = "gold";
-				uisprite.width = 35;
-				uisprite.height = 36;
+				qiliInfoSprite.transform.Find("Up/Label").GetComponent<UILabel>().text = this.gameResult.playerWinLoseData[this.gameResult.index].llDeltaMoney.ToString();
+				qiliInfoSprite.spriteName = "gold";
+				qiliInfoSprite.width = 35;
+				qiliInfoSprite.height = 36;
 				if (this.gameResult.reason == 10 && this.gameResult.winner == 1)
 				{
-					uisprite.transform.Find("Up/Label").GetComponent<UILabel>().color = new Color(0.7882353f, 0.49019608f, 0.54509807f, 1f);
-					uisprite.transform.Find("Up").GetComponent<UISprite>().spriteName = "UpMask";
+					qiliInfoSprite.transform.Find("Up/Label").GetComponent<UILabel>().color = new Color(0.7882353f, 0.49019608f, 0.54509807f, 1f);
+					qiliInfoSprite.transform.Find("Up").GetComponent<UISprite>().spriteName = "UpMask";
 				}
 				else if (this.gameResult.reason == 10 && this.gameResult.winner == 2)
 				{
-					uisprite.transform.Find("Up/Label").GetComponent<UILabel>().color = new Color(0.44705883f, 0.67058825f, 0.5372549f, 1f);
-					uisprite.transform.Find("Up").GetComponent<UISprite>().spriteName = "downMark";
+					qiliInfoSprite.transform.Find("Up/Label").GetComponent<UILabel>().color = new Color(0.44705883f, 0.67058825f, 0.5372549f, 1f);
+					qiliInfoSprite.transform.Find("Up").GetComponent<UISprite>().spriteName = "downMark";
 				}
 				else
 				{
-					uisprite.transform.Find("Up/Label").GetComponent<UILabel>().color = new Color(0.7882353f, 0.49019608f, 0.54509807f, 1f);
-					uisprite.transform.Find("Up").GetComponent<UISprite>().spriteName = "UpMask";
+					qiliInfoSprite.transform.Find("Up/Label").GetComponent<UILabel>().color = new Color(0.7882353f, 0.49019608f, 0.54509807f, 1f);
+					qiliInfoSprite.transform.Find("Up").GetComponent<UISprite>().spriteName = "UpMask";
 				}
 			}
 			else
 			{
-				uisprite.transform.Find("Up/Label").GetComponent<UILabel>().text = (-this.gameResult.playerWinLoseData[this.gameResult.index].llDeltaMoney).ToString();
-				uisprite.transform.Find("Up/Label").GetComponent<UILabel>().color = new Color(0.44705883f, 0.67058825f, 0.5372549f, 1f);
-				uisprite.spriteName = "gold";
-				uisprite.width = 35;
-				uisprite.height = 36;
-				uisprite.transform.Find("Up").GetComponent<UISprite>().spriteName = "downMark";
+				qiliInfoSprite.transform.Find("Up/Label").GetComponent<UILabel>().text = (-this.gameResult.playerWinLoseData[this.gameResult.index].llDeltaMoney).ToString();
+				qiliInfoSprite.transform.Find("Up/Label").GetComponent<UILabel>().color = new Color(0.44705883f, 0.67058825f, 0.5372549f, 1f);
+				qiliInfoSprite.spriteName = "gold";
+				qiliInfoSprite.width = 35;
+				qiliInfoSprite.height = 36;
+				qiliInfoSprite.transform.Find("Up").GetComponent<UISprite>().spriteName = "downMark";
 			}
-			uisprite.transform.localPosition = new Vector3(0f, -105f, 0f);
-			uisprite.transform.Find("Label").transform.localPosition = new Vector3(90f, 0f, 0f);
-			uisprite.transform.Find("Up").localPosition = new Vector3(160f, 0f, 0f);
+			qiliInfoSprite.transform.localPosition = new Vector3(0f, -105f, 0f);
+			qiliInfoSprite.transform.Find("Label").transform.localPosition = new Vector3(90f, 0f, 0f);
+			qiliInfoSprite.transform.Find("Up").localPosition = new Vector3(160f, 0f, 0f);
 		}
 		else
 		{
-			uisprite.gameObject.SetActive(true);
+			qiliInfoSprite.gameObject.SetActive(true);
 			base.transform.Find("CombatResult/CombatTypeLabel/moneyInfo").gameObject.SetActive(true);
 			if (this.gameResult.playerWinLoseData[this.gameResult.index].iCurQiLi >= 0)
 			{
-				uisprite.transform.Find("Label").GetComponent<UILabel>().text = this.gameResult.playerWinLoseData[this.gameResult.index].iCurQiLi.ToString();
+				qiliInfoSprite.transform.Find("Label").GetComponent<UILabel>().text = this.gameResult.playerWinLoseData[this.gameResult.index].iCurQiLi.ToString();
 			}
 			else
 			{
-				uisprite.transform.Find("Label").GetComponent<UILabel>().text = "0";
+				qiliInfoSprite.transform.Find("Label").GetComponent<UILabel>().text = "0";
 			}
 			if (this.gameResult.playerWinLoseData[this.gameResult.index].iDeltaQiLi >= 0)
 			{
-				uisprite.transform.Find("Up/Label").GetComponent<UILabel>().text = this.gameResult.playerWinLoseData[this.gameResult.index].iDeltaQiLi.ToString();
-				uisprite.transform.Find("Up/Label").GetComponent<UILabel>().color = new Color(0.7882353f, 0.49019608f, 0.54509807f, 1f);
-				uisprite.transform.Find("Up").GetComponent<UISprite>().spriteName = "UpMask";
+				qiliInfoSprite.transform.Find("Up/Label").GetComponent<UILabel>().text = this.gameResult.playerWinLoseData[this.gameResult.index].iDeltaQiLi.ToString();
+				qiliInfoSprite.transform.Find("Up/Label").GetComponent<UILabel>().color = new Color(0.7882353f, 0.49019608f, 0.54509807f, 1f);
+				qiliInfoSprite.transform.Find("Up").GetComponent<UISprite>().spriteName = "UpMask";
 			}
 			else
 			{
-				uisprite.transform.Find("Up/Label").GetComponent<UILabel>().text = (-this.gameResult.playerWinLoseData[this.gameResult.index].iDeltaQiLi).ToString();
-				uisprite.transform.Find("Up/Label").GetComponent<UILabel>().color = new Color(0.44705883f, 0.67058825f, 0.5372549f, 1f);
-				uisprite.transform.Find("Up").GetComponent<UISprite>().spriteName = "downMark";
+				qiliInfoSprite.transform.Find("Up/Label").GetComponent<UILabel>().text = (-this.gameResult.playerWinLoseData[this.gameResult.index].iDeltaQiLi).ToString();
+				qiliInfoSprite.transform.Find("Up/Label").GetComponent<UILabel>().color = new Color(0.44705883f, 0.67058825f, 0.5372549f, 1f);
+				qiliInfoSprite.transform.Find("Up").GetComponent<UISprite>().spriteName = "downMark";
 			}
 			base.transform.Find("CombatResult/CombatTypeLabel/moneyInfo/Label").GetComponent<UILabel>().text = this.gameResult.playerWinLoseData[this.gameResult.index].llDeltaMoney.ToString();
 		}
