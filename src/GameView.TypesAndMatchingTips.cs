@@ -150,11 +150,11 @@ public partial class GameView : EventViewSceneBase
         }
     }
 
-    void MatchingAniSwitch(bool flag = true)
+    void MatchingAniSwitch(bool playMask = true)
     {
-        Log.Info(" GameView MatchingAniSwitch flag: " + flag);
-        MaskPlayer = flag;
-        if (flag)
+        Log.Info(" GameView MatchingAniSwitch flag: " + playMask);
+        MaskPlayer = playMask;
+        if (playMask)
         {
 
             MatchingMaskObj.SetActive(false);
