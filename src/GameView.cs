@@ -784,8 +784,8 @@ public partial class GameView : EventViewSceneBase
         for (int i = 0; i < frames; i++)
         {
             // D2 pads to at least two digits, so from index 100 on the name gets three digits.
-            string num = String.Format("{0:D2}", i);
-            MaskLib[i] = Resources.Load(MaskName + num, typeof(Texture2D)) as Texture2D;
+            string frameSuffix = String.Format("{0:D2}", i);
+            MaskLib[i] = Resources.Load(MaskName + frameSuffix, typeof(Texture2D)) as Texture2D;
         }
 
     }
