@@ -263,8 +263,7 @@ public class GuessData : SingletonBase<GuessData>
         float ret = a / b;
         // P0 multiplies by 100 and rounds to a whole percent, e.g. 1 of 3 gives "33 %" depending
         // on culture.
-        string str = string.Format("{0:P0}", ret);
-        return str;
+        return string.Format("{0:P0}", ret);
     }
 
     public static double ChangeTwo(double d)
