@@ -526,15 +526,14 @@ public class GuessPanel : UIBase
             // Example: with a balance of 10000 and the slider at 0.5, the bet is 5000. If 5000
             // plus its fee is more than 10000, the bet drops to the balance minus the fee, and the
             // slider moves to match.
-            float num = money * value;
-            GuessNum = (long)num;
+            float amount = money * value;
+            GuessNum = (long)amount;
             ServerMoney = SingletonBase<GuessData>.instance.GetServerMoney(GuessNum);
             if (GuessNum + ServerMoney > money)
             {
                 GuessNum = money - ServerMoney;
 
-                float ss = GuessNum / (float)money;
-                GuessSlider.value = ss;
+                GuessSlider.value = GuessNum / (float)money;
                 RalmevelLog.ShowLog("GuessSlider" + GuessSlider.value);
             }
         }
@@ -546,9 +545,7 @@ public class GuessPanel : UIBase
         if (GuessNum > Maxmoney)
         {
             GuessNum = Maxmoney;
-            float value1 = Maxmoney / float.Parse(foxMoney.text);
-
-            GuessSlider.value = value1;
+            GuessSlider.value = Maxmoney / float.Parse(foxMoney.text);
 
             maxMoneyTip = true;
         }
@@ -560,17 +557,16 @@ public class GuessPanel : UIBase
         {
             GuessNum = money - ServerMoney;
 
-            float value22 = GuessNum / (float)money;
-            GuessSlider.value = value22;
+            GuessSlider.value = GuessNum / (float)money;
         }
 
-        long num1 = GuessNum;
+        long stake = GuessNum;
 
         // The expected winnings are the bet times the odds, rounded half up. Example: 1000 at odds
         // of 1.85 gives 1850.
-        long guessget = (long)(num1 * peilv + 0.5);
+        long guessget = (long)(stake * peilv + 0.5);
 
-        GuessMoney.text = SingletonBase<GuessData>.instance.getwan(num1, 1);
+        GuessMoney.text = SingletonBase<GuessData>.instance.getwan(stake, 1);
         serverMoney.text = "服务费+" + SingletonBase<GuessData>.instance.getwan(ServerMoney, 1);
 
         guessGetnum.text = SingletonBase<GuessData>.instance.getwan(guessget, 1);
@@ -730,16 +726,16 @@ public class GuessPanel : UIBase
         float topx = -570;
         float bottomx = -3;
 
-        float Tem = 0.5f;
+        float whiteShare = 0.5f;
 
         long all = SingletonBase<GuessData>.instance.RangeInfo.WGuessMoney + SingletonBase<GuessData>.instance.RangeInfo.BGuessMoney;
 
         if (all != 0)
         {
-            Tem = SingletonBase<GuessData>.instance.RangeInfo.WGuessMoney / (float)all;
+            whiteShare = SingletonBase<GuessData>.instance.RangeInfo.WGuessMoney / (float)all;
         }
 
-        float value = topx + (bottomx - topx) * Tem;
+        float value = topx + (bottomx - topx) * whiteShare;
 
         transform.Find("All/Scroll View/l").GetComponent<UILabel>().text = WRate.text;
         transform.Find("All/Scroll View/r").GetComponent<UILabel>().text = BRate.text;
@@ -1004,13 +1000,13 @@ public class GuessPanel : UIBase
         float top = -606;
         float bottom = -15;
 
-        float Tem = 0.5f;
+        float whiteShare = 0.5f;
         if (all != 0)
         {
-            Tem = (float)SingletonBase<GuessData>.instance.RangeInfo.WGuessMoney / all;
+            whiteShare = (float)SingletonBase<GuessData>.instance.RangeInfo.WGuessMoney / all;
         }
 
-        float value = top + (bottom - top) * Tem;
+        float value = top + (bottom - top) * whiteShare;
 
         Percentage.localPosition = new Vector3(value, -67);
 
@@ -1299,21 +1295,20 @@ public class GuessPanel : UIBase
     /// </summary>
     private void ChangeSlider(long money)
     {
-        long num = long.Parse(foxMoney.text);
+        long balance = long.Parse(foxMoney.text);
 
-        if (num >= Maxmoney)
+        if (balance >= Maxmoney)
         {
             GuessSlider.value = 1;
         }
-        if (num <= money)
+        if (balance <= money)
         {
             GuessSlider.value = 1;
             return;
         }
         else
         {
-            float value = (float)money / (float)num;
-            GuessSlider.value = value;
+            GuessSlider.value = (float)money / (float)balance;
         }
     }
 
@@ -1330,8 +1325,8 @@ public class GuessPanel : UIBase
     /// <summary>
     /// 添加筹码
     /// </summary>
-    /// <param name="num"></param>
-    private void AddChip(int num)
+    /// <param name="chip"></param>
+    private void AddChip(int chip)
     {
         // With under 1000 coins no valid bet is possible, so a top-up is offered instead.
         long balance = long.Parse(foxMoney.text);
@@ -1351,7 +1346,7 @@ public class GuessPanel : UIBase
         }
         // Each chip adds to the running amount. That amount is then clamped to the ceiling, then
         // to the balance, then to the balance minus the fee for the new amount, in that order.
-        GuessNum = GuessNum + num;
+        GuessNum = GuessNum + chip;
         if (GuessNum > Maxmoney)
         {
             GuessNum = Maxmoney;
@@ -1557,8 +1552,7 @@ public class GuessPanel : UIBase
             }
             if (maxMoneyTip)
             {
-                string s = SingletonBase<GuessData>.instance.getwan(Maxmoney, 1);
-                MessageBox.ShowBoxCopy(null, "支持不能超过" + s, BaseBox.EnumBoxType.Tip, 0, false, 1.5f);
+                MessageBox.ShowBoxCopy(null, "支持不能超过" + SingletonBase<GuessData>.instance.getwan(Maxmoney, 1), BaseBox.EnumBoxType.Tip, 0, false, 1.5f);
                 maxMoneyTip = false;
                 MoneyTipTime = 0;
             }
@@ -1578,15 +1572,15 @@ public class GuessPanel : UIBase
         {
             peilv = SingletonBase<GuessData>.instance.RangeInfo.WMultiple;
             guesspeinum.text = GuessData.ChangeFloatTwo((float)peilv, 2);
-            long num3 = (int)(GuessNum * peilv + 0.5);
-            guessGetnum.text = SingletonBase<GuessData>.instance.getwan(num3, 1);
+            long guessget = (int)(GuessNum * peilv + 0.5);
+            guessGetnum.text = SingletonBase<GuessData>.instance.getwan(guessget, 1);
         }
         else if (GuessType == 2)
         {
             peilv = SingletonBase<GuessData>.instance.RangeInfo.BMultiple;
             guesspeinum.text = GuessData.ChangeFloatTwo((float)peilv, 2);
-            long num3 = (int)(GuessNum * peilv + 0.5);
-            guessGetnum.text = SingletonBase<GuessData>.instance.getwan(num3, 1);
+            long guessget = (int)(GuessNum * peilv + 0.5);
+            guessGetnum.text = SingletonBase<GuessData>.instance.getwan(guessget, 1);
         }
     }
 
