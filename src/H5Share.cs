@@ -48,10 +48,10 @@ public class H5Share : MonoBehaviour
 		IApolloAccountService accountService = IApollo.Instance.GetAccountService();
 		ApolloAccountInfo apolloAccountInfo = new ApolloAccountInfo();
 		accountService.GetRecord(ref apolloAccountInfo);
-		bool flag = accountService.IsPlatformInstalled(ApolloPlatform.QQ);
-		bool flag2 = accountService.IsPlatformInstalled(ApolloPlatform.Wechat);
+		bool qqInstalled = accountService.IsPlatformInstalled(ApolloPlatform.QQ);
+		bool wechatInstalled = accountService.IsPlatformInstalled(ApolloPlatform.Wechat);
 		// QQ and Qzone share one install check, and WeChat and Moments share the other.
-		if (flag)
+		if (qqInstalled)
 		{
 			this.shareQQBtn.isEnabled = true;
 			this.shareQzoneBtn.isEnabled = true;
@@ -61,7 +61,7 @@ public class H5Share : MonoBehaviour
 			this.shareQQBtn.isEnabled = false;
 			this.shareQzoneBtn.isEnabled = false;
 		}
-		if (flag2)
+		if (wechatInstalled)
 		{
 			this.shareWeChatBtn.isEnabled = true;
 			this.shareMomentsBtn.isEnabled = true;
