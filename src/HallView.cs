@@ -491,10 +491,10 @@ public class HallView : EventViewSceneBase{
         GameObject WorldChatRoot = transform.Find("Bg/Main/room_truth/room_Sprite/worldChat").gameObject;
 
         GameObject item = AssetManger.instance.LoadSelectPrefab<GameObject>(GameResPath.TelWordPrefab);
-        GameObject obj = NGUITools.AddChild(WorldChatRoot, item);
-        obj.transform.localPosition = new Vector3(25, -15);
+        GameObject chatItemObject = NGUITools.AddChild(WorldChatRoot, item);
+        chatItemObject.transform.localPosition = new Vector3(25, -15);
 
-        worldChatItem = obj.AddComponent<HallViewChatItem>();
+        worldChatItem = chatItemObject.AddComponent<HallViewChatItem>();
         refreshWorldChatItem();
     }
 
@@ -835,12 +835,12 @@ public class HallView : EventViewSceneBase{
         if (string.IsNullOrEmpty(www.error))
         {
             Log.Info("response UnreadNewsNum: " + www.text);
-            int num = 0;
-            int.TryParse(www.text, out num);
-            InfoRedPoint.SetActive(num>0);
+            int unreadCount = 0;
+            int.TryParse(www.text, out unreadCount);
+            InfoRedPoint.SetActive(unreadCount>0);
             // The number label appears only for counts above 1, and 99 or more reads "99+".
-            InfoRedPointLabel.gameObject.SetActive(num > 1);
-            InfoRedPointLabel.text = num >= 99 ? "99+" : num.ToString();
+            InfoRedPointLabel.gameObject.SetActive(unreadCount > 1);
+            InfoRedPointLabel.text = unreadCount >= 99 ? "99+" : unreadCount.ToString();
         }
         else
         {
@@ -878,7 +878,7 @@ public class HallView : EventViewSceneBase{
     private void fetchRoomOnLinePeopleNumber()
     {
         List<MiscCommands.RoomPair> pairs = new List<MiscCommands.RoomPair>();
-        for(int idx=0, num=this.LiveListWrap.mChildren.Count; idx<num; idx++)
+        for(int idx=0, count=this.LiveListWrap.mChildren.Count; idx<count; idx++)
         {
             BroadCellView cell = LiveListWrap.mChildren[idx].GetComponent<BroadCellView>();
             int serid = cell.showInfo.showConfig.iSvrID;
@@ -900,7 +900,7 @@ public class HallView : EventViewSceneBase{
     /// </summary>
     public void responseAutoFetchOnLinePeopleNumber(List<RoomIdentifier> list)
     {
-        for (int idx = 0, num = this.LiveListWrap.mChildren.Count; idx < num; idx++)
+        for (int idx = 0, count = this.LiveListWrap.mChildren.Count; idx < count; idx++)
         {
             BroadCellView cell = LiveListWrap.mChildren[idx].GetComponent<BroadCellView>();
             RoomIdentifier record = list.Find(o => o.serverid == cell.showInfo.showConfig.iSvrID && o.roomid == cell.showInfo.showConfig.iRoomID);
@@ -1311,11 +1311,10 @@ public class HallView : EventViewSceneBase{
         // call returns.
         if (Time.frameCount % 60 == 0)
         { 
-            U2TQueryNetType msg;
-            msg = new U2TQueryNetType();
+            U2TQueryNetType msg = new U2TQueryNetType();
             msg.cmdId = 910;
-            int s = Marshal.SizeOf(msg);
-            IntPtr p = Marshal.AllocHGlobal(s);
+            int allocSize = Marshal.SizeOf(msg);
+            IntPtr p = Marshal.AllocHGlobal(allocSize);
             Marshal.StructureToPtr(msg, p, false);
             int size = Marshal.SizeOf(msg);
             int ret = TSDKService.OnTSDKMessage(size, p);
@@ -1430,8 +1429,8 @@ public class HallView : EventViewSceneBase{
 		// Shows the notice popup at most about once per day. An empty saved time falls back to
 		// 1970-1-1, so the first run always qualifies.
 		DateTime tmNow = DateTime.Now;
-        string sothing = !(setXml.m_bNoticeTip == string.Empty) ? setXml.m_bNoticeTip : "1970-1-1";
-        DateTime nTime = Convert.ToDateTime(sothing);
+        string savedTime = !(setXml.m_bNoticeTip == string.Empty) ? setXml.m_bNoticeTip : "1970-1-1";
+        DateTime nTime = Convert.ToDateTime(savedTime);
 		
 		TimeSpan tSpan = new TimeSpan(tmNow.Ticks);
 		TimeSpan yTspan = new TimeSpan(nTime.Ticks);
@@ -1452,16 +1451,16 @@ public class HallView : EventViewSceneBase{
 		   {
 		       string nConstent = info.DataList[0].MsgContent;
 		       Log.Info(" info.DataList[0].MsgContent" + info.DataList[0].MsgContent);
-		       GameObject unObject = new GameObject();
-		       unObject.name = "NoticePannel";
+		       GameObject noticeRoot = new GameObject();
+		       noticeRoot.name = "NoticePannel";
 		       // The popup root is scaled to 0.0018 so the NGUI prefab renders at screen size
 		       // under a bare GameObject.
-		       unObject.transform.localScale = new Vector3(0.0018f, 0.0018f, 0.0018f);
-		       GameObject uObject = (GameObject)Resources.Load("Prefabs/NoticeTip");
-		       GameObject gObject = NGUITools.AddChild(unObject.transform.gameObject, uObject);
-		       NoticeView n = gObject.GetComponent<NoticeView>();
+		       noticeRoot.transform.localScale = new Vector3(0.0018f, 0.0018f, 0.0018f);
+		       GameObject noticePrefab = (GameObject)Resources.Load("Prefabs/NoticeTip");
+		       GameObject noticeObject = NGUITools.AddChild(noticeRoot.transform.gameObject, noticePrefab);
+		       NoticeView n = noticeObject.GetComponent<NoticeView>();
 		       if (n == null)
-		         n = gObject.AddComponent<NoticeView>();
+		         n = noticeObject.AddComponent<NoticeView>();
 		       n.NoticeShowInfo(info);
 		   }
 		  else
@@ -2206,12 +2205,12 @@ public class HallView : EventViewSceneBase{
             if (((Math.Abs(realindex) + 1) % 10) == 0)
             {
                 dragLastIndex = Math.Abs(realindex) + 1;
-                int index2 = Math.Abs(realindex) + 1 - rankMgr.STEPNUM;
-                if (index2 < 0)
+                int requestStart = Math.Abs(realindex) + 1 - rankMgr.STEPNUM;
+                if (requestStart < 0)
                 {
-                    index2 = 0;
+                    requestStart = 0;
                 }
-                dispatcher.Dispatch(HallViewEvent.QueryRankListViewEvent, new StViewQueryRankList(index2, rankMgr.STEPNUM));
+                dispatcher.Dispatch(HallViewEvent.QueryRankListViewEvent, new StViewQueryRankList(requestStart, rankMgr.STEPNUM));
             }
         }
         m_dragRrealindex = realindex;
@@ -2585,12 +2584,12 @@ public class HallView : EventViewSceneBase{
             if (((Math.Abs(realindex) + 1) % 10) == 0)
             {
                 lastIndex = Math.Abs(realindex) + 1;
-                int index2 = Math.Abs(realindex) + 1 - rankMgr.STEPNUM;
-                if (index2 < 0)
+                int requestStart = Math.Abs(realindex) + 1 - rankMgr.STEPNUM;
+                if (requestStart < 0)
                 {
-                    index2 = 0;
+                    requestStart = 0;
                 }
-                dispatcher.Dispatch(HallViewEvent.QueryRankListViewEvent, new StViewQueryRankList(index2, rankMgr.STEPNUM));
+                dispatcher.Dispatch(HallViewEvent.QueryRankListViewEvent, new StViewQueryRankList(requestStart, rankMgr.STEPNUM));
             }
         }
 
@@ -3360,7 +3359,7 @@ public class HallView : EventViewSceneBase{
 
         AdListRoot.SetActive(true);
 		setAdLayout(AdLayoutData);
-        for(int i=0, num=SingletonBase<AdDataManager>.instance.AdDataList.Count; i<num; i++)
+        for(int i=0, adCount=SingletonBase<AdDataManager>.instance.AdDataList.Count; i<adCount; i++)
         {
             AdData data = SingletonBase<AdDataManager>.instance.AdDataList[i];
             GameObject cellgo = null;
@@ -3385,14 +3384,14 @@ public class HallView : EventViewSceneBase{
             cell.gameObject.SetActive(true);
             cell.Init(data);
 
-            AdListIndicatorCellView cell2 = AdIndicatorCellList[i];
-            // A single ad shows no indicators. The initial selection is slot num-1, which is the
+            AdListIndicatorCellView indicator = AdIndicatorCellList[i];
+            // A single ad shows no indicators. The initial selection is slot adCount-1, which is the
             // indicator of ad 0.
-            cell2.gameObject.SetActive(num > 1);
-            AdIndicatorCellList[i].setSelected(num - 1 == i);
+            indicator.gameObject.SetActive(adCount > 1);
+            AdIndicatorCellList[i].setSelected(adCount - 1 == i);
         }
 
-        for(int i=SingletonBase<AdDataManager>.instance.AdDataList.Count, num = AdCellList.Count; i<num; i++)
+        for(int i=SingletonBase<AdDataManager>.instance.AdDataList.Count, cellCount = AdCellList.Count; i<cellCount; i++)
         {
             AdCellList[i].gameObject.SetActive(false);
             AdIndicatorCellList[i].gameObject.SetActive(false);
@@ -3404,11 +3403,11 @@ public class HallView : EventViewSceneBase{
 		AdListScrollView.Length = SingletonBase<AdDataManager>.instance.AdDataList.Count;
 		AdListScrollView.OnCurrentIndexChanged = delegate(int currentIndex) {
 
-            for(int i=0, num=SingletonBase<AdDataManager>.instance.AdDataList.Count; i<num; i++)
+            for(int i=0, adCount=SingletonBase<AdDataManager>.instance.AdDataList.Count; i<adCount; i++)
             {
                 // Indicators are stored in reverse. The indicator for ad i is at list slot
-                // num-1-i. For example, with 3 ads, showing ad 0 highlights slot 2.
-                AdIndicatorCellList[num - 1 - i].setSelected(currentIndex == i);
+                // adCount-1-i. For example, with 3 ads, showing ad 0 highlights slot 2.
+                AdIndicatorCellList[adCount - 1 - i].setSelected(currentIndex == i);
             }
         };
     }
@@ -3500,12 +3499,12 @@ public class HallView : EventViewSceneBase{
             if (((Math.Abs(realindex) + 1) % 10) == 0)
             {
                 lastLiveIndex = Math.Abs(realindex) + 1;
-                int index2 = Math.Abs(realindex) + 1 - 15;
-                if (index2 < 0)
+                int requestStart = Math.Abs(realindex) + 1 - 15;
+                if (requestStart < 0)
                 {
-                    index2 = 0;
+                    requestStart = 0;
                 }
-                dispatcher.Dispatch(HallViewEvent.MarqueeDataReqViewEvent, new MarqueeData(index2, 15));
+                dispatcher.Dispatch(HallViewEvent.MarqueeDataReqViewEvent, new MarqueeData(requestStart, 15));
             }
         }
         BroadCellView cell = go.GetComponent<BroadCellView>();
@@ -3720,9 +3719,9 @@ public class HallView : EventViewSceneBase{
 	{	
 		MenuBtnClickClose();
 		IApolloCommonService service = (IApolloCommonService)IApollo.Instance.GetService(APOLLO_SERVICE_TYPE.APO_SERVICE_COMMON);
-        string tmp = string.Format("https://game.weixin.qq.com/cgi-bin/h5/static/circle/index.html?jsapi=1&appid={0}&auth_type=2&ssid=12", GameDefine.WXAppId);
-		Log.Info(tmp);
-		service.OpenUrl(tmp, APOLLO_SCREENDIR.APO_SCREENDIR_PORTRAIT);
+        string url = string.Format("https://game.weixin.qq.com/cgi-bin/h5/static/circle/index.html?jsapi=1&appid={0}&auth_type=2&ssid=12", GameDefine.WXAppId);
+		Log.Info(url);
+		service.OpenUrl(url, APOLLO_SCREENDIR.APO_SCREENDIR_PORTRAIT);
 		
 		if (Instance != null && Instance.isPull)
 		{
@@ -4040,12 +4039,12 @@ public class HallView : EventViewSceneBase{
     /// </summary>
     public void ShowCombat19PlayerNum()
     {
-        uint num = 0;
+        uint playerCount = 0;
         for(int i=0;i< ShowTypeManager.GetInstance().ShowInfos19.Count;i++)
         {
-            num += SceneNumMode.GetInstance().GetPlayerNumBySceneID(ShowTypeManager.GetInstance().ShowInfos19[i].changnum);
+            playerCount += SceneNumMode.GetInstance().GetPlayerNumBySceneID(ShowTypeManager.GetInstance().ShowInfos19[i].changnum);
         }
-        DuiJvBtn.gameObject.transform.FindChild("person/personNum").GetComponent<UILabel>().text = num.ToString();
+        DuiJvBtn.gameObject.transform.FindChild("person/personNum").GetComponent<UILabel>().text = playerCount.ToString();
     }
 
     /// <summary>
@@ -4053,11 +4052,11 @@ public class HallView : EventViewSceneBase{
     /// </summary>
     public void ShowCombat9_13PlayerNum()
     {
-        uint num = 0;
+        uint playerCount = 0;
         for (int i = 0; i < ShowTypeManager.GetInstance().ShowInfos13or9.Count; i++)
         {
-            num += SceneNumMode.GetInstance().GetPlayerNumBySceneID(ShowTypeManager.GetInstance().ShowInfos13or9[i].changnum);
+            playerCount += SceneNumMode.GetInstance().GetPlayerNumBySceneID(ShowTypeManager.GetInstance().ShowInfos13or9[i].changnum);
         }
-        CombatTypeBtn.gameObject.transform.FindChild("person/personNum").GetComponent<UILabel>().text = num.ToString();
+        CombatTypeBtn.gameObject.transform.FindChild("person/personNum").GetComponent<UILabel>().text = playerCount.ToString();
     }
 }
