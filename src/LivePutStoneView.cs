@@ -190,7 +190,7 @@ public class LivePutStoneView : BoardCheck
 	//判断是否双击，如果是双击，则开始试下，如果是单击，忽略操作
 	private int BoardClickTimeCheck()
 	{
-		int flag = -1;
+		int clickResult = -1;
 		if (boardTriggerTime == 0) {
 			boardTriggerTime = Utility.GetMillSecondsTimeStamp();
 			//判断是否第一次进入
@@ -198,9 +198,9 @@ public class LivePutStoneView : BoardCheck
 				// 0.31 s just outlasts the 301 ms window, so a second tap can cancel the tip
 				// before it shows.
 				Invoke("ShowDoubleClickBoardTip", 0.31f);
-				flag = 1;
+				clickResult = 1;
 			}
-			return flag;
+			return clickResult;
 		}
 
 		if(!SHowOnceFlag)
@@ -208,12 +208,12 @@ public class LivePutStoneView : BoardCheck
 
 		if (Utility.GetMillSecondsTimeStamp () - boardTriggerTime < 500) {
 				OnBoardClickTwice ();
-				flag = 0;
+				clickResult = 0;
 		}
 
 		// Cleared so a third tap starts a new pair instead of pairing with the second.
 		boardTriggerTime = 0;
-		return flag;
+		return clickResult;
 	}
 	//单击屏幕提醒
 	private void ShowDoubleClickBoardTip()
@@ -243,7 +243,7 @@ public class LivePutStoneView : BoardCheck
 	{
 		if(!BroadChatView.instance.IsTelChoose)
 			return false;
-		bool flag = false;
+		bool hitBackground = false;
 		Ray ray = SceneManager.Instance.MainCamera.ScreenPointToRay(Input.mousePosition);
 		RaycastHit hit;
 		if (Physics.Raycast(ray, out hit))
@@ -252,10 +252,10 @@ public class LivePutStoneView : BoardCheck
 			if(hitObj.name == "Background")
 			{
 				ClickTimeCheck();
-				flag = true;
+				hitBackground = true;
 			}
 		}
-		return flag;
+		return hitBackground;
 	}
 
 	public bool CanPutStone(int row, int col)
@@ -387,9 +387,9 @@ public class LivePutStoneView : BoardCheck
 		}
 		if (canDrag)
 		{
-			int row1 = -1;
-			int col1 = -1;
-			GameObject hitObj1;
+			int dragRow = -1;
+			int dragCol = -1;
+			GameObject dragHitObj;
 			//判断当前颜色
 			StoneColor currStone = RoomManage.getRefBookRoom ().GetChessData (sellalia.ChessboardType.CT_MAIN).GetBoardData ().GetCurrStone ();
 			color = (int)((currStone == StoneColor.SC_BLACK )?RoomCommon.CHESS_COLOR.COLOR_BLACK:RoomCommon.CHESS_COLOR.COLOR_WHITE);
@@ -397,9 +397,9 @@ public class LivePutStoneView : BoardCheck
 			ShareBoard.Instance.DrawAdditionalCollider ();
 			// Redraws only when the hit point differs from the last one, not on every frame of a
 			// still finger.
-			if(RaycastHit(out row1,out col1,out hitObj1) && !IsSameToLastOne(row1,col1))
+			if(RaycastHit(out dragRow,out dragCol,out dragHitObj) && !IsSameToLastOne(dragRow,dragCol))
 			{
-				checkPosTransform (ref row1, ref col1, 19);
+				checkPosTransform (ref dragRow, ref dragCol, 19);
 				HideBan ();
 				ShareBoard.Instance.HideLittleHandConfirm ();
 
@@ -408,26 +408,26 @@ public class LivePutStoneView : BoardCheck
 				{
 					HideLastPiece();
 				}
-				if (CanPutStone(row1,col1))
+				if (CanPutStone(dragRow,dragCol))
 				{//可以放子
 					HideBan();
 					confirmBtnState (true);
-					CurrentPiece = DrawPiece(row1,col1,color,true);
+					CurrentPiece = DrawPiece(dragRow,dragCol,color,true);
 				}
 				else
 				{//不是可以放
-					DrawBan(row1,col1);
+					DrawBan(dragRow,dragCol);
 					confirmBtnState (false);
 				}
-				SetLastPos(row1,col1);
-				ShowCrossLine(row1,col1);
+				SetLastPos(dragRow,dragCol);
+				ShowCrossLine(dragRow,dragCol);
 				// The bottom bar shows confirm controls only when that setting is on.
 				if (setXml.IsTryingPutStoneBottomConfirmEnabled ()) {
 					LiveView.Instance.switchBottomBar (LiveView.BottomBarType.ConfirmPutStone);
 				} else {
 					LiveView.Instance.switchBottomBar (LiveView.BottomBarType.Try);
 				}
-				ShareBoard.Instance.DrawLittleHand (row1, col1);
+				ShareBoard.Instance.DrawLittleHand (dragRow, dragCol);
 			}
 		}
 		//手指抬起
