@@ -610,11 +610,11 @@ public class LiveView : EventViewSceneBase
 	
 	public void responseAutoFetchOnLinePeopleNumber(List<RoomIdentifier> list)
 	{
-		RoomIdentifier temp = list.Find((RoomIdentifier o)=>{return o.serverid == LiveInfo.PCSrvID && o.roomid == LiveInfo.PCRoomID;});
+		RoomIdentifier currentRoom = list.Find((RoomIdentifier o)=>{return o.serverid == LiveInfo.PCSrvID && o.roomid == LiveInfo.PCRoomID;});
 		
-		if(temp != null)
+		if(currentRoom != null)
 		{
-			int onLinePeopleNum = temp.pc_num.Value + temp.mobile_num.Value;
+			int onLinePeopleNum = currentRoom.pc_num.Value + currentRoom.mobile_num.Value;
 			
 			// Negative totals show as 0.
 			PanelPeopleNum.text = onLinePeopleNum >= 0 ? onLinePeopleNum.ToString() : "0";
@@ -626,12 +626,12 @@ public class LiveView : EventViewSceneBase
 	/// <summary>
 	/// side 1 marks black and 2 marks white; 0 hides both, as Start does with UpdateRatio(0,0,0).
 	/// </summary>
-	public void UpdateRatio(long w,long b,int side)
+	public void UpdateRatio(long whiteTotal,long blackTotal,int side)
 	{
-		long sum = w + b;
+		long sum = whiteTotal + blackTotal;
 		
 		//红色 白色
-		GuessRed.fillAmount = GuessData.GetFloat(w,sum);
+		GuessRed.fillAmount = GuessData.GetFloat(whiteTotal,sum);
 		blackGuess.SetActive(side==1);
 		whiteGuess.SetActive(side==2);
 	}
@@ -693,7 +693,7 @@ public class LiveView : EventViewSceneBase
 	/// <summary>
 	/// guess 1 backs the white player; any other value backs the black one.
 	/// </summary>
-	public void SendGuess(int guess, int num)
+	public void SendGuess(int guess, int money)
 	{
 		Guess = guess;
 		long id = 0;
@@ -704,7 +704,7 @@ public class LiveView : EventViewSceneBase
 		
         Log.Info("Guess type=" + Guess);
 		
-		ReqGuess req = new ReqGuess(id,num,curRange);
+		ReqGuess req = new ReqGuess(id,money,curRange);
 		
 		this.dispatcher.Dispatch(LiveViewEvent.MobileReq,req);
 	}
@@ -868,32 +868,32 @@ public class LiveView : EventViewSceneBase
 	/// </summary>
 	private string GetChineseKomi(float komi)
 	{
-		int num = (int)komi;
-		float last = komi - num;
+		int wholePart = (int)komi;
+		float last = komi - wholePart;
 		
 		if(last <= 0.3f && last > 0)
 		{
-			return "黑" + getNum(num) + "1/4子";
+			return "黑" + getNum(wholePart) + "1/4子";
 		}
 		else if(last > 0.3f && last < 0.7f)
 		{
-			return "黑" + getNum(num) + "1/2子";
+			return "黑" + getNum(wholePart) + "1/2子";
 		}
 		else if(last >= 0.7f && last < 1.0f)
 		{
-			return "黑" + getNum(num) + "3/4子";
+			return "黑" + getNum(wholePart) + "3/4子";
 		}
 		
-		return "黑" + num + "子";
+		return "黑" + wholePart + "子";
 	}
 	
-	private string getNum(int num)
+	private string getNum(int wholePart)
 	{
 		// Zero gives no whole part, so 0.25 reads 黑1/4子 instead of 黑0又1/4子.
-		if(num == 0)
+		if(wholePart == 0)
 			return string.Empty;
 		
-		return num + "又";
+		return wholePart + "又";
 	}
 	
 	public void SetAnchorEnable(bool Enable)
@@ -1186,10 +1186,10 @@ public class LiveView : EventViewSceneBase
 	
 	private void ClickEvt(GameObject go)
 	{
-		UIEventListener ue = go.GetComponent<UIEventListener>();
-		if(ue.onClick != null)
+		UIEventListener listener = go.GetComponent<UIEventListener>();
+		if(listener.onClick != null)
 		{
-			ue.onClick(go);
+			listener.onClick(go);
 		}
 	}
 	
@@ -1528,20 +1528,20 @@ public class LiveView : EventViewSceneBase
 	}
 	string GetJudgeRule(int handcap)
 	{
-		string strret = string.Empty;
+		string ruleText = string.Empty;
 		
 		if(RoomManage.getLiveRoom().gameInfo().rule()._chineseRule)
 		{
 			// Under Chinese rules komi is counted in stones and is doubled to points here: 3.75
 			// stones becomes 7.5 points.
-			strret = UIHelper.GetHandicapString(RoomManage.getLiveRoom().gameInfo().rule().handicap()) + " 黑贴" + ((RoomManage.getLiveRoom().gameInfo().rule().komi()/100.0f)*2f)+"目";
+			ruleText = UIHelper.GetHandicapString(RoomManage.getLiveRoom().gameInfo().rule().handicap()) + " 黑贴" + ((RoomManage.getLiveRoom().gameInfo().rule().komi()/100.0f)*2f)+"目";
 		}
 		else
 		{
-			strret = UIHelper.GetHandicapString(RoomManage.getLiveRoom().gameInfo().rule().handicap()) + " 黑贴" + (RoomManage.getLiveRoom().gameInfo().rule().komi()/100.0f)+"目";
+			ruleText = UIHelper.GetHandicapString(RoomManage.getLiveRoom().gameInfo().rule().handicap()) + " 黑贴" + (RoomManage.getLiveRoom().gameInfo().rule().komi()/100.0f)+"目";
 		}
 		
-		return strret;
+		return ruleText;
 	}
 	
 	void JudgeSituationKomi(CGIJudgeSituation msg)
@@ -1667,8 +1667,7 @@ public class LiveView : EventViewSceneBase
 			{
 				reportingHouTuiStep++;//向后退一步
 			}
-			float temp= (float)RoomManage.getLiveRoom().GetChessData(ChessboardType.CT_MAIN).setPieceData().GetLastViewRound()/(float)RoomManage.getLiveRoom().GetChessData(ChessboardType.CT_MAIN).setPieceData().GetCurrBranch().arraylist.Count;
-			processSlider.value = temp;
+			processSlider.value = (float)RoomManage.getLiveRoom().GetChessData(ChessboardType.CT_MAIN).setPieceData().GetLastViewRound()/(float)RoomManage.getLiveRoom().GetChessData(ChessboardType.CT_MAIN).setPieceData().GetCurrBranch().arraylist.Count;
 		}
 		
 		CloseTrendIfOpen();
@@ -1786,8 +1785,7 @@ public class LiveView : EventViewSceneBase
 			// The half step keeps the value inside this round's slot, so OnSlider's truncation
 			// maps it back to the same round. At round 100 of 200 the value is 0.5025, and 200 ×
 			// 0.5025 truncates to 100.
-			float temp= (float)(RoomManage.getLiveRoom().GetChessData(ChessboardType.CT_MAIN).setPieceData().GetLastViewRound()+0.5f)/(float)RoomManage.getLiveRoom().GetChessData(ChessboardType.CT_MAIN).setPieceData().GetCurrBranch().arraylist.Count;
-			processSlider.value = temp;		
+			processSlider.value = (float)(RoomManage.getLiveRoom().GetChessData(ChessboardType.CT_MAIN).setPieceData().GetLastViewRound()+0.5f)/(float)RoomManage.getLiveRoom().GetChessData(ChessboardType.CT_MAIN).setPieceData().GetCurrBranch().arraylist.Count;		
 			
 			if(go != null && go.name == "forward")
 			{
@@ -2158,11 +2156,11 @@ public class LiveView : EventViewSceneBase
 		}
 		
 		//根据吃子数据播放吃子效果
-		List<SetPiece> teken=new List<SetPiece>();
+		List<SetPiece> taken=new List<SetPiece>();
 		if(isTry)
-			RoomManage.getRefBookRoom().GetChessData(ChessboardType.CT_MAIN).boardData().GetTakenData(ref teken);
+			RoomManage.getRefBookRoom().GetChessData(ChessboardType.CT_MAIN).boardData().GetTakenData(ref taken);
 		else
-			RoomManage.getLiveRoom().GetChessData(ChessboardType.CT_MAIN).boardData().GetTakenData(ref teken);
+			RoomManage.getLiveRoom().GetChessData(ChessboardType.CT_MAIN).boardData().GetTakenData(ref taken);
 		
 		ShareBoard.Instance.SetPieceSoundEffectState(setXml.m_bSoundWatch);
 		
@@ -2181,7 +2179,7 @@ public class LiveView : EventViewSceneBase
 			ShareBoard.Instance.RefreshBoard(pCells,bsize,isTry,RoomManage.getRefBookRoom().GetBoardOpStatus()._startRound,LastRound,setXml.m_HandleNumberWatch,setXml.m_WatchNumber);
 		}
 		
-		ShareBoard.Instance.PlayEatPieceSoundEffect((uint)teken.Count);
+		ShareBoard.Instance.PlayEatPieceSoundEffect((uint)taken.Count);
 		
 		if(isTry)
 		{
@@ -2420,11 +2418,11 @@ public class LiveView : EventViewSceneBase
 			ShareSounds.Instance.PlaySound(GameResPath.ChipAll);
 	}
 
-	private IEnumerator desStone(GameObject obj,float DuraTime)
+	private IEnumerator desStone(GameObject stone,float DuraTime)
 	{
 		yield return new WaitForSeconds(DuraTime);
-		if(obj != null)
-			GameObject.Destroy(obj);
+		if(stone != null)
+			GameObject.Destroy(stone);
 	}
 	#endregion
 
@@ -2820,16 +2818,16 @@ public class LiveView : EventViewSceneBase
 		return true;
 	}
 
-	string getExplain(string str)
+	string getExplain(string roomName)
 	{
 		// Takes the text between the first '<' and the first '>': "决赛<第一局>" gives "第一局". A name
 		// without brackets gives an empty string.
 		string strExt = string.Empty;
 		int start = 0;
 		int end = 0;
-		if(str.Contains('<') && str.Contains('>'))
+		if(roomName.Contains('<') && roomName.Contains('>'))
 		{
-			strExt = str;
+			strExt = roomName;
 			start = strExt.IndexOf("<");
 			end = strExt.IndexOf(">");
 			
@@ -2838,16 +2836,16 @@ public class LiveView : EventViewSceneBase
 		return strExt;
 	}
 
-	string getPureRoomName(string str)
+	string getPureRoomName(string roomName)
 	{
 		// Takes the text before the first '<': "决赛<第一局>" gives "决赛". A name without brackets gives
 		// an empty string, so callers use this only when getExplain found text.
 		string strExt = string.Empty;
 		int start = 0;
 		int end = 0;
-		if(str.Contains('<') && str.Contains('>'))
+		if(roomName.Contains('<') && roomName.Contains('>'))
 		{
-			strExt = str;
+			strExt = roomName;
 			start = strExt.IndexOf("<");
 			
 			return strExt.Substring(0, start);
@@ -3028,26 +3026,26 @@ public class LiveView : EventViewSceneBase
 			// During a try, the last stone is found by its board object name "GameObject{y}-{x}"
 			// and labelled with the try move count.
 			string pointName = "GameObject" + lastStoneY + "-" + lastStoneX ;
-			GameObject gb = boardCopy.transform.Find("Board/" + pointName).gameObject;
-			GameObject gs = gb.transform.FindChild(pointName + "_1").GetChild(0).gameObject;
+			GameObject pointObj = boardCopy.transform.Find("Board/" + pointName).gameObject;
+			GameObject moveNumObj = pointObj.transform.FindChild(pointName + "_1").GetChild(0).gameObject;
 			
-			gs.SetActive(true);
-			gs.GetComponent<UILabel>().text = TryNum.ToString();
+			moveNumObj.SetActive(true);
+			moveNumObj.GetComponent<UILabel>().text = TryNum.ToString();
 		}
 		LiveShareObj.SetActive(true);
 		
 		
-		LiveShare livs =LiveShareObj.GetComponent<LiveShare>();
+		LiveShare liveShare =LiveShareObj.GetComponent<LiveShare>();
 		
 		int round = 0; int index = 0;
 		
 		if(isTry && canShareDis == true)
 		{
-			livs.CanShareDiscuss();
+			liveShare.CanShareDiscuss();
 		}
 		else
 		{
-			livs.CannotShareDiscuss();
+			liveShare.CannotShareDiscuss();
 		}
 		
 		
@@ -3078,7 +3076,7 @@ public class LiveView : EventViewSceneBase
 		lastShareIndex = index;
 		
 		// The title reads 变化图round-index, for example 变化图57-0 for a live share at round 57.
-		livs.SetPlayersInfo("变化图" + round + "-" + index, BlackPlayerHead.mainTexture, BlackPlayerName.text, BlackPlayerGrade.text,true,
+		liveShare.SetPlayersInfo("变化图" + round + "-" + index, BlackPlayerHead.mainTexture, BlackPlayerName.text, BlackPlayerGrade.text,true,
 		                    WhitePlayerHead.mainTexture,WhitePlayerName.text,WhitePlayerGrade.text,false);
 		
 		for(int i = 0; i < boardCopy.transform.Find("Board").childCount; i++)
@@ -3617,35 +3615,34 @@ public class LiveView : EventViewSceneBase
 			telHandnumObj.GetComponent<UIRichLabel>().Reset();
 			telHandnumObj.name = "00";
 			
-			UILabel l = telHandnumObj.GetComponent<UILabel>();
-			int temp = viewRound ;
+			UILabel handnumLabel = telHandnumObj.GetComponent<UILabel>();
+			int shownRound = viewRound ;
 			// A negative round shows as 0.
-			if(temp < 0)
-				temp = 0;
-				l.text = "[b]"+ "【第" + temp + "手】";
+			if(shownRound < 0)
+				shownRound = 0;
+				handnumLabel.text = "[b]"+ "【第" + shownRound + "手】";
 			
-			telHandnumObj.transform.GetChild(0).GetComponent<UIWidget>().height = l.height;
+			telHandnumObj.transform.GetChild(0).GetComponent<UIWidget>().height = handnumLabel.height;
 		}
-        bool b = RoomManage.getLiveRoom().GetChessData(ChessboardType.CT_MAIN).GetComment(out comment,out type,out pSPRichCommentAry,viewRound);
+        bool hasComment = RoomManage.getLiveRoom().GetChessData(ChessboardType.CT_MAIN).GetComment(out comment,out type,out pSPRichCommentAry,viewRound);
         
 		// Rich comments take priority; the plain comment is used only when there are none.
-		if(b && pSPRichCommentAry != null && pSPRichCommentAry.Count > 0)
+		if(hasComment && pSPRichCommentAry != null && pSPRichCommentAry.Count > 0)
 		{
 			for(int i=0,count=pSPRichCommentAry.Count; i<count; i++)
 			{
-				SP_RichComment spC = pSPRichCommentAry[i];
-				chatView.AddRichComment(spC);
+				chatView.AddRichComment(pSPRichCommentAry[i]);
 			}
 		}
-		else if(b && !string.IsNullOrEmpty(comment.TrimEnd()))
+		else if(hasComment && !string.IsNullOrEmpty(comment.TrimEnd()))
 		{
 			
 			GameObject telComObj=createTelHandnum();
 			telComObj.name = "01";
-			UILabel l2 = telComObj.GetComponent<UILabel>();
-			l2.text = processGuideText(comment);
-			SingletonBase<GuessData>.instance.GetMingJuZhanji(l2.text);
-			telComObj.transform.GetChild(0).GetComponent<UIWidget>().height = l2.height;
+			UILabel commentLabel = telComObj.GetComponent<UILabel>();
+			commentLabel.text = processGuideText(comment);
+			SingletonBase<GuessData>.instance.GetMingJuZhanji(commentLabel.text);
+			telComObj.transform.GetChild(0).GetComponent<UIWidget>().height = commentLabel.height;
 			
 			chatView.GuideTable.hideInactive = true;
 			
