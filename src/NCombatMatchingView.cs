@@ -558,15 +558,15 @@ public class NCombatMatchingView : NotificationBase
 
         PlayerDataVO myVO = PlayerDataMgr.GetInstance().GetPlayerByViewSeatEx(1);
 
-        AIServerInitData aI = new AIServerInitData();
-        aI.chAILevel = AILevel;
-        aI.chBoardSize = boardSize;
-        aI.chColor = colorbyte;
-        aI.chHandcap = rangzi;
+        AIServerInitData initData = new AIServerInitData();
+        initData.chAILevel = AILevel;
+        initData.chBoardSize = boardSize;
+        initData.chColor = colorbyte;
+        initData.chHandcap = rangzi;
 
         AppData.instance.SetBoardSize(boardSize);
         Log.Info("lushu==" + boardSize);
-        GameView.Instance.dispatcher.Dispatch(GameViewEvent.AIServerInit, aI);
+        GameView.Instance.dispatcher.Dispatch(GameViewEvent.AIServerInit, initData);
         // The epoch takes DateTime.Now's Kind, and DateTime subtraction ignores Kind, so this
         // counts seconds from the epoch in local time, not UTC.
         DateTime dtStart = new DateTime(1970, 1, 1, 0, 0, 0, DateTime.Now.Kind);
@@ -719,11 +719,11 @@ public class NCombatMatchingView : NotificationBase
         }
     }
 
-    private void MatchingAniSwitch(bool flag = true, int index = 0)
+    private void MatchingAniSwitch(bool playMask = true, int index = 0)
     {
 
-        MaskPlayer = flag;
-        if (flag)
+        MaskPlayer = playMask;
+        if (playMask)
         {
             // Turning the mask object off and on makes its components run OnDisable and OnEnable
             // again after the clip texture changes.
@@ -875,7 +875,7 @@ public class NCombatMatchingView : NotificationBase
         FriendGameReadyView.Instance.HideInvite();
     }
 
-    public void CommomLabelPrompt(string msg = "", bool flag = true, bool timer = true, float Tip = 3f)
+    public void CommomLabelPrompt(string msg = "", bool persistent = true, bool timer = true, float Tip = 3f)
     {
         TimeStop();
         MatchingAniSwitch(false);
@@ -896,7 +896,7 @@ public class NCombatMatchingView : NotificationBase
             promptLabel.text = msg;
         }
 
-        if (flag)
+        if (persistent)
         {
             promptLabel.transform.localPosition = new Vector3(0, 20, 0);
             TimerLabel.gameObject.SetActive(true);
@@ -936,7 +936,7 @@ public class NCombatMatchingView : NotificationBase
             promptLabel.transform.localPosition = Vector3.zero;
             MatchingAniSwitch(true, 60);
             TimerLabel.gameObject.SetActive(false);
-            // Without flag, the message stays for Tip seconds (3 by default), and then the mask
+            // With persistent false, the message stays for Tip seconds (3 by default), and then the mask
             // and text are hidden.
             Invoke("HideLablePrompt", Tip);
         }
