@@ -59,9 +59,7 @@ public class NetMessage
 		catch (Exception ex)
 		{
 			Log.Info("getProto error\n" + ex.ToString());
-			T t;
-			t = default(T);
-			response = t;
+			response = default(T);
 			result = false;
 		}
 		return result;
@@ -113,9 +111,9 @@ public class NetMessage
 		}
 		else
 		{
-			byte[] array = new byte[2];
-			stream.Read(array, 0, array.Length);
-			outRead = IPAddress.NetworkToHostOrder(BitConverter.ToInt16(array, 0));
+			byte[] bytes = new byte[2];
+			stream.Read(bytes, 0, bytes.Length);
+			outRead = IPAddress.NetworkToHostOrder(BitConverter.ToInt16(bytes, 0));
 			result = true;
 		}
 		return result;
@@ -130,9 +128,9 @@ public class NetMessage
 		}
 		else
 		{
-			byte[] array = new byte[4];
-			stream.Read(array, 0, array.Length);
-			outRead = IPAddress.NetworkToHostOrder(BitConverter.ToInt32(array, 0));
+			byte[] bytes = new byte[4];
+			stream.Read(bytes, 0, bytes.Length);
+			outRead = IPAddress.NetworkToHostOrder(BitConverter.ToInt32(bytes, 0));
 			result = true;
 		}
 		return result;
@@ -176,14 +174,14 @@ public class NetMessage
 				}
 				else
 				{
-					byte[] array = new byte[this._length - 4];
-					memoryStream.Read(array, 0, array.Length);
+					byte[] body = new byte[this._length - 4];
+					memoryStream.Read(body, 0, body.Length);
 					memoryStream.Position = position;
 					AdlerChecksum adlerChecksum = new AdlerChecksum();
-					adlerChecksum.MakeForBuff(array);
+					adlerChecksum.MakeForBuff(body);
 					this.readShort(memoryStream, out this._msgTypeID);
 					this._flag = (byte)memoryStream.ReadByte();
-					this._rawProto = new byte[(int)((long)array.Length - 3L)];
+					this._rawProto = new byte[(int)((long)body.Length - 3L)];
 					memoryStream.Read(this._rawProto, 0, this._rawProto.Length);
 					this.readInt(memoryStream, out this._checksum);
 					buffer.Position = 0L;
@@ -205,29 +203,28 @@ public class NetMessage
 	}
 	public bool extractFromBytes(byte[] bytes, int length)
 	{
-		byte[] array = bytes;
-		int num = length;
-		int num2 = 0;
+		int remaining = length;
+		int offset = 0;
 		bool result;
-		if (num <= 2 || num > array.Length)
+		if (remaining <= 2 || remaining > bytes.Length)
 		{
 			result = false;
 		}
 		else
 		{
-			this.BYTES_TO_SHORT(array, ref this._length16, num2);
-			num -= 2;
-			num2 += 2;
+			this.BYTES_TO_SHORT(bytes, ref this._length16, offset);
+			remaining -= 2;
+			offset += 2;
 			if ((ushort)this._length16 == 32768)
 			{
-				if (num <= 4)
+				if (remaining <= 4)
 				{
 					result = false;
 					return result;
 				}
-				this.BYTES_TO_INT(array, ref this._length, num2);
-				num -= 4;
-				num2 += 4;
+				this.BYTES_TO_INT(bytes, ref this._length, offset);
+				remaining -= 4;
+				offset += 4;
 			}
 			else
 			{
@@ -237,21 +234,21 @@ public class NetMessage
 			{
 				result = false;
 			}
-			else if ((long)num < (long)this._length)
+			else if ((long)remaining < (long)this._length)
 			{
 				result = false;
 			}
 			else
 			{
-				int bodyStart = num2;
-				this.BYTES_TO_SHORT(array, ref this._msgTypeID, num2);
-				num2 += 2;
-				this._flag = array[num2];
-				num2++;
-				byte[] rawProto = this.CopyToArray(bytes, num2, this._length - 7);
+				int bodyStart = offset;
+				this.BYTES_TO_SHORT(bytes, ref this._msgTypeID, offset);
+				offset += 2;
+				this._flag = bytes[offset];
+				offset++;
+				byte[] rawProto = this.CopyToArray(bytes, offset, this._length - 7);
 				this._rawProto = rawProto;
-				num2 += rawProto.Length;
-				this.BYTES_TO_INT(array, ref this._checksum, num2);
+				offset += rawProto.Length;
+				this.BYTES_TO_INT(bytes, ref this._checksum, offset);
 				AdlerChecksum adlerChecksum = new AdlerChecksum();
 				adlerChecksum.MakeForBuff(this.CopyToArray(bytes, bodyStart, this._length - 4));
 				result = ((int)adlerChecksum.ChecksumValue == this._checksum);
@@ -261,12 +258,12 @@ public class NetMessage
 	}
 	public byte[] CopyToArray(byte[] bytes, int start, int count)
 	{
-		byte[] array = new byte[count];
+		byte[] copy = new byte[count];
 		for (int i = 0; i < count; i++)
 		{
-			array[i] = bytes[start + i];
+			copy[i] = bytes[start + i];
 		}
-		return array;
+		return copy;
 	}
 	public byte[] toBytes()
 	{
@@ -292,26 +289,26 @@ public class NetMessage
 		else
 		{
 			bytes = BitConverter.GetBytes(IPAddress.HostToNetworkOrder(length));
-			byte[] array;
+			byte[] header;
 			if (length < 32768L)
 			{
-				array = new byte[2];
-				Buffer.BlockCopy(bytes, 6, array, 0, 2);
+				header = new byte[2];
+				Buffer.BlockCopy(bytes, 6, header, 0, 2);
 			}
 			else
 			{
-				array = new byte[6];
+				header = new byte[6];
 				Buffer.BlockCopy(new byte[]
 				{
 					128,
 					0
-				}, 0, array, 0, 2);
-				Buffer.BlockCopy(bytes, 4, array, 2, 4);
+				}, 0, header, 0, 2);
+				Buffer.BlockCopy(bytes, 4, header, 2, 4);
 			}
-			byte[] array2 = new byte[array.Length + memoryStream.Length];
-			Buffer.BlockCopy(array, 0, array2, 0, array.Length);
-			Buffer.BlockCopy(memoryStream.ToArray(), 0, array2, array.Length, (int)memoryStream.Length);
-			result = array2;
+			byte[] packet = new byte[header.Length + memoryStream.Length];
+			Buffer.BlockCopy(header, 0, packet, 0, header.Length);
+			Buffer.BlockCopy(memoryStream.ToArray(), 0, packet, header.Length, (int)memoryStream.Length);
+			result = packet;
 		}
 		return result;
 	}
