@@ -64,14 +64,14 @@ public class RankManager : SingletonBase<RankManager> {
     {
         // The transparent bytes carry the rank id as decimal text; int.Parse throws if they are
         // not a number.
-        int a = int.Parse(System.Text.Encoding.UTF8.GetString(data.szTransparent, 0, (int)data.nTransparentLen));
+        int rankId = int.Parse(System.Text.Encoding.UTF8.GetString(data.szTransparent, 0, (int)data.nTransparentLen));
         // Gift status for a rank with no list yet is dropped.
-        if (!m_RankDic.ContainsKey(a))
+        if (!m_RankDic.ContainsKey(rankId))
         {
             return;
         }
 
-        m_RankDic[(int)a].AddDonnerStatus(data);
+        m_RankDic[rankId].AddDonnerStatus(data);
     }
 
     /// <summary>
