@@ -625,8 +625,8 @@ public class RedpacketPanel : UIBase
         // An empty field keeps the last value; text that is not a number throws in the parse.
         if (string.IsNullOrEmpty(sendNum.value))
             return;
-        int num = int.Parse(sendNum.value);
-        Data.sendNum = num;
+        int count = int.Parse(sendNum.value);
+        Data.sendNum = count;
     }
 
     /// <summary>
