@@ -263,10 +263,10 @@ public class StudyView : MonoBehaviour
     /// <summary>
     /// 销毁答题结果
     /// </summary>
-    IEnumerator DestoryResult(GameObject obj)
+    IEnumerator DestoryResult(GameObject resultObj)
     {
         yield return new WaitForSeconds(0.8f);
-        DestroyImmediate(obj);
+        DestroyImmediate(resultObj);
     }
     /// <summary>
     /// 在棋盘上画子
@@ -274,10 +274,10 @@ public class StudyView : MonoBehaviour
     public GameObject DrawPiece(GameObject gameobj, int x, int y, StoneColor color)
     {
         // arrgo is rebuilt on every call, so it always reflects the board's current children.
-        int num = qipan.transform.childCount;
-        arrgo = new GameObject[num];
+        int childCount = qipan.transform.childCount;
+        arrgo = new GameObject[childCount];
         //棋盘孩子交点枚举
-        for (int i = 0; i < num; i++)
+        for (int i = 0; i < childCount; i++)
         {
             arrgo[i] = qipan.transform.GetChild(i).gameObject;
         }
@@ -700,8 +700,8 @@ public class StudyView : MonoBehaviour
                 // decoded as ASCII. Bytes above 127 come out as '?'.
                 byte[] ch = { (byte)referencePoint[i].character };
 
-                string strread = System.Text.Encoding.ASCII.GetString(ch);
-                go.GetComponent<UILabel>().text = (strread);
+                string markText = System.Text.Encoding.ASCII.GetString(ch);
+                go.GetComponent<UILabel>().text = (markText);
                 // Label marks are scaled 0.05 and sprite marks 0.025. All are centred on their
                 // intersection at depth 7.
                 go.transform.localScale = new Vector3(0.05f, 0.05f, 0.05f);
@@ -830,8 +830,8 @@ public class StudyView : MonoBehaviour
                 go.transform.parent = gameobj.transform;
                 byte[] ch = { (byte)referencePoint[i].character };
 
-                string strread = System.Text.Encoding.ASCII.GetString(ch);
-                go.GetComponent<UILabel>().text = (strread);
+                string markText = System.Text.Encoding.ASCII.GetString(ch);
+                go.GetComponent<UILabel>().text = (markText);
                 go.transform.localScale = new Vector3(0.05f, 0.05f, 0.05f);
                 go.transform.localPosition = Vector3.zero;
                 go.GetComponent<UILabel>().depth = 7;
@@ -981,8 +981,8 @@ public class StudyView : MonoBehaviour
                 go.transform.parent = gameobj.transform;
                 byte[] ch = { (byte)referencePoint[i].character };
 
-                string strread = System.Text.Encoding.ASCII.GetString(ch);
-                go.GetComponent<UILabel>().text = (strread);
+                string markText = System.Text.Encoding.ASCII.GetString(ch);
+                go.GetComponent<UILabel>().text = (markText);
                 go.transform.localScale = new Vector3(0.05f, 0.05f, 0.05f);
                 go.transform.localPosition = Vector3.zero;
                 go.GetComponent<UILabel>().depth = 7;
@@ -1050,15 +1050,15 @@ public class StudyView : MonoBehaviour
     void OnPushStudyProgress()
     {
         //学习进度信息封装
-        StudyManager strct = SingletonBase<StudyManager>.instance;
+        StudyManager studyManager = SingletonBase<StudyManager>.instance;
 
-        StudyRoomView srv = StudyRoomView.Instance;
+        StudyRoomView studyRoomView = StudyRoomView.Instance;
         // studyState starts true, so the 10000 push happens only after the branch below has
         // cleared the flag on an earlier call.
         if (!studyState)
         {
             studyState = true;
-            srv.OnPushSudyProgressReq(strct.Getstudysection(), strct.GetStudynNode(), 10000);
+            studyRoomView.OnPushSudyProgressReq(studyManager.Getstudysection(), studyManager.GetStudynNode(), 10000);
         }
         else if (LADEngine.getInstance().GetCurrentLADIndex() == LADEngine.getInstance().GetMAXLADIndex())
         {
@@ -1068,6 +1068,6 @@ public class StudyView : MonoBehaviour
             studyState = false;
         }
         else
-            srv.OnPushSudyProgressReq(strct.Getstudysection(), strct.GetStudynNode(), strct.GetStudynStep());
+            studyRoomView.OnPushSudyProgressReq(studyManager.Getstudysection(), studyManager.GetStudynNode(), studyManager.GetStudynStep());
     }
 }
