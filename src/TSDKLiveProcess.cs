@@ -218,11 +218,11 @@ public class TSDKLiveProcess
                     }
                 } else if ((res.branch_type) == 2) {
                     int round = (res.set_piece_branch.start_roundSpecified) ? (res.set_piece_branch.start_round.Value) : 0;
-                    int num = (res.branch_numSpecified) ? (res.branch_num.Value) : 0;
+                    int branchNum = (res.branch_numSpecified) ? (res.branch_num.Value) : 0;
                     sellalia.SetPieceBranch branch = new sellalia.SetPieceBranch();
                     branch.fromProto(res);
                     sellalia.ChessData chessData = sellalia.RoomManage.getLiveRoom().GetChessData(sellalia.ChessboardType.CT_MAIN);
-                    chessData.AddBranch(round, ref branch, 2, num);
+                    chessData.AddBranch(round, ref branch, 2, branchNum);
                     if (LiveView.Instance != null && !LiveView.Instance.isPause)
                     {
                         LiveView.Instance.AddChessBranch(round - 1);
@@ -714,11 +714,11 @@ public class TSDKLiveProcess
                     chessData.AddBranch(round, ref branch, 1, 0);
                 } else if ((res.branch_type) == 2) {
                     int round = (res.set_piece_branch.start_roundSpecified) ? (res.set_piece_branch.start_round.Value) : 0;
-                    int num = (res.branch_numSpecified) ? (res.branch_num.Value) : 0;
+                    int branchNum = (res.branch_numSpecified) ? (res.branch_num.Value) : 0;
                     sellalia.SetPieceBranch branch = new sellalia.SetPieceBranch();
                     branch.fromProto(res);
                     sellalia.ChessData chessData = sellalia.RoomManage.getLiveRoom().GetChessData(sellalia.ChessboardType.CT_MAIN);
-                    chessData.AddBranch(round, ref branch, 2, num);
+                    chessData.AddBranch(round, ref branch, 2, branchNum);
                 }
             }
             break;
