@@ -475,36 +475,36 @@ public class XmlSetting : XmlBase
 				GameRuleSetting gameRuleSetting = default(GameRuleSetting);
 				foreach (System.Xml.XmlNode childNode in xmlElement.ChildNodes)
 				{
-					System.Xml.XmlElement xmlElement2 = (System.Xml.XmlElement)childNode;
-					if (xmlElement2.Name == "boardsize")
+					System.Xml.XmlElement ruleElement = (System.Xml.XmlElement)childNode;
+					if (ruleElement.Name == "boardsize")
 					{
-						gameRuleSetting.boardsize = int.Parse(xmlElement2.InnerText);
+						gameRuleSetting.boardsize = int.Parse(ruleElement.InnerText);
 					}
-					else if (xmlElement2.Name == "totaltime")
+					else if (ruleElement.Name == "totaltime")
 					{
-						gameRuleSetting.totaltime = int.Parse(xmlElement2.InnerText);
+						gameRuleSetting.totaltime = int.Parse(ruleElement.InnerText);
 					}
-					else if (xmlElement2.Name == "counttime")
+					else if (ruleElement.Name == "counttime")
 					{
-						gameRuleSetting.counttime = int.Parse(xmlElement2.InnerText);
+						gameRuleSetting.counttime = int.Parse(ruleElement.InnerText);
 					}
-					else if (xmlElement2.Name == "count")
+					else if (ruleElement.Name == "count")
 					{
-						gameRuleSetting.count = int.Parse(xmlElement2.InnerText);
+						gameRuleSetting.count = int.Parse(ruleElement.InnerText);
 					}
-					else if (xmlElement2.Name == "handcap")
+					else if (ruleElement.Name == "handcap")
 					{
-						gameRuleSetting.handcap = int.Parse(xmlElement2.InnerText);
+						gameRuleSetting.handcap = int.Parse(ruleElement.InnerText);
 					}
-					else if (xmlElement2.Name == "komi")
+					else if (ruleElement.Name == "komi")
 					{
 						// komi is read with float.Parse and written by float.ToString in
 						// SetGameRule, and both use the current culture.
-						gameRuleSetting.komi = float.Parse(xmlElement2.InnerText);
+						gameRuleSetting.komi = float.Parse(ruleElement.InnerText);
 					}
-					else if (xmlElement2.Name == "color")
+					else if (ruleElement.Name == "color")
 					{
-						gameRuleSetting.color = int.Parse(xmlElement2.InnerText);
+						gameRuleSetting.color = int.Parse(ruleElement.InnerText);
 					}
 				}
 				// The key is the element name minus its first eight characters, so "gamerule3"
@@ -566,18 +566,17 @@ public class XmlSetting : XmlBase
 	{
 		Gameuin = gameuin;
 		System.Xml.XmlNode xmlNode = m_XmlDoc.SelectSingleNode("setting");
-		string text = "zuijin" + gameuin;
-		System.Xml.XmlNode xmlNode2 = xmlNode.SelectSingleNode(text);
-		Log.Info("zuijin key=" + text);
-		if (xmlNode2 == null)
+		string zuijinKey = "zuijin" + gameuin;
+		System.Xml.XmlNode zuijinNode = xmlNode.SelectSingleNode(zuijinKey);
+		Log.Info("zuijin key=" + zuijinKey);
+		if (zuijinNode == null)
 		{
 			chessBookList = new System.Collections.Generic.List<PCChessBook>();
 		}
 		else
 		{
-			System.Xml.XmlElement xmlElement = (System.Xml.XmlElement)xmlNode2;
-			string innerText = xmlElement.InnerText;
-			ReadChessBookList(innerText);
+			System.Xml.XmlElement xmlElement = (System.Xml.XmlElement)zuijinNode;
+			ReadChessBookList(xmlElement.InnerText);
 		}
 		ReadJueyiPoint();
 	}
@@ -587,15 +586,14 @@ public class XmlSetting : XmlBase
 		System.Xml.XmlNode xmlNode = m_XmlDoc.SelectSingleNode("setting");
 		// This element holds the DateTime.Ticks text written by SaveOpenPoint. The field is empty
 		// when no such element exists.
-		System.Xml.XmlNode xmlNode2 = xmlNode.SelectSingleNode("DateTime");
-		if (xmlNode2 == null)
+		System.Xml.XmlNode dateTimeNode = xmlNode.SelectSingleNode("DateTime");
+		if (dateTimeNode == null)
 		{
 			JueyiRedPointTime = string.Empty;
 			return;
 		}
-		System.Xml.XmlElement xmlElement = (System.Xml.XmlElement)xmlNode2;
-		string innerText = xmlElement.InnerText;
-		JueyiRedPointTime = innerText;
+		System.Xml.XmlElement xmlElement = (System.Xml.XmlElement)dateTimeNode;
+		JueyiRedPointTime = xmlElement.InnerText;
 	}
 
 	public void ReadJudgeNum()
@@ -675,46 +673,46 @@ public class XmlSetting : XmlBase
 		foreach (string record in records)
 		{
 			string[] fields = record.Split('|');
-			PCChessBook pCChessBook = new PCChessBook();
-			pCChessBook._id = long.Parse(fields[0]);
-			pCChessBook._black_uid = long.Parse(fields[1]);
-			pCChessBook._blackGrade = int.Parse(fields[2]);
-			pCChessBook._blackNickname = fields[3];
-			pCChessBook._blackUsername = fields[4];
-			pCChessBook._blackCountry = int.Parse(fields[5]);
-			pCChessBook._white_uid = long.Parse(fields[6]);
-			pCChessBook._whiteGrade = int.Parse(fields[7]);
-			pCChessBook._whiteNickname = fields[8];
-			pCChessBook._whiteUsername = fields[9];
-			pCChessBook._whiteCountry = int.Parse(fields[10]);
-			pCChessBook._winner = int.Parse(fields[11]);
-			pCChessBook._points = int.Parse(fields[12]);
+			PCChessBook chessBook = new PCChessBook();
+			chessBook._id = long.Parse(fields[0]);
+			chessBook._black_uid = long.Parse(fields[1]);
+			chessBook._blackGrade = int.Parse(fields[2]);
+			chessBook._blackNickname = fields[3];
+			chessBook._blackUsername = fields[4];
+			chessBook._blackCountry = int.Parse(fields[5]);
+			chessBook._white_uid = long.Parse(fields[6]);
+			chessBook._whiteGrade = int.Parse(fields[7]);
+			chessBook._whiteNickname = fields[8];
+			chessBook._whiteUsername = fields[9];
+			chessBook._whiteCountry = int.Parse(fields[10]);
+			chessBook._winner = int.Parse(fields[11]);
+			chessBook._points = int.Parse(fields[12]);
 			// This parses the enum name that SaveChessBookList writes through _gameType's
 			// ToString.
-			pCChessBook._gameType = (PCChessBookType)Enum.Parse(typeof(PCChessBookType), fields[13]);
-			pCChessBook._rounds = int.Parse(fields[14]);
-			pCChessBook._rulefirstsel = int.Parse(fields[15]);
-			pCChessBook._date = fields[16];
-			pCChessBook._desc = fields[17];
+			chessBook._gameType = (PCChessBookType)Enum.Parse(typeof(PCChessBookType), fields[13]);
+			chessBook._rounds = int.Parse(fields[14]);
+			chessBook._rulefirstsel = int.Parse(fields[15]);
+			chessBook._date = fields[16];
+			chessBook._desc = fields[17];
 			if (fields.Length > 18)
 			{
 				// This compares against bool.ToString() output, so only "True" counts as a
 				// favourite.
-				pCChessBook.isFavorate = fields[18] == "True";
+				chessBook.isFavorate = fields[18] == "True";
 			}
 			else
 			{
-				pCChessBook.isFavorate = false;
+				chessBook.isFavorate = false;
 			}
 			if (fields.Length > 19)
 			{
-				pCChessBook.commenttype = int.Parse(fields[19]);
+				chessBook.commenttype = int.Parse(fields[19]);
 			}
 			else
 			{
-				pCChessBook.commenttype = 0;
+				chessBook.commenttype = 0;
 			}
-			chessBookList.Add(pCChessBook);
+			chessBookList.Add(chessBook);
 		}
 	}
 
