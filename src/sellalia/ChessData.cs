@@ -156,9 +156,9 @@ namespace sellalia
                 StoneColor side = StoneColor.SC_NONE;
                 ChessUtil.ParseServerSetPiece(pieces[i], ref x, ref y, ref side);
                 if (side != StoneColor.SC_BLACK && side != StoneColor.SC_WHITE) side = color;
-                int t = 0;
-                result = PutStoneRemote(x, y, side, ref t, i == 0 ? cutToRound : 0);
-                taken += t;
+                int moveTaken = 0;
+                result = PutStoneRemote(x, y, side, ref moveTaken, i == 0 ? cutToRound : 0);
+                taken += moveTaken;
                 color = ChessUtil.GetOpponentStone(side);
             }
             return result;
