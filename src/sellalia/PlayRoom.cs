@@ -668,8 +668,7 @@ namespace sellalia
 		override public bool BackwardLocal(long uid,ChessboardType chessboardType,int n)
 		{
 			ChessData chessData = GetChessData(chessboardType);
-			int flag = 0;
-			chessData.Backward(n,flag);
+			chessData.Backward(n,0);
 			return true;
 		}
 
@@ -748,8 +747,8 @@ namespace sellalia
 				{
 					StoneColor ss = StoneColor.SC_NONE;
 					// "广播棋局落子"
-					PutStoneResult ret2 = PutStoneLocal(playerId,chessboardType,x,y,ref ss,ref taken);
-					if(ret2== PutStoneResult.PUTSTONE_SUCCESS)
+					PutStoneResult putResult = PutStoneLocal(playerId,chessboardType,x,y,ref ss,ref taken);
+					if(putResult== PutStoneResult.PUTSTONE_SUCCESS)
 					{
 						putFlag = true;
 						SetTimerActive(false);
