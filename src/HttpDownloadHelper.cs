@@ -5,11 +5,14 @@ using UnityEngine;
 
 /// <summary>
 /// Downloads a file in the background into a folder, under the name after the URL's last '/'.
-/// A failed download raises DownloadFailedEvent with the error text.
+/// A failed download raises DownloadFailedEvent with the error text; a finished one raises
+/// DownloadCompletedEvent once the file is written.
 /// </summary>
 public class HttpDownloadHelper : MonoBehaviour
 {
 	public static event Action<string> DownloadFailedEvent;
+
+	public static event Action DownloadCompletedEvent;
 
 	private static HttpDownloadHelper s_instance;
 
@@ -48,5 +51,9 @@ public class HttpDownloadHelper : MonoBehaviour
 		string fileName = url.Substring(url.LastIndexOf("/") + 1);
 		Directory.CreateDirectory(folder);
 		File.WriteAllBytes(Path.Combine(folder, fileName), www.bytes);
+		if (DownloadCompletedEvent != null)
+		{
+			DownloadCompletedEvent();
+		}
 	}
 }

@@ -154,10 +154,10 @@ public class StudyItemView : MonoBehaviour
                 }
                 HttpDownloadHelper.DownloadFailedEvent -= OnDownFailed;
                 HttpDownloadHelper.DownloadFailedEvent += OnDownFailed;
+                // OnReadStudy runs once the download has written the file.
+                HttpDownloadHelper.DownloadCompletedEvent -= OnReadStudy;
+                HttpDownloadHelper.DownloadCompletedEvent += OnReadStudy;
                 HttpDownloadHelper.Instance.DownloadApkAsyn(DownFilePath, FileManager.GetStudyPath());
-                // OnReadStudy is scheduled for 0.7 s later, whatever state the download is in by
-                // then.
-                Invoke("OnReadStudy",.7f);
 
             }
             else 
@@ -172,6 +172,7 @@ public class StudyItemView : MonoBehaviour
     }
     void OnReadStudy() 
     {
+        HttpDownloadHelper.DownloadCompletedEvent -= OnReadStudy;
         if (File.Exists(FileManager.GetStudyPath() + fileName))
         {
             FileStream studyFileWrite = File.OpenWrite(FileManager.GetStudyPath() + fileName);
@@ -190,10 +191,11 @@ public class StudyItemView : MonoBehaviour
     void OnDestroy()
     {
         HttpDownloadHelper.DownloadFailedEvent -= OnDownFailed;
+        HttpDownloadHelper.DownloadCompletedEvent -= OnReadStudy;
     }
     /// <summary>
-    /// OK restarts the download with the URL from the last toMusicOver. It does not schedule
-    /// OnReadStudy again.
+    /// OK restarts the download with the URL from the last toMusicOver; OnReadStudy, still
+    /// subscribed, reads the unit when it completes.
     /// </summary>
     bool OnExit(BaseBox.EnumButtonClick result)
     {
