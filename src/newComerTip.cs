@@ -35,8 +35,8 @@ public class newComerTip : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Indicator and click handling run every fifth frame only. GetMouseButtonUp is true only
-        // on the release frame, so a release is seen only when that frame is a multiple of five.
+        // The indicators refresh every fifth frame only. GetMouseButtonUp is true only on the
+        // release frame, so the release is checked on every frame.
         if (Time.frameCount % 5 == 0)
         {
             // Page ranges are [0, 0.4) first, [0.4, 0.9) middle, and 0.9 and above last. The lit
@@ -60,19 +60,19 @@ public class newComerTip : MonoBehaviour
                 Sprite2.spriteName = "learntuoyuan2";
                 Sprite3.spriteName = "learntuoyuan1";
             }
+        }
 
-            if (Input.GetMouseButtonUp(0))
+        if (Input.GetMouseButtonUp(0))
+        {
+            // Tapping the first indicator goes to the middle page (about 0.498), and tapping
+            // the second goes to the last page (about 0.996).
+            if (UICamera.selectedObject.name == "Sprite1" && scrollBar.value >= 0)
             {
-                // Tapping the first indicator goes to the middle page (about 0.498), and tapping
-                // the second goes to the last page (about 0.996).
-                if (UICamera.selectedObject.name == "Sprite1" && scrollBar.value >= 0)
-                {
-                    scrollBar.value = 0.49796578f;
-                }
-                else if (UICamera.selectedObject.name == "Sprite2" && scrollBar.value >= 0.49796578f)
-                {
-                    scrollBar.value = 0.9959317f;
-                }
+                scrollBar.value = 0.49796578f;
+            }
+            else if (UICamera.selectedObject.name == "Sprite2" && scrollBar.value >= 0.49796578f)
+            {
+                scrollBar.value = 0.9959317f;
             }
         }
     }
