@@ -724,7 +724,7 @@ namespace sellalia
             gameinfo.rule().setCountdownTime(nValue);
 
             nValue = GetValueInteger(sgfdata, "TC[", "]");
-            gameinfo.rule().setCountdownTime(nValue);
+            gameinfo.rule().setCountdownCount(nValue);
         }
 
         String replace_all(String str, String old_value, String new_value)
