@@ -40,7 +40,7 @@ public class CheckUserInfoCommand : EventCommand
         req.dwDstUin = 0;                        //Uin事不科学的，代表玩家在Wifi空间的帐号,不能用作查询
         // The target is identified by uid, not by uin.
         req.dwUid = info.uDstUid;
-        if (req.dwDstUin != PlayerLoginDataMgr.GetInstance().GetLoginDataUin())         //目标玩家不是自己
+        if (info.iDstUin != PlayerLoginDataMgr.GetInstance().GetLoginDataUin())         //目标玩家不是自己
         {
             // The target's account and client type are read from the player at view seat 1.
             req.iDstAccountType = (byte)PlayerDataMgr.GetInstance().GetPlayerByViewSeatEx(1).accountType;
